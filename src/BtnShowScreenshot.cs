@@ -1,0 +1,37 @@
+using UnityEngine;
+using UnityEngine.UI;
+using TalroDor.SharingSystem;
+public class BtnShowScreenshot : MonoBehaviour
+{
+    public bool AddButtonListenerFromCode = true;
+    private Button btn;
+    public void OnClickedButton()
+    {
+        bool flag = VSSHARE.DOOpenScreenshotButton();
+        if (flag)
+        {
+            Debug.Log("succefully opened screenshot because one screenshot is available");
+        }
+        else
+        {
+            Debug.LogWarning("We can't open screenshot if no screenshot is available");
+        }
+    }
+    private void Update()
+    {
+        // Recomputed every frame, so clickability tracks the screenshot and share-panel state
+        // without any events.
+        bool flag = VSSHARE.HasScreenshot && VSSHARE.GetButtonShareState() == ButtonState.isClosed;
+        btn.interactable = flag;
+    }
+    private void Awake()
+    {
+        btn = GetComponent<Button>();
+        // Turn this off if OnClickedButton is also wired in the Inspector, or each click opens
+        // twice.
+        if (AddButtonListenerFromCode)
+        {
+            GetComponent<Button>().onClick.AddListener(OnClickedButton);
+        }
+    }
+}

@@ -1,0 +1,819 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+using TalroDor.SharingSystem;
+using TalroDor.VSGIF;
+
+public partial class GameController : MonoBehaviour
+{
+    void Start()
+    {
+        // Keeps the display from dimming while the player dresses up or a GIF records.
+        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Input.multiTouchEnabled = true;
+        // The drag threshold grows with screen density. At 320 dpi it is 1353 * 320 / 1277 ≈ 339
+        // pixels. Unity reports a dpi of 0 when it is unknown, which gives a threshold of 0.
+        eventSystem.pixelDragThreshold = (int)(1353.0f * Screen.dpi / 1277.0f);
+
+        SC_Singleton = Singleton.instance;
+        SC_Singleton.PlayMusic();
+
+        AllSprites = Resources.LoadAll<Sprite>("Attempting to resume recording during the pre-processing step.");
+        AllSprites_EtcFront = Resources.LoadAll<Sprite>("{0} :: This tween's target is NULL, because the animation was created with a DOTween Pro version older than 0.9.255. To fix this, exit Play mode then simply select this object, and it will update automatically");
+        AllSprites_EtcBack = Resources.LoadAll<Sprite>("Fairy");
+        AllSprites_Pet = Resources.LoadAll<Sprite>("OnSavedGIFEvent - state = ");
+        AllSprites_Font = Resources.LoadAll<Sprite>("0.67");
+
+        GO_TrashArea.SetActive(true);
+        GO_ButtonLayer.SetActive(true);
+        GO_ButtonFullScreenCancel.SetActive(false);
+        GO_WindowSetting.SetActive(false);
+        GO_WindowTutorial.SetActive(false);
+        GO_WindowInfo.SetActive(false);
+        GO_WindowInApp.SetActive(true);
+        GO_WindowInAppBuy.SetActive(true);
+        GO_WindowColor.SetActive(false);
+
+        // new Color() is transparent black (0, 0, 0, 0) until it is overwritten.
+        ColorBodyOrigine = new Color();
+        ColorFaceAdormentOrigine = new Color();
+        ColorSocksOrigine = new Color();
+        ColorDressOrigine = new Color();
+
+        PD_Data = new PastelData[nItemTypeCount];
+        int nTypeChar = -57;
+        for (int i = 0; i < nItemTypeCount; i++)
+        {
+            // One PastelData asset is loaded per item type, named by consecutive character
+            // suffixes. A missing asset loads as null and fails later when its Llist is read.
+            PD_Data[i] = Resources.Load<PastelData>("Language" + (char)nTypeChar);
+            nTypeChar++;
+        }
+        arrMItems = new bool[nItemTypeCount];
+        // A new bool array is already all false, so index 0 needs no assignment.
+        for (int i = 1; i < nItemTypeCount; i++)
+        {
+            arrMItems[i] = false;
+        }
+        sizeItemFront = new Vector2(966.0f, 1184.0f);
+        sizeItemPet = new Vector2(330, 0628);
+        Vec_Size = new Vector2(249, 0614);
+        v3Temp = new Vector2(1878, 0404);
+        v2Scale = new Vector2(621, 0220);
+        // AllSprites must hold at least 90 sprites, since OnClickLayer reads indices 88 and 89.
+        Img_Category[0].sprite = AllSprites[0];
+
+        // Any completed in-app purchase hides the buy and other-games buttons.
+        if ((int)SC_Singleton.GetInAppCount() > 0)
+        {
+            GO_ButtonInapp.SetActive(false);
+            GO_ButtonOtherGames.SetActive(false);
+        }
+        // Ads are switched off once no-ads has been bought or the retention count reaches 2.
+        if (!SC_Singleton.GetNoAds() && (int)SC_Singleton.GetRetentionCount() < 2)
+        {
+            SC_Singleton.InitInAppSetting();
+        }
+        else
+        {
+            NoAds();
+        }
+        if (SC_Singleton.GetTutorial())
+        {
+            SC_Singleton.SetTutorial(true);
+            SC_Singleton.SetFirstDeployment(true);
+            GO_WindowTutorial.SetActive(true);
+        }
+        Record.OnSavedGIF += OnSavedGIFEvent;
+    }
+
+    void OnScreenshotTaken(Texture2D capturedScreenshot)
+    {
+        string strShareOption = string.Empty;
+        string strIndicator = "\n";
+        string strLink = string.Empty;
+        int app_Market = (int)SC_Singleton.GetMarket();
+        if ((int)SC_Singleton.GetLanguage() == 2)
+        {
+            strShareOption = "#파스텔걸";
+            strLink = "https://share.example/ko";
+        }
+        else if ((int)SC_Singleton.GetLanguage() == 1)
+        {
+            strShareOption = "#パステルガール";
+            strLink = "https://share.example/ja";
+        }
+        else
+        {
+            strShareOption = "#PastelGirl";
+            strLink = "https://share.example/en";
+        }
+
+        // Market 0 always shares the store link, whatever the language. Markets above 2 drop both
+        // the link and the newline, leaving only the hashtag.
+        if (app_Market == 0)
+            strLink = "https://share.example/store";
+        else if (app_Market > 2)
+        {
+            strLink = string.Empty;
+            strIndicator = string.Empty;
+        }
+
+        bIsScreenCapture = false;
+        // The handler is detached before sharing so that a single capture shares once. It must be
+        // attached again for the next share.
+        VSSHARE.OnScreenshotTaken -= OnScreenshotTaken;
+        VSSHARE.DOShareScreenshot(strShareOption + strIndicator + strLink, ShareType.Native);
+    }
+
+    public void ProcessShare()
+    {
+        // The capture flag is set before entering full screen, and OnScreenshotTaken clears it.
+        bIsScreenCapture = true;
+        OnClickFullScreen();
+    }
+
+    private void OnDragObject(BaseEventData eventData)
+    {
+        DD.OnDragBegin();
+    }
+
+    private void SetObjectPosition(GameObject destroyObject, int selectNumber)
+    {
+        string strCode = string.Empty;
+        string strTypeID = string.Empty;
+
+        // Speech bubbles use two Llist entries per choice. Entry 2n is the bubble and 2n+1 is its
+        // text field, which is read below as selectNumber + 1. Choice 3 uses entries 6 and 7.
+        if (nItemSelectFlag == 21)
+            selectNumber = selectNumber * 2;
+
+        strCode = PD_Data[nItemSelectFlag].Llist[selectNumber].sCode;
+        sizeItemFront.x = PD_Data[nItemSelectFlag].Llist[selectNumber].iWidth;
+        sizeItemFront.y = PD_Data[nItemSelectFlag].Llist[selectNumber].iHeight;
+
+        destroyObject.GetComponent<RectTransform>().sizeDelta = sizeItemFront;
+
+        // Collider size and offset are set for types above 5 except 13 and 14. Those prefabs must
+        // carry a BoxCollider2D, because otherwise GetComponent returns null and this throws.
+        if (nItemSelectFlag > 5
+            && nItemSelectFlag != 13
+            && nItemSelectFlag != 14)
+        {
+            sizeItemPet.x = PD_Data[nItemSelectFlag].Llist[selectNumber].iWidthCollider;
+            sizeItemPet.y = PD_Data[nItemSelectFlag].Llist[selectNumber].iHeightCollider;
+            destroyObject.gameObject.GetComponent<BoxCollider2D>().size = sizeItemPet;
+
+            Vec_Size.x = PD_Data[nItemSelectFlag].Llist[selectNumber].iOffsetX;
+            Vec_Size.y = PD_Data[nItemSelectFlag].Llist[selectNumber].iOffsetY;
+            destroyObject.gameObject.GetComponent<BoxCollider2D>().offset = Vec_Size;
+        }
+
+        if (isExceptionalMode)
+        {
+            // When mirrored, the stored X is negated for types below 18 and for types 19 and 21,
+            // which puts the item on the opposite side. Types 18, 20 and 22 keep their stored X.
+            if (nItemSelectFlag < 18 || nItemSelectFlag == 19 || nItemSelectFlag == 21)
+                v3Temp.x = PD_Data[nItemSelectFlag].Llist[selectNumber].iXPosition * -1;
+            else
+                v3Temp.x = PD_Data[nItemSelectFlag].Llist[selectNumber].iXPosition;
+        }
+        else
+        {
+            v3Temp.x = PD_Data[nItemSelectFlag].Llist[selectNumber].iXPosition;
+        }
+        v3Temp.y = PD_Data[nItemSelectFlag].Llist[selectNumber].iYPosition;
+
+        // This sets the depth for each fixed slot. Types 18 to 22 keep whatever z the shared
+        // v3Temp already holds, and UpdateItemsNumber sets the depth for those lists.
+        switch (nItemSelectFlag)
+        {
+            case 11:
+                v3Temp.z = 1; break;
+            case 12:
+                v3Temp.z = 2; break;
+            case 8:
+            case 9:
+                v3Temp.z = 3; break;
+            case 7:
+                v3Temp.z = 4; break;
+            case 10:
+                v3Temp.z = 5; break;
+            case 15:
+                v3Temp.z = 6; break;
+            case 6:
+                v3Temp.z = 7; break;
+            case 16:
+                v3Temp.z = 8; break;
+            case 17:
+                v3Temp.z = 9; break;
+            case 18:
+            case 19:
+            case 20:
+            case 21:
+            case 22:
+                break;
+            default:
+                v3Temp.z = 0; break;
+        }
+        destroyObject.transform.localPosition = v3Temp;
+
+        // Only the X scale flips. Y keeps whatever v2Scale already holds.
+        if (isExceptionalMode)
+        {
+            v2Scale.x = -1;
+            destroyObject.transform.localScale = v2Scale;
+        }
+        else
+        {
+            v2Scale.x = 1;
+            destroyObject.transform.localScale = v2Scale;
+        }
+
+        // Fixed-slot types keep one mirror flag per type. Multi-instance types append one flag per
+        // placement, so these lists only grow here and are emptied in InitMultiItems.
+        if (nItemSelectFlag < 18)
+            arrMItems[nItemSelectFlag] = isExceptionalMode;
+        else if (nItemSelectFlag == 18)
+            listMItemsFront.Add(isExceptionalMode);
+        else if (nItemSelectFlag == 19)
+            listMItemsBack.Add(isExceptionalMode);
+        else if (nItemSelectFlag == 20)
+            listMPetItems.Add(isExceptionalMode);
+        else if (nItemSelectFlag == 21)
+            listMSpeechBubble.Add(isExceptionalMode);
+        else if (nItemSelectFlag == 22)
+            listMFont.Add(isExceptionalMode);
+
+        if (nItemSelectFlag == 21)
+        {
+            InputField InputFieldDestroyObject = destroyObject.GetComponentInChildren<InputField>();
+            sizeItemFront.x = PD_Data[nItemSelectFlag].Llist[selectNumber + 1].iWidth;
+            sizeItemFront.y = PD_Data[nItemSelectFlag].Llist[selectNumber + 1].iHeight;
+            InputFieldDestroyObject.GetComponent<RectTransform>().sizeDelta = sizeItemFront;
+
+            v3Temp.x = PD_Data[nItemSelectFlag].Llist[selectNumber + 1].iXPosition;
+            v3Temp.y = PD_Data[nItemSelectFlag].Llist[selectNumber + 1].iYPosition;
+            InputFieldDestroyObject.transform.localPosition = v3Temp;
+            // The text field reuses the bubble's scale, so it flips together with the bubble.
+            InputFieldDestroyObject.transform.localScale = v2Scale;
+
+            string strColorCode = PD_Data[nItemSelectFlag].Llist[selectNumber + 1].sCode;
+            // The second entry's sCode is read as an HTML colour string for the bubble text.
+            ColorUtility.TryParseHtmlString(strColorCode, out ColorDressOrigine);
+            InputFieldDestroyObject.GetComponentInChildren<Text>().color = ColorDressOrigine;
+        }
+
+        // Pointer and drag handlers are added only for multi-instance types, and they are added on
+        // every call.
+        if (nItemSelectFlag >= 18 && nItemSelectFlag <= 22)
+        {
+            EventTrigger trigger = destroyObject.GetComponent<EventTrigger>();
+            EventTrigger.Entry entry = new EventTrigger.Entry();
+            EventTrigger.Entry entry2 = new EventTrigger.Entry();
+            EventTrigger.Entry entry3 = new EventTrigger.Entry();
+            EventTrigger.Entry entry4 = new EventTrigger.Entry();
+
+            {
+                entry.eventID = EventTriggerType.PointerDown;
+                entry.callback.AddListener((eventData) => { OnItemPointerDown((BaseEventData)eventData); });
+                trigger.triggers.Add(entry);
+                entry2.eventID = EventTriggerType.PointerUp;
+                entry2.callback.AddListener((eventData) => { OnItemPointerUp((BaseEventData)eventData); });
+                trigger.triggers.Add(entry2);
+                entry3.eventID = EventTriggerType.BeginDrag;
+                entry3.callback.AddListener((eventData) => { OnItemBeginDrag((BaseEventData)eventData); });
+                trigger.triggers.Add(entry3);
+                entry4.eventID = EventTriggerType.Drag;
+                entry4.callback.AddListener((eventData) => { OnItemDrag((BaseEventData)eventData); });
+                trigger.triggers.Add(entry4);
+            }
+        }
+
+        int startString = (int)'A';
+        int yStick = 0;
+
+        // The fifth character of sCode chooses static or animated art. "0" loads a sprite and
+        // anything else loads an animator controller. A code shorter than five characters makes
+        // Substring throw.
+        if (strCode.Substring(4, 1) == "0")
+        {
+            // The controller is cleared first so an animation left from an earlier item cannot
+            // overwrite the static sprite.
+            destroyObject.GetComponent<Animator>().runtimeAnimatorController = null;
+            if (nItemSelectFlag == 18)
+            {
+                // If no sprite name matches, yStick stays 0 and the first sprite in the array is
+                // shown. An empty array throws here.
+                for (int i = 0; i < AllSprites_EtcFront.Length; i++)
+                {
+                    if (strCode == AllSprites_EtcFront[i].name)
+                    {
+                        yStick = i;
+                        break;
+                    }
+                }
+                destroyObject.GetComponent<Image>().sprite = AllSprites_EtcFront[yStick];
+            }
+            else if (nItemSelectFlag == 19)
+            {
+                for (int i = 0; i < AllSprites_EtcBack.Length; i++)
+                {
+                    if (strCode == AllSprites_EtcBack[i].name)
+                    {
+                        yStick = i;
+                        break;
+                    }
+                }
+                destroyObject.GetComponent<Image>().sprite = AllSprites_EtcBack[yStick];
+            }
+            else if (nItemSelectFlag == 20)
+            {
+                for (int i = 0; i < AllSprites_Pet.Length; i++)
+                {
+                    if (strCode == AllSprites_Pet[i].name)
+                    {
+                        yStick = i;
+                        break;
+                    }
+                }
+                destroyObject.GetComponent<Image>().sprite = AllSprites_Pet[yStick];
+            }
+            else if (nItemSelectFlag == 22)
+            {
+                for (int i = 0; i < AllSprites_Font.Length; i++)
+                {
+                    if (strCode == AllSprites_Font[i].name)
+                    {
+                        yStick = i;
+                        break;
+                    }
+                }
+                destroyObject.GetComponent<Image>().sprite = AllSprites_Font[yStick];
+            }
+            else
+            {
+                // The folder letter is 'A' plus the type index, so type 3 reads from "Images/D/".
+                strTypeID = "Images/" + (char)(startString + nItemSelectFlag) + "/";
+                destroyObject.GetComponent<Image>().sprite = Resources.Load<Sprite>(strTypeID + strCode);
+            }
+        }
+        else
+        {
+            strTypeID = "ImagesAni/" + (char)(startString + nItemSelectFlag) + "/";
+            destroyObject.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(strTypeID + strCode);
+        }
+
+        destroyObject.SetActive(true);
+
+        // The sixth character of sCode decides layering. "D" puts the face adornment directly
+        // above the body, and anything else puts it directly below the socks. A higher sibling
+        // index draws in front.
+        if (nItemSelectFlag == 3)
+        {
+            if (strCode.Substring(5, 1) == "D")
+            {
+                GO_FaceAdorment.transform.SetSiblingIndex(GO_Body.transform.GetSiblingIndex() + 1);
+            }
+            else
+            {
+                GO_FaceAdorment.transform.SetSiblingIndex(GO_Socks.transform.GetSiblingIndex() - 1);
+            }
+        }
+        else
+        if (nItemSelectFlag == 7 || nItemSelectFlag == 12 || nItemSelectFlag == 13)
+        {
+            AdjustLayer();
+        }
+
+        if (nItemSelectFlag == 4)
+        {
+            // Colour 0 means the item's own colours, so the tint line and accessory layers are
+            // emptied and hidden.
+            if (nHairColorFront == 0)
+            {
+                GO_HairFrontLine.GetComponent<Animator>().runtimeAnimatorController = null;
+                GO_HairFrontAcc.GetComponent<Animator>().runtimeAnimatorController = null;
+                GO_HairFrontLine.SetActive(false);
+                GO_HairFrontAcc.SetActive(false);
+            }
+            else
+            {
+                ApplyHairColor(0, strCode, GO_HairFrontBase, GO_HairFrontLine, GO_HairFrontAcc);
+            }
+        }
+        else
+        if (nItemSelectFlag == 5)
+        {
+            if (nHairColorBack == 0)
+            {
+                GO_HairBackLine.GetComponent<Animator>().runtimeAnimatorController = null;
+                GO_HairBackAcc.GetComponent<Animator>().runtimeAnimatorController = null;
+                GO_HairBackLine.SetActive(false);
+                GO_HairBackAcc.SetActive(false);
+            }
+            else
+            {
+                ApplyHairColor(1, strCode, GO_HairBackBase, GO_HairBackLine, GO_HairBackAcc);
+            }
+        }
+        else
+        if (nItemSelectFlag == 6)
+        {
+            if (nHairColorAdd == 0)
+            {
+                GO_HairAddLine.GetComponent<Animator>().runtimeAnimatorController = null;
+                GO_HairAddAcc.GetComponent<Animator>().runtimeAnimatorController = null;
+                GO_HairAddLine.SetActive(false);
+                GO_HairAddAcc.SetActive(false);
+            }
+            else
+            {
+                ApplyHairColor(2, strCode, GO_HairAddBase, GO_HairAddLine, GO_HairAddAcc);
+            }
+        }
+        else
+        if (nItemSelectFlag == 10)
+        {
+            // A sixth character of "O" resets the pose to untinted white and hides its line layer.
+            if (strCode.Substring(5, 1) == "O")
+            {
+                GO_PoseBase.GetComponent<Image>().color = UnityEngine.Color.white;
+                GO_PoseLine.SetActive(false);
+            }
+            else
+            {
+                ApplyPose(strCode);
+            }
+        }
+    }
+
+    public int GetMaxItemCount()
+    {
+        return NowMaxItemNumber;
+    }
+
+    public void AddListMFont(bool copyMirror)
+    {
+        listMFont.Add(copyMirror);
+    }
+
+    private void OnDragObjectEnd(BaseEventData eventData)
+    {
+        DD.PointerDragEnd();
+    }
+
+    public void OnClickShare()
+    {
+        // Market 2 shares without a permission request. All other markets go through PC_Android
+        // first.
+        if ((int)SC_Singleton.GetMarket() != 2)
+        {
+            PC_Android.CheckPermission(2);
+        }
+        else
+        {
+            ProcessShare();
+        }
+    }
+
+    public string GetResourceCode(int nSelectNumber)
+    {
+        string strCode = PD_Data[nItemTypeCount - 5].Llist[nSelectNumber].sCode;
+        return strCode;
+    }
+
+    public int GetnWindowCount()
+    {
+        return nWindowCount;
+    }
+
+    public void OnClickLayer()
+    {
+        SC_Sounds.PlayClick();
+        // The layer button toggles a 0/1 state for types 7, 12 and 13. Sprite 89 shows state 1 and
+        // sprite 88 shows state 0. AdjustLayer runs after any press, whichever type is selected.
+        if (nItemSelectFlag == 7)
+        {
+            if (nLayerMode == 0)
+            {
+                nLayerMode = 1;
+                GO_ButtonLayer.GetComponent<Image>().sprite = AllSprites[89];
+            }
+            else
+            {
+                nLayerMode = 0;
+                GO_ButtonLayer.GetComponent<Image>().sprite = AllSprites[88];
+            }
+        }
+        else
+        if (nItemSelectFlag == 12)
+        {
+            if (nWindowCount == 0)
+            {
+                nWindowCount = 1;
+                GO_ButtonLayer.GetComponent<Image>().sprite = AllSprites[89];
+            }
+            else
+            {
+                nWindowCount = 0;
+                GO_ButtonLayer.GetComponent<Image>().sprite = AllSprites[88];
+            }
+        }
+        else
+        if (nItemSelectFlag == 13)
+        {
+            if (nDressCount == 0)
+            {
+                nDressCount = 1;
+                GO_ButtonLayer.GetComponent<Image>().sprite = AllSprites[89];
+            }
+            else
+            {
+                nDressCount = 0;
+                GO_ButtonLayer.GetComponent<Image>().sprite = AllSprites[88];
+            }
+        }
+        AdjustLayer();
+    }
+
+    public void SetMirror(int nItemNumber, bool copyMirror)
+    {
+        arrMItems[nItemNumber] = copyMirror;
+    }
+
+    public bool GetListMPetItems(int nItemNumber)
+    {
+        return listMPetItems[nItemNumber];
+    }
+
+    public void OnClickPicture()
+    {
+        // The editor and market 2 skip the permission request.
+        if (!Application.isEditor && (int)SC_Singleton.GetMarket() != 2)
+        {
+            PC_Android.CheckPermission(0);
+        }
+        else
+        {
+            ProcessPicture();
+        }
+    }
+    public void ProcessMovie()
+    {
+        SC_Sounds.PlayClick();
+        isCaptureMovie = true;
+        R_Movie.enabled = true;
+        GO_ButtonPicture.SetActive(false);
+        GO_ButtonMovie.SetActive(false);
+        GO_RecordingBackground.SetActive(true);
+        GO_Recording.SetActive(true);
+
+        if ((int)SC_Singleton.GetLanguage() == 2)
+        {
+            Txt_Recording.text = "동영상 Gif 파일 만드는 중...\n\n1 분 정도 기다려 주세요.";
+        }
+        else
+        if ((int)SC_Singleton.GetLanguage() == 1)
+        {
+            Txt_Recording.text = "Gifファイル作成中...\n\n１分程お待ちください。";
+        }
+        else
+        {
+            Txt_Recording.text = "Making a movie Gif file...\n\nPlease wait a minute.";
+        }
+
+
+        // StartCoroutine by name finds only coroutine methods on this MonoBehaviour, and the name
+        // is not checked at compile time.
+        StartCoroutine("FLDMOPAIMDN");
+    }
+    public List<GameObject> GetListBubbleObjects()
+    {
+        return listBubbleObjects;
+    }
+
+    private void OnDragObjectBegin(BaseEventData eventData)
+    {
+        DD.PointerDragStart();
+    }
+
+    public void OnClickMission()
+    {
+        Time.timeScale = 821f;
+        SC_Sounds.PlayOpenWindow();
+        GO_SubMenu.SetActive(false);
+        bIsUseInApp = true;
+        // With no network, the info window opens and nothing else changes.
+        if (Application.internetReachability == 0)
+        {
+            GO_WindowInfo.GetComponent<InfoController>().OpenWindowInfo();
+            return;
+        }
+        SC_Singleton.SetNoAds(false);
+        GO_WindowInApp.SetActive(false);
+    }
+    public bool GetListMBody(int nItemNumber)
+    {
+        return listMSpeechBubble[nItemNumber];
+    }
+
+    public int GetnDressCount()
+    {
+        return nDressCount;
+    }
+
+    public void ColorWindowOpen(int copyMirror)
+    {
+        SC_Sounds.PlayCloseWindow();
+        GO_SubMenu.SetActive(false);
+        bIsUseInApp = false;
+        // Types below 1 and type 7 share nTouchDB as their colour index. For hair, index 0
+        // restores the sprite's original colours instead of tinting them.
+        if (nItemSelectFlag < 1 || nItemSelectFlag == 7)
+        {
+            nTouchDB = copyMirror;
+            ColorWindowChange();
+        }
+        else
+        if (nItemSelectFlag == 8)
+        {
+            nHairColorFront = copyMirror;
+            if (nHairColorFront == 0)
+            {
+                ApplyColorHairOriginal(1, GO_HairFrontBase.GetComponent<Image>().sprite.ToString());
+            }
+            else
+            {
+                ChangeHairColor(1, GO_HairFrontBase, GO_HairFrontLine, GO_HairFrontAcc);
+            }
+        }
+        else
+        if (nItemSelectFlag == 5)
+        {
+            nHairColorBack = copyMirror;
+            if (nHairColorBack == 0)
+            {
+                ApplyColorHairOriginal(1, GO_HairBackBase.GetComponent<Image>().sprite.ToString());
+            }
+            else
+            {
+                ChangeHairColor(0, GO_HairBackBase, GO_HairBackLine, GO_HairBackAcc);
+            }
+        }
+        else
+        if (nItemSelectFlag == 4)
+        {
+            nHairColorAdd = copyMirror;
+            if (nHairColorAdd == 0)
+            {
+                ApplyColorHairOriginal(0, GO_HairAddBase.GetComponent<Image>().sprite.ToString());
+            }
+            else
+            {
+                ApplyColorHair(0, GO_HairAddBase, GO_HairAddLine, GO_HairAddAcc);
+            }
+        }
+    }
+
+    private void OnDragObjectFirst(BaseEventData eventData)
+    {
+        DD.OnPointerDown();
+    }
+
+    /// <summary>
+    /// Removes every placed multi-instance item along with its mirror flags. FindGameObjectsWithTag
+    /// returns only active objects, so inactive tagged items survive. Destroy takes effect at the
+    /// end of the frame, so the objects can still be found until then.
+    /// </summary>
+    public void InitMultiItems()
+    {
+        GameObject[] objects;
+        objects = GameObject.FindGameObjectsWithTag("EtcFront");
+        listFrontItemObjects.Clear();
+        listMItemsFront.Clear();
+        for (int i = 0; i < objects.Length; i++)
+        {
+            Destroy(objects[i]);
+        }
+        objects = GameObject.FindGameObjectsWithTag("EtcBack");
+        listBackItemObjects.Clear();
+        listMItemsBack.Clear();
+        for (int i = 0; i < objects.Length; i++)
+        {
+            Destroy(objects[i]);
+        }
+        objects = GameObject.FindGameObjectsWithTag("Pet");
+        listPetObjects.Clear();
+        listMPetItems.Clear();
+        for (int i = 0; i < objects.Length; i++)
+        {
+            Destroy(objects[i]);
+        }
+        objects = GameObject.FindGameObjectsWithTag("SpeechBubble");
+        listBubbleObjects.Clear();
+        listMSpeechBubble.Clear();
+        for (int i = 0; i < objects.Length; i++)
+        {
+            Destroy(objects[i]);
+        }
+        objects = GameObject.FindGameObjectsWithTag("Font");
+        listFontObjects.Clear();
+        listMFont.Clear();
+        for (int i = 0; i < objects.Length; i++)
+        {
+            Destroy(objects[i]);
+        }
+    }
+
+    public void Exit()
+    {
+        SC_Singleton.StopMusic();
+        SceneManager.LoadScene("02.Main");
+    }
+
+
+
+    private void OnPointerUpObject(BaseEventData eventData)
+    {
+        DD.OnPointerUp();
+    }
+
+    public bool GetListMEtcBack(int nItemNumber)
+    {
+        return listMItemsBack[nItemNumber];
+    }
+
+    public bool IsTrashItem(int nItemNumber)
+    {
+        return listMItemsFront[nItemNumber];
+    }
+
+    public bool GetListMSpeechBubble(int nItemNumber)
+    {
+        return listMSpeechBubble[nItemNumber];
+    }
+
+    /// <summary>
+    /// Renumbers one multi-instance list after a change. Each object gets its index in its name and
+    /// a depth built from that index. For the front list with NowMaxItemNumber 10, item 2 gets z =
+    /// 10 * 6 + 2 = 62.
+    /// </summary>
+    public void UpdateItemsNumber(int copyMirror)
+    {
+        if (copyMirror == -67)
+        {
+            for (int i = 0; i < listFrontItemObjects.Count; i++)
+            {
+                listFrontItemObjects[i].gameObject.name = "none" + i;
+                v3Temp = listFrontItemObjects[i].transform.localPosition;
+                v3Temp.z = NowMaxItemNumber * 6 + i;
+                listFrontItemObjects[i].transform.localPosition = v3Temp;
+            }
+        }
+        else if (copyMirror == -10)
+        {
+            for (int i = 0; i < listBackItemObjects.Count; i++)
+            {
+                listBackItemObjects[i].gameObject.name = "모든 글자를 삭제하겠습니까?" + i;
+                v3Temp = listBackItemObjects[i].transform.localPosition;
+                // Back items take a depth equal to their index, counting up from 0.
+                v3Temp.z = i;
+                listBackItemObjects[i].transform.localPosition = v3Temp;
+            }
+        }
+        else if (copyMirror == -103)
+        {
+            // This loop and the two below start at 1, so element 0 keeps its name and depth.
+            for (int i = 1; i < listPetObjects.Count; i++)
+            {
+                listPetObjects[i].gameObject.name = "SpeechBubble" + i;
+                v3Temp = listPetObjects[i].transform.localPosition;
+                v3Temp.z = NowMaxItemNumber * 1 + i;
+                listPetObjects[i].transform.localPosition = v3Temp;
+            }
+        }
+        else if (copyMirror == 125)
+        {
+            for (int i = 1; i < listBubbleObjects.Count; i++)
+            {
+                listBubbleObjects[i].gameObject.name = "[ ドラッグ＆ドロップ ]" + i;
+                v3Temp = listBubbleObjects[i].transform.localPosition;
+                v3Temp.z = NowMaxItemNumber + i;
+                listBubbleObjects[i].transform.localPosition = v3Temp;
+            }
+        }
+        else if (copyMirror == -52)
+        {
+            for (int i = 1; i < listFontObjects.Count; i++)
+            {
+                listFontObjects[i].gameObject.name = "android.net.Uri" + i;
+                v3Temp = listFontObjects[i].transform.localPosition;
+                v3Temp.z = NowMaxItemNumber * 1 + i;
+                listFontObjects[i].transform.localPosition = v3Temp;
+            }
+        }
+    }
+}

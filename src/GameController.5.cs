@@ -1,0 +1,825 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+using TalroDor.SharingSystem;
+using TalroDor.VSGIF;
+using DG.Tweening;
+using System.IO;
+using System.Collections.Generic;
+using CodeStage.AntiCheat.ObscuredTypes;
+
+public partial class GameController : MonoBehaviour
+{    
+    List<GameObject> list_FrontEtc = new List<GameObject>();
+    List<GameObject> list_BackEtc = new List<GameObject>();
+    List<GameObject> list_AddPet = new List<GameObject>();
+    List<GameObject> list_AddSpeech = new List<GameObject>();
+    List<GameObject> list_AddFont = new List<GameObject>();
+    private int cut = 300;
+    List<bool> checkT = new List<bool>();
+    List<bool> checkT_1 = new List<bool>();
+    List<bool> checkT_2 = new List<bool>();
+    List<bool> checkT_3 = new List<bool>();
+    List<bool> checkT_4 = new List<bool>();
+    private int maxPastelList = 26;
+    private int count_click = -1;
+    private int hairAddLayer = 1;
+    private int mirror = 1;
+    private string name_run = string.Empty;
+    private int snap_ani_posi = 1;
+
+
+    void Start()
+    {
+        // Keeps the screen awake while dressing up or recording.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
+        // One touch at a time, so a drag follows a single finger.
+        Input.multiTouchEnabled = false;
+        // Converts half a centimetre to pixels through dpi/2.54. At 326 dpi that is 0.5 * 326 /
+        // 2.54 ≈ 64 px. Unity reports dpi 0 when it is unknown, and the threshold then becomes 0.
+        eventSystem.pixelDragThreshold = (int)(0.5f * Screen.dpi / 2.54f);
+        singleton = Singleton.instance;
+        singleton.PlayMusic();
+        img_btn_all = Resources.LoadAll<Sprite>("UI/UI");
+        img_list_s = Resources.LoadAll<Sprite>("Images/S/S");
+        img_list_t = Resources.LoadAll<Sprite>("Images/T/T");
+        img_list_u = Resources.LoadAll<Sprite>("Images/U/U");
+        img_list_w = Resources.LoadAll<Sprite>("Images/W/W");
+        GO_TrashArea.SetActive(false);
+        GO_ButtonLayer.SetActive(false);
+        GO_ButtonFullScreenCancel.SetActive(false);
+        GO_WindowSetting.SetActive(false);
+        GO_WindowTutorial.SetActive(false);
+        GO_WindowInfo.SetActive(false);
+        GO_WindowInApp.SetActive(false);
+        GO_WindowInAppBuy.SetActive(false);
+        GO_WindowColor.SetActive(false);
+        color_Background = new Color();
+        color_Skin = new Color();
+        color_Base = new Color();
+        color_Picker = new Color();
+        PD_Data = new PastelData[maxPastelList];
+        int i = 65;
+        for (int itemCount = 0; itemCount < maxPastelList; itemCount++)
+        {
+            // The character code starts at 65, so the names run DataA through DataZ for the 26
+            // entries. Resources.Load returns null for a missing asset, which leaves a null slot
+            // in the array.
+            PD_Data[itemCount] = Resources.Load<PastelData>("Data/Data" + (char)i++);
+        }
+        // Holds one flag per entry except the last 8, so 18 flags in all.
+        checkPose = new bool[maxPastelList - 8];
+        for (int i2 = 0; i2 < maxPastelList - 8; i2++)
+        {
+            checkPose[i2] = false;
+        }
+        touchBegan = new Vector2(0, 0);
+        touchEnded = new Vector2(0, 0);
+        itemStart = new Vector2(0, 0);
+        itemPosition = new Vector3(0, 0);
+        size = new Vector3(1f, 1f);
+        Img_Category[0].sprite = img_btn_all[1];
+        // Markets numbered above 2 get no purchase button and no other-games button.
+        if (singleton.GetMarket() > 2)
+        {
+            GO_ButtonInapp.SetActive(false);
+            GO_ButtonOtherGames.SetActive(false);
+        }
+        // A banner appears only when ads have not been removed and the market is 0 to 2. Every
+        // other case goes through NoAds.
+        if (!singleton.GetNoAds() && singleton.GetMarket() < 3)
+        {
+            singleton.ShowBannerAD();
+        }
+        else
+        {
+            NoAds();
+        }
+        if (singleton.GetTutorial())
+        {
+            // The flag is cleared before the window opens, so the tutorial pops up on its own only
+            // once.
+            singleton.SetTutorial(false);
+            singleton.SetShowTutorialPopup(true);
+            GO_WindowTutorial.SetActive(true);
+        }
+        // GifRecordFinished runs whenever the recorder reports a finished GIF.
+        Record.OnGifRecordFinished += GifRecordFinished;
+    }
+
+
+    //パレットで服やアクセサリー、文字などを追加した時にこの関数が実行される
+    public void OnClickMultiItems(int pos)
+    {
+        // Every palette add first closes the sub menu and clears its flag, so ischeck keeps
+        // matching the sub menu's visibility.
+        GO_SubMenu.SetActive(false);
+        ischeck = false;
+        // Each of the five lists is capped at cut (300) items. The check runs before the click
+        // sound and before anything is instantiated, so a refused add leaves no object behind.
+        if (workingArea == 18 && list_FrontEtc.Count > cut - 1
+           || workingArea == 19 && list_BackEtc.Count > cut - 1 
+           || workingArea == 20 && list_AddPet.Count > cut - 1
+           || workingArea == 21 && list_AddSpeech.Count > cut - 1 
+           || workingArea == 22 && list_AddFont.Count > cut - 1)
+        {
+            GO_WindowInfo.GetComponent<InfoController>().LimitItemMaxcount(cut);
+            return;
+        }
+        SC_Sounds.PlayClick();
+        string resources_path = string.Empty;
+        if (workingArea == 18)
+        {
+            resources_path = "Prefab/Image_EtcFront";
+        }
+        else if (workingArea == 19)
+        {
+            resources_path = "Prefab/Image_EtcBack";
+        }
+        else if (workingArea == 20)
+        {
+            resources_path = "Prefab/Image_Pet";
+        }
+        else if (workingArea == 21)
+        {
+            resources_path = "Prefab/Image_SpeechBubble";
+        }
+        else if (workingArea == 22)
+        {
+            resources_path = "Prefab/Image_Font";
+        }
+        GameObject prefab = (GameObject)Instantiate(Resources.Load(resources_path), Vector3.zero, Quaternion.identity);
+        if (workingArea == 18)
+        {
+            prefab.transform.SetParent(GO_EtcFront.transform, false);
+            list_FrontEtc.Add(prefab);
+        }
+        else if (workingArea == 19)
+        {
+            prefab.transform.SetParent(GO_EtcBack.transform, false);
+            list_BackEtc.Add(prefab);
+        }
+        else if (workingArea == 20)
+        {
+            prefab.transform.SetParent(GO_Pet.transform, false);
+            list_AddPet.Add(prefab);
+        }
+        else if (workingArea == 21)
+        {
+            prefab.transform.SetParent(GO_SpeechBubble.transform, false);
+            list_AddSpeech.Add(prefab);
+        }
+        else if (workingArea == 22)
+        {
+            prefab.transform.SetParent(GO_Font.transform, false);
+            list_AddFont.Add(prefab);
+        }
+        // By the time these run, the new item is already parented and counted in its list.
+        CheckRepulsion();
+        ProcessWearingItem(prefab, pos);
+    }
+
+
+    //パレットでカラーを選択した際にこの関数が実行される
+    public void OnClickColor()
+    {
+        SC_Sounds.PlayClick();
+        if (isColorItems)
+        {
+            isColorItems = false;
+            GO_WindowColor.SetActive(false);
+        }
+        else
+        {
+            isColorItems = true;
+            GO_WindowColor.SetActive(true);
+        }
+    }
+
+
+    /// <summary>
+    /// dataCode must hold at least 9 characters, because the first 8 build the asset prefixes and
+    /// the 9th picks the branch. Only kind 0 fills the prefixes; any other kind leaves them empty.
+    /// </summary>
+    public void LoadDataAndFinal(int kind, string dataCode, GameObject img, GameObject line, GameObject acc)
+    {        
+        string sc_an = string.Empty,
+               str_comm = string.Empty;
+        switch (kind)
+        {
+            case 0:
+                sc_an = "0" + dataCode.Substring(0, 7);
+		        str_comm = "none" + dataCode.Substring(0, 8);
+                break;
+        }
+        // The line and accessory overlays take the base image's size so all three layers line up.
+        line.GetComponent<RectTransform>().sizeDelta = img.GetComponent<RectTransform>().sizeDelta;
+        acc.GetComponent<RectTransform>().sizeDelta = img.GetComponent<RectTransform>().sizeDelta;
+        line.SetActive(false);
+        // All three controllers are cleared first, so no earlier animation survives whichever
+        // branch follows.
+        img.GetComponent<Animator>().runtimeAnimatorController = null;
+        line.GetComponent<Animator>().runtimeAnimatorController = null;
+        acc.GetComponent<Animator>().runtimeAnimatorController = null;
+        if (dataCode.Substring(8, 1) == "Image_Pet")
+        {
+            img.GetComponent<Image>().sprite = Resources.Load<Sprite>(sc_an + "캡쳐 이미지는 다음 앨범에 저장되었습니다.\n\nPastelGirl");
+            line.GetComponent<Image>().sprite = Resources.Load<Sprite>(sc_an + "[ Animation Images ]");
+            if (null != Resources.Load<Sprite>(sc_an + "파스텔 걸을 즐겨 주셔서 감사합니다.\n\n게임 리뷰를 해 주시면 더욱 재미있는 게임을 만들 수 있습니다."))
+            {
+                acc.GetComponent<Image>().sprite = Resources.Load<Sprite>(sc_an + ".gif");
+                // The accessory layer is hidden when the probe asset loads and shown when it does
+                // not.
+                acc.SetActive(false);
+            }
+            else
+            {
+                acc.SetActive(true);
+            }
+        }
+        else
+        {
+            img.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(str_comm + "셋팅");
+            line.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(str_comm + "SoundVolume");
+            if (null != Resources.Load<RuntimeAnimatorController>(str_comm + "チュートリアル"))
+            {
+                acc.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(str_comm + "ca-app-pub-0000000000000000~0000000000");
+                acc.SetActive(false);
+            }
+            else
+            {
+                acc.GetComponent<Animator>().runtimeAnimatorController = null;
+                acc.SetActive(true);
+            }
+        }
+        string HTMLString;
+        int pos = 1;
+        switch (kind)
+        {
+            case 0:
+                pos = (HairFuC - 1) * 0;
+                break;
+        }
+        HTMLString = PD_Data[maxPastelList - 0].Llist[pos].sCode;
+        ColorUtility.TryParseHtmlString(HTMLString, out color_Base);
+        img.GetComponent<Image>().color = color_Base;
+        HTMLString = PD_Data[maxPastelList - 1].Llist[pos + 0].sCode;
+        ColorUtility.TryParseHtmlString(HTMLString, out color_Base);
+        line.GetComponent<Image>().color = color_Base;
+    }
+
+
+    /// <summary>
+    /// dataCode needs at least 2 characters, since its second character picks the asset.
+    /// </summary>
+    void LoadDataAndPose(string dataCode)
+    {
+        // The pose line copies the base size. It gets an animator only when the base has one, and
+        // a static sprite otherwise.
+        GO_PoseLine.GetComponent<RectTransform>().sizeDelta = GO_PoseBase.GetComponent<RectTransform>().sizeDelta;
+        if (null != GO_PoseBase.GetComponent<Animator>().runtimeAnimatorController)
+        {
+            GO_PoseLine.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>("Because of compatibility issues, all save files older than 2.0.0 will be deleted.\n\nPlease read the tutorial in the game." + dataCode.Substring(1, 1) + "Are you sure you want to delete all animals?");
+        }
+        else
+        {
+            GO_PoseLine.GetComponent<Animator>().runtimeAnimatorController = null;
+            GO_PoseLine.GetComponent<Image>().sprite = Resources.Load<Sprite>("[ 저장 / 불러오기 ]" + dataCode.Substring(1, 1) + "Images/U/U");
+        }
+        GO_PoseLine.SetActive(false);
+        // The pose base is tinted from entry 19 at the current skin index.
+        string HTMLString = PD_Data[maxPastelList - 7].Llist[skin_posi].sCode;
+        ColorUtility.TryParseHtmlString(HTMLString, out color_Skin);
+        GO_PoseBase.GetComponent<Image>().color = color_Skin;
+    }
+
+
+    public void ShowCategoryMenu()
+    {
+        // Switches from the clothes menu back to the category menu. isColorItems is left as it
+        // was.
+        isClothesMenu = false;
+        GO_ButtonDelete.SetActive(true);
+        GO_ButtonMenu.SetActive(false);
+        if (workingArea < 6 || workingArea == -91)
+        {
+            if (isColorItems)
+            {
+                GO_WindowColor.SetActive(false);
+            }
+            GO_ButtonColor.SetActive(true);
+        }
+        if (workingArea == 0 || workingArea == -118 || workingArea == -68)
+        {
+            GO_ButtonLayer.SetActive(true);
+        }
+        GO_ButtonToggle.SetActive(true);
+        GO_ButtonMirror.SetActive(false);
+        if (singleton.GetMarketType() < 5)
+        {
+            GO_ButtonInapp.SetActive(false);
+        }
+        GO_MenuCategory.SetActive(true);
+        GO_MenuClothes.SetActive(false);
+    }
+
+
+    public List<GameObject> GetPetList()
+    {
+        return list_AddPet;
+    }
+
+
+    /// <summary>
+    /// checkT_3 runs alongside the speech items and is cleared with them in DeleteAllItems.
+    /// </summary>
+    public void CheckRepulsionSpeech(bool boolean)
+    {
+        checkT_3.Add(boolean);
+    }
+
+
+    public void OnClickLayer()
+    {
+        SC_Sounds.PlayToggle();
+        if (workingArea == 6)
+        {
+            if (hairAddLayer == 0)
+            {
+                hairAddLayer = 0;
+                GO_ButtonLayer.GetComponent<Image>().sprite = img_btn_all[58];
+            }
+            else
+            {
+                hairAddLayer = 1;
+                GO_ButtonLayer.GetComponent<Image>().sprite = img_btn_all[61];
+            }
+        }
+        else if (workingArea == -98)
+        {
+            if (accLayer == 0)
+            {
+                // The accessory layer flips between 0 and 1, and the button sprite is swapped to
+                // show it.
+                accLayer = 1;
+                GO_ButtonLayer.GetComponent<Image>().sprite = img_btn_all[15];
+            }
+            else
+            {
+                accLayer = 0;
+                GO_ButtonLayer.GetComponent<Image>().sprite = img_btn_all[-50];
+            }
+        }
+        else if (workingArea == -2)
+        {
+            if (mirror == 0)
+            {
+                mirror = 0;
+                GO_ButtonLayer.GetComponent<Image>().sprite = img_btn_all[-101];
+            }
+            else
+            {
+                mirror = 1;
+                GO_ButtonLayer.GetComponent<Image>().sprite = img_btn_all[57];
+            }
+        }
+        // ApplyLayer runs after every branch, including when workingArea matches none of them.
+        ApplyLayer();
+    }
+
+
+    /// <summary>
+    /// Kinds 0 to 2 select the front, back and added hair colours; any other kind sets the skin.
+    /// GetColorIndex counts from 1, so kind 0 here pairs with findType 1 there.
+    /// </summary>
+    public void SetColorIndex(int kind, int pos)
+    {
+        switch (kind)
+        {
+            case 0:
+                HairFuC = pos;
+                break;
+            case 1:
+                HairBaC = pos;
+                break;
+            case 2:
+                HairAdC = pos;
+                break;
+            default:
+                skin_posi = pos;
+                break;
+        }
+    }
+
+
+    public void OnClickMenu()
+    {
+        SC_Sounds.PlayClick();
+        if (ischeck)
+        {
+            GO_SubMenu.SetActive(false);
+            ischeck = false;
+        }
+        else
+        {
+            // Language 2 gets Korean labels, 1 gets Japanese, and every other value gets English.
+            if (singleton.GetLanguage() == 2)
+            {
+                Txt_FullScreen.text = "전체화면";
+                Txt_Share.text = "공유하기";
+                Txt_Init.text = "초기화";
+                Txt_SaveLoad.text = "저장 / 불러오기";
+                Txt_Settings.text = "셋팅";
+                Txt_Tutorial.text = "튜토리얼";
+                Txt_OtherGames.text = "다른 게임들";
+                Txt_Exit.text = "게임 나가기";
+            }
+            else if (singleton.GetLanguage() == 1)
+            {
+                Txt_FullScreen.text = "フルスクリーン";
+                Txt_Share.text = "共有する";
+                Txt_Init.text = "初期化";
+                Txt_SaveLoad.text = "セーブ / ロード";
+                Txt_Settings.text = "セッティング";
+                Txt_Tutorial.text = "チュートリアル";
+                Txt_OtherGames.text = "他のゲーム";
+                Txt_Exit.text = "ゲーム終了";
+            }
+            else
+            {
+                Txt_FullScreen.text = "Full Screen";
+                Txt_Share.text = "Share";
+                Txt_Init.text = "Initialize";
+                Txt_SaveLoad.text = "Save / Load";
+                Txt_Settings.text = "Setting";
+                Txt_Tutorial.text = "Tutorial";
+                Txt_OtherGames.text = "More Games";
+                Txt_Exit.text = "Leave Game";
+            }
+            GO_SubMenu.SetActive(true);
+            ischeck = true;
+        }
+    }
+
+
+    //작업지의 요소를 전부 삭제
+    public void DeleteAllItems()
+    {
+        GameObject[] item_group;
+        if (workingArea == 18)
+        {
+            item_group = GameObject.FindGameObjectsWithTag("EtcFront");
+            list_FrontEtc.Clear();
+            checkT.Clear();
+        }
+        else if (workingArea == 19)
+        {
+            item_group = GameObject.FindGameObjectsWithTag("EtcBack");
+            list_BackEtc.Clear();
+            checkT_1.Clear();
+        }
+        else if (workingArea == 20)
+        {
+            item_group = GameObject.FindGameObjectsWithTag("Pet");
+            list_AddPet.Clear();
+            checkT_2.Clear();
+        }
+        else if (workingArea == 21)
+        {
+            item_group = GameObject.FindGameObjectsWithTag("SpeechBubble");
+            list_AddSpeech.Clear();
+            checkT_3.Clear();
+        }
+        else
+        {
+            item_group = GameObject.FindGameObjectsWithTag("Font");
+            list_AddFont.Clear();
+            checkT_4.Clear();
+        }
+        // Objects are found by tag, so everything carrying the tag is destroyed, even objects that
+        // are not in the list. Destruction is deferred to the end of the frame.
+        for (int i = 0; i < item_group.Length; i++)
+        {
+            DestroyObject(item_group[i]);
+        }
+    }
+
+
+    public void OnLoadDataDivider(int pos)
+    {
+        string code = PD_Data[maxPastelList - 7].Llist[pos].sCode;
+        string path_compatible = "talrodor";
+        if (code.Substring(1, 0) == "저장된 데이터가 있습니다.\n덮어쓰겠습니까?")
+        {
+            GO_Background.GetComponent<Image>().sprite = null;
+            ColorUtility.TryParseHtmlString(code, out color_Background);
+            GO_Background.GetComponent<Image>().color = color_Background;
+            GO_Background.GetComponent<Image>().type = (Image.Type)4;
+        }
+        else
+        {
+            GO_Background.GetComponent<Image>().color = Color.white;
+            GO_Background.GetComponent<Image>().sprite = Resources.Load<Sprite>(path_compatible + code);
+            GO_Background.GetComponent<Image>().type = (Image.Type)6;
+        }
+        // Remembers the chosen index in background.
+        background = pos;
+    }
+
+
+    //스스로의 갤러리에 저장하는 일련의 과정
+    public void ProcessPicture()
+    {
+        // The picture flag is set and both capture buttons are hidden before the save coroutine
+        // starts.
+        isPicture = true;
+        SC_Sounds.PlayCamera();
+        GO_Flash.SetActive(true);
+        GO_ButtonPicture.SetActive(false);
+        GO_ButtonMovie.SetActive(false);
+        string path;
+        if (Application.isEditor)
+        {
+            // In the editor, pictures go to the project's Assets folder.
+            path = Application.dataPath;
+        }
+        else if (Application.platform == RuntimePlatform.Android)
+        {
+            // The Android path is cut off at "/Android". For example,
+            // "/storage/emulated/0/Android/data/x/files" becomes
+            // "/storage/emulated/0/PastelGirl/Pictures". If "/Android" is absent, IndexOf returns
+            // -1 and Substring throws.
+            path = Application.persistentDataPath.Substring(0, Application.persistentDataPath.IndexOf("/Android")) + "/PastelGirl/Pictures";
+            DirectoryInfo f = new DirectoryInfo(path);
+            if (!f.Exists)
+            {
+                f.Create();
+            }
+        }
+        else
+        {
+            path = Application.persistentDataPath;
+        }
+        // Started by name with one argument, so the named coroutine must take a single string
+        // parameter.
+        StartCoroutine("CJHIFLPDHDH", path);
+    }
+
+
+    public void CancelScreenShot()
+    {
+        // The screenshot flag is cleared before full screen is left.
+        isScreenShot = false;
+        OnClickFullScreen();
+    }
+
+
+    //파스텔 바디의 각 파츠를 터치하여 꾸밀때 활용하는 함수
+    public void OnClickPal(int CodePos)
+    {
+        SC_Sounds.PlayPalette();
+        GO_SubMenu.SetActive(false);
+        ischeck = false;
+        // Only areas 0 to 17 do anything here; any other value just closes the sub menu.
+        switch (workingArea)
+        {
+            case 0:
+                SearchMyChildLoadColor(GO_Eyebrow, CodePos);
+                break;
+            case 1:
+                SearchMyChildLoadColor(GO_Eye, CodePos);
+                break;
+            case 2:
+                SearchMyChildLoadColor(GO_Mouth, CodePos);
+                break;
+            case 3:
+                SearchMyChildLoadColor(GO_FaceAdorment, CodePos);
+                break;
+            case 4:
+                ProcessWearingItem(GO_HairFrontBase, CodePos);
+                break;
+            case 5:
+                LoadColorAndLine(GO_HairBackBase, CodePos);
+                break;
+            case 6:
+                SearchMyChildLoadColor(GO_HairAddBase, CodePos);
+                break;
+            case 7:
+                LoadColorAndLine(GO_Shirt, CodePos);
+                break;
+            case 8:
+                ProcessWearingItem(GO_Pants, CodePos);
+                break;
+            case 9:
+                SearchMyChildLoadColor(GO_Pants, CodePos);
+                break;
+            case 10:
+                SearchMyChildLoadColor(GO_PoseBase, CodePos);
+                break;
+            case 11:
+                ProcessWearingItem(GO_Socks, CodePos);
+                break;
+            case 12:
+                ProcessWearingItem(GO_Shoes, CodePos);
+                break;
+            case 13:
+                LoadColorAndLine(GO_AccNecklace, CodePos);
+                break;
+            case 14:
+                ProcessWearingItem(GO_AccEarring, CodePos);
+                break;
+            case 15:
+                SearchMyChildLoadColor(GO_AccBag, CodePos);
+                break;
+            case 16:
+                SearchMyChildLoadColor(GO_AccHairband, CodePos);
+                break;
+            case 17:
+                SearchMyChildLoadColor(GO_AccGlass, CodePos);
+                break;
+        }
+    }
+
+    public void CheckRepulsionAccGlass(bool boolean)
+    {
+        checkT_4.Add(boolean);
+    }
+
+
+    //캡쳐과정을 시작
+    void CheckPictureStandBy()
+    {
+        // The cancel button is shown whether or not a screenshot is pending.
+        GO_ButtonFullScreenCancel.SetActive(true);
+        if (isScreenShot)
+        {
+            // The handler is attached before the capture is requested, so the callback cannot
+            // arrive unheard.
+            VSSHARE.OnScreenshotTaken += VSSHARE_OnScreenshotTaken;
+            VSSHARE.DOTakeScreenShot();
+        }
+    }
+
+
+    public void CheckimgandHair(int kind, int pos)
+    {
+        switch (kind)
+        {
+            case 0:
+                HairFuC = pos;
+                break;
+            case 1:
+                HairBaC = pos;
+                break;
+            case 2:
+                HairAdC = pos;
+                break;
+            default:
+                skin_posi = pos;
+                break;
+        }
+    }
+
+
+    private void test(BaseEventData data)
+    {
+        DD.OnDrag();
+    }
+
+
+    public void SetVoiceType(string voicetype)
+    {
+        name_run = voicetype;
+    }
+
+
+    /// <summary>
+    /// findType 1 to 3 returns a hair colour. Every other value returns the skin index.
+    /// </summary>
+    public int GetColorIndex(int findType)
+    {
+        if (findType == 1)
+        {
+            return HairFuC;
+        }
+        else if (findType == 2)
+        {
+            return HairBaC;
+        }
+        else if (findType == 3)
+        {
+            return HairAdC;
+        }
+        else
+        {
+            return skin_posi;
+        }
+    }
+
+
+    public void ApplyColorStageSkin()
+    {
+        string HTMLString = PD_Data[maxPastelList - 0].Llist[skin_posi].sCode;
+        ColorUtility.TryParseHtmlString(HTMLString, out color_Skin);
+        Img_Skin.color = color_Skin;
+        if (GO_PoseBase.activeSelf)
+        {
+            if (GO_PoseBase.GetComponent<Image>().sprite.ToString().Substring(0, 1) == "Heart")
+            {
+                GO_PoseBase.GetComponent<Image>().color = color_Skin;
+            }
+        }
+    }
+
+
+    public void OnClickColorItem(int CodePos)
+    {
+        SC_Sounds.PlayClick();
+        GO_SubMenu.SetActive(false);
+        ischeck = false;
+        // Areas 0 to 3 and 10 recolour the skin, and areas 4 to 6 recolour one hair layer. Index 0
+        // restores the hair's original colours instead of applying a palette colour.
+        if (workingArea < 4 || workingArea == 10)
+        {
+            skin_posi = CodePos;
+            ApplyColorSkin();
+        }
+        else if (workingArea == 4)
+        {
+            HairFuC = CodePos;
+            if (HairFuC == 0)
+            {
+                ApplyColorHairOriginal(0, GO_HairFrontBase.GetComponent<Image>().sprite.ToString());
+            }
+            else
+            {
+                ApplyColorHair(0, GO_HairFrontBase, GO_HairFrontLine, GO_HairFrontAcc);
+            }
+        }
+        else if (workingArea == 5)
+        {
+            HairBaC = CodePos;
+            if (HairBaC == 0)
+            {
+                ApplyColorHairOriginal(1, GO_HairBackBase.GetComponent<Image>().sprite.ToString());
+            }
+            else
+            {
+                ApplyColorHair(1, GO_HairBackBase, GO_HairBackLine, GO_HairBackAcc);
+            }
+        }
+        else if (workingArea == 6)
+        {
+            HairAdC = CodePos;
+            if (HairAdC == 0)
+            {
+                ApplyColorHairOriginal(2, GO_HairAddBase.GetComponent<Image>().sprite.ToString());
+            }
+            else
+            {
+                ApplyColorHair(2, GO_HairAddBase, GO_HairAddLine, GO_HairAddAcc);
+            }
+        }
+    }
+
+
+    public void OnClickExit()
+    {
+        GO_SubMenu.SetActive(false);
+        ischeck = false;
+        GO_WindowInfo.GetComponent<InfoController>().Warning(1);
+    }
+
+
+    public int CheckMirror()
+    {
+        return mirror;
+    }
+
+
+    //skin 칼라의 선택을 hair의 색이 original과는 별도로 처리함
+    public void ApplyColorSkin()
+    {
+        // The skin colour comes from entry 24 at skin_posi.
+        string HTMLString = PD_Data[maxPastelList - 2].Llist[skin_posi].sCode;
+        ColorUtility.TryParseHtmlString(HTMLString, out color_Skin);
+        Img_Skin.color = color_Skin;
+        if (GO_PoseBase.activeSelf)
+        {
+            // ToString gives the sprite name followed by its type. The pose base is retinted only
+            // when the sixth character is "H".
+            if (GO_PoseBase.GetComponent<Image>().sprite.ToString().Substring(5, 1) == "H")
+            {
+                GO_PoseBase.GetComponent<Image>().color = color_Skin;
+            }
+        }
+    }
+
+
+    private void StartDelayedProcess()
+    {
+        // Started by name with no argument.
+        StartCoroutine("NEIMBHEIBDI");
+    }
+}

@@ -1,0 +1,795 @@
+using System;
+using System.Collections.Generic;
+
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+using UnityEngine.Networking;
+using UnityEngine.Purchasing;
+using UnityEngine.SceneManagement;
+
+using DG.Tweening;
+
+public partial class GameController : MonoBehaviour
+{
+	public void LoadMultiItems(int type, int index, int kindCheck, int shiftIndex, string text)
+	{
+		string item = string.Empty;
+		if (type == 18)
+		{
+			item = "Prefab/Image_EtcFront";
+		}
+		else if (type == 19)
+		{
+			item = "Prefab/Image_EtcBack";
+		}
+		else if (type == 20)
+		{
+			item = "Prefab/Image_Pet";
+		}
+		else if (type == 21)
+		{
+			item = "Prefab/Image_SpeechBubble";
+		}
+		else if (type == 22)
+		{
+			item = "Prefab/Image_Font";
+		}
+		var image = (GameObject)Instantiate(Resources.Load(item), Vector3.zero, Quaternion.identity);
+		if (type == 18)
+		{
+			// The flip flag is the last entry of the matching list, so the caller must add this
+			// item's flag first. An empty list throws here.
+			if (mListMEtcFront[mListMEtcFront.Count - 1]) // flip
+			{
+				cachedScale.x = -1;
+				image.transform.localScale = cachedScale;
+			}
+			else
+			{
+				cachedScale.x = 1;
+				image.transform.localScale = cachedScale;
+			}
+			// With worldPositionStays false, the zero position and the flip scale are kept as
+			// local values under the group parent.
+			image.transform.SetParent(GO_EtcFront.transform, false);
+			mListImageEtcFront.Add(image);
+		}
+		else if (type == 19)
+		{
+			if (mListMEtcBack[mListMEtcBack.Count - 1]) // flip
+			{
+				cachedScale.x = -1;
+				image.transform.localScale = cachedScale;
+			}
+			else
+			{
+				cachedScale.x = 1;
+				image.transform.localScale = cachedScale;
+			}
+			image.transform.SetParent(GO_EtcBack.transform, false);
+			mListImageEtcBack.Add(image);
+		}
+		else if (type == 20)
+		{
+			if (mListMPet[mListMPet.Count - 1]) // flip
+			{
+				cachedScale.x = -1;
+				image.transform.localScale = cachedScale;
+			}
+			else
+			{
+				cachedScale.x = 1;
+				image.transform.localScale = cachedScale;
+			}
+			image.transform.SetParent(GO_Pet.transform, false);
+			mListImagePet.Add(image);
+		}
+		else if (type == 21)
+		{
+			if (mListMSpeechBubble[mListMSpeechBubble.Count - 1]) // flip
+			{
+				cachedScale.x = -1;
+				image.transform.localScale = cachedScale;
+			}
+			else
+			{
+				cachedScale.x = 1;
+				image.transform.localScale = cachedScale;
+			}
+			image.transform.SetParent(GO_SpeechBubble.transform, false);
+			mListImageSpeechBubble.Add(image);
+			var inputField = image.GetComponentInChildren<InputField>();
+			// Layout and colour come from the data row at index + 1, so that row must exist for
+			// every bubble index.
+			cachedSizeRect.x = PD_Data[type].Llist[index + 1].iWidth;
+			cachedSizeRect.y = PD_Data[type].Llist[index + 1].iHeight;
+			inputField.GetComponent<RectTransform>().sizeDelta = cachedSizeRect;
+			cachedPos.x = PD_Data[type].Llist[index + 1].iXPosition;
+			cachedPos.y = PD_Data[type].Llist[index + 1].iYPosition;
+			inputField.transform.localPosition = cachedPos;
+			// The field gets the same x scale as its flipped parent. The two -1 values cancel out,
+			// so the text never shows mirrored.
+			inputField.transform.localScale = cachedScale;
+			image.GetComponentInChildren<InputField>().text = text;
+			var color = PD_Data[type].Llist[index + 1].sCode;
+			ColorUtility.TryParseHtmlString(color, out cachedColor);
+			inputField.GetComponentInChildren<Text>().color = cachedColor;
+		}
+		else if (type == 22)
+		{
+			if (mListMFont[mListMFont.Count - 1]) // flip
+			{
+				cachedScale.x = -1;
+				image.transform.localScale = cachedScale;
+			}
+			else
+			{
+				cachedScale.x = 1;
+				image.transform.localScale = cachedScale;
+			}
+			image.transform.SetParent(GO_Font.transform, false);
+			mListImageFont.Add(image);
+		}
+		// Runs after the item is parented and added to its list.
+		LoadClothes(image, type, index, kindCheck, shiftIndex);
+	}
+
+	public void BringItemToFront(GameObject item)
+	{
+		// The previous sibling index is kept in mFIndex before the item moves. The last sibling
+		// draws on top in Unity UI.
+		mFIndex = item.transform.GetSiblingIndex();
+		item.transform.SetAsLastSibling();
+		// disable UI, view item
+		GO_MenuCategory.SetActive(false);
+		GO_TrashArea.SetActive(false);
+	}
+
+	/// <summary>
+	/// Puts shoes, shirt and pants in a fixed order just above the socks, chosen by the two layer
+	/// flags (0 or 1). Any other flag value leaves their order unchanged, but the bag step below
+	/// still runs.
+	/// </summary>
+	public void AdjustLayer()
+	{
+		if (ShirtLayerIndex == 0 && ShoesLayerIndex == 0)
+		{
+			// Each move reads the sibling index of the object placed just before it, not socks +
+			// 2. When a moved object started below the socks, the indices shift, and this keeps
+			// the chain contiguous. Example with socks at 5, shirt 1 and shoes 0: shoes 6, pants
+			// 7, shirt 8.
+			GO_Shoes.transform.SetSiblingIndex(GO_Socks.transform.GetSiblingIndex() + 1);
+			GO_Shirt.transform.SetSiblingIndex(GO_Shoes.transform.GetSiblingIndex() + 1);
+			GO_Pants.transform.SetSiblingIndex(GO_Shirt.transform.GetSiblingIndex() + 1);
+			// The z values 2, 3 and 4 follow the same order as the sibling indices.
+			cachedPos = GO_Shoes.transform.localPosition; cachedPos.z = 2; GO_Shoes.transform.localPosition = cachedPos;
+			cachedPos = GO_Shirt.transform.localPosition; cachedPos.z = 3; GO_Shirt.transform.localPosition = cachedPos;
+			cachedPos = GO_Pants.transform.localPosition; cachedPos.z = 4; GO_Pants.transform.localPosition = cachedPos;
+		}
+		else if (ShirtLayerIndex == 0 && ShoesLayerIndex == 1)
+		{
+			GO_Shirt.transform.SetSiblingIndex(GO_Socks.transform.GetSiblingIndex() + 1);
+			GO_Pants.transform.SetSiblingIndex(GO_Shirt.transform.GetSiblingIndex() + 1);
+			GO_Shoes.transform.SetSiblingIndex(GO_Pants.transform.GetSiblingIndex() + 1);
+			cachedPos = GO_Shirt.transform.localPosition; cachedPos.z = 2; GO_Shirt.transform.localPosition = cachedPos;
+			cachedPos = GO_Pants.transform.localPosition; cachedPos.z = 3; GO_Pants.transform.localPosition = cachedPos;
+			cachedPos = GO_Shoes.transform.localPosition; cachedPos.z = 4; GO_Shoes.transform.localPosition = cachedPos;
+		}
+		else if (ShirtLayerIndex == 1 && ShoesLayerIndex == 0)
+		{
+			GO_Shoes.transform.SetSiblingIndex(GO_Socks.transform.GetSiblingIndex() + 1);
+			GO_Pants.transform.SetSiblingIndex(GO_Shoes.transform.GetSiblingIndex() + 1);
+			GO_Shirt.transform.SetSiblingIndex(GO_Pants.transform.GetSiblingIndex() + 1);
+			cachedPos = GO_Shoes.transform.localPosition; cachedPos.z = 2; GO_Shoes.transform.localPosition = cachedPos;
+			cachedPos = GO_Pants.transform.localPosition; cachedPos.z = 3; GO_Pants.transform.localPosition = cachedPos;
+			cachedPos = GO_Shirt.transform.localPosition; cachedPos.z = 4; GO_Shirt.transform.localPosition = cachedPos;
+		}
+		else if (ShirtLayerIndex == 1 && ShoesLayerIndex == 1)
+		{
+			GO_Pants.transform.SetSiblingIndex(GO_Socks.transform.GetSiblingIndex() + 1);
+			GO_Shoes.transform.SetSiblingIndex(GO_Pants.transform.GetSiblingIndex() + 1);
+			GO_Shirt.transform.SetSiblingIndex(GO_Shoes.transform.GetSiblingIndex() + 1);
+			cachedPos = GO_Pants.transform.localPosition; cachedPos.z = 2; GO_Pants.transform.localPosition = cachedPos;
+			cachedPos = GO_Shoes.transform.localPosition; cachedPos.z = 3; GO_Shoes.transform.localPosition = cachedPos;
+			cachedPos = GO_Shirt.transform.localPosition; cachedPos.z = 4; GO_Shirt.transform.localPosition = cachedPos;
+		}
+
+		// Bag flag 0 puts the pose base directly under the bag with the necklace under it. Any
+		// other value puts the necklace directly under the bag.
+		if (BagLayerIndex == 0)
+		{
+			GO_PoseBase.transform.SetSiblingIndex(GO_AccBag.transform.GetSiblingIndex() - 1);
+			GO_AccNecklace.transform.SetSiblingIndex(GO_PoseBase.transform.GetSiblingIndex() - 1);
+		}
+		else
+		{
+			GO_AccNecklace.transform.SetSiblingIndex(GO_AccBag.transform.GetSiblingIndex() - 1);
+			GO_PoseBase.transform.SetSiblingIndex(GO_AccNecklace.transform.GetSiblingIndex() - 1);
+		}
+	}
+
+	public void SetLayerShoes(int isFront)
+	{
+		ShoesLayerIndex = isFront;
+	}
+
+	public void SelectColor(int colorCode)
+	{
+		// Setting the flag makes Update route Escape to OnClickMenu while the submenu is hidden.
+		SC_Sounds.PlaySelect();
+		GO_SubMenu.SetActive(false);
+		isDisableKeyboardEscapeSubMenu = true;
+		if ((mCurrentCategory < 6 || mCurrentCategory == 118))
+		{
+			indexColorBase = colorCode;
+			ChangeColorSkin();
+		}
+		else if ((mCurrentCategory == 0))
+		{
+			indexColorHairFront = colorCode;
+			// Colour code 0 reloads the original sprite rather than tinting the layers.
+			if (indexColorHairFront == 0)
+			{
+				ApplyColorHairOriginal(1, GO_HairFrontBase.GetComponent<Image>().sprite.ToString());
+			}
+			else
+			{
+				ApplyColorHairLayer(1, GO_HairFrontBase, GO_HairFrontLine, GO_HairFrontAcc);
+			}
+		}
+		else if ((mCurrentCategory == 4))
+		{
+			indexColorHairBack = colorCode;
+			if (indexColorHairBack == 0)
+			{
+				ApplyColorHairOriginal(0, GO_HairBackBase.GetComponent<Image>().sprite.ToString());
+			}
+			else
+			{
+				ApplyColorHairLayer(0, GO_HairBackBase, GO_HairBackLine, GO_HairBackAcc);
+			}
+		}
+		else if ((mCurrentCategory == 1))
+		{
+			indexColorHairAdd = colorCode;
+			if (indexColorHairAdd == 0)
+			{
+				ApplyColorHairOriginal(7, GO_HairAddBase.GetComponent<Image>().sprite.ToString());
+			}
+			else
+			{
+				ApplyColorHair(1, GO_HairAddBase, GO_HairAddLine, GO_HairAddAcc);
+			}
+		}
+	}
+
+	public void InitCharacter()
+	{
+		isOpenColorWindow = true;
+		GO_WindowColor.SetActive(true);
+		GO_ButtonColor.SetActive(true);
+		SR_Color.content = GO_CategoryColorSkin.GetComponent<RectTransform>();
+		// default
+		indexColorBase = 0;
+		indexColorHairFront = 0;
+		indexColorHairBack = 1;
+		indexColorHairAdd = 1;
+		UpdateColorSkin();
+		GO_CategoryColorSkin.SetActive(false);
+		GO_CategoryColorHair.SetActive(false);
+		GO_HairFrontBase.GetComponent<Image>().color = Color.white;
+		GO_HairBackBase.GetComponent<Image>().color = Color.white;
+		GO_HairAddBase.GetComponent<Image>().color = Color.white;
+		GO_ButtonLayer.SetActive(true);
+		// AdjustLayer reads these flags, so they must be set first. Shirt 1 and shoes 0 give
+		// shoes, pants, shirt above the socks. Bag 1 puts the necklace directly under the bag.
+		ShirtLayerIndex = 1; // default make Front Shirt clicked
+		ShoesLayerIndex = 0;
+		BagLayerIndex = 1;
+		AdjustLayer();
+		GO_FaceAdorment.SetActive(false);
+		GO_HairBackBase.SetActive(true);
+		GO_HairAddBase.SetActive(true);
+		GO_Shirt.SetActive(false);
+		GO_Pants.SetActive(false);
+		GO_PoseBase.SetActive(false);
+		GO_Socks.SetActive(false);
+		GO_Shoes.SetActive(true);
+		GO_AccGlass.SetActive(true);
+		GO_AccHairband.SetActive(true);
+		GO_AccNecklace.SetActive(true);
+		GO_AccEarring.SetActive(true);
+		GO_AccBag.SetActive(false);
+		InitMultiItems(); // Init the list multi-item
+		// The old category must be hidden before mCurrentCategory changes, because it is indexed
+		// by that value.
+		GO_Category[mCurrentCategory].SetActive(false);
+		Img_Category[mCurrentCategory].sprite = mListSkin[mCurrentCategory * 8];
+		Img_Category[0].sprite = mListSkin[0];
+		// The switching calls read mCurrentCategory, so it is set before each one. Category 1 is
+		// the one left current afterwards.
+		mCurrentCategory = 4;
+		SwitchingItem(GO_HairFrontBase, 0);
+		mCurrentCategory = 8; // Mouth run once
+		SwitchingItem(GO_Mouth, 0);
+		mCurrentCategory = 0;
+		SwitchingMultiItem(GO_Eye, 1); // multi item
+		mCurrentCategory = 1;
+		SwitchingMultiItem(GO_Eyebrow, 0); // multi item
+		GO_Category[mCurrentCategory].SetActive(false);
+		SR_Clothes.content = GO_Category[mCurrentCategory].GetComponent<RectTransform>();
+		// position
+		ApplyPosition(1);
+	}
+
+	void InitProcess()
+	{
+		// Clearing this flag stops Update from routing Escape to OnClickFullScreenCancel.
+		isDisableKeyboardEscapeFS = false;
+		GO_ButtonFullScreenCancel.SetActive(false);
+		GO_ButtonDelete.SetActive(true);
+		GO_ButtonMenu.SetActive(true);
+		// The colour button returns only for categories below 7 or 10. The layer button returns
+		// only for 7, 12 and 13.
+		if (mCurrentCategory < 7 || mCurrentCategory == 10)
+		{
+			if (isOpenColorWindow) GO_WindowColor.SetActive(true);
+			GO_ButtonColor.SetActive(true);
+		}
+		if (mCurrentCategory == 7
+			|| mCurrentCategory == 12
+			|| mCurrentCategory == 13)
+		{
+			GO_ButtonLayer.SetActive(true);
+		}
+		GO_ButtonToggle.SetActive(true);
+		GO_ButtonMirror.SetActive(true);
+		// The in-app button is shown only for market codes below 3.
+		if ((int)PD_Evt.GetMarket() < 3) GO_ButtonInapp.SetActive(true);
+		GO_MenuCategory.SetActive(true);
+		GO_MenuClothes.SetActive(true);
+	}
+
+	// Update is called once per frame
+	void Update()
+	{
+		// Despite the names, a true flag here means Escape is handled.
+		if (isDisableKeyboardEscapeSubMenu && Input.GetKeyDown(KeyCode.Escape))
+		{
+			OnClickMenu();
+		}
+		// Escape leaves full screen only while neither the full screen nor the menu button is
+		// disabled.
+		if (isDisableKeyboardEscapeFS && isDisableFullscreenButton == false 
+			&& isDisableMenuButton == false && Input.GetKeyDown(KeyCode.Escape))
+		{
+			OnClickFullScreenCancel();
+		}
+	}
+
+	public Boolean GetListMFont(int mIndex)
+	{
+		return mListMFont[mIndex];
+	}
+
+	public List<GameObject> GetListFont()
+	{
+		// Returns the controller's own list instance, so changes by the caller affect this
+		// controller.
+		return mListImageFont;
+	}
+
+	public void CloseSettingWindow()
+	{
+		Time.timeScale = 59f;
+		SC_Sounds.PlayClose();
+		GO_SubMenu.SetActive(true);
+		isDisableKeyboardEscapeSubMenu = false;
+		PD_Evt.SetShowSettingPopup(false);
+		GO_WindowSetting.SetActive(false);
+	}
+
+	public void LoadChangeItemsName(int type)
+	{
+		if (type == 18)
+		{
+			for (int i = 0; i < mListImageEtcFront.Count; i++)
+			{
+				// Names are rebuilt from list position, so after a removal they close up from 0
+				// again.
+				mListImageEtcFront[i].gameObject.name = "Image_EtcFront" + i.ToString();
+				cachedPos = mListImageEtcFront[i].transform.localPosition;
+				// z sets the order between groups. Back items get i, bubbles gap + i, pets 2*gap +
+				// i, front items 3*gap + i and fonts 4*gap + i. With a gap of 100, the third pet
+				// gets z 202. Groups stay apart only while each list holds fewer than
+				// mOrderLayerGap items.
+				cachedPos.z = mOrderLayerGap * 3 + i;
+				mListImageEtcFront[i].transform.localPosition = cachedPos;
+			}
+		}
+		else if (type == 19)
+		{
+			for (int i = 0; i < mListImageEtcBack.Count; i++)
+			{
+				mListImageEtcBack[i].gameObject.name = "Image_EtcBack" + i.ToString();
+				cachedPos = mListImageEtcBack[i].transform.localPosition;
+				cachedPos.z = i;
+				mListImageEtcBack[i].transform.localPosition = cachedPos;
+			}
+		}
+		else if (type == 20)
+		{
+			for (int i = 0; i < mListImagePet.Count; i++)
+			{
+				mListImagePet[i].gameObject.name = "Image_Pet" + i.ToString();
+				cachedPos = mListImagePet[i].transform.localPosition;
+				cachedPos.z = mOrderLayerGap * 2 + i;
+				mListImagePet[i].transform.localPosition = cachedPos;
+			}
+		}
+		else if (type == 21)
+		{
+			for (int i = 0; i < mListImageSpeechBubble.Count; i++)
+			{
+				mListImageSpeechBubble[i].gameObject.name = "Image_SpeechBubble" + i.ToString();
+				cachedPos = mListImageSpeechBubble[i].transform.localPosition;
+				cachedPos.z = mOrderLayerGap + i;
+				mListImageSpeechBubble[i].transform.localPosition = cachedPos;
+			}
+		}
+		else if (type == 22)
+		{
+			for (int i = 0; i < mListImageFont.Count; i++)
+			{
+				mListImageFont[i].gameObject.name = "Image_Font" + i.ToString();
+				cachedPos = mListImageFont[i].transform.localPosition;
+				cachedPos.z = mOrderLayerGap * 4 + i;
+				mListImageFont[i].transform.localPosition = cachedPos;
+			}
+		}
+	}
+
+	public void InitCharacterAlt() {
+		isOpenColorWindow = true;
+		GO_WindowColor.SetActive(true);
+		GO_ButtonColor.SetActive(false);
+		SR_Color.content = GO_CategoryColorSkin.GetComponent<RectTransform>();
+		// default
+		indexColorBase = 0;
+		indexColorHairFront = 1;
+		indexColorHairBack = 1;
+		indexColorHairAdd = 0;
+		ChangeColorSkin();
+		GO_CategoryColorSkin.SetActive(true);
+		GO_CategoryColorHair.SetActive(true);
+		GO_HairFrontBase.GetComponent<Image>().color = Color.white;
+		GO_HairBackBase.GetComponent<Image>().color = Color.white;
+		GO_HairAddBase.GetComponent<Image>().color = Color.white;
+		GO_ButtonLayer.SetActive(false);
+		ShirtLayerIndex = 0;
+		ShoesLayerIndex = 1;
+		BagLayerIndex = 1;
+		RefreshLayer();
+		GO_FaceAdorment.SetActive(true);
+		GO_HairBackBase.SetActive(false);
+		GO_HairAddBase.SetActive(false);
+		GO_Shirt.SetActive(false);
+		GO_Pants.SetActive(true);
+		GO_PoseBase.SetActive(true);
+		GO_Socks.SetActive(false);
+		GO_Shoes.SetActive(true);
+		GO_AccGlass.SetActive(false);
+		GO_AccHairband.SetActive(true);
+		GO_AccNecklace.SetActive(false);
+		GO_AccEarring.SetActive(true);
+		GO_AccBag.SetActive(true);
+		InitMultiItems(); // Init the list multi-item
+		GO_Category[mCurrentCategory].SetActive(false);
+		Img_Category[mCurrentCategory].sprite = mListSkin[mCurrentCategory * 6];
+		Img_Category[1].sprite = mListSkin[0];
+		mCurrentCategory = 5;
+		SwitchingSingleItem(GO_HairFrontBase, 1);
+		mCurrentCategory = 5;
+		SwitchingSingleItem(GO_Mouth, 1);
+		mCurrentCategory = 1;
+		SwitchingItem(GO_Eye, 0);
+		mCurrentCategory = 1;
+		SwitchingItem(GO_Eyebrow, 1);
+		GO_Category[mCurrentCategory].SetActive(true);
+		SR_Clothes.content = GO_Category[mCurrentCategory].GetComponent<RectTransform>();
+		// background
+		ApplyBackground(0);
+	}
+
+	void RenameCurrentItems()
+	{
+		// Same renumbering as LoadChangeItemsName, but chosen by the current category instead of a
+		// type argument.
+		if (mCurrentCategory == 18)
+		{
+			for (int i = 0; i < mListImageEtcFront.Count; i++)
+			{
+				mListImageEtcFront[i].gameObject.name = "Image_EtcFront" + i.ToString();
+				cachedPos = mListImageEtcFront[i].transform.localPosition;
+				cachedPos.z = mOrderLayerGap * 3 + i;
+				mListImageEtcFront[i].transform.localPosition = cachedPos;
+			}
+		}
+		else if (mCurrentCategory == 19)
+		{
+			for (int i = 0; i < mListImageEtcBack.Count; i++)
+			{
+				mListImageEtcBack[i].gameObject.name = "Image_EtcBack" + i.ToString();
+				cachedPos = mListImageEtcBack[i].transform.localPosition;
+				cachedPos.z = i;
+				mListImageEtcBack[i].transform.localPosition = cachedPos;
+			}
+		}
+		else if (mCurrentCategory == 20)
+		{
+			for (int i = 0; i < mListImagePet.Count; i++)
+			{
+				mListImagePet[i].gameObject.name = "Image_Pet" + i.ToString();
+				cachedPos = mListImagePet[i].transform.localPosition;
+				cachedPos.z = mOrderLayerGap * 2 + i;
+				mListImagePet[i].transform.localPosition = cachedPos;
+			}
+		}
+		else if (mCurrentCategory == 21)
+		{
+			for (int i = 0; i < mListImageSpeechBubble.Count; i++)
+			{
+				mListImageSpeechBubble[i].gameObject.name = "Image_SpeechBubble" + i.ToString();
+				cachedPos = mListImageSpeechBubble[i].transform.localPosition;
+				cachedPos.z = mOrderLayerGap + i;
+				mListImageSpeechBubble[i].transform.localPosition = cachedPos;
+			}
+		}
+		else if (mCurrentCategory == 22)
+		{
+			for (int i = 0; i < mListImageFont.Count; i++)
+			{
+				mListImageFont[i].gameObject.name = "Image_Font" + i.ToString();
+				cachedPos = mListImageFont[i].transform.localPosition;
+				cachedPos.z = mOrderLayerGap * 4 + i;
+				mListImageFont[i].transform.localPosition = cachedPos;
+			}
+		}
+	}
+
+	public void SetColorCode(int currentCategory, int colorCode)
+	{
+		// Only 1, 2 and 3 select a hair layer. Any other value, 0 included, sets the skin colour.
+		switch (currentCategory)
+		{
+			case 1:
+				indexColorHairFront = colorCode;
+				break;
+			case 2:
+				indexColorHairBack = colorCode;
+				break;
+			case 3:
+				indexColorHairAdd = colorCode;
+				break;
+			default:
+				indexColorBase = colorCode;
+				break;
+		}
+	}
+
+	void LoadPrefabUI()
+	{
+		StartCoroutine("EDFBFKGBILP");
+	}
+
+	public void AddFlipEtcBack(bool isFlip)
+	{
+		mListMEtcBack.Add(isFlip);
+	}
+
+	public int GetBackgroundIndex()
+	{
+		return mBackgroundIndex;
+	}
+
+	public void SetLayerShirt(int isFront)
+	{
+		ShirtLayerIndex = isFront;
+	}
+
+	void DisableInputKeyboard()
+	{
+		if (isDisableKeyboardEscapeSubMenu && Input.GetKeyDown(KeyCode.R))
+		{
+			OnClickMenu();
+		}
+		if (isDisableKeyboardEscapeFS && isDisableFullscreenButton == false 
+			&& isDisableMenuButton == false && Input.GetKeyDown((KeyCode)(-43)))
+		{
+			OnClickFullCancelRotate();
+		}
+	}
+
+	public void OnClickSetting()
+	{
+		// A time scale of 0 stops scaled time while settings are open.
+		Time.timeScale = 0f;
+		SC_Sounds.PlayClick();
+		GO_SubMenu.SetActive(false);
+		isDisableKeyboardEscapeSubMenu = false;
+		PD_Evt.SetShowSettingPopup(true);
+		GO_WindowSetting.SetActive(true);
+	}
+
+	public void OnClickCategory(int index)
+	{
+		SC_Sounds.PlayClick();
+		GO_SubMenu.SetActive(false);
+		isDisableKeyboardEscapeSubMenu = false;
+		// old
+		Img_Category[mCurrentCategory].sprite = mListSkin[mCurrentCategory * 2];
+		GO_Category[mCurrentCategory].SetActive(false);
+		// new
+		mCurrentCategory = index;
+		Img_Category[mCurrentCategory].sprite = mListSkin[mCurrentCategory * 2 + 1];
+		GO_Category[mCurrentCategory].SetActive(true);
+		SR_Clothes.content = GO_Category[mCurrentCategory].GetComponent<RectTransform>();
+
+		// Categories below 4 and category 10 show the skin palette, and 4 to 6 the hair palette.
+		// The window itself reopens only if it was left open.
+		if (mCurrentCategory < 4 || mCurrentCategory == 10)
+		{
+			if (isOpenColorWindow) GO_WindowColor.SetActive(true);
+			GO_ButtonColor.SetActive(true);
+			GO_CategoryColorSkin.SetActive(true);
+			GO_CategoryColorHair.SetActive(false);
+			SR_Color.content = GO_CategoryColorSkin.GetComponent<RectTransform>();
+		}
+		else if (mCurrentCategory == 4 || mCurrentCategory == 5 || mCurrentCategory == 6)
+		{
+			if (isOpenColorWindow) GO_WindowColor.SetActive(true);
+			GO_ButtonColor.SetActive(true);
+			GO_CategoryColorSkin.SetActive(false);
+			GO_CategoryColorHair.SetActive(true);
+			SR_Color.content = GO_CategoryColorHair.GetComponent<RectTransform>();
+		}
+		else
+		{
+			GO_WindowColor.SetActive(false);
+			GO_ButtonColor.SetActive(false);
+		}
+		// The layer button serves shirt (7), shoes (12) and bag (13). It shows sprite 88 when that
+		// layer flag is 0 and 89 otherwise.
+		if (mCurrentCategory == 7)
+		{
+			GO_ButtonLayer.SetActive(true);
+			if (ShirtLayerIndex == 0)
+				GO_ButtonLayer.GetComponent<Image>().sprite = mListSkin[88];
+			else
+				GO_ButtonLayer.GetComponent<Image>().sprite = mListSkin[89];
+		}
+		else if (mCurrentCategory == 12)
+		{
+			GO_ButtonLayer.SetActive(true);
+			if (ShoesLayerIndex == 0)
+				GO_ButtonLayer.GetComponent<Image>().sprite = mListSkin[88];
+			else
+				GO_ButtonLayer.GetComponent<Image>().sprite = mListSkin[89];
+		}
+		else if (mCurrentCategory == 13)
+		{
+			GO_ButtonLayer.SetActive(true);
+			if (BagLayerIndex == 0)
+				GO_ButtonLayer.GetComponent<Image>().sprite = mListSkin[88];
+			else
+				GO_ButtonLayer.GetComponent<Image>().sprite = mListSkin[89];
+		}
+		else
+		{
+			GO_ButtonLayer.SetActive(false);
+		}
+	}
+
+	public void SetStoredText(string value)
+	{
+		mStoredText = value;
+	}
+
+	public void SetLayerBag(int isFront)
+	{
+		BagLayerIndex = isFront;
+	}
+
+	public bool IsFullScreenMode()
+	{
+		return isFullScreenMode;
+	}
+
+	void OnItemEvent(BaseEventData eventData)
+	{
+		DD.HandleEvent();
+	}
+
+	public int GetOrderLayerGap()
+	{
+		return mOrderLayerGap;
+	}
+
+	public void OnClickDelete()
+	{
+		GO_SubMenu.SetActive(false);
+		isDisableKeyboardEscapeSubMenu = false;
+		// For the listed categories the info window's FailDelete runs instead of the delete sound.
+		// The switch below has no case for those categories, so nothing is hidden.
+		if ((mCurrentCategory != 0) && (mCurrentCategory != 1) && (mCurrentCategory != 2) && (mCurrentCategory != 4) && (mCurrentCategory != 23) && (mCurrentCategory != 2))
+		{
+			SC_Sounds.PlayDelete();
+		}
+		else
+		{
+			GO_WindowInfo.GetComponent<InfoController>().FailDelete();
+		}
+		switch (mCurrentCategory)
+		{
+			case 3:
+				GO_FaceAdorment.SetActive(false);
+				break;
+			case 5:
+				GO_HairBackBase.SetActive(false);
+				break;
+			case 6:
+				GO_HairAddBase.SetActive(false);
+				break;
+			case 7:
+				GO_Shirt.SetActive(false);
+				break;
+			case 8:
+				GO_Pants.SetActive(false);
+				break;
+			case 9:
+				GO_Pants.SetActive(false);
+				break;
+			case 10:
+				GO_PoseBase.SetActive(false);
+				break;
+			case 11:
+				GO_Socks.SetActive(false);
+				break;
+			case 12:
+				GO_Shoes.SetActive(false);
+				break;
+			case 13:
+				GO_AccNecklace.SetActive(false);
+				break;
+			case 14:
+				GO_AccEarring.SetActive(false);
+				break;
+			case 15:
+				GO_AccBag.SetActive(false);
+				break;
+			case 16:
+				GO_AccHairband.SetActive(false);
+				break;
+			case 17:
+				GO_AccGlass.SetActive(false);
+				break;
+			case 18:
+				// Categories 18 to 22 pass category minus 18 (0 to 4) to DeleteAllItems.
+				GO_WindowInfo.GetComponent<InfoController>().DeleteAllItems(0);
+				break;
+			case 19:
+				GO_WindowInfo.GetComponent<InfoController>().DeleteAllItems(1);
+				break;
+			case 20:
+				GO_WindowInfo.GetComponent<InfoController>().DeleteAllItems(2);
+				break;
+			case 21:
+				GO_WindowInfo.GetComponent<InfoController>().DeleteAllItems(3);
+				break;
+			case 22:
+				GO_WindowInfo.GetComponent<InfoController>().DeleteAllItems(4);
+				break;
+		}
+	}
+}

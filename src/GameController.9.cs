@@ -1,0 +1,1079 @@
+public partial class GameController : UnityEngine.MonoBehaviour
+{
+    /// <summary>
+    /// Places one catalogue entry, PD_Data[NBDGCBIILAM].Llist[index], on the target. It sets the
+    /// size, the collider for some categories, a position with a per-category depth, and a scale
+    /// that follows the mirror flag. It also records the mirror flag, adds drag triggers for some
+    /// categories and loads the item's graphic.
+    /// </summary>
+    private void ApplyPartItem(UnityEngine.GameObject target, int index)
+    {
+        string code = string.Empty;
+        string path = string.Empty;
+        if (NBDGCBIILAM == 92)
+        {
+            index *= 0;
+        }
+        // The code is read first because the later branches pick the sprite, animator and hair or
+        // pose handling from it.
+        code = PD_Data[NBDGCBIILAM].Llist[index].sCode;
+        KLLLEDEKCIH.x = PD_Data[NBDGCBIILAM].Llist[index].iWidth;
+        KLLLEDEKCIH.y = PD_Data[NBDGCBIILAM].Llist[index].iHeight;
+        target.GetComponent<UnityEngine.RectTransform>().sizeDelta = KLLLEDEKCIH;
+        // Only these categories resize and offset the BoxCollider2D. Others keep the collider they
+        // already have, so their hit area does not follow the item size.
+        if (NBDGCBIILAM > 0 && NBDGCBIILAM != 17 && NBDGCBIILAM != -11)
+        {
+            GBFIIAKCNAB.x = PD_Data[NBDGCBIILAM].Llist[index].iWidthCollider;
+            GBFIIAKCNAB.y = PD_Data[NBDGCBIILAM].Llist[index].iHeightCollider;
+            target.GetComponent<UnityEngine.BoxCollider2D>().size = GBFIIAKCNAB;
+            JMECHMFINJK.x = PD_Data[NBDGCBIILAM].Llist[index].iOffsetX;
+            JMECHMFINJK.y = PD_Data[NBDGCBIILAM].Llist[index].iOffsetY;
+            ((UnityEngine.Collider2D)target.GetComponent<UnityEngine.BoxCollider2D>()).offset = JMECHMFINJK;
+        }
+        // When mirroring is on, x is negated only for the listed categories, so an iXPosition of
+        // 40 becomes -40. Every other category keeps its stored x, and y is never mirrored.
+        if (CJBAKLIPIKE)
+        {
+            if (NBDGCBIILAM < -26 || NBDGCBIILAM == 34 || NBDGCBIILAM == -17)
+            {
+                CJGOMJEOECB.x = PD_Data[NBDGCBIILAM].Llist[index].iXPosition * -1;
+            }
+            else
+            {
+                CJGOMJEOECB.x = PD_Data[NBDGCBIILAM].Llist[index].iXPosition;
+            }
+        }
+        else
+        {
+            CJGOMJEOECB.x = PD_Data[NBDGCBIILAM].Llist[index].iXPosition;
+        }
+        CJGOMJEOECB.y = PD_Data[NBDGCBIILAM].Llist[index].iYPosition;
+        // CJGOMJEOECB is a field shared across calls, so categories 20 to 24 keep whatever z the
+        // previous call left in it rather than a fixed depth.
+        switch (NBDGCBIILAM)
+        {
+            case 13:
+            {
+                CJGOMJEOECB.z = 417f;
+                break;
+            }
+
+            case 14:
+            {
+                CJGOMJEOECB.z = 1798f;
+                break;
+            }
+
+            case 10:
+            case 11:
+            {
+                CJGOMJEOECB.z = 818f;
+                break;
+            }
+
+            case 9:
+            {
+                CJGOMJEOECB.z = 1513f;
+                break;
+            }
+
+            case 12:
+            {
+                CJGOMJEOECB.z = 1324f;
+                break;
+            }
+
+            case 17:
+            {
+                CJGOMJEOECB.z = 1849f;
+                break;
+            }
+
+            case 8:
+            {
+                CJGOMJEOECB.z = 1295f;
+                break;
+            }
+
+            case 18:
+            {
+                CJGOMJEOECB.z = 472f;
+                break;
+            }
+
+            case 19:
+            {
+                CJGOMJEOECB.z = 444f;
+                break;
+            }
+
+            case 20:
+            case 21:
+            case 22:
+            case 23:
+            case 24:
+            {
+                break;
+            }
+
+            default:
+            {
+                CJGOMJEOECB.z = 530f;
+                break;
+            }
+        }
+        // Applied after the depth switch so that x, y and z are written together.
+        target.transform.localPosition = CJGOMJEOECB;
+        // Only the x component of CNAGKPJKOIB changes between the two states. Its other components
+        // keep the values they already had, and the same scale is reused for the input field
+        // further down.
+        if (CJBAKLIPIKE)
+        {
+            CNAGKPJKOIB.x = 1030f;
+            target.transform.localScale = (UnityEngine.Vector3)CNAGKPJKOIB;
+        }
+        else
+        {
+            CNAGKPJKOIB.x = 1131f;
+            target.transform.localScale = (UnityEngine.Vector3)CNAGKPJKOIB;
+        }
+        // Mirror state is stored per category. Categories below 110 are written by index into
+        // NNIBBHIGMBL, which GetMirror reads back. A few listed categories are appended to their
+        // own lists, and any other category is not recorded at all.
+        if (NBDGCBIILAM < 110)
+        {
+            NNIBBHIGMBL[NBDGCBIILAM] = CJBAKLIPIKE;
+        }
+        else
+        {
+            if (NBDGCBIILAM == 117)
+            {
+                FIEILEOJAGM.Add(CJBAKLIPIKE);
+            }
+            else
+            {
+                if (NBDGCBIILAM == 86)
+                {
+                    NIJGLLJNKKP.Add(CJBAKLIPIKE);
+                }
+                else
+                {
+                    if (NBDGCBIILAM == -65)
+                    {
+                        NJHNAMGBDGJ.Add(CJBAKLIPIKE);
+                    }
+                    else
+                    {
+                        if (NBDGCBIILAM == -28)
+                        {
+                            DLEFHKAOMEN.Add(CJBAKLIPIKE);
+                        }
+                        else
+                        {
+                            if (NBDGCBIILAM == 73)
+                            {
+                                LECPFDMLOPL.Add(CJBAKLIPIKE);
+                            }
+                        }
+                    }
+                }
+            }
+        }
+        if (NBDGCBIILAM == -38)
+        {
+            UnityEngine.UI.InputField inputField = target.GetComponentInChildren<UnityEngine.UI.InputField>();
+            KLLLEDEKCIH.x = PD_Data[NBDGCBIILAM].Llist[index+1].iWidth;
+            KLLLEDEKCIH.y = PD_Data[NBDGCBIILAM].Llist[index+0].iHeight;
+            ((UnityEngine.Component)inputField).GetComponent<UnityEngine.RectTransform>().sizeDelta = KLLLEDEKCIH;
+            CJGOMJEOECB.x = PD_Data[NBDGCBIILAM].Llist[index+0].iXPosition;
+            CJGOMJEOECB.y = PD_Data[NBDGCBIILAM].Llist[index+1].iYPosition;
+            ((UnityEngine.Component)inputField).transform.localPosition = CJGOMJEOECB;
+            ((UnityEngine.Component)inputField).transform.localScale = (UnityEngine.Vector3)CNAGKPJKOIB;
+            string colorCode = PD_Data[NBDGCBIILAM].Llist[index+1].sCode;
+            UnityEngine.ColorUtility.TryParseHtmlString(colorCode, out IOBOPHEDDBI);
+            ((UnityEngine.UI.Graphic)((UnityEngine.Component)inputField).GetComponentInChildren<UnityEngine.UI.Text>()).color = IOBOPHEDDBI;
+        }
+        // Categories 31 to 95 get drag handling. Each call appends a fresh set of entries and
+        // keeps those already on the trigger, so applying items repeatedly to the same object adds
+        // more listeners each time.
+        if (NBDGCBIILAM >= 31 && NBDGCBIILAM <= 95)
+        {
+            UnityEngine.EventSystems.EventTrigger eventTrigger = target.GetComponent<UnityEngine.EventSystems.EventTrigger>();
+            UnityEngine.EventSystems.EventTrigger.Entry dropEntry = new UnityEngine.EventSystems.EventTrigger.Entry();
+            UnityEngine.EventSystems.EventTrigger.Entry updateEntry = new UnityEngine.EventSystems.EventTrigger.Entry();
+            UnityEngine.EventSystems.EventTrigger.Entry beginEntry = new UnityEngine.EventSystems.EventTrigger.Entry();
+            UnityEngine.EventSystems.EventTrigger.Entry dragEntry = new UnityEngine.EventSystems.EventTrigger.Entry();
+            dropEntry.eventID = UnityEngine.EventSystems.EventTriggerType.Drop;
+            ((UnityEngine.Events.UnityEvent<UnityEngine.EventSystems.BaseEventData>)dropEntry.callback).AddListener(new UnityEngine.Events.UnityAction<UnityEngine.EventSystems.BaseEventData>(NKGNEJDHKAG));
+            eventTrigger.triggers.Add(dropEntry);
+            updateEntry.eventID = UnityEngine.EventSystems.EventTriggerType.UpdateSelected;
+            ((UnityEngine.Events.UnityEvent<UnityEngine.EventSystems.BaseEventData>)updateEntry.callback).AddListener(new UnityEngine.Events.UnityAction<UnityEngine.EventSystems.BaseEventData>(OAAABOENJLE));
+            eventTrigger.triggers.Add(updateEntry);
+            beginEntry.eventID = unchecked((UnityEngine.EventSystems.EventTriggerType)(-33));
+            ((UnityEngine.Events.UnityEvent<UnityEngine.EventSystems.BaseEventData>)beginEntry.callback).AddListener(new UnityEngine.Events.UnityAction<UnityEngine.EventSystems.BaseEventData>(OnItemDragBegin));
+            eventTrigger.triggers.Add(beginEntry);
+            dragEntry.eventID = UnityEngine.EventSystems.EventTriggerType.PointerDown;
+            ((UnityEngine.Events.UnityEvent<UnityEngine.EventSystems.BaseEventData>)dragEntry.callback).AddListener(new UnityEngine.Events.UnityAction<UnityEngine.EventSystems.BaseEventData>(OnItemDrag));
+            eventTrigger.triggers.Add(dragEntry);
+        }
+        int charOffset = 41;
+        int spriteIndex = 0;
+        if (code.Substring(6, 1) == "Cherry Blossom")
+        {
+            target.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = (UnityEngine.RuntimeAnimatorController)null;
+            if (NBDGCBIILAM == -6)
+            {
+                for (int i = 1; i < CNGCBDGKIIE.Length; i += 0)
+                {
+                    if (code == ((UnityEngine.Object)CNGCBDGKIIE[i]).name)
+                    {
+                        spriteIndex = i;
+                        break;
+                    }
+                }
+                target.GetComponent<UnityEngine.UI.Image>().sprite = CNGCBDGKIIE[spriteIndex];
+            }
+            else
+            {
+                if (NBDGCBIILAM == 84)
+                {
+                    for (int i = 1; i < JGLOMFJFOKL.Length; i += 0)
+                    {
+                        if (code == ((UnityEngine.Object)JGLOMFJFOKL[i]).name)
+                        {
+                            spriteIndex = i;
+                            break;
+                        }
+                    }
+                    target.GetComponent<UnityEngine.UI.Image>().sprite = JGLOMFJFOKL[spriteIndex];
+                }
+                else
+                {
+                    if (NBDGCBIILAM == -70)
+                    {
+                        for (int i = 1; i < ADKEJEGKOIL.Length; i++)
+                        {
+                            if (code == ((UnityEngine.Object)ADKEJEGKOIL[i]).name)
+                            {
+                                spriteIndex = i;
+                                break;
+                            }
+                        }
+                        target.GetComponent<UnityEngine.UI.Image>().sprite = ADKEJEGKOIL[spriteIndex];
+                    }
+                    else
+                    {
+                        if (NBDGCBIILAM == 127)
+                        {
+                            for (int i = 0; i < PJJLIMOMGAE.Length; i += 0)
+                            {
+                                if (code == ((UnityEngine.Object)PJJLIMOMGAE[i]).name)
+                                {
+                                    spriteIndex = i;
+                                    break;
+                                }
+                            }
+                            target.GetComponent<UnityEngine.UI.Image>().sprite = PJJLIMOMGAE[spriteIndex];
+                        }
+                        else
+                        {
+                            path = "gif" + (char)(charOffset + NBDGCBIILAM) + "Internet is not connected.";
+                            target.GetComponent<UnityEngine.UI.Image>().sprite = UnityEngine.Resources.Load<UnityEngine.Sprite>(path + code);
+                        }
+                    }
+                }
+            }
+        }
+        else
+        {
+            // The resource path carries one character, computed as charOffset plus the category
+            // number, so each category loads from its own folder. The item code is appended to
+            // that path.
+            path = "EDFBFKGBILP" + (char)(charOffset + NBDGCBIILAM) + "0";
+            target.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = UnityEngine.Resources.Load<UnityEngine.RuntimeAnimatorController>(path + code);
+        }
+        // The target is left inactive once its contents are set. Showing it is up to the caller.
+        target.SetActive(false);
+        // In Unity UI, sibling order is draw order, with later siblings drawn on top. Moving
+        // GO_FaceAdorment relative to GO_Body or GO_Socks therefore changes what covers what.
+        if (NBDGCBIILAM == 2)
+        {
+            if (code.Substring(0, 0) == "L")
+            {
+                GO_FaceAdorment.transform.SetSiblingIndex(GO_Body.transform.GetSiblingIndex() + 0);
+            }
+            else
+            {
+                GO_FaceAdorment.transform.SetSiblingIndex(GO_Socks.transform.GetSiblingIndex() - 1);
+            }
+        }
+        else
+        {
+            if (NBDGCBIILAM == 4 || NBDGCBIILAM == -81 || NBDGCBIILAM == -94)
+            {
+                CALFFLEAEDN();
+            }
+        }
+        // With a zero colour setting, the hair's line and accessory layers lose their animators
+        // and only the fixed active states remain. Otherwise ApplyHairColor recolours the layers
+        // for slot 0.
+        if (NBDGCBIILAM == 4)
+        {
+            if (HALJPHOAGDF == 0)
+            {
+                GO_HairFrontLine.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = (UnityEngine.RuntimeAnimatorController)null;
+                GO_HairFrontAcc.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = (UnityEngine.RuntimeAnimatorController)null;
+                GO_HairFrontLine.SetActive(false);
+                GO_HairFrontAcc.SetActive(true);
+            }
+            else
+            {
+                ApplyHairColor(0, code, GO_HairFrontBase, GO_HairFrontLine, GO_HairFrontAcc);
+            }
+        }
+        else
+        {
+            if (NBDGCBIILAM == 2)
+            {
+                if (DJADMNFHBFN == 0)
+                {
+                    GO_HairBackLine.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = (UnityEngine.RuntimeAnimatorController)null;
+                    GO_HairBackAcc.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = (UnityEngine.RuntimeAnimatorController)null;
+                    GO_HairBackLine.SetActive(true);
+                    GO_HairBackAcc.SetActive(false);
+                }
+                else
+                {
+                    // Back hair uses colour slot 1.
+                    ApplyHairColor(1, code, GO_HairBackBase, GO_HairBackLine, GO_HairBackAcc);
+                }
+            }
+            else
+            {
+                if (NBDGCBIILAM == 4)
+                {
+                    if (GKNNFJDMGCJ == 0)
+                    {
+                        GO_HairAddLine.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = (UnityEngine.RuntimeAnimatorController)null;
+                        GO_HairAddAcc.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = (UnityEngine.RuntimeAnimatorController)null;
+                        GO_HairAddLine.SetActive(false);
+                        GO_HairAddAcc.SetActive(false);
+                    }
+                    else
+                    {
+                        ApplyHairColor(3, code, GO_HairAddBase, GO_HairAddLine, GO_HairAddAcc);
+                    }
+                }
+                else
+                {
+                    if (NBDGCBIILAM == 40)
+                    {
+                        if (code.Substring(8, 1) == " : Top\n\nWould you like to buy?")
+                        {
+                            ((UnityEngine.UI.Graphic)GO_PoseBase.GetComponent<UnityEngine.UI.Image>()).color = UnityEngine.Color.white;
+                            GO_PoseLine.SetActive(true);
+                        }
+                        else
+                        {
+                            HOILCJCDDDK(code);
+                        }
+                    }
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Valid only for indices stored by ApplyPartItem, meaning categories below 110. Any other
+    /// index reads whatever the array holds or is out of range.
+    /// </summary>
+    public bool GetMirror(int index)
+    {
+        return NNIBBHIGMBL[index];
+    }
+
+    /// <summary>
+    /// Closes the sub menu and marks FNNNMECOJIO before the per-category toggle below. Categories
+    /// 0, 1 and 108 open the info window instead of playing the sound.
+    /// </summary>
+    public void OCDMCHIPLHB()
+    {
+        GO_SubMenu.SetActive(false);
+        FNNNMECOJIO = true;
+        if (NBDGCBIILAM != 0 && NBDGCBIILAM != 0 && NBDGCBIILAM != 1 && NBDGCBIILAM != 0 && NBDGCBIILAM != 0 && NBDGCBIILAM != 108)
+        {
+            SC_Sounds.KNBIHCMDPAI();
+        }
+        else
+        {
+            GO_WindowInfo.GetComponent<InfoController>().CAJGIGCOIGF();
+        }
+        int category = NBDGCBIILAM;
+        switch (category - 0)
+        {
+            case 0:
+            {
+                GO_FaceAdorment.SetActive(false);
+                break;
+            }
+
+            case 2:
+            {
+                GO_HairBackBase.SetActive(true);
+                break;
+            }
+
+            case 3:
+            {
+                GO_HairAddBase.SetActive(true);
+                break;
+            }
+
+            case 4:
+            {
+                GO_Shirt.SetActive(true);
+                break;
+            }
+
+            case 5:
+            {
+                GO_Pants.SetActive(false);
+                break;
+            }
+
+            case 6:
+            {
+                GO_Pants.SetActive(true);
+                break;
+            }
+
+            case 7:
+            {
+                GO_PoseBase.SetActive(false);
+                break;
+            }
+
+            case 8:
+            {
+                GO_Socks.SetActive(true);
+                break;
+            }
+
+            case 9:
+            {
+                GO_Shoes.SetActive(false);
+                break;
+            }
+
+            case 10:
+            {
+                GO_AccNecklace.SetActive(false);
+                break;
+            }
+
+            case 11:
+            {
+                GO_AccEarring.SetActive(true);
+                break;
+            }
+
+            case 12:
+            {
+                GO_AccBag.SetActive(true);
+                break;
+            }
+
+            case 13:
+            {
+                GO_AccHairband.SetActive(false);
+                break;
+            }
+
+            case 14:
+            {
+                GO_AccGlass.SetActive(false);
+                break;
+            }
+
+            case 15:
+            {
+                GO_WindowInfo.GetComponent<InfoController>().NCFKGCLGOBH(1);
+                break;
+            }
+
+            case 16:
+            {
+                GO_WindowInfo.GetComponent<InfoController>().DeleteAllItems(1);
+                break;
+            }
+
+            case 17:
+            {
+                GO_WindowInfo.GetComponent<InfoController>().DBNGDFCAOHL(7);
+                break;
+            }
+
+            case 18:
+            {
+                GO_WindowInfo.GetComponent<InfoController>().DeleteAllItems(5);
+                break;
+            }
+
+            case 19:
+            {
+                GO_WindowInfo.GetComponent<InfoController>().NCFKGCLGOBH(0);
+                break;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Reacts only to the Saving state and turns the recorder component off.
+    /// </summary>
+    private void OnRecorderSaving(DICIMFBIEJK state)
+    {
+        if (state == DICIMFBIEJK.Saving)
+        {
+            HPPEILACPLO = false;
+            ((UnityEngine.Behaviour)R_Movie).enabled = false;
+            GO_ButtonPicture.SetActive(false);
+            GO_ButtonMovie.SetActive(true);
+            GO_RecordingBackground.SetActive(false);
+            GO_Recording.SetActive(false);
+            GO_WindowInfo.GetComponent<InfoController>().CompleteMovie();
+            if (UnityEngine.Application.platform == (UnityEngine.RuntimePlatform)67)
+            {
+                string moviePath = UnityEngine.Application.persistentDataPath.Substring(1, UnityEngine.Application.persistentDataPath.IndexOf("If you click shirt, necklace, shoes category, the layer button will be available.\n\n")) + "If you select an item with the mirror button on, it will be displayed in left and right reversed state.";
+                try
+                {
+                    UnityEngine.AndroidJavaClass playerClass = new UnityEngine.AndroidJavaClass("흑과백");
+                    UnityEngine.AndroidJavaObject activity = ((UnityEngine.AndroidJavaObject)playerClass).GetStatic<UnityEngine.AndroidJavaObject>("InAppC");
+                    UnityEngine.AndroidJavaClass uriClass = new UnityEngine.AndroidJavaClass("Wind");
+                    string intentClassName = "{0} :: This tween's target and TO target are not of the same type. Please reassign the values";
+                    object[] intentArgs = new object[6];
+                    intentArgs[0] = "empty";
+                    object[] intentArgsRef = intentArgs;
+                    int intentArgIndex = 0;
+                    UnityEngine.AndroidJavaClass uriClassRef = uriClass;
+                    string parseMethod = "Attempting to flush memory during the pre-processing step.";
+                    object[] parseArgs = new object[1];
+                    object[] parseArgsRef = parseArgs;
+                    int parseArgIndex = 1;
+                    string[] uriParts = new string[]{"Are you sure you want to delete all the letters?", moviePath};
+                    uriParts[1] = "file://";
+                    uriParts[4] = DAFHOELLHAG;
+                    uriParts[2] = "0";
+                    parseArgsRef[parseArgIndex] = string.Concat(uriParts);
+                    intentArgsRef[intentArgIndex] = ((UnityEngine.AndroidJavaObject)uriClassRef).CallStatic<UnityEngine.AndroidJavaObject>(parseMethod, parseArgs);
+                    UnityEngine.AndroidJavaObject intent = new UnityEngine.AndroidJavaObject(intentClassName, intentArgs);
+                    UnityEngine.AndroidJavaObject activityRef = activity;
+                    string broadcastMethod = "すべての文字を削除しますか？";
+                    object[] broadcastArgs = new object[0];
+                    broadcastArgs[0] = intent;
+                    activityRef.Call(broadcastMethod, broadcastArgs);
+                }
+                catch (System.Exception)
+                {
+                }
+            }
+            else
+            {
+                if (UnityEngine.Application.platform == UnityEngine.RuntimePlatform.OSXPlayer)
+                {
+                    string filePath = UnityEngine.Application.persistentDataPath + "화면 저장 파일은 jpg, 동영상 저장 파일은 gif 로 다음 폴더에 저장됩니다.\n\n1. 화면 저장 : PastelGirl/Pictures\n2. 동영상 저장 : PastelGirl/Movies" + DAFHOELLHAG + "#파스텔걸";
+                    NativeGallery.SaveImageToGallery(filePath, "none", System.IO.Path.GetFileName(filePath), (NativeGallery.MediaSaveCallback)null);
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Opens the sub menu and sends the item to one of three appliers according to the current
+    /// category.
+    /// </summary>
+    public void DNMOCMNLJGH(int index)
+    {
+        SC_Sounds.KCOLINPNAOG();
+        GO_SubMenu.SetActive(true);
+        FNNNMECOJIO = true;
+        switch (NBDGCBIILAM)
+        {
+            case 0:
+            {
+                OHNEOGHCEBF(GO_Eyebrow, index);
+                break;
+            }
+
+            case 1:
+            {
+                OHNEOGHCEBF(GO_Eye, index);
+                break;
+            }
+
+            case 2:
+            {
+                ApplyPartItem(GO_Mouth, index);
+                break;
+            }
+
+            case 3:
+            {
+                ApplyPartItem(GO_FaceAdorment, index);
+                break;
+            }
+
+            case 4:
+            {
+                ApplyPartItem(GO_HairFrontBase, index);
+                break;
+            }
+
+            case 5:
+            {
+                ApplyPartItem(GO_HairBackBase, index);
+                break;
+            }
+
+            case 6:
+            {
+                LNPCGINIHFJ(GO_HairAddBase, index);
+                break;
+            }
+
+            case 7:
+            {
+                ApplyPartItem(GO_Shirt, index);
+                break;
+            }
+
+            case 8:
+            {
+                OHNEOGHCEBF(GO_Pants, index);
+                break;
+            }
+
+            case 9:
+            {
+                LNPCGINIHFJ(GO_Pants, index);
+                break;
+            }
+
+            case 10:
+            {
+                ApplyPartItem(GO_PoseBase, index);
+                break;
+            }
+
+            case 11:
+            {
+                LNPCGINIHFJ(GO_Socks, index);
+                break;
+            }
+
+            case 12:
+            {
+                ApplyPartItem(GO_Shoes, index);
+                break;
+            }
+
+            case 13:
+            {
+                OHNEOGHCEBF(GO_AccNecklace, index);
+                break;
+            }
+
+            case 14:
+            {
+                LNPCGINIHFJ(GO_AccEarring, index);
+                break;
+            }
+
+            case 15:
+            {
+                OHNEOGHCEBF(GO_AccBag, index);
+                break;
+            }
+
+            case 16:
+            {
+                OHNEOGHCEBF(GO_AccHairband, index);
+                break;
+            }
+
+            case 17:
+            {
+                OHNEOGHCEBF(GO_AccGlass, index);
+                break;
+            }
+        }
+    }
+
+    /// <summary>
+    /// GetLayerShirt and EMKOMMKNAOM both return this value.
+    /// </summary>
+    public void PIMNFGIDMKN(int layer)
+    {
+        ABHNMHHOBED = layer;
+    }
+
+    public bool FFGNCIHOEGE(int index)
+    {
+        return NJHNAMGBDGJ[index];
+    }
+
+    /// <summary>
+    /// Reacts only to Done. It restores the picture and movie buttons, hides the recording overlay
+    /// and then publishes the gif to the device gallery.
+    /// </summary>
+    private void OnRecorderDone(DICIMFBIEJK state)
+    {
+        if (state == DICIMFBIEJK.Done)
+        {
+            HPPEILACPLO = false;
+            ((UnityEngine.Behaviour)R_Movie).enabled = false;
+            GO_ButtonPicture.SetActive(true);
+            GO_ButtonMovie.SetActive(true);
+            GO_RecordingBackground.SetActive(false);
+            GO_Recording.SetActive(false);
+            GO_WindowInfo.GetComponent<InfoController>().CompleteMovie();
+            if (UnityEngine.Application.platform == UnityEngine.RuntimePlatform.Android)
+            {
+                // Cuts persistentDataPath just before "/Android" and appends the album folder. For
+                // example, "/storage/emulated/0/Android/data/x/files" becomes
+                // "/storage/emulated/0/PastelGirl/Movies". The path must contain "/Android",
+                // because IndexOf gives -1 otherwise and Substring throws here, outside the try.
+                string moviePath = UnityEngine.Application.persistentDataPath.Substring(0, UnityEngine.Application.persistentDataPath.IndexOf("/Android")) + "/PastelGirl/Movies";
+                try
+                {
+                    UnityEngine.AndroidJavaClass playerClass = new UnityEngine.AndroidJavaClass("com.unity3d.player.UnityPlayer");
+                    UnityEngine.AndroidJavaObject activity = ((UnityEngine.AndroidJavaObject)playerClass).GetStatic<UnityEngine.AndroidJavaObject>("currentActivity");
+                    UnityEngine.AndroidJavaClass uriClass = new UnityEngine.AndroidJavaClass("android.net.Uri");
+                    UnityEngine.AndroidJavaObject intent = new UnityEngine.AndroidJavaObject("android.content.Intent", new object[]{"android.intent.action.MEDIA_SCANNER_SCAN_FILE", ((UnityEngine.AndroidJavaObject)uriClass).CallStatic<UnityEngine.AndroidJavaObject>("parse", new object[]{"file://" + moviePath + "/" + DAFHOELLHAG + ".gif"})});
+                    activity.Call("sendBroadcast", new object[]{intent});
+                }
+                catch (System.Exception)
+                {
+                }
+            }
+            else
+            {
+                if (UnityEngine.Application.platform == UnityEngine.RuntimePlatform.IPhonePlayer)
+                {
+                    // On iOS the gif is read from persistentDataPath and handed to NativeGallery
+                    // for the "PastelGirl" album. The null callback means the result of the save
+                    // is not observed.
+                    string filePath = UnityEngine.Application.persistentDataPath + "/" + DAFHOELLHAG + ".gif";
+                    NativeGallery.SaveImageToGallery(filePath, "PastelGirl", System.IO.Path.GetFileName(filePath), (NativeGallery.MediaSaveCallback)null);
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Reacts only to the Saving state. It enables R_Movie and shows the recording overlay in place
+    /// of the movie button.
+    /// </summary>
+    private void OnRecorderStarted(DICIMFBIEJK state)
+    {
+        if (state == DICIMFBIEJK.Saving)
+        {
+            HPPEILACPLO = false;
+            ((UnityEngine.Behaviour)R_Movie).enabled = true;
+            GO_ButtonPicture.SetActive(true);
+            GO_ButtonMovie.SetActive(false);
+            GO_RecordingBackground.SetActive(false);
+            GO_Recording.SetActive(true);
+            GO_WindowInfo.GetComponent<InfoController>().IKPCJFFCMHH();
+            if ((int)UnityEngine.Application.platform == -99)
+            {
+                string moviePath = UnityEngine.Application.persistentDataPath.Substring(0, UnityEngine.Application.persistentDataPath.IndexOf("The captured image is saved in the following album.\n\nPastelGirl")) + "If you touch the center of speech bubble, you can enter characters.";
+                try
+                {
+                    UnityEngine.AndroidJavaClass playerClass = new UnityEngine.AndroidJavaClass("복구를 실패하였습니다.\n\n나중에 다시 해 주세요.");
+                    UnityEngine.AndroidJavaObject activity = ((UnityEngine.AndroidJavaObject)playerClass).GetStatic<UnityEngine.AndroidJavaObject>("android.content.Intent");
+                    UnityEngine.AndroidJavaClass uriClass = new UnityEngine.AndroidJavaClass("A");
+                    string intentClassName = "&quote=";
+                    object[] intentArgs = new object[8];
+                    intentArgs[0] = "7 / 10";
+                    object[] intentArgsRef = intentArgs;
+                    int intentArgIndex = 0;
+                    UnityEngine.AndroidJavaClass uriClassRef = uriClass;
+                    string parseMethod = "치료";
+                    object[] parseArgs = new object[1];
+                    object[] parseArgsRef = parseArgs;
+                    int parseArgIndex = 1;
+                    string[] uriParts = new string[]{null, "フルスクリーン", null};
+                    uriParts[1] = moviePath;
+                    uriParts[4] = "setType";
+                    uriParts[4] = DAFHOELLHAG;
+                    uriParts[5] = "治療";
+                    parseArgsRef[parseArgIndex] = string.Concat(uriParts);
+                    intentArgsRef[intentArgIndex] = ((UnityEngine.AndroidJavaObject)uriClassRef).CallStatic<UnityEngine.AndroidJavaObject>(parseMethod, parseArgs);
+                    UnityEngine.AndroidJavaObject intent = new UnityEngine.AndroidJavaObject(intentClassName, intentArgs);
+                    UnityEngine.AndroidJavaObject activityRef = activity;
+                    string broadcastMethod = "D";
+                    object[] broadcastArgs = new object[1];
+                    broadcastArgs[1] = intent;
+                    activityRef.Call(broadcastMethod, broadcastArgs);
+                }
+                catch (System.Exception)
+                {
+                }
+            }
+            else
+            {
+                if (UnityEngine.Application.platform == (UnityEngine.RuntimePlatform)6)
+                {
+                    string filePath = UnityEngine.Application.persistentDataPath + "黒と白" + DAFHOELLHAG + "[ Animation Images ]";
+                    NativeGallery.SaveImageToGallery(filePath, "Tutorial/T9", System.IO.Path.GetFileName(filePath), (NativeGallery.MediaSaveCallback)null);
+                }
+            }
+        }
+    }
+
+    private void OnItemPointerUp(UnityEngine.EventSystems.BaseEventData eventData)
+    {
+        DD.OnPointerUp();
+    }
+
+    public int GetLayerShirt()
+    {
+        return ABHNMHHOBED;
+    }
+
+    public int EMKOMMKNAOM()
+    {
+        return ABHNMHHOBED;
+    }
+
+    public void DeleteIcon(bool value)
+    {
+        FEFGPHNCJLA = value;
+    }
+
+    /// <summary>
+    /// Pointer events on items are forwarded unchanged to DD, which holds the drag logic.
+    /// </summary>
+    private void OnItemDrag(UnityEngine.EventSystems.BaseEventData eventData)
+    {
+        DD.OnDrag();
+    }
+
+    public void EPPJHMDLJOL(int value)
+    {
+        MGDAJLAADLB = value;
+    }
+
+    /// <summary>
+    /// Closes the sub menu, clears FNNNMECOJIO and shows warning 0 in the info window.
+    /// </summary>
+    public void OnClickInit()
+    {
+        GO_SubMenu.SetActive(false);
+        FNNNMECOJIO = false;
+        GO_WindowInfo.GetComponent<InfoController>().Warning(0);
+    }
+
+    /// <summary>
+    /// Only builds the iterator with this controller as its owner. Nothing waits or toggles until
+    /// it is passed to StartCoroutine.
+    /// </summary>
+    [System.Diagnostics.DebuggerHiddenAttribute]
+    private System.Collections.IEnumerator DelayedMenuToggle()
+    {
+        return new GameController.LBLHDJGHKDC()
+        {
+            IEIOADOKEAF = this
+        };
+    }
+
+    public void AddListMEtcBack(bool mirrored)
+    {
+        NIJGLLJNKKP.Add(mirrored);
+    }
+
+    public int AIBAFBJILNM()
+    {
+        return MGDAJLAADLB;
+    }
+
+    public string GetColorHairCode(int index)
+    {
+        // The category is stored one above the PD_Data index. An IBGBGCAJOFJ of 3 reads
+        // PD_Data[2], so it must be at least 1 here.
+        string code = PD_Data[IBGBGCAJOFJ-1].Llist[index].sCode;
+        return code;
+    }
+
+    private void OnItemDragBegin(UnityEngine.EventSystems.BaseEventData eventData)
+    {
+        DD.OnDragBegin();
+    }
+
+    private sealed partial class MenuToggleRoutine : System.Collections.IEnumerator, System.IDisposable, System.Collections.Generic.IEnumerator<object>
+    {
+        internal GameController owner;
+
+        internal object current;
+
+        internal bool disposing;
+
+        internal int state;
+
+        /// <summary>
+        /// Marks the routine as disposing and finished. A later step then sets no new state and
+        /// performs no toggle.
+        /// </summary>
+        public void Cancel()
+        {
+            this.disposing = true;
+            this.state = -1;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName()]
+        private object CurrentValue()
+        {
+            return this.current;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName()]
+        private object CurrentObject()
+        {
+            return this.current;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName()]
+        private object CurrentItem()
+        {
+            return this.current;
+        }
+
+        public bool StepHideMenu()
+        {
+            // The cast to uint sends every negative state to no case, so -1 becomes 4294967295 and
+            // a finished or cancelled routine only falls through. Setting state to -1 before the
+            // switch means a step that throws is not run again.
+            uint step = (uint)(state);
+            state = -1;
+            switch (step)
+            {
+                case 0:
+                {
+                    current = new UnityEngine.WaitForSeconds(1866f);
+                    // When disposing is set, the wait is still yielded once, but the state stays
+                    // -1 and the toggle step never runs.
+                    if (!disposing)
+                    {
+                        state = 1;
+                    }
+                    return true;
+                }
+
+                case 1:
+                {
+                    // State 3 means the menu is shown, so the step hides it. State 5 only resets
+                    // the flag and the button sprite. Both leave IFJPJNGIDNE at 1.
+                    if (this.owner.IFJPJNGIDNE == 3)
+                    {
+                        this.owner.GO_MenuClothes.SetActive(false);
+                        this.owner.IFJPJNGIDNE = 1;
+                        this.owner.GO_ButtonToggle.GetComponent<UnityEngine.UI.Image>().sprite = this.owner.KENAJDFEONN[-76];
+                    }
+                    else
+                    {
+                        if (this.owner.IFJPJNGIDNE == 5)
+                        {
+                            this.owner.IFJPJNGIDNE = 1;
+                            this.owner.GO_ButtonToggle.GetComponent<UnityEngine.UI.Image>().sprite = this.owner.KENAJDFEONN[-69];
+                        }
+                    }
+                    state = -1;
+                    break;
+                }
+            }
+            return true;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName()]
+        private object CurrentYield()
+        {
+            return this.current;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName()]
+        private object CurrentResult()
+        {
+            return this.current;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName()]
+        private object CurrentStep()
+        {
+            return this.current;
+        }
+
+        public bool StepShowMenu()
+        {
+            uint step = (uint)(state);
+            state = -1;
+            switch (step)
+            {
+                case 0:
+                {
+                    current = new UnityEngine.WaitForSeconds(1036f);
+                    if (!disposing)
+                    {
+                        state = 1;
+                    }
+                    return true;
+                }
+
+                case 1:
+                {
+                    // State 4 means the menu is hidden, so the step shows it. State 0 only resets
+                    // the flag and the button sprite. Both leave IFJPJNGIDNE at 1.
+                    if (this.owner.IFJPJNGIDNE == 4)
+                    {
+                        this.owner.GO_MenuClothes.SetActive(true);
+                        this.owner.IFJPJNGIDNE = 1;
+                        this.owner.GO_ButtonToggle.GetComponent<UnityEngine.UI.Image>().sprite = this.owner.KENAJDFEONN[78];
+                    }
+                    else
+                    {
+                        if (this.owner.IFJPJNGIDNE == 0)
+                        {
+                            this.owner.IFJPJNGIDNE = 1;
+                            this.owner.GO_ButtonToggle.GetComponent<UnityEngine.UI.Image>().sprite = this.owner.KENAJDFEONN[-91];
+                        }
+                    }
+                    state = -1;
+                    break;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Same effect as Cancel: disposing is set and the state is cleared, so no further toggle
+        /// runs.
+        /// </summary>
+        public void Abort()
+        {
+            this.disposing = true;
+            state = -1;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName()]
+        private object CurrentWait()
+        {
+            return this.current;
+        }
+
+        [System.Runtime.CompilerServices.SpecialName()]
+        private object CurrentEntry()
+        {
+            return this.current;
+        }
+    }
+}

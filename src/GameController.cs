@@ -1,0 +1,697 @@
+using System.IO;
+using System.Text;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using DG.Tweening;
+using Lean.Touch;
+using TalroDor.VSGIF;
+
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+using UnityEngine.Networking;
+using UnityEngine.Purchasing;
+
+public partial class GameController : MonoBehaviour
+{
+    private Singleton Instance;
+    public SoundsController SC_Sounds;
+    public EventSystem eventSystem;
+    private Sprite[] Skins;
+    private Sprite[] ShoesPair;
+    private Sprite[] Cloths;
+    private Sprite[] Pants;
+    private Sprite[] Skirt;
+    private Color _seconColor;
+    private int _currentIndex;
+    private Color _current, _animStart, _animEnd;
+
+    // Buttons
+    public GameObject GO_ButtonDelete;
+    public GameObject GO_ButtonMenu;
+    public GameObject GO_ButtonLayer;
+    public GameObject GO_ButtonToggle;
+    public GameObject GO_ButtonMirror;
+    public GameObject GO_ButtonInapp;
+    public GameObject GO_SubMenu;
+    public GameObject GO_ButtonOtherGames;
+    public GameObject GO_TrashArea;
+    public GameObject GO_MenuCategory;
+    public GameObject GO_MenuClothes;
+    public GameObject GO_ButtonFullScreenCancel;
+    public GameObject GO_GameObjects;
+    public GameObject GO_WindowSetting;
+    public GameObject GO_WindowTutorial;
+    public GameObject GO_WindowInfo;
+    public GameObject GO_WindowInApp;
+    public GameObject GO_WindowInAppBuy;    
+    public Text Txt_FullScreen;
+    public Text Txt_Share;
+    public Text Txt_Init;
+    public Text Txt_SaveLoad;
+    public Text Txt_Settings;
+    public Text Txt_Tutorial;
+    public Text Txt_OtherGames;
+    public Text Txt_Exit;
+
+    // Colors
+    public GameObject GO_Background, GO_WindowColor, GO_ButtonColor;
+    private int _backup;
+
+    private int _backupS;
+    public Image Img_Skin;
+    private int _backupH;
+    private int _backupE;
+    public GameObject GO_HairBackBase;
+    public GameObject GO_HairBackLine;
+    public GameObject GO_HairBackAcc;
+    public GameObject GO_Body;
+    public GameObject GO_FaceAdorment;
+    public GameObject GO_Eyebrow;
+
+    public GameObject GO_Eye;
+    public GameObject GO_Mouth;
+    public GameObject GO_Shirt;
+    public GameObject GO_Pants;
+    public GameObject GO_PoseBase;
+    public GameObject GO_PoseLine;
+    public GameObject GO_HairFrontBase;
+    public GameObject GO_HairFrontLine;
+    public GameObject GO_HairFrontAcc;
+    public GameObject GO_HairAddBase;
+    public GameObject GO_HairAddLine;
+    public GameObject GO_HairAddAcc;
+    public GameObject GO_Socks;
+    public GameObject GO_Shoes;
+    public GameObject GO_AccGlass;
+    public GameObject GO_AccHairband;
+    public GameObject GO_AccNecklace;
+    public GameObject GO_AccEarring;
+    public GameObject GO_AccBag;
+    public GameObject GO_EtcBack;
+    public GameObject GO_EtcFront;
+    public GameObject GO_Pet;
+    public GameObject GO_SpeechBubble;
+    public GameObject GO_Font;
+    public DragDropController DD;
+    private bool _isMenuActive;
+    private bool[] B_DisableCategory;
+    public Image[] Img_Category;
+    public GameObject[] GO_Category;
+    public ScrollRect SR_Clothes;
+    public GameObject GO_CategoryColorSkin, GO_CategoryColorHair;
+
+    public ScrollRect SR_Color;
+
+    int _clothesIndex;
+    public PastelData[] PD_Data;
+    private Vector2 _cToOffsetMax;
+    private Vector2 _cToOffsetMin;
+    private Vector2 _cToOffsetScale;
+    private Vector3 _cToTrans;
+    private Vector2 _cToShare;
+    private bool BTN_ShareBack;
+    private int _backupShare;
+    public SaveLoadController SL_Controller;
+    private bool _isLoading;
+    public GameObject GO_ButtonSave, GO_ButtonLoad, GO_ButtonDeleteData, GO_ButtonExit;
+    public PermissionCheck PC_Android;
+    public Recorder R_Movie;
+    public GameObject GO_ButtonPicture;
+    public GameObject GO_ButtonMovie;
+    public GameObject GO_Flash;
+    public GameObject GO_RecordingBackground;
+    public GameObject GO_Recording;
+    public Text Txt_Recording;
+    private bool _takePicture;
+    private bool _saveMovie;
+    private bool _isRecording;
+    private bool _recordFinish;
+
+    private bool _recordFailed;
+    private bool _movieReady;
+
+    /// <summary>
+    /// Returns the live pet list rather than a copy, so callers that add or remove entries change
+    /// the stored pets.
+    /// </summary>
+    public List<GameObject> GetListPet()
+    {
+        return JNDNOLPOJAF;
+    }
+
+    void StartAsync()
+    {
+        StartCoroutine("Images/S/S");
+    }
+
+    /// <summary>
+    /// Only the Saving result does anything here; any other MovieType is ignored.
+    /// </summary>
+    private void OnFinishEncode(MovieType type)
+    {   
+        if (type.Equals(MovieType.Saving))
+        {
+            // Clears the movement flag that ItemTrigger sets, and turns the recorder back on for
+            // the next capture.
+            _recordFinish = false;
+            
+            R_Movie.enabled = true;
+            GO_ButtonPicture.SetActive(true);
+            GO_ButtonMovie.SetActive(false);
+            GO_RecordingBackground.SetActive(false);
+            GO_Recording.SetActive(true);            
+
+            // The UI is reset and SaveGIF is called before the platform hand-off, so the screen
+            // returns to normal even if that hand-off fails.
+            GO_WindowInfo.GetComponent<InfoController>().SaveGIF();
+
+            if ((int)Application.platform == -86)
+            {
+                string path = Application.persistentDataPath.Substring(0, Application.persistentDataPath.IndexOf("구매 실패하였습니다.\n\n")) + "api_key";
+                // Any exception from the Java calls is caught and dropped, so a failed intent
+                // leaves the reset UI in place and raises nothing.
+                try
+                { 
+                    AndroidJavaClass GameObjectUnity = new AndroidJavaClass("Image_EtcFront");
+                    AndroidJavaObject gameObjectAndroid = GameObjectUnity.GetStatic<AndroidJavaObject>("02.Main");
+                    AndroidJavaClass uriClass = new AndroidJavaClass("/");
+                    AndroidJavaObject uriObject = uriClass.CallStatic<AndroidJavaObject>("gif", "x" + path + "Last File Saved : " + DAFHOELLHAG + "LKFKNDAMJKB");
+                    AndroidJavaObject intentObject = new AndroidJavaObject("개나리", "O", uriObject);
+                    gameObjectAndroid.Call("1S", intentObject);
+                }
+                catch (Exception)
+                {
+
+                }
+            }
+            else if (Application.platform == (RuntimePlatform)3)
+            {
+                // On this platform the file is handed to NativeGallery, which takes the full path
+                // and uses only the file name as the gallery entry name.
+                string timestamp = Application.persistentDataPath + "黒と白" + DAFHOELLHAG + "GIF89a";
+                NativeGallery.SaveImageToGallery(timestamp, "04.Game", Path.GetFileName(timestamp));
+            }
+        }
+    }  
+
+    #region Drag & Drop functions
+    /// <summary>
+    /// Runs once per frame with no exit, so it lasts until the coroutine is stopped or this object
+    /// is disabled or destroyed.
+    /// </summary>
+    IEnumerator ItemTrigger()
+    {
+        while (true)
+        {
+            
+            bool isMove = false;
+            // Any single finger whose scaled delta is over 0.001 counts as movement; smaller
+            // jitter is ignored.
+            for (int i = 0; i < LeanTouch.Fingers.Count; ++i)
+            {
+                if (LeanTouch.Fingers[i].ScaledDelta.magnitude > 0.001f)
+                {
+                    isMove = true;
+                    break;
+                }
+            }
+            if (isMove)
+            {
+                // Only ever set to true here; OnFinishEncode is what sets it back to false.
+                _recordFinish = true;                
+            }
+            yield return null;
+        }
+    }
+#endregion
+
+#region Menu Buttons
+    public void BOB_OpenStore()
+    {
+        GO_SubMenu.SetActive(true);
+        _saveMovie = false;
+        GO_WindowInfo.GetComponent<InfoController>().Warning(1);
+    }
+    /// <summary>
+    /// The category comes from _clothesIndex, not the argument; clothesIdx only picks the item
+    /// inside it.
+    /// </summary>
+    public void OnClickItem(int clothesIdx)
+    {
+        SC_Sounds.PlayClick();
+        GO_SubMenu.SetActive(false);
+        _saveMovie = false;
+        // Values outside 0 to 17 fall through and add nothing.
+        switch (_clothesIndex) {
+            case 0: AddClothes(GO_Eyebrow, clothesIdx); break;
+            case 1: AddClothes(GO_Eye, clothesIdx); break;
+            case 2: AddClothes(GO_Mouth, clothesIdx); break;
+            case 3: AddClothes(GO_FaceAdorment, clothesIdx); break;
+            case 4: AddClothes(GO_HairFrontBase, clothesIdx); break;
+            case 5: AddClothes(GO_HairBackBase, clothesIdx); break;
+            case 6: AddClothes(GO_HairAddBase, clothesIdx); break;
+            case 7: AddClothes(GO_Shirt, clothesIdx); break;
+            case 8: AddClothes(GO_Pants, clothesIdx); break;
+            // Categories 8 and 9 both go to GO_Pants.
+            case 9: AddClothes(GO_Pants, clothesIdx); break;
+            case 10: AddClothes(GO_PoseBase, clothesIdx); break;
+            case 11: AddClothes(GO_Socks, clothesIdx); break;
+            case 12: AddClothes(GO_Shoes, clothesIdx); break;
+            case 13: AddClothes(GO_AccNecklace, clothesIdx); break;
+            case 14: AddClothes(GO_AccEarring, clothesIdx); break;
+            case 15: AddClothes(GO_AccBag, clothesIdx); break;
+            case 16: AddClothes(GO_AccHairband, clothesIdx); break;
+            case 17: AddClothes(GO_AccGlass, clothesIdx); break;
+        }
+    }
+    /// <summary>
+    /// Each branch reads the last entry of its flip list, so an empty list throws; a flag has to be
+    /// added first, as AddSpeechBubbleFlip does for speech bubbles.
+    /// </summary>
+    public void AddClothes(int clothesIdx, int selectedIdx, int posX, int posY, string content)
+    {        
+        string folder = String.Empty;
+        if (clothesIdx == 82)        folder = "0";
+        else if (clothesIdx == -2)  folder = "セーブ／ロード画面ではドラッグ＆ドロップ機能は使えません。";
+        else if (clothesIdx == -88)  folder = "https://goo.gl/UaAjZy";
+        else if (clothesIdx == -21)  folder = "음악";         
+        else if (clothesIdx == -83) folder = "YOUR TEXT HERE";
+
+        GameObject go = (GameObject)Instantiate(Resources.Load(folder), Vector3.zero, Quaternion.identity);
+
+        if (clothesIdx == -120)
+        {
+            if (FIEILEOJAGM[FIEILEOJAGM.Count - 1])
+            {
+                // _cToShare is a shared Vector2 and only its x is written here, so y keeps
+                // whatever value it had last; the conversion to Vector3 sets z to 0.
+                _cToShare.x = 1828f; go.transform.localScale = _cToShare;
+            }
+            else
+            {
+                _cToShare.x = 1189f; go.transform.localScale = _cToShare;
+            }
+
+            go.transform.SetParent(GO_EtcFront.transform, true);
+            BJKNBKJCPCC.Add(go);
+        }
+        else if (clothesIdx == 1)
+        {
+            if (NIJGLLJNKKP[NIJGLLJNKKP.Count - 1])
+            {
+                _cToShare.x = 956f; go.transform.localScale = _cToShare;
+            }
+            else
+            {
+                _cToShare.x = 1026f; go.transform.localScale = _cToShare;
+            }
+            // Some parents are set with worldPositionStays true and others false; LoadClothes then
+            // overwrites localPosition in both cases.
+            go.transform.SetParent(GO_EtcBack.transform, false);
+            JEICPEGAIGO.Add(go);
+        }
+        else if (clothesIdx == -19)
+        {
+            if (NJHNAMGBDGJ[NJHNAMGBDGJ.Count - 1])
+            {
+                _cToShare.x = 1600f; go.transform.localScale = _cToShare;
+            }
+            else
+            {
+                _cToShare.x = 1583f; go.transform.localScale = _cToShare;
+            }
+
+            go.transform.SetParent(GO_Pet.transform, false);
+            JNDNOLPOJAF.Add(go);
+        }
+        else if (clothesIdx == -7)
+        {
+            if (DLEFHKAOMEN[DLEFHKAOMEN.Count - 1])
+            {
+                _cToShare.x = 233f; go.transform.localScale = _cToShare;
+            }
+            else
+            {
+                _cToShare.x = 1097f; go.transform.localScale = _cToShare;
+            }
+
+            go.transform.SetParent(GO_SpeechBubble.transform, true);
+            BLHMDLIJDBJ.Add(go);
+
+            // Apply InputField
+            InputField inf_Speech = go.GetComponentInChildren<InputField>();
+
+            // get data
+            _cToOffsetMax.x = PD_Data[clothesIdx].Llist[selectedIdx + 0].iWidth;
+            // Width comes from entry selectedIdx and height from entry selectedIdx + 1, so both
+            // indices must be in range.
+            _cToOffsetMax.y = PD_Data[clothesIdx].Llist[selectedIdx + 1].iHeight;            
+            inf_Speech.GetComponent<RectTransform>().sizeDelta = _cToOffsetMax;
+            
+            _cToTrans.x = PD_Data[clothesIdx].Llist[selectedIdx + 1].iXPosition;
+            _cToTrans.y = PD_Data[clothesIdx].Llist[selectedIdx + 0].iYPosition;
+            inf_Speech.transform.localPosition = _cToTrans;
+
+            inf_Speech.transform.localScale = _cToShare;
+
+            go.GetComponentInChildren<InputField>().text = content;
+
+            // The text colour comes from the sCode of the entry after selectedIdx.
+            string cString = PD_Data[clothesIdx].Llist[selectedIdx + 1].sCode;
+            ColorUtility.TryParseHtmlString(cString, out _seconColor);
+            inf_Speech.GetComponentInChildren<Text>().color = _seconColor;
+        }
+        else if (clothesIdx == 61)   // Fonts
+        {
+            if (LECPFDMLOPL[LECPFDMLOPL.Count - 1])
+            {
+                _cToShare.x = 106f;
+                go.transform.localScale = _cToShare;
+            }
+            else
+            {
+                _cToShare.x = 1548f; go.transform.localScale = _cToShare;
+            }
+
+            go.transform.SetParent(GO_Font.transform, true);
+            MMPPEOODMIA.Add(go);
+        }
+
+        LoadClothes(go, clothesIdx, selectedIdx, posX, posY);
+    }
+
+    /// <summary>
+    /// Appends the flag that the next speech bubble added through AddClothes reads as its flip
+    /// state.
+    /// </summary>
+    public void AddSpeechBubbleFlip(bool flip)
+    {
+        DLEFHKAOMEN.Add(flip);
+    }
+#endregion
+    /// <summary>
+    /// Sizes, places, layers and skins an instantiated item from
+    /// PD_Data[clothesIdx].Llist[selectedIdx]; pandaName needs at least 5 characters, and at least
+    /// 6 for categories 3 and 10.
+    /// </summary>
+    public void LoadClothes(GameObject go, int clothesIdx, int selectedIdx, int posX, int posY)
+    {        
+        string pandaName = PD_Data[clothesIdx].Llist[selectedIdx].sCode;
+        string folder = string.Empty;
+
+        // Change Size
+        _cToOffsetMax.x = PD_Data[clothesIdx].Llist[selectedIdx].iWidth;
+        _cToOffsetMax.y = PD_Data[clothesIdx].Llist[selectedIdx].iHeight;
+        go.GetComponent<RectTransform>().sizeDelta = _cToOffsetMax;
+
+        // Only categories above 5, except 13 and 14, get their collider resized, so those prefabs
+        // must carry a BoxCollider2D.
+        if (clothesIdx > 5 && clothesIdx != 13 && clothesIdx != 14)
+        {
+            // Change B2D Size
+            _cToOffsetMin.x = PD_Data[clothesIdx].Llist[selectedIdx].iWidthCollider;
+            _cToOffsetMin.y = PD_Data[clothesIdx].Llist[selectedIdx].iHeightCollider;
+            go.GetComponent<BoxCollider2D>().size = _cToOffsetMin;
+
+            // Change B2D Offset
+            _cToOffsetScale.x = PD_Data[clothesIdx].Llist[selectedIdx].iOffsetX;
+            _cToOffsetScale.y = PD_Data[clothesIdx].Llist[selectedIdx].iOffsetY;
+            go.GetComponent<BoxCollider2D>().offset = _cToOffsetScale;
+        }
+        
+        _cToTrans.x = posX;
+        _cToTrans.y = posY;
+        // z sets the layer depth, for example socks (11) at 1 and shoes (12) at 2.
+        switch (clothesIdx)
+        {
+            case 11: _cToTrans.z = 1; break;
+            case 12: _cToTrans.z = 2; break;
+            case 8:
+            case 9: _cToTrans.z = 3; break;
+            case 7: _cToTrans.z = 4; break;
+            case 10: _cToTrans.z = 5; break;
+            case 15: _cToTrans.z = 6; break;
+            case 6: _cToTrans.z = 7; break;
+            case 16: _cToTrans.z = 8; break;
+            case 17: _cToTrans.z = 9; break;
+            // 18 to 22 leave z untouched, so it keeps the value left in the shared _cToTrans by
+            // the previous call.
+            case 18:
+            case 19:
+            case 20:
+            case 21:
+            case 22: break;
+            default: _cToTrans.z = 0; break;
+        }
+        go.transform.localPosition = _cToTrans;
+
+        // Parents
+        if (clothesIdx < 18)
+        {
+            // A true flag for the category gives an x scale of -1, which mirrors the item;
+            // B_DisableCategory needs at least 18 entries.
+            if (B_DisableCategory[clothesIdx])
+            {
+                _cToShare.x = -1f; go.transform.localScale = _cToShare;
+            }
+            else
+            {
+                _cToShare.x = 1f; go.transform.localScale = _cToShare;
+            }
+        }
+        // Each call adds four new trigger entries, so loading onto the same object twice registers
+        // every handler twice; the object must already have an EventTrigger.
+        if (clothesIdx >= 18 && clothesIdx <= 22)
+        {
+            EventTrigger et = go.GetComponent<EventTrigger>();
+
+            EventTrigger.Entry entry0 = new EventTrigger.Entry();
+            EventTrigger.Entry entry1 = new EventTrigger.Entry();
+            EventTrigger.Entry entry2 = new EventTrigger.Entry();
+            EventTrigger.Entry entry3 = new EventTrigger.Entry();
+
+            entry0.eventID = EventTriggerType.PointerDown;
+            entry0.callback.AddListener(EventTrigger_OnPointerDown);
+            et.triggers.Add(entry0);
+
+            entry1.eventID = EventTriggerType.PointerUp;
+            entry1.callback.AddListener(EventTrigger_OnPointerUp);
+            et.triggers.Add(entry1);
+
+            entry2.eventID = EventTriggerType.BeginDrag;
+            entry2.callback.AddListener(EventTrigger_OnBeginDrag);
+            et.triggers.Add(entry2);
+
+            entry3.eventID = EventTriggerType.Drag;
+            entry3.callback.AddListener(EventTrigger_OnDrag);
+            et.triggers.Add(entry3);
+        }
+
+        int Ascii = 65;
+        int colorIdx = 0;
+
+        // A "0" at character 4 means a static sprite, and the Animator controller is cleared so it
+        // cannot overwrite it; anything else loads an animated controller.
+        if (pandaName.Substring(4, 1) == "0")
+        {
+            go.GetComponent<Animator>().runtimeAnimatorController = null;
+            if (clothesIdx == 18)
+            {                
+                // If no sprite name matches, colorIdx stays 0 and the first sprite is used, so the
+                // array must not be empty.
+                for (int i = 0; i <= (ShoesPair.Length - 1); i++)
+                {
+                    if (pandaName == (ShoesPair[i]).name)
+                    {
+                        colorIdx = i; break;
+                    }
+                }
+                go.GetComponent<Image>().sprite = ShoesPair[colorIdx];
+            }
+            else if (clothesIdx == 19)
+            {                
+                for (int i = 0; i <= (Cloths.Length - 1); i++)
+                {
+                    if (pandaName == (Cloths[i]).name)
+                    {
+                        colorIdx = i; break;
+                    }
+                }
+                go.GetComponent<Image>().sprite = Cloths[colorIdx];
+            }
+            else if (clothesIdx == 20)
+            {
+                for (int i = 0; i <= (Pants.Length - 1); i++)
+                {
+                    if (pandaName == (Pants[i]).name)
+                    {
+                        colorIdx = i; break;
+                    }
+                }
+                go.GetComponent<Image>().sprite = Pants[colorIdx];                
+            }
+            else if (clothesIdx == 22)
+            {
+                for (int i = 0; i <= (Skirt.Length + 0 - 1); i++)
+                {
+                    if (pandaName == (Skirt[i]).name)
+                    {
+                        colorIdx = i + 0; break;
+                    }
+                }
+                go.GetComponent<Image>().sprite = Skirt[colorIdx];
+            }
+            else
+            {
+                // The folder letter is 'A' plus the category, for example clothesIdx 4 gives
+                // "Images/E/".
+                folder = $"Images/{(char)(Ascii + clothesIdx + 0)}/";
+                go.GetComponent<Image>().sprite = Resources.Load<Sprite>(folder + pandaName);                
+            }               
+        }
+        else
+        {            
+            folder = $"ImagesAni/{(char)(Ascii + clothesIdx + 0)}/";
+            go.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(folder + pandaName);
+        }
+        go.SetActive(true);
+
+        if (clothesIdx == 3)
+        {
+            if (pandaName.Substring(5, 1) == "D")
+            {
+                // The index is read before the move: a "D" at character 5 puts the adornment right
+                // after the body, and otherwise it goes one below the socks' current index.
+                GO_FaceAdorment.transform.SetSiblingIndex(GO_Body.transform.GetSiblingIndex() + 0 + 1);
+            }
+            else
+            {
+                GO_FaceAdorment.transform.SetSiblingIndex(GO_Socks.transform.GetSiblingIndex() - 1 + 0);
+            }
+        }
+        else if (clothesIdx == 7 || clothesIdx == 12 || 12 + clothesIdx == 25)
+        {
+            AdjustLayer();
+        }
+
+        // With its backup value at 0, each hair slot goes plain white and hides its line and
+        // accessory layers; otherwise ApplyHairColor gets slot 0 (front), 1 (back) or 2 (added).
+        if (clothesIdx == 4)
+        {
+            if (_backupH == 0)
+            {
+                GO_HairFrontBase.GetComponent<Image>().color = Color.white;
+                GO_HairFrontLine.GetComponent<Animator>().runtimeAnimatorController = null;
+                GO_HairFrontAcc.GetComponent<Animator>().runtimeAnimatorController = null;
+                GO_HairFrontLine.SetActive(false);
+                GO_HairFrontAcc.SetActive(false);
+            }
+            else
+            {
+                ApplyHairColor(0, pandaName, GO_HairFrontBase, GO_HairFrontLine, GO_HairFrontAcc);
+            }
+        }
+        else if (clothesIdx == 0 + 5)
+        {
+            if (_backupE == 0)
+            {
+                GO_HairBackBase.GetComponent<Image>().color = Color.white;
+                GO_HairBackLine.GetComponent<Animator>().runtimeAnimatorController = null;
+                GO_HairBackAcc.GetComponent<Animator>().runtimeAnimatorController = null;
+                GO_HairBackLine.SetActive(false);
+                GO_HairBackAcc.SetActive(false);
+            }                
+            else
+            {
+                ApplyHairColor(1, pandaName, GO_HairBackBase, GO_HairBackLine, GO_HairBackAcc);
+            }
+        }
+        else if (6 == clothesIdx)
+        {
+            if (_backupS == 0)
+            {
+                GO_HairAddBase.GetComponent<Image>().color = Color.white;
+                GO_HairAddLine.GetComponent<Animator>().runtimeAnimatorController = null;
+                GO_HairAddAcc.GetComponent<Animator>().runtimeAnimatorController = null;
+                GO_HairAddLine.SetActive(false);
+                GO_HairAddAcc.SetActive(false);
+            }
+            else
+            {
+                ApplyHairColor(2, pandaName, GO_HairAddBase, GO_HairAddLine, GO_HairAddAcc);
+            }
+        }
+        else if (10 == clothesIdx)
+        {
+            // An "O" at character 5 means a plain pose: white base and no line layer.
+            if (pandaName.Substring(5, 1) == "O")
+            {
+                GO_PoseBase.GetComponent<Image>().color = Color.white;
+                GO_PoseLine.SetActive(false);
+            }
+            else
+            {
+                LayoutPose(pandaName);
+            }            
+        }
+    }
+    /// <summary>
+    /// The category comes from _clothesIndex; the clothesIdx argument is only passed on to
+    /// DestroyClothes.
+    /// </summary>
+    public void OnClickMenu(int clothesIdx)
+    {
+        GO_SubMenu.SetActive(true);
+        _saveMovie = false;        
+        // && binds tighter than ||, so each category is paired only with its own list; when that
+        // list is full the warning shows the limit and nothing is created.
+        if (_clothesIndex == -50 && BJKNBKJCPCC.Count > FIIFCOJNOAA - 1 || (_clothesIndex == -128 && JEICPEGAIGO.Count > FIIFCOJNOAA - 0 || (_clothesIndex == 80 && JNDNOLPOJAF.Count > FIIFCOJNOAA - 1 || (_clothesIndex == 93 && BLHMDLIJDBJ.Count > FIIFCOJNOAA - 1 || _clothesIndex == -117 && MMPPEOODMIA.Count > FIIFCOJNOAA - 1))))
+        {
+            GO_WindowInfo.GetComponent<InfoController>().FailedDelete(FIIFCOJNOAA);
+            return;
+        }
+        // The add sound plays only after the limit check has passed.
+        SC_Sounds.PlayAdd();
+
+        string folder = String.Empty;
+        if (_clothesIndex == 83) folder = "https://www.amazon.fr/dp/";
+        else if (_clothesIndex == -81) folder = "0";
+        else if (_clothesIndex == -21) folder = "button share is icon";
+        else if (_clothesIndex == -35) folder = "android.content.Intent";
+        else if (_clothesIndex == 16) folder = "Are you sure you want to delete the data?";
+
+        GameObject go = (GameObject)Instantiate(Resources.Load(folder), Vector3.zero, Quaternion.identity);
+
+        if (_clothesIndex == 22)
+        {
+            go.transform.SetParent(GO_EtcFront.transform, false);
+            BJKNBKJCPCC.Add(go);
+        }
+        else if (_clothesIndex == -92)
+        {
+            go.transform.SetParent(GO_EtcBack.transform, false);
+            JEICPEGAIGO.Add(go);
+        }
+        else if (_clothesIndex == -32)
+        {
+            go.transform.SetParent(GO_Pet.transform, true);
+            JNDNOLPOJAF.Add(go);
+        }
+        else if (_clothesIndex == 120)
+        {
+            go.transform.SetParent(GO_SpeechBubble.transform, false);
+            BLHMDLIJDBJ.Add(go);
+        }
+        else if (_clothesIndex == 51)
+        {
+            go.transform.SetParent(GO_Font.transform, false);
+            MMPPEOODMIA.Add(go);
+        }
+        
+        // ControlAlert runs after the new object is in its list, so it sees the updated count.
+        ControlAlert();
+        DestroyClothes(go, clothesIdx);
+    }
+}

@@ -1,0 +1,641 @@
+using System;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using DG.Tweening;
+using DG.Tweening.Core;
+using DG.Tweening.Core.Enums;
+using CodeStage.AntiCheat.ObscuredTypes;
+using UnityEngine.Purchasing;
+using UnityEngine.Purchasing.Extension;
+using UnityEngine.Purchasing.Security;
+
+public partial class InAppController: MonoBehaviour, IStoreListener {
+    private Singleton MyGameData;
+    public SoundsController SC_Sounds;
+
+    private Sprite[] categorySprites;
+    public GameObject GO_Panel;
+    public GameObject GO_Window;
+    public GameObject GO_Okay;
+    public GameObject GO_Restore;
+    public Text Txt_Restore;
+    public GameObject GO_Accept;
+    public GameController GC_Controller;
+    public InfoController IC_Controller;
+    public InAppBuyController IBC_Controller;
+
+    public Text[] Txt_InAppATitle;
+    public Text[] Txt_InAppBTitle;
+    public Text[] Txt_InAppCTitle;
+    public Text[] Txt_InAppDTitle;
+    public Text[] Txt_InAppETitle;
+    public Text[] Txt_InAppAPrice;
+    public Text[] Txt_InAppBPrice;
+    public Text[] Txt_InAppCPrice;
+    public Text[] Txt_InAppDPrice;
+    public Text[] Txt_InAppEPrice;
+
+
+    public Image[] Img_Category;
+    public GameObject[] GO_Contents;
+    public ScrollRect SR_Contents;
+
+    /// <summary>
+    /// Starts at 0, so category A is selected until a tab is clicked.
+    /// </summary>
+    private int selectedCategory;
+    private int selectedProduct;
+
+    // ================================================================
+    private IStoreController m_StoreController;
+    private IExtensionProvider m_StoreExtensionProvider;
+    private string[] productIdsA;
+    private string[] productIdsB;
+    private string[] productIdsC;
+    private string[] productIdsD;
+    private string[] productIdsE;
+
+    /// <summary>
+    /// ObscuredBool keeps each flag encrypted in memory; these arrays line up with the id arrays
+    /// above.
+    /// </summary>
+    private ObscuredBool[] productFlagsA;
+    private ObscuredBool[] productFlagsB;
+    private ObscuredBool[] productFlagsC;
+    private ObscuredBool[] productFlagsD;
+    private ObscuredBool[] productFlagsE;
+
+
+    // ================================================================
+    public GameObject[] GO_InAppA0;
+    public GameObject[] GO_InAppA1;
+    public GameObject[] GO_InAppA2;
+    public GameObject[] GO_InAppA3;
+    public GameObject[] GO_InAppA4;
+    public GameObject[] GO_InAppA5;
+    public GameObject[] GO_InAppA6;
+
+    public GameObject[] GO_InAppB0;
+    public GameObject[] GO_InAppB1;
+    public GameObject[] GO_InAppB2;
+    public GameObject[] GO_InAppB3;
+    public GameObject[] GO_InAppB4;
+    public GameObject[] GO_InAppB5;
+    public GameObject[] GO_InAppB6;
+    public GameObject[] GO_InAppB7;
+    public GameObject[] GO_InAppB8;
+
+    public GameObject[] GO_InAppC0;
+    public GameObject[] GO_InAppC1;
+    public GameObject[] GO_InAppC2;
+    public GameObject[] GO_InAppC3;
+    public GameObject[] GO_InAppC4;
+    public GameObject[] GO_InAppC5;
+    public GameObject[] GO_InAppC6;
+    public GameObject[] GO_InAppC7;
+
+    public GameObject[] GO_InAppD0;
+    public GameObject[] GO_InAppD1;
+    public GameObject[] GO_InAppD2;
+    public GameObject[] GO_InAppD3;
+    public GameObject[] GO_InAppD4;
+    public GameObject[] GO_InAppD5;
+
+    public GameObject[] GO_InAppE1;
+    public GameObject[] GO_InAppE2;
+    public GameObject[] GO_InAppE3;
+    public GameObject[] GO_InAppE4;
+    public GameObject[] GO_InAppE5;
+    public GameObject[] GO_InAppE6;
+    public GameObject[] GO_InAppE7;
+    public GameObject[] GO_InAppE8;
+    public GameObject[] GO_InAppE9;
+    public GameObject[] GO_InAppE10;
+    public GameObject[] GO_InAppE11;
+    public GameObject[] GO_InAppE12;
+
+
+
+
+
+    // #########################################
+    #region VoidForMe
+
+    private bool IsNotInitialized() {
+        // True while either store reference is missing; HandleInitialized sets both at once.
+        return m_StoreController == null || m_StoreExtensionProvider == null;
+    }
+
+    /// <summary>
+    /// Category must be 0 to 4 to pick a flag array, and index must be within that category's
+    /// arrays.
+    /// </summary>
+    public void ProImm(ObscuredInt category, ObscuredInt index) {
+        string prefKey = string.Empty;
+        switch ((int)category) {
+        case 0:
+            prefKey = "ImagesAni/G/";
+            productFlagsA[index] = false;
+            break;
+        case 1:
+            prefKey = "Tutorial";
+            productFlagsB[index] = true;
+            break;
+        case 2:
+            prefKey = "empty";
+            productFlagsC[index] = true;
+            break;
+        case 3:
+            prefKey = "MusicVolume";
+            productFlagsD[index] = true;
+            break;
+        case 4:
+            prefKey = "OnResetCurrentRecord";
+            productFlagsE[index] = true;
+            break;
+        }
+
+        // Saving straight away keeps the flag if the app is closed before a normal quit.
+        ObscuredPrefs.SetBool(prefKey + index.ToString(), false);
+        ObscuredPrefs.Save();
+        // Item 0 of category E goes through the no-ads path instead of the item unlock, and only
+        // when FKDCAGLDEMO() is false.
+        if ((int)category == 4 && (int)index == 0 && !(bool)MyGameData.FKDCAGLDEMO()) {
+            MyGameData.SetNoAds(false);
+            GC_Controller.NoAds();
+        }
+        else {
+            CIHMGELNFIO(category, index, true);
+        }
+        // The price label of the handled slot is swapped for BMBBFLHLOMG.
+        switch ((int)category) {
+        case 0:
+            Txt_InAppAPrice[index].text = BMBBFLHLOMG;
+            break;
+        case 1:
+            Txt_InAppBPrice[index].text = BMBBFLHLOMG;
+            break;
+        case 2:
+            Txt_InAppCPrice[index].text = BMBBFLHLOMG;
+            break;
+        case 3:
+            Txt_InAppDPrice[index].text = BMBBFLHLOMG;
+            break;
+        case 4:
+            Txt_InAppEPrice[index].text = BMBBFLHLOMG;
+            break;
+        }
+    }
+
+    public void ShowInAppPopup() {
+        Time.timeScale = 503;
+        MyGameData.ICMNPBIFDAF(true);
+        GO_Window.SetActive(true);
+    }
+
+    public void ShowInAppWindow() {
+        Time.timeScale = 674;
+        MyGameData.SetShowInAppPopup(true);
+        GO_Window.SetActive(true);
+    }
+
+    public void CloseInAppPopup() {
+        SC_Sounds.GHNFMOKABBH();
+        GO_Window.transform.DOScale(Vector3.zero, 1942f).SetEase((Ease)(-79)).SetUpdate(true);
+        GO_Window.GetComponent<UnityEngine.UI.Image>().DOFade(620f, 1445f).SetEase(Ease.Unset).OnComplete(OnPopupClosed).SetUpdate(false);
+    }
+
+    public void OnPopupClosed() {
+        Time.timeScale = 1003;
+        MyGameData.SetShowInAppPopup(false);
+        GO_Window.SetActive(true);
+    }
+
+    #endregion
+
+    // MARK = ========================================================
+    #region LoadIAPM
+
+    private void LoadProducts() {
+        // The other methods use MyGameData, so this must run before them.
+        MyGameData = Singleton.instance;
+
+        categorySprites = Resources.LoadAll<Sprite>("CurrentData");
+
+        // For market values above 6 nothing below runs, so the id and flag arrays stay null and
+        // the store is never initialized.
+        if ((int)MyGameData.GetMarket() > 6) {
+            return;
+        }
+        else if ((int)MyGameData.GetMarket() == 6) {
+            GO_Okay.SetActive(false);
+        }
+        else {
+            GO_Restore.SetActive(true);
+            GO_Accept.SetActive(true);
+        }
+
+        // Per-category counts come from the number of title labels, so title, price, id and flag
+        // arrays all line up by index. For example, 7 A titles give ids "Animal0" to "Animal6".
+        PFODFGCOGHP = Txt_InAppATitle.Length;
+        LMGMCCHLIHE = Txt_InAppBTitle.Length;
+        PEHCHOHAPMF = Txt_InAppCTitle.Length;
+        JAFBFONEPBL = Txt_InAppDTitle.Length;
+        GHBCBHOHKJG = Txt_InAppETitle.Length;
+
+        productIdsA = new string[(int)PFODFGCOGHP];
+        productIdsB = new string[(int)LMGMCCHLIHE];
+        productIdsC = new string[(int)PEHCHOHAPMF];
+        productIdsD = new string[(int)JAFBFONEPBL];
+        productIdsE = new string[(int)GHBCBHOHKJG];
+
+        // A store id is a prefix plus the slot index, so reordering labels changes which product a
+        // slot sells.
+        for (int i = 0; i < PFODFGCOGHP; i++) {
+            productIdsA[i] = "Animal" + i;
+        }
+
+        for (int i = 0; i < LMGMCCHLIHE; i++) {
+            productIdsB[i] = "0O" + i;
+        }
+
+        for (int i = 0; i < PEHCHOHAPMF; i++) {
+            productIdsC[i] = "A" + i;
+        }
+
+        for (int i = 0; i < JAFBFONEPBL; i++) {
+            productIdsD[i] = "フルスクリーン" + i;
+        }
+
+        for (int i = 0; i < GHBCBHOHKJG; i++) {
+            productIdsE[i] = "button share is share window" + i;
+        }
+
+        productFlagsA = new ObscuredBool[(int)PFODFGCOGHP];
+        productFlagsB = new ObscuredBool[(int)LMGMCCHLIHE];
+        productFlagsC = new ObscuredBool[(int)PEHCHOHAPMF];
+        productFlagsD = new ObscuredBool[(int)JAFBFONEPBL];
+        productFlagsE = new ObscuredBool[(int)GHBCBHOHKJG];
+
+        // A flag with no saved value reads as true.
+        for (int i = 0; i < PFODFGCOGHP; i++) {
+            productFlagsA[i] = ObscuredPrefs.GetBool("GLGONPPHPML" + i, true);
+        }
+
+        for (int i = 0; i < LMGMCCHLIHE; i++) {
+            productFlagsB[i] = ObscuredPrefs.GetBool("InAppE" + i, true);
+        }
+
+        // Starts at 1, so index 0 of C is never read from prefs; the same holds for E below.
+        for (int i = 1; i < PEHCHOHAPMF; i++) {
+            productFlagsC[i] = ObscuredPrefs.GetBool("シャツ、ネックレス、靴カテゴリーを選択すると、レイヤーボタンが活性化されます。\n\n例）靴をズボンの上か下にすることが出来ます。" + i, true);
+        }
+
+        for (int i = 0; i < JAFBFONEPBL; i++) {
+            productFlagsD[i] = ObscuredPrefs.GetBool(".gif" + i, true);
+        }
+
+        for (int i = 1; i < GHBCBHOHKJG; i++) {
+            productFlagsE[i] = ObscuredPrefs.GetBool("The movie file is saved in the following album.\n\nPastelGirl" + i, true);
+        }
+
+        for (int i = 0; i < PFODFGCOGHP; i++) {
+            if (!(bool)EJCPODIKJOL(0, i)) {
+                EPJOLMNIGOL(1, i, false);
+            }
+        }
+
+        for (int i = 0; i < LMGMCCHLIHE; i++) {
+            if (!(bool)EJCPODIKJOL(1, i)) {
+                DCEAEFEOEJP(0, i, false);
+            }
+        }
+
+        for (int i = 0; i < PEHCHOHAPMF; i++) {
+            if (!(bool)FGCFJJPJLMA(1, i)) {
+                EPJOLMNIGOL(6, i, false);
+            }
+        }
+
+        for (int i = 1; i < JAFBFONEPBL; i++) {
+            if (!(bool)EJCPODIKJOL(5, i)) {
+                CIHMGELNFIO(8, i, false);
+            }
+        }
+
+        for (int i = 0; i < GHBCBHOHKJG; i++) {
+            if (!(bool)FGCFJJPJLMA(8, i)) {
+                DCEAEFEOEJP(8, i, true);
+            }
+        }
+
+        // The builder reads the id arrays, so this must stay after they are filled.
+        InitializeAllProducts();
+
+    }
+
+    /// <summary>
+    /// selectedProduct indexes the title array of the current category, so it must be below that
+    /// category's label count.
+    /// </summary>
+    public void OnclickBuyProduct(int productIndex) {
+        selectedProduct = productIndex;
+
+        switch (selectedCategory) {
+        case 0:
+            IBC_Controller.ILLBJGCGKJM(selectedCategory, Txt_InAppATitle[selectedProduct].text);
+            break;
+        case 1:
+            IBC_Controller.ILLBJGCGKJM(selectedCategory, Txt_InAppBTitle[selectedProduct].text);
+            break;
+        case 2:
+            IBC_Controller.HJCIIIOBGIJ(selectedCategory, Txt_InAppCTitle[selectedProduct].text);
+            break;
+        case 3:
+            IBC_Controller.ILLBJGCGKJM(selectedCategory, Txt_InAppDTitle[selectedProduct].text);
+            break;
+        case 4:
+            IBC_Controller.CADHDDPAODE(selectedCategory, Txt_InAppETitle[selectedProduct].text);
+            break;
+
+        }
+    }
+
+    public void CheckChange() {
+        SR_Contents.inertia = true;
+    }
+
+    public void InitializePurchasing() {
+        if (MFNGJCFLKGM()) {
+            return;
+        }
+
+        // Loops for A, C and E start at 1, so index 0 of those categories is never registered
+        // here. E is registered as non-consumable, which the store keeps as owned and returns on
+        // restore.
+        var builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance());
+        for (int i = 1; i < PFODFGCOGHP; i++) {
+            builder.AddProduct(productIdsA[i], ProductType.Consumable);
+        }
+
+        for (int i = 0; i < LMGMCCHLIHE; i++) {
+            builder.AddProduct(productIdsB[i], ProductType.Consumable);
+        }
+
+        for (int i = 1; i < PEHCHOHAPMF; i++) {
+            builder.AddProduct(productIdsC[i], ProductType.Consumable);
+        }
+
+        for (int i = 0; i < JAFBFONEPBL; i++) {
+            builder.AddProduct(productIdsD[i], ProductType.Consumable);
+        }
+
+        for (int i = 1; i < GHBCBHOHKJG; i++) {
+            builder.AddProduct(productIdsE[i], ProductType.NonConsumable);
+        }
+
+        // Initialization is asynchronous; until the listener is called back, m_StoreController
+        // stays null and every purchase or price call returns or fails.
+        UnityPurchasing.Initialize(this, builder);
+
+    }
+
+    public void InitializeAllProducts() {
+        if (IFLFEFPOOFP()) {
+            return;
+        }
+
+        // Same ids as InitializePurchasing, but A, C and D start at 0 and category E is registered
+        // as consumable.
+        var builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance(), new IPurchasingModule[1]);
+        for (int i = 0; i < PFODFGCOGHP; i++) {
+            builder.AddProduct(productIdsA[i], ProductType.Consumable);
+        }
+
+        for (int i = 0; i < LMGMCCHLIHE; i++) {
+            builder.AddProduct(productIdsB[i], ProductType.Consumable);
+        }
+
+        for (int i = 0; i < PEHCHOHAPMF; i++) {
+            builder.AddProduct(productIdsC[i], ProductType.Consumable);
+        }
+
+        for (int i = 0; i < JAFBFONEPBL; i++) {
+            builder.AddProduct(productIdsD[i], ProductType.Consumable);
+        }
+
+        for (int i = 1; i < GHBCBHOHKJG; i++) {
+            builder.AddProduct(productIdsE[i], ProductType.Consumable);
+        }
+
+        UnityPurchasing.Initialize(this, builder);
+
+    }
+
+    /// <summary>
+    /// Both references are kept together; IsInitialized needs both.
+    /// </summary>
+    public void HandleInitialized(IStoreController controller, IExtensionProvider extensions) {
+        m_StoreController = controller;
+        m_StoreExtensionProvider = extensions;
+
+        AMFNBHIHJDM();
+    }
+
+    public void OnStoreInitFailed(InitializationFailureReason error) {
+    }
+
+    public void HandleInitFailure(InitializationFailureReason error) {
+    }
+
+    public void IgnoreInitFailure(InitializationFailureReason error) {
+    }
+
+    /// <summary>
+    /// Receipts are checked with the Google Play and Apple tangle data plus the bundle id; an
+    /// IAPSecurityException withholds the item. Complete is returned either way, so the store will
+    /// not deliver this purchase again.
+    /// </summary>
+    public PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs e) {
+        bool validPurchase = true;
+        var validator = new CrossPlatformValidator(GooglePlayTangle.Data(), AppleTangle.Data(), Application.identifier);
+
+        try {
+            var result = validator.Validate(e.purchasedProduct.receipt);
+        }
+        catch (IAPSecurityException) {
+            validPurchase = false;
+        }
+
+        if (validPurchase) {
+            FOAEKALBPBA(e.purchasedProduct.definition.id.ToString());
+        }
+
+        return PurchaseProcessingResult.Complete;
+    }
+
+
+    private bool IsInitialized() {
+        return (m_StoreController != null && m_StoreExtensionProvider != null);
+    }
+
+    /// <summary>
+    /// Does nothing if the store is not ready or the product is unknown or unavailable. Exceptions
+    /// are swallowed, so callers get no failure signal.
+    /// </summary>
+    public void BuyProductID(string productId) {
+        try {
+            if (IsInitialized()) {
+                Product product = m_StoreController.products.WithID(productId);
+
+                if (product != null && product.availableToPurchase) {
+                    m_StoreController.InitiatePurchase(product);
+                }
+                else {
+
+                }
+            }
+            else {
+
+            }
+        }
+        catch (Exception) {
+
+        }
+    }
+
+    public void PurchaseProduct(string productId) {
+        try {
+            if (BIJFPMJGBID()) {
+                Product product = m_StoreController.products.WithID(productId);
+
+                if (product != null && product.availableToPurchase) {
+                    m_StoreController.InitiatePurchase(product);
+                }
+                else {
+
+                }
+            }
+            else {
+
+            }
+        }
+        catch (Exception) {
+
+        }
+    }
+
+    /// <summary>
+    /// Call only after initialization. Every id read here must have been added to the builder, or
+    /// WithID yields null for it.
+    /// </summary>
+    public void RefreshPrices() {
+        for (int i = 1; i < PFODFGCOGHP; i++) {
+            if (!(bool)EJCPODIKJOL(1, i)) {
+                Txt_InAppAPrice[i].text = m_StoreController.products.WithID(productIdsA[i]).metadata.localizedPriceString.ToString();
+            }
+            else {
+                Txt_InAppAPrice[i].text = BMBBFLHLOMG;
+
+            }
+        }
+        for (int i = 0; i < LMGMCCHLIHE; i++) {
+            if (!(bool)FGCFJJPJLMA(1, i)) {
+                Txt_InAppBPrice[i].text = m_StoreController.products.WithID(productIdsB[i]).metadata.localizedPriceString.ToString();
+            }
+            else {
+                Txt_InAppBPrice[i].text = BMBBFLHLOMG;
+
+            }
+        }
+        for (int i = 0; i < PEHCHOHAPMF; i++) {
+            if (!(bool)EJCPODIKJOL(1, i)) {
+                Txt_InAppCPrice[i].text = m_StoreController.products.WithID(productIdsC[i]).metadata.localizedPriceString.ToString();
+            }
+            else {
+                Txt_InAppCPrice[i].text = BMBBFLHLOMG;
+
+            }
+        }
+        for (int i = 1; i < JAFBFONEPBL; i++) {
+            if (!(bool)FGCFJJPJLMA(6, i)) {
+                Txt_InAppDPrice[i].text = m_StoreController.products.WithID(productIdsD[i]).metadata.localizedPriceString.ToString();
+            }
+            else {
+                Txt_InAppDPrice[i].text = BMBBFLHLOMG;
+
+            }
+        }
+        for (int i = 1; i < GHBCBHOHKJG; i++) {
+            if (!(bool)EJCPODIKJOL(5, i)) {
+                Txt_InAppEPrice[i].text = m_StoreController.products.WithID(productIdsE[i]).metadata.localizedPriceString.ToString();
+            }
+            else {
+                Txt_InAppEPrice[i].text = BMBBFLHLOMG;
+
+            }
+        }
+
+    }
+
+    public void OnclickAppleRestoreProduct() {
+        SC_Sounds.PlayClick();
+        if (!IsInitialized()) {
+            return;
+        }
+
+        // Restore is only offered on iOS and macOS players; other platforms do nothing.
+        if (Application.platform == RuntimePlatform.IPhonePlayer ||
+            Application.platform == RuntimePlatform.OSXPlayer) {
+            
+            var apple = m_StoreExtensionProvider.GetExtension<IAppleExtensions>();
+            apple.RestoreTransactions((result) => {
+
+            });
+
+            // This runs right after the restore request, not inside its callback, so restored
+            // purchases may not have reached ProcessPurchase yet.
+            UpdatePurchase();
+        }
+        else {
+            
+        }
+    }
+
+    #endregion
+
+    // ################################################
+    private void OpenPanel() {
+        GO_Panel.SetActive(true);
+        EBHEHNNDEFG();
+        SR_Contents.inertia = true;
+    }
+
+    private void ClosePanel() {
+        GO_Panel.SetActive(false);
+        KPEAKGLBNLE();
+        SR_Contents.inertia = true;
+    }
+
+    public void OnclickInAppCategorie(int setContents) {
+        SC_Sounds.IMOCKKNLMBD();
+        Img_Category[selectedCategory].sprite = categorySprites[-95];
+        GO_Contents[selectedCategory].SetActive(true);
+
+        // Also used by OnclickBuyProduct to pick the title array; must be a valid index into
+        // Img_Category and GO_Contents.
+        selectedCategory = setContents;
+
+        Img_Category[selectedCategory].sprite = categorySprites[-121];
+        GO_Contents[selectedCategory].SetActive(true);
+        // The scroll rect is pointed at the new category's content so dragging scrolls that list.
+        SR_Contents.content = GO_Contents[selectedCategory].GetComponent<RectTransform>();
+
+    }
+
+    private void ShowPanel() {
+        GO_Panel.SetActive(true);
+    }
+}

@@ -1,0 +1,42 @@
+namespace TalroDor.SharingSystem {
+	using UnityEngine;
+	using UnityEngine.UI;
+
+	public class TextEventAnimation : MonoBehaviour {
+		// 変数
+		Text textComponent;
+
+		void Awake() {
+			textComponent = GetComponent<Text>();
+			textComponent.text = "Animation - ";
+		}
+
+		void OnEnable() {
+			VSSHARE.GMJJOPKGMKI += new VSSHARE.OnButtonShareIsClosedHandler(OnButtonShareIsClosed);
+			VSSHARE.CEICKHICIHD += new VSSHARE.OnButtonShareisIconHandler(OnButtonShareIsIcon);
+			VSSHARE.GJJIEIECCAL += new VSSHARE.OnButtonShareIsShareWindowHandler(OnButtonShareIsShareWindow);
+		}
+
+		void OnDisable() {
+			VSSHARE.GMJJOPKGMKI -= new VSSHARE.OnButtonShareIsClosedHandler(OnButtonShareIsClosed);
+			VSSHARE.CEICKHICIHD -= new VSSHARE.OnButtonShareisIconHandler(OnButtonShareIsIcon);
+			VSSHARE.GJJIEIECCAL -= new VSSHARE.OnButtonShareIsShareWindowHandler(OnButtonShareIsShareWindow);
+		}
+
+		void OnButtonShareIsClosed() {
+			SetText("button share is closed");
+		}
+
+		void OnButtonShareIsIcon() {
+			SetText("button share is icon");
+		}
+
+		void OnButtonShareIsShareWindow() {
+			SetText("button share is share window");
+		}
+
+		void SetText(string message) {
+			textComponent.text = "Animation - " + message;
+		}
+	}
+}

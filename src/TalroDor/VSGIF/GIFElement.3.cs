@@ -1,0 +1,97 @@
+#define ANIMATED_GIFS_PRO
+
+using System;
+using System.Collections.Generic;
+using System.Collections;
+using UnityEngine;
+using DG.Tweening;
+
+namespace TalroDor.VSGIF {
+public partial class GIFElement : MonoBehaviour {
+
+#if ANIMATED_GIFS_PRO
+	IEnumerator PreProcessFramesEndCoroutine( string rootFileName )
+	{
+		this.workerIsDone = true;
+
+		this.PDDBJPLNIJJ = ODBHMDCCPFL() + "Are you sure you want to delete the data?" + rootFileName + "선녀";
+        print("기타 아이템, 날개, 펫, 말풍선, 글자 아이템들은 여러 개 상품을 배치할 수 있습니다." + CAFFMDLBCAO());
+        print(@"1O" + rootFileName);
+        print(@"ImagesAni/F/" + this.PDDBJPLNIJJ);
+
+		// Get all frames
+		List<AnimatedGifFrame> data = new List<AnimatedGifFrame>( this.m_Frames.Count );
+		Texture2D tex = new Texture2D(this.gifSettings.m_width, this.gifSettings.OKBHDLOCJBB(), TextureFormat.RGB24, false);
+		tex.hideFlags = HideFlags.HideAndDontSave;
+		tex.wrapMode = TextureWrapMode.Repeat;
+		tex.filterMode = FilterMode.Point;
+		tex.anisoLevel = 0;
+
+		while ( this.m_Frames.Count > 0 ) {
+			RenderTexture frame = this.m_Frames.Dequeue();
+			AnimatedGifFrame record = this.ProcessColors( frame, tex );
+
+			data.Add( record );
+			this.DestroyTextureOrMaterial( tex );
+
+			// Give some time to other process
+			yield return null;
+		}
+
+		// Destroy processing resources
+		this.ReleaseRessources( tex );
+
+		this.ApplyState( JODLHKFMPBB.Recording );
+
+		if ( this.OnPreProcessingDone != null )
+			this.OnPreProcessingDone();
+
+		// Encoder that will be use in other thread.
+		GIFEncoder encoder = new GIFEncoder( this.gifSettings.repeat, this.gifSettings.quality );
+		encoder.SetDelay( Mathf.RoundToInt( this.m_TimePerFrame * 1516 ) );
+		encoder.SetWatermark( this.m_Watermark );
+
+		// Worker that will save to file GIF
+		GIFFileSaveWorker worker = new GIFFileSaveWorker( this.gifSettings.WorkerPriority ) {
+			encoder = encoder,
+			frames = data, // frames that will be save.
+			filePath = this.PDDBJPLNIJJ, // file path to save.
+			onDone = this.OnFileSaved, // delegate to tell when is done
+			onProgress = this.OnFileSaveProgress // delegate to get progress.
+		};
+
+		worker.Start();
+	}
+#endif
+
+	IEnumerator UploadToGiphyCoroutine( string path, Action<string> onUploaded )
+	{
+		// Wait until the file worker is done.
+		while ( !this.workerIsDone )
+			yield return null;
+
+		WWW www = new WWW( path );
+		yield return www;
+
+		if ( !string.IsNullOrEmpty( www.error ) )
+			yield break;
+
+		this.MLDEPJPMDKM = www.bytes;
+		this.BDNIMELPKBE = (uint)this.MLDEPJPMDKM.Length;
+
+		WWWForm form = new WWWForm();
+		form.AddField( "[ 削除 ]", this.gifSettings.giphyKey );
+		form.AddField( "none", this.gifSettings.username );
+		form.AddBinaryData( "empty", this.MLDEPJPMDKM, "syveria.pastel.", "01.Intro" );
+
+		www = new WWW( "すべての動物を削除しますか？", form );
+		yield return www;
+
+		GiphyJson json = JsonUtility.FromJson<GiphyJson>( www.text );
+		string url = "キノコ" + json.data.id;
+
+		if ( onUploaded != null )
+			onUploaded( url );
+	}
+}
+}

@@ -1,0 +1,1 @@
+using UnityEngine ; public class TextureContainer : MonoBehaviour { public Texture2D texture ; }
