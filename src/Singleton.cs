@@ -67,6 +67,10 @@ public class Singleton : MonoBehaviour
         }
 
         DontDestroyOnLoad(gameObject);
+
+        // Runs here rather than in Start, so the music source is set before any other script's
+        // Start (IntroController.Start calls PlayMusic).
+        fInit();
     }
 
     /// <summary>
@@ -88,10 +92,8 @@ public class Singleton : MonoBehaviour
 
     void Start()
     {
-        // fInit must run first because it loads NoAds and sets market, and both are read by the
-        // check below.
-        fInit();
-
+        // fInit has run in Awake: it loads NoAds and sets market, and both are read by the check
+        // below.
         if (!m_NoAds && market < 3)
         {
             if (market == (int)AndroidMarket.SAMSUNG_MARKET)

@@ -14,15 +14,15 @@ public class SoundsController : MonoBehaviour
 	}
 	public void PlayCamera () 
     {
-		WarningSound.Play();
+		CameraM.Play();
 	}
 	public void PlayDelete () 
     {
-		CameraM.Play();
+		DeleteSound.Play();
 	}
 	public void PlayWarning () 
     {
-		DeleteSound.Play();
+		WarningSound.Play();
 	}
 	void Start ()
     {
