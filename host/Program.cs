@@ -1,7 +1,32 @@
+// The start: plays the engine's part (scenes, frames, input) and reads the user's commands from stdin, one a line
+// (see README.md): click, key, type, drag, wait, show, quit.
+using System;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
 namespace Host
 {
 	public static class Program
 	{
-		public static void Main(string[] args) { }
+		public static void Main(string[] args)
+		{
+			Boot();
+			string line;
+			while ((line = Console.ReadLine()) != null && Commands.Execute(line, Console.Out))
+			{
+			}
+			Commands.Quit();
+		}
+
+		/// <summary>Starts the program as a new process would: a fresh engine, the scenes registered, 01.Intro loaded.</summary>
+		public static void Boot()
+		{
+			Engine.Reset();
+			PlayerPrefs.Reload();
+			Singleton.instance = null;
+			Scenes.Register();
+			SceneManager.Switch("01.Intro");
+			Engine.Frame();
+		}
 	}
 }

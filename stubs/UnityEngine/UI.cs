@@ -60,6 +60,12 @@ namespace UnityEngine.UI
 		public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
 	}
 
+	public class InputField : Selectable
+	{
+		public string text { get; set; } = "";
+		public void ActivateInputField() { }
+	}
+
 	public class Slider : Selectable
 	{
 		public class SliderEvent : UnityEvent<float> { }

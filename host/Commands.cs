@@ -1,0 +1,138 @@
+// The user's commands, as the host reads them from stdin; the tests drive the same commands.
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Host
+{
+	public static class Commands
+	{
+		/// <summary>Runs one command line and the frames after it; false on quit.</summary>
+		public static bool Execute(string line, TextWriter output)
+		{
+			string[] words = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+			if (words.Length == 0)
+				return true;
+			switch (words[0])
+			{
+				case "click":
+					Click(Find(words[1], output), words[2], words.Length > 3 ? string.Join(" ", words.Skip(3)) : null, output);
+					Engine.Frame();
+					break;
+				case "key":
+					Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1]));
+					Engine.Frame();
+					break;
+				case "type":
+					InputField field = Find(words[1], output)?.GetComponentInChildren<InputField>();
+					if (field != null)
+						field.text = string.Join(" ", words.Skip(2));
+					Engine.Frame();
+					break;
+				case "wait":
+					Engine.RunSeconds(float.Parse(words[1], CultureInfo.InvariantCulture));
+					break;
+				case "show":
+					Show(words.Length > 1 ? words[1] : null, output);
+					break;
+				case "quit":
+					return false;
+				default:
+					output.WriteLine("unknown command: " + words[0]);
+					break;
+			}
+			return true;
+		}
+
+		/// <summary>Quitting: the scripts hear OnApplicationQuit and the prefs are saved, as Unity does.</summary>
+		public static void Quit()
+		{
+			foreach (GameObject go in Engine.LiveObjects())
+				foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
+					Engine.Send(mb, "OnApplicationQuit");
+			PlayerPrefs.Save();
+		}
+
+		static GameObject Find(string name, TextWriter output)
+		{
+			GameObject go = GameObject.Find(name);
+			if (go == null)
+				output.WriteLine("no active object: " + name);
+			return go;
+		}
+
+		/// <summary>A button press: the public method of a component on the object, as the scene's button would call it.</summary>
+		static void Click(GameObject go, string method, string arg, TextWriter output)
+		{
+			if (go == null)
+				return;
+			int argCount = arg == null ? 0 : 1;
+			foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
+			{
+				MethodInfo m = mb.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public)
+					.FirstOrDefault(x => x.Name == method && x.GetParameters().Length == argCount);
+				if (m == null)
+					continue;
+				try
+				{
+					m.Invoke(mb, argCount == 0 ? null : new[] { Convert(arg, m.GetParameters()[0].ParameterType) });
+				}
+				catch (TargetInvocationException e)
+				{
+					Debug.LogException(e.InnerException);
+				}
+				return;
+			}
+			output.WriteLine("no method " + method + " on " + go.name);
+		}
+
+		static object Convert(string arg, Type type)
+		{
+			if (type == typeof(string))
+				return arg;
+			MethodInfo implicitFromInt = type.GetMethod("op_Implicit", new[] { typeof(int) });
+			if (implicitFromInt != null)
+				return implicitFromInt.Invoke(null, new object[] { int.Parse(arg, CultureInfo.InvariantCulture) });
+			return System.Convert.ChangeType(arg, type, CultureInfo.InvariantCulture);
+		}
+
+		/// <summary>Prints the active objects under the named one (or every scene root): name, sprite, text, colour, position.</summary>
+		static void Show(string name, TextWriter output)
+		{
+			if (name != null)
+			{
+				GameObject go = Find(name, output);
+				if (go != null)
+					Show(go.transform, 0, output);
+				return;
+			}
+			foreach (GameObject root in Engine.LiveObjects().Where(g => g.transform.parent == null && g.activeSelf))
+				Show(root.transform, 0, output);
+		}
+
+		static void Show(Transform t, int depth, TextWriter output)
+		{
+			GameObject go = t.gameObject;
+			string line = new string(' ', depth * 2) + go.name + " pos=" + t.localPosition;
+			if (t.localScale != Vector3.one)
+				line += " scale=" + t.localScale;
+			Image image = go.GetComponent<Image>();
+			if (image != null)
+				line += " sprite=" + (image.sprite != null ? image.sprite.name : "none") + (image.color != Color.white ? " color=" + image.color : "");
+			Text text = go.GetComponent<Text>();
+			if (text != null)
+				line += " text=\"" + text.text.Replace("\n", "\\n") + "\"" + (text.color != Color.white ? " color=" + text.color : "");
+			Slider slider = go.GetComponent<Slider>();
+			if (slider != null)
+				line += " value=" + slider.value.ToString(CultureInfo.InvariantCulture);
+			output.WriteLine(line);
+			foreach (Transform child in t.children.ToList())
+				if (child.gameObject.activeSelf)
+					Show(child, depth + 1, output);
+		}
+	}
+}
