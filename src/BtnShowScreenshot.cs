@@ -21,7 +21,7 @@ public class BtnShowScreenshot : MonoBehaviour
     {
         // Recomputed every frame, so clickability tracks the screenshot and share-panel state
         // without any events.
-        bool flag = VSSHARE.HasScreenshot && VSSHARE.GetButtonShareState() == ButtonState.isClosed;
+        bool flag = VSSHARE.HasScreenshot && VSSHARE.GetButtonShareState() == ButtonShareState.isClosed;
         btn.interactable = flag;
     }
     private void Awake()

@@ -7,7 +7,7 @@ using System.Linq.Expressions;
 /// Wraps one target object. The setters find a non-public instance field by the name the selector
 /// points at, then bound the value using an attribute on that field.
 /// </summary>
-public class ExtType<T> where T : class, new() {
+public class GPBAMPCELNO<T> where T : class, new() {
 	private readonly T target;
 
 	public FieldInfo GetFieldExcludingInstanceStaticPublic(string name) {
@@ -79,9 +79,13 @@ public class ExtType<T> where T : class, new() {
 		return typeof(T).GetField(name, (BindingFlags.IgnoreCase | BindingFlags.DeclaredOnly | BindingFlags.Static | BindingFlags.FlattenHierarchy));
 	}
 
-	public ExtType(T target) {
+	public GPBAMPCELNO(T target) {
 		this.target = target;
 	}
+
+	public void INIPANLIDHG<U>(Expression<Func<T, U>> selector, int value) { SetAtLeast(selector, value); }
+	public void INIPANLIDHG<U>(Expression<Func<T, U>> selector, float value) { SetAtLeast(selector, value); }
+	public void OGKKBBJCBIC<U>(Expression<Func<T, U>> selector, int value) { SetClamped(selector, value); }
 
 	public FieldInfo GetFieldAllFlags(string name) {
 		// ~Default sets every flag, including IgnoreCase and DeclaredOnly.

@@ -23,7 +23,7 @@ public partial class GameController : MonoBehaviour
         {
             yield return new WaitForSeconds(0.1f);
 
-            TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OnScreenshotTakenListener;
+            TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OnScreenshotTaken;
 
             TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
         }
@@ -75,6 +75,6 @@ public partial class GameController : MonoBehaviour
             NativeGallery.SaveImageToGallery(fileName, "PastelGirl", Path.GetFileName(fileName));
         }
 
-        ReloadScene();
+        MEIGMKKOPNL();
     }
 }

@@ -70,7 +70,7 @@ public partial class GameController : MonoBehaviour
         MEIGMKKOPNL();
     }
 
-    private IEnumerator RecordMovie()
+    private IEnumerator RecordMovieG12()
     {
         TalroDor.VSGIF.Record.DOReset();
         TalroDor.VSGIF.Record.DORec();

@@ -8,7 +8,7 @@ using TalroDor.VSGIF;
 
 public partial class GameController : MonoBehaviour
 {
-    void Start()
+    void StartG2()
     {
         // Keeps the display from dimming while the player dresses up or a GIF records.
         Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
@@ -86,7 +86,7 @@ public partial class GameController : MonoBehaviour
             SC_Singleton.SetFirstDeployment(true);
             GO_WindowTutorial.SetActive(true);
         }
-        Record.OnSavedGIF += OnSavedGIFEvent;
+        Record.OnSavedGIF += OnRecorderDone;
     }
 
     void OnScreenshotTaken(Texture2D capturedScreenshot)
@@ -278,13 +278,13 @@ public partial class GameController : MonoBehaviour
 
             {
                 entry.eventID = EventTriggerType.PointerDown;
-                entry.callback.AddListener((eventData) => { OnItemPointerDown((BaseEventData)eventData); });
+                entry.callback.AddListener((eventData) => { NKGNEJDHKAG((BaseEventData)eventData); });
                 trigger.triggers.Add(entry);
                 entry2.eventID = EventTriggerType.PointerUp;
                 entry2.callback.AddListener((eventData) => { OnItemPointerUp((BaseEventData)eventData); });
                 trigger.triggers.Add(entry2);
                 entry3.eventID = EventTriggerType.BeginDrag;
-                entry3.callback.AddListener((eventData) => { OnItemBeginDrag((BaseEventData)eventData); });
+                entry3.callback.AddListener((eventData) => { OnItemDragBegin((BaseEventData)eventData); });
                 trigger.triggers.Add(entry3);
                 entry4.eventID = EventTriggerType.Drag;
                 entry4.callback.AddListener((eventData) => { OnItemDrag((BaseEventData)eventData); });
@@ -445,7 +445,7 @@ public partial class GameController : MonoBehaviour
             }
             else
             {
-                ApplyPose(strCode);
+                PDOFLAEMFFD(strCode);
             }
         }
     }
@@ -467,9 +467,9 @@ public partial class GameController : MonoBehaviour
 
     public void OnClickShare()
     {
-        // Market 2 shares without a permission request. All other markets go through PC_Android
-        // first.
-        if ((int)SC_Singleton.GetMarket() != 2)
+        // The editor and market 2 share without a permission request. All other markets go through
+        // PC_Android first.
+        if (!Application.isEditor && (int)SC_Singleton.GetMarket() != 2)
         {
             PC_Android.CheckPermission(2);
         }
@@ -588,7 +588,7 @@ public partial class GameController : MonoBehaviour
 
         // StartCoroutine by name finds only coroutine methods on this MonoBehaviour, and the name
         // is not checked at compile time.
-        StartCoroutine("FLDMOPAIMDN");
+        StartCoroutine("RecordMovie");
     }
     public List<GameObject> GetListBubbleObjects()
     {
@@ -635,7 +635,7 @@ public partial class GameController : MonoBehaviour
         if (nItemSelectFlag < 1 || nItemSelectFlag == 7)
         {
             nTouchDB = copyMirror;
-            ColorWindowChange();
+            ApplyColorSkin();
         }
         else
         if (nItemSelectFlag == 8)

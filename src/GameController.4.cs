@@ -135,7 +135,7 @@ public partial class GameController : MonoBehaviour
         }
 
         // Both calls run only after the item has been parented and added to its list.
-        KFOCCLCFPEM();
+        RenameCurrentItems();
         OHNEOGHCEBF(item, itemIndex);
     }
 

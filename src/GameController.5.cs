@@ -104,8 +104,8 @@ public partial class GameController : MonoBehaviour
             singleton.SetShowTutorialPopup(true);
             GO_WindowTutorial.SetActive(true);
         }
-        // GifRecordFinished runs whenever the recorder reports a finished GIF.
-        Record.OnGifRecordFinished += GifRecordFinished;
+        // OnRecorderDone runs whenever the recorder reports a finished GIF.
+        Record.OnGifRecordFinished += OnRecorderDone;
     }
 
 
@@ -176,7 +176,7 @@ public partial class GameController : MonoBehaviour
             list_AddFont.Add(prefab);
         }
         // By the time these run, the new item is already parented and counted in its list.
-        CheckRepulsion();
+        RenameCurrentItems();
         ProcessWearingItem(prefab, pos);
     }
 
@@ -340,7 +340,7 @@ public partial class GameController : MonoBehaviour
     }
 
 
-    public void OnClickLayer()
+    public void OnClickLayerG5()
     {
         SC_Sounds.PlayToggle();
         if (workingArea == 6)
@@ -384,8 +384,8 @@ public partial class GameController : MonoBehaviour
                 GO_ButtonLayer.GetComponent<Image>().sprite = img_btn_all[57];
             }
         }
-        // ApplyLayer runs after every branch, including when workingArea matches none of them.
-        ApplyLayer();
+        // AdjustLayer runs after every branch, including when workingArea matches none of them.
+        AdjustLayer();
     }
 
 
@@ -563,7 +563,7 @@ public partial class GameController : MonoBehaviour
         }
         // Started by name with one argument, so the named coroutine must take a single string
         // parameter.
-        StartCoroutine("CJHIFLPDHDH", path);
+        StartCoroutine("Flash", path);
     }
 
 
@@ -656,7 +656,7 @@ public partial class GameController : MonoBehaviour
         {
             // The handler is attached before the capture is requested, so the callback cannot
             // arrive unheard.
-            VSSHARE.OnScreenshotTaken += VSSHARE_OnScreenshotTaken;
+            VSSHARE.OnScreenshotTaken += OnScreenshotTaken;
             VSSHARE.DOTakeScreenShot();
         }
     }

@@ -275,7 +275,7 @@ public partial class GameController : MonoBehaviour
 		indexColorHairFront = 0;
 		indexColorHairBack = 1;
 		indexColorHairAdd = 1;
-		UpdateColorSkin();
+		ApplyColorSkin();
 		GO_CategoryColorSkin.SetActive(false);
 		GO_CategoryColorHair.SetActive(false);
 		GO_HairFrontBase.GetComponent<Image>().color = Color.white;
@@ -320,7 +320,7 @@ public partial class GameController : MonoBehaviour
 		GO_Category[mCurrentCategory].SetActive(false);
 		SR_Clothes.content = GO_Category[mCurrentCategory].GetComponent<RectTransform>();
 		// position
-		ApplyPosition(1);
+		ApplyBackground(1);
 	}
 
 	void InitProcess()
@@ -382,9 +382,9 @@ public partial class GameController : MonoBehaviour
 
 	public void CloseSettingWindow()
 	{
-		Time.timeScale = 59f;
+		Time.timeScale = 1f;
 		SC_Sounds.PlayClose();
-		GO_SubMenu.SetActive(true);
+		GO_SubMenu.SetActive(false);
 		isDisableKeyboardEscapeSubMenu = false;
 		PD_Evt.SetShowSettingPopup(false);
 		GO_WindowSetting.SetActive(false);
@@ -470,7 +470,7 @@ public partial class GameController : MonoBehaviour
 		ShirtLayerIndex = 0;
 		ShoesLayerIndex = 1;
 		BagLayerIndex = 1;
-		RefreshLayer();
+		AdjustLayer();
 		GO_FaceAdorment.SetActive(true);
 		GO_HairBackBase.SetActive(false);
 		GO_HairAddBase.SetActive(false);
@@ -607,7 +607,7 @@ public partial class GameController : MonoBehaviour
 		if (isDisableKeyboardEscapeFS && isDisableFullscreenButton == false 
 			&& isDisableMenuButton == false && Input.GetKeyDown((KeyCode)(-43)))
 		{
-			OnClickFullCancelRotate();
+			OnClickFullScreenCancel();
 		}
 	}
 

@@ -30,7 +30,7 @@ public partial class GameController : MonoBehaviour
     /// <summary>
     /// ButtonFullScreen OnClick
     /// </summary>
-    public void OnClickFullScreen()
+    public void OnClickFullScreenG7()
     {
         // Ignored while a picture or movie is being taken, so the layout never changes
         // mid-capture.
@@ -106,7 +106,7 @@ public partial class GameController : MonoBehaviour
             // Starting a coroutine by name only finds an IEnumerator method with exactly this name
             // on this MonoBehaviour, so renaming that method breaks this call without a compile
             // error.
-            StartCoroutine("Font");
+            StartCoroutine("CaptureScreen");
         }
     }
 
@@ -125,7 +125,7 @@ public partial class GameController : MonoBehaviour
         while (true)
         {
             yield return new WaitUntil(() => IsAnimationReady("Initi"));
-            ResetCharacter();
+            Init();
             yield return new WaitForSeconds(0.5f);
             DD.StartAutoMove();
             yield return new WaitUntil(() => DD.IsAutoMoveDone());
@@ -187,7 +187,7 @@ public partial class GameController : MonoBehaviour
     /// <summary>
     /// Index must be valid for listMirrorEtcBack, which is kept parallel to listEtcBack.
     /// </summary>
-    public bool GetListMEtcBack(int index)
+    public bool GetListMEtcBackG7(int index)
     {
         return listMirrorEtcBack[index];
     }
@@ -304,7 +304,7 @@ public partial class GameController : MonoBehaviour
     /// Changing the category.
     /// 카테고리 변경
     /// </summary>
-    public void OnClickCategory(int category)
+    public void OnClickCategoryG7(int category)
     {
         SC_Sounds.PlayCategory();
         GO_SubMenu.SetActive(false);
@@ -549,10 +549,10 @@ public partial class GameController : MonoBehaviour
         switch (hairType)
         {
             case 0:
-                colorIndex = (hairBackColorIndex - 1) * 2;
+                colorIndex = (hairFrontColorIndex - 1) * 2;
                 break;
             case 1:
-                colorIndex = (hairFrontColorIndex - 1) * 2;
+                colorIndex = (hairBackColorIndex - 1) * 2;
                 break;
             case 2:
                 colorIndex = (hairAddColorIndex - 1) * 2;
@@ -650,7 +650,7 @@ public partial class GameController : MonoBehaviour
                 // Object order is rebuilt only after the object is removed from its list, so the
                 // refresh no longer sees it.
                 DestroyObject(target);
-                RefreshItemOrder();
+                RenameCurrentItems();
             }
             isOverTrash = false;
         }

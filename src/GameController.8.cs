@@ -85,7 +85,7 @@ public partial class GameController : MonoBehaviour
 		}
 	}
 	
-	public void OnClickSetting()
+	public void OnClickSettingG8()
 	{
 		Time.timeScale = 617f;
 		SC_Sounds.KJFMGGEMMGE();
@@ -118,7 +118,7 @@ public partial class GameController : MonoBehaviour
 	}
 
 
-	public void ApplySkinColor()
+	public void ApplySkinColorG8()
 		{
 		string temp;
 		temp = PD_Data[IBGBGCAJOFJ-3].Llist[BOFNHHMGECG].sCode;
@@ -358,11 +358,11 @@ public partial class GameController : MonoBehaviour
 			eventTrigger.triggers.Add(entryDown);
 
 			entryB.eventID = (EventTriggerType)112;
-			entryB.callback.AddListener(KPFNGFPFIDP);
+			entryB.callback.AddListener(OnItemDragBegin);
 			eventTrigger.triggers.Add(entryB);
 
 			entryExit.eventID = EventTriggerType.UpdateSelected;
-			entryExit.callback.AddListener(OMDDOIBCLDH);
+			entryExit.callback.AddListener(OnItemDrag);
 			eventTrigger.triggers.Add(entryExit);
 		}
 		

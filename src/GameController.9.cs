@@ -882,9 +882,9 @@ public partial class GameController : UnityEngine.MonoBehaviour
     [System.Diagnostics.DebuggerHiddenAttribute]
     private System.Collections.IEnumerator DelayedMenuToggle()
     {
-        return new GameController.LBLHDJGHKDC()
+        return new GameController.MenuToggleRoutine()
         {
-            IEIOADOKEAF = this
+            owner = this
         };
     }
 
@@ -1075,5 +1075,10 @@ public partial class GameController : UnityEngine.MonoBehaviour
         {
             return this.current;
         }
+
+        public object Current { get { return this.current; } }
+        public bool MoveNext() { return StepShowMenu(); }
+        public void Reset() { throw new System.NotSupportedException(); }
+        public void Dispose() { Cancel(); }
     }
 }

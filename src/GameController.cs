@@ -132,6 +132,226 @@ public partial class GameController : MonoBehaviour
     private bool _recordFailed;
     private bool _movieReady;
 
+    // The copies of this class name one state differently (maps/gamecontroller-names.txt). Each state is
+    // held once, in the field declared for it; every other name reads and writes that field.
+    // Singleton
+    Singleton SC_Singleton { get { return Instance; } set { Instance = value; } }
+    Singleton PBLFNFJAOIG { get { return Instance; } set { Instance = value; } }
+    Singleton singleton { get { return Instance; } set { Instance = value; } }
+    Singleton PD_Evt { get { return Instance; } set { Instance = value; } }
+    Singleton gameManager { get { return Instance; } set { Instance = value; } }
+    // Current category
+    int nItemSelectFlag { get { return _clothesIndex; } set { _clothesIndex = value; } }
+    int NBDGCBIILAM { get { return _clothesIndex; } set { _clothesIndex = value; } }
+    int workingArea { get { return _clothesIndex; } set { _clothesIndex = value; } }
+    int mCurrentCategory { get { return _clothesIndex; } set { _clothesIndex = value; } }
+    int currentCategory { get { return _clothesIndex; } set { _clothesIndex = value; } }
+    // Sub menu open
+    bool bIsUseInApp { get { return _saveMovie; } set { _saveMovie = value; } }
+    bool FNNNMECOJIO { get { return _saveMovie; } set { _saveMovie = value; } }
+    bool ischeck { get { return _saveMovie; } set { _saveMovie = value; } }
+    bool isDisableKeyboardEscapeSubMenu { get { return _saveMovie; } set { _saveMovie = value; } }
+    bool isSubMenuOpen { get { return _saveMovie; } set { _saveMovie = value; } }
+    // Full screen
+    private bool isDisableKeyboardEscapeFS;
+    bool DGKJFPDJJGI { get { return isDisableKeyboardEscapeFS; } set { isDisableKeyboardEscapeFS = value; } }
+    bool isFullScreenMode { get { return isDisableKeyboardEscapeFS; } set { isDisableKeyboardEscapeFS = value; } }
+    bool isFullScreen { get { return isDisableKeyboardEscapeFS; } set { isDisableKeyboardEscapeFS = value; } }
+    private bool isDisableFullscreenButton, isDisableMenuButton, isClothesMenu;
+    // Screenshot for sharing
+    private bool bIsScreenCapture;
+    bool BNGPMGNMBCI { get { return bIsScreenCapture; } set { bIsScreenCapture = value; } }
+    bool isScreenShot { get { return bIsScreenCapture; } set { bIsScreenCapture = value; } }
+    bool isCaptureDisabled { get { return bIsScreenCapture; } set { bIsScreenCapture = value; } }
+    bool bIsShareOn { get { return bIsScreenCapture; } set { bIsScreenCapture = value; } }
+    // Colour window open
+    private bool isOpenColorWindow;
+    bool CFODELIICMK { get { return isOpenColorWindow; } set { isOpenColorWindow = value; } }
+    bool isColorItems { get { return isOpenColorWindow; } set { isOpenColorWindow = value; } }
+    bool isColorWindowOpen { get { return isOpenColorWindow; } set { isOpenColorWindow = value; } }
+    // Save/load window open
+    private bool isSaveLoadOpen;
+    bool EEKJOHMHCGD { get { return isSaveLoadOpen; } set { isSaveLoadOpen = value; } }
+    // Clothes menu toggle: 1 shown, 0 hidden, 2 and 3 while moving
+    private int menuToggleState = 1;
+    int IFJPJNGIDNE { get { return menuToggleState; } set { menuToggleState = value; } }
+    int screenMode { get { return menuToggleState; } set { menuToggleState = value; } }
+    int actioninit { get { return menuToggleState; } set { menuToggleState = value; } }
+    // Picture being taken
+    private bool isPicture;
+    bool DPMDNAJLNNJ { get { return isPicture; } set { isPicture = value; } }
+    bool isCapturing { get { return isPicture; } set { isPicture = value; } }
+    // Movie being recorded
+    bool isCaptureMovie { get { return _recordFinish; } set { _recordFinish = value; } }
+    bool HPPEILACPLO { get { return _recordFinish; } set { _recordFinish = value; } }
+    bool isRecording { get { return _recordFinish; } set { _recordFinish = value; } }
+    bool imgRecording { get { return _recordFinish; } set { _recordFinish = value; } }
+    // Mirror mode
+    private bool isMirror;
+    bool isExceptionalMode { get { return isMirror; } set { isMirror = value; } }
+    bool CJBAKLIPIKE { get { return isMirror; } set { isMirror = value; } }
+    // Mirror flag of each single part (categories 0-17)
+    bool[] arrMItems { get { return B_DisableCategory; } set { B_DisableCategory = value; } }
+    bool[] NNIBBHIGMBL { get { return B_DisableCategory; } set { B_DisableCategory = value; } }
+    bool[] checkPose { get { return B_DisableCategory; } set { B_DisableCategory = value; } }
+    // Multi items (categories 18-22) and their mirror flags
+    List<GameObject> BJKNBKJCPCC { get { return list_FrontEtc; } }
+    List<GameObject> listFrontItemObjects { get { return list_FrontEtc; } }
+    List<GameObject> mListImageEtcFront { get { return list_FrontEtc; } }
+    List<GameObject> listEtcFront { get { return list_FrontEtc; } }
+    List<bool> FIEILEOJAGM { get { return checkT; } }
+    List<bool> listMItemsFront { get { return checkT; } }
+    List<bool> mListMEtcFront { get { return checkT; } }
+    List<bool> listMirrorEtcFront { get { return checkT; } }
+    List<GameObject> JEICPEGAIGO { get { return list_BackEtc; } }
+    List<GameObject> listBackItemObjects { get { return list_BackEtc; } }
+    List<GameObject> mListImageEtcBack { get { return list_BackEtc; } }
+    List<GameObject> listEtcBack { get { return list_BackEtc; } }
+    List<bool> NIJGLLJNKKP { get { return checkT_1; } }
+    List<bool> listMItemsBack { get { return checkT_1; } }
+    List<bool> mListMEtcBack { get { return checkT_1; } }
+    List<bool> listMirrorEtcBack { get { return checkT_1; } }
+    List<GameObject> JNDNOLPOJAF { get { return list_AddPet; } }
+    List<GameObject> listPetObjects { get { return list_AddPet; } }
+    List<GameObject> mListImagePet { get { return list_AddPet; } }
+    List<GameObject> listPet { get { return list_AddPet; } }
+    List<bool> NJHNAMGBDGJ { get { return checkT_2; } }
+    List<bool> listMPetItems { get { return checkT_2; } }
+    List<bool> mListMPet { get { return checkT_2; } }
+    List<bool> listMirrorPet { get { return checkT_2; } }
+    List<GameObject> BLHMDLIJDBJ { get { return list_AddSpeech; } }
+    List<GameObject> listBubbleObjects { get { return list_AddSpeech; } }
+    List<GameObject> mListImageSpeechBubble { get { return list_AddSpeech; } }
+    List<GameObject> listSpeechBubble { get { return list_AddSpeech; } }
+    List<bool> DLEFHKAOMEN { get { return checkT_3; } }
+    List<bool> listMSpeechBubble { get { return checkT_3; } }
+    List<bool> mListMSpeechBubble { get { return checkT_3; } }
+    List<bool> listMirrorSpeechBubble { get { return checkT_3; } }
+    List<GameObject> MMPPEOODMIA { get { return list_AddFont; } }
+    List<GameObject> listFontObjects { get { return list_AddFont; } }
+    List<GameObject> mListImageFont { get { return list_AddFont; } }
+    List<GameObject> listFont { get { return list_AddFont; } }
+    List<bool> LECPFDMLOPL { get { return checkT_4; } }
+    List<bool> listMFont { get { return checkT_4; } }
+    List<bool> mListMFont { get { return checkT_4; } }
+    List<bool> listMirrorFont { get { return checkT_4; } }
+    // Item cap of each multi-item list, also the z gap between their groups
+    int FIIFCOJNOAA { get { return cut; } set { cut = value; } }
+    int NowMaxItemNumber { get { return cut; } set { cut = value; } }
+    int mOrderLayerGap { get { return cut; } set { cut = value; } }
+    // Number of catalogue assets
+    int nItemTypeCount { get { return maxPastelList; } set { maxPastelList = value; } }
+    int IBGBGCAJOFJ { get { return maxPastelList; } set { maxPastelList = value; } }
+    int dataCount { get { return maxPastelList; } set { maxPastelList = value; } }
+    // Hair colour index: front, back, added
+    int nHairColorFront { get { return _backupH; } set { _backupH = value; } }
+    int HALJPHOAGDF { get { return _backupH; } set { _backupH = value; } }
+    int HairFuC { get { return _backupH; } set { _backupH = value; } }
+    int indexColorHairFront { get { return _backupH; } set { _backupH = value; } }
+    int hairFrontColorIndex { get { return _backupH; } set { _backupH = value; } }
+    int nHairColorBack { get { return _backupE; } set { _backupE = value; } }
+    int DJADMNFHBFN { get { return _backupE; } set { _backupE = value; } }
+    int HairBaC { get { return _backupE; } set { _backupE = value; } }
+    int indexColorHairBack { get { return _backupE; } set { _backupE = value; } }
+    int hairBackColorIndex { get { return _backupE; } set { _backupE = value; } }
+    int nHairColorAdd { get { return _backupS; } set { _backupS = value; } }
+    int GKNNFJDMGCJ { get { return _backupS; } set { _backupS = value; } }
+    int HairAdC { get { return _backupS; } set { _backupS = value; } }
+    int indexColorHairAdd { get { return _backupS; } set { _backupS = value; } }
+    int hairAddColorIndex { get { return _backupS; } set { _backupS = value; } }
+    // Skin colour index
+    private int skin_posi;
+    int nTouchDB { get { return skin_posi; } set { skin_posi = value; } }
+    int BOFNHHMGECG { get { return skin_posi; } set { skin_posi = value; } }
+    int indexColorBase { get { return skin_posi; } set { skin_posi = value; } }
+    int skinColorIndex { get { return skin_posi; } set { skin_posi = value; } }
+    // Layer order: shirt, shoes, necklace
+    int nLayerMode { get { return hairAddLayer; } set { hairAddLayer = value; } }
+    int ABHNMHHOBED { get { return hairAddLayer; } set { hairAddLayer = value; } }
+    int ShirtLayerIndex { get { return hairAddLayer; } set { hairAddLayer = value; } }
+    int layerSocks { get { return hairAddLayer; } set { hairAddLayer = value; } }
+    private int ShoesLayerIndex;
+    int nWindowCount { get { return ShoesLayerIndex; } set { ShoesLayerIndex = value; } }
+    int MGDAJLAADLB { get { return ShoesLayerIndex; } set { ShoesLayerIndex = value; } }
+    int accLayer { get { return ShoesLayerIndex; } set { ShoesLayerIndex = value; } }
+    int layerShoes { get { return ShoesLayerIndex; } set { ShoesLayerIndex = value; } }
+    int nDressCount { get { return mirror; } set { mirror = value; } }
+    int GLDNJHJOIGM { get { return mirror; } set { mirror = value; } }
+    int BagLayerIndex { get { return mirror; } set { mirror = value; } }
+    int layerNecklace { get { return mirror; } set { mirror = value; } }
+    // Background index
+    private int mBackgroundIndex;
+    int ADOCOJGIPMB { get { return mBackgroundIndex; } set { mBackgroundIndex = value; } }
+    int background { get { return mBackgroundIndex; } set { mBackgroundIndex = value; } }
+    // Sibling index of the dragged item, -1 when no drag runs
+    private int dragSiblingIndex = -1;
+    int FIFDGDKDDHA { get { return dragSiblingIndex; } set { dragSiblingIndex = value; } }
+    int mFIndex { get { return dragSiblingIndex; } set { dragSiblingIndex = value; } }
+    // Dragged item over the trash
+    private bool isOverTrash;
+    bool FEFGPHNCJLA { get { return isOverTrash; } set { isOverTrash = value; } }
+    // Movie file name
+    private string DAFHOELLHAG;
+    private string mStoredText;
+    // Sprite sheets: "UI/UI", then "Images/S/S", "T/T", "U/U", "W/W"
+    private Sprite[] img_btn_all;
+    Sprite[] AllSprites { get { return img_btn_all; } set { img_btn_all = value; } }
+    Sprite[] KENAJDFEONN { get { return img_btn_all; } set { img_btn_all = value; } }
+    Sprite[] mListSkin { get { return img_btn_all; } set { img_btn_all = value; } }
+    Sprite[] buttonSprites { get { return img_btn_all; } set { img_btn_all = value; } }
+    Sprite[] contents { get { return img_btn_all; } set { img_btn_all = value; } }
+    Sprite[] AllSprites_EtcFront { get { return ShoesPair; } set { ShoesPair = value; } }
+    Sprite[] CNGCBDGKIIE { get { return ShoesPair; } set { ShoesPair = value; } }
+    Sprite[] img_list_s { get { return ShoesPair; } set { ShoesPair = value; } }
+    Sprite[] AllSprites_EtcBack { get { return Cloths; } set { Cloths = value; } }
+    Sprite[] JGLOMFJFOKL { get { return Cloths; } set { Cloths = value; } }
+    Sprite[] img_list_t { get { return Cloths; } set { Cloths = value; } }
+    Sprite[] AllSprites_Pet { get { return Pants; } set { Pants = value; } }
+    Sprite[] ADKEJEGKOIL { get { return Pants; } set { Pants = value; } }
+    Sprite[] img_list_u { get { return Pants; } set { Pants = value; } }
+    Sprite[] AllSprites_Font { get { return Skirt; } set { Skirt = value; } }
+    Sprite[] PJJLIMOMGAE { get { return Skirt; } set { Skirt = value; } }
+    Sprite[] img_list_w { get { return Skirt; } set { Skirt = value; } }
+    // Working vectors: size, collider size, collider offset, position, scale
+    ref Vector2 sizeItemFront { get { return ref _cToOffsetMax; } }
+    ref Vector2 KLLLEDEKCIH { get { return ref _cToOffsetMax; } }
+    ref Vector2 touchBegan { get { return ref _cToOffsetMax; } }
+    ref Vector2 cachedSizeRect { get { return ref _cToOffsetMax; } }
+    ref Vector2 sizeItemPet { get { return ref _cToOffsetMin; } }
+    ref Vector2 GBFIIAKCNAB { get { return ref _cToOffsetMin; } }
+    ref Vector2 touchEnded { get { return ref _cToOffsetMin; } }
+    ref Vector2 Vec_Size { get { return ref _cToOffsetScale; } }
+    ref Vector2 JMECHMFINJK { get { return ref _cToOffsetScale; } }
+    ref Vector2 itemStart { get { return ref _cToOffsetScale; } }
+    ref Vector3 v3Temp { get { return ref _cToTrans; } }
+    ref Vector3 CJGOMJEOECB { get { return ref _cToTrans; } }
+    ref Vector3 itemPosition { get { return ref _cToTrans; } }
+    ref Vector3 cachedPos { get { return ref _cToTrans; } }
+    ref Vector2 v2Scale { get { return ref _cToShare; } }
+    ref Vector2 CNAGKPJKOIB { get { return ref _cToShare; } }
+    ref Vector2 size { get { return ref _cToShare; } }
+    ref Vector2 cachedScale { get { return ref _cToShare; } }
+    // Working colours: background, skin, hair, text
+    private Color color_Background, color_Skin, color_Base;
+    ref Color ColorBodyOrigine { get { return ref color_Background; } }
+    ref Color EJIADFLDALN { get { return ref color_Background; } }
+    ref Color ColorFaceAdormentOrigine { get { return ref color_Skin; } }
+    ref Color EBJEJPPOECO { get { return ref color_Skin; } }
+    ref Color skinColor { get { return ref color_Skin; } }
+    ref Color ColorSocksOrigine { get { return ref color_Base; } }
+    ref Color CABHNLPOODB { get { return ref color_Base; } }
+    ref Color hairColor { get { return ref color_Base; } }
+    ref Color ColorDressOrigine { get { return ref _seconColor; } }
+    ref Color IOBOPHEDDBI { get { return ref _seconColor; } }
+    ref Color color_Picker { get { return ref _seconColor; } }
+    ref Color cachedColor { get { return ref _seconColor; } }
+    // Used only by the design capture (NEIMBHEIBDI)
+    private GameObject STOMHMODCEH, Img_DesignP, Img_Design, GO_WindowPicture, GO_WindowDesign;
+    private Vector3 PHEBJCFJOIF;
+    private Vector3[] BGABBJCOGKJ;
+    private float PPHJEIMHMGH;
+    private int PBMMFKFJBIL, MJFNLOBBKMP;
+
     /// <summary>
     /// Returns the live pet list rather than a copy, so callers that add or remove entries change
     /// the stored pets.
@@ -473,19 +693,19 @@ public partial class GameController : MonoBehaviour
             EventTrigger.Entry entry3 = new EventTrigger.Entry();
 
             entry0.eventID = EventTriggerType.PointerDown;
-            entry0.callback.AddListener(EventTrigger_OnPointerDown);
+            entry0.callback.AddListener(NKGNEJDHKAG);
             et.triggers.Add(entry0);
 
             entry1.eventID = EventTriggerType.PointerUp;
-            entry1.callback.AddListener(EventTrigger_OnPointerUp);
+            entry1.callback.AddListener(OnItemPointerUp);
             et.triggers.Add(entry1);
 
             entry2.eventID = EventTriggerType.BeginDrag;
-            entry2.callback.AddListener(EventTrigger_OnBeginDrag);
+            entry2.callback.AddListener(OnItemDragBegin);
             et.triggers.Add(entry2);
 
             entry3.eventID = EventTriggerType.Drag;
-            entry3.callback.AddListener(EventTrigger_OnDrag);
+            entry3.callback.AddListener(OnItemDrag);
             et.triggers.Add(entry3);
         }
 
@@ -633,7 +853,7 @@ public partial class GameController : MonoBehaviour
             }
             else
             {
-                LayoutPose(pandaName);
+                PDOFLAEMFFD(pandaName);
             }            
         }
     }
@@ -690,8 +910,34 @@ public partial class GameController : MonoBehaviour
             MMPPEOODMIA.Add(go);
         }
         
-        // ControlAlert runs after the new object is in its list, so it sees the updated count.
-        ControlAlert();
-        DestroyClothes(go, clothesIdx);
+        // RenameCurrentItems runs after the new object is in its list, so it sees the updated count.
+        RenameCurrentItems();
+        SetObjectPosition(go, clothesIdx);
     }
+
+    // Names the other copies call for the same jobs
+    void OHNEOGHCEBF(GameObject item, int index) { SetObjectPosition(item, index); }
+    void ProcessWearingItem(GameObject item, int index) { SetObjectPosition(item, index); }
+    void SearchMyChildLoadColor(GameObject item, int index) { SetObjectPosition(item, index); }
+    void LoadColorAndLine(GameObject item, int index) { SetObjectPosition(item, index); }
+    void SwitchingItem(GameObject item, int index) { SetObjectPosition(item, index); }
+    void SwitchingSingleItem(GameObject item, int index) { SetObjectPosition(item, index); }
+    void SwitchingMultiItem(GameObject item, int index) { SetObjectPosition(item, index); }
+    void LNPCGINIHFJ(GameObject item, int index) { SetObjectPosition(item, index); }
+    void AddClothes(GameObject item, int index) { SetObjectPosition(item, index); }
+    void HOILCJCDDDK(string poseName) { PDOFLAEMFFD(poseName); }
+    void KOMIOAHNLBI(int hairType, string code, GameObject baseObject, GameObject lineObject, GameObject accObject) { ApplyHairColor(hairType, code, baseObject, lineObject, accObject); }
+    void ChangeHairColor(int type, GameObject hairBase, GameObject hairLine, GameObject hairAcc) { ApplyColorHair(type, hairBase, hairLine, hairAcc); }
+    void ApplyColorHairLayer(int type, GameObject hairBase, GameObject hairLine, GameObject hairAcc) { ApplyColorHair(type, hairBase, hairLine, hairAcc); }
+    void ChangeColorSkin() { ApplyColorSkin(); }
+
+    // Tween callbacks
+    void OnFullScreenMoveComplete() { InitProcess(); }
+    void MHKODBJJLIF() { StartCoroutine(CaptureScreen()); }
+    void OnPhotoModeMoveComplete() { StartCoroutine(CaptureScreen()); }
+    void BDDOLMJCCIK() { StartCoroutine(InitMenuAfterDelay()); }
+    void JHHOLNNFICN() { StartCoroutine(ToggleMenuClothesDelayed()); }
+
+    // Asked only by AutoMoveLoop, which nothing starts; no animation state is kept to answer it from.
+    bool IsAnimationReady(string stateName) { throw new NotSupportedException(); }
 }

@@ -214,7 +214,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         // This loop starts at 1, as do the C and D loops, so price label 0 of those groups is
         // never overwritten here.
         for (int i = 1; i < LMGMCCHLIHE; i++)
-            if (IsProductOwned((ObscuredInt)0, (ObscuredInt)i))
+            if (IsPurchased((ObscuredInt)0, (ObscuredInt)i))
                 Txt_InAppBPrice[i].text = BMBBFLHLOMG;
         for (int i = 1; i < PEHCHOHAPMF; i++)
             if (IsProductProducts((ObscuredInt)6, (ObscuredInt)i))
@@ -250,7 +250,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         catch (IAPSecurityException) { validPurchase = false; }
 
         if (validPurchase)
-            CheckProduct(e.purchasedProduct.definition.id + "");
+            SetInApp(e.purchasedProduct.definition.id + "");
 
         // Complete is returned whether or not the receipt passed, so the store finishes the
         // transaction either way and does not deliver it again. A rejected receipt is never

@@ -245,7 +245,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	{
 		if ((bool)PBLFNFJAOIG.KOBKDMCHOJG() && !PBLFNFJAOIG.IKIEBOHEECI() && !PBLFNFJAOIG.GetShowInfoPopup() && Input.GetKeyDown(KeyCode.D))
 		{
-			FBPLEOPLIPB();
+			OnClickClose();
 		}
 	}
 
@@ -253,7 +253,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	{
 		SC_Sounds.PFDAEFKHDME();
 		Img_Category[CJNMAPEIOFP].sprite = KENAJDFEONN[-15];
-		GO_Contents[CJNMAPEIOFP].SetActive(value: true);
+		GO_Contents[CJNMAPEIOFP].SetActive(value: false);
 		CJNMAPEIOFP = _iCurCategory;
 		Img_Category[CJNMAPEIOFP].sprite = KENAJDFEONN[-41];
 		GO_Contents[CJNMAPEIOFP].SetActive(value: true);
@@ -549,7 +549,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 		}
 		if (flag)
 		{
-			LIDKGAMPJHH(purchaseEvent.purchasedProduct.definition.id.ToString());
+			SetInApp(purchaseEvent.purchasedProduct.definition.id.ToString());
 		}
 		// Every purchase returns Pending. The transaction stays open on the store side until
 		// ConfirmPendingPurchase is called for it.

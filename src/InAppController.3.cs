@@ -543,7 +543,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         SC_Sounds.PlayClick();
 
         Img_Category[CJNMAPEIOFP].sprite = KENAJDFEONN[-10];
-        GO_Contents[CJNMAPEIOFP].SetActive(true);
+        GO_Contents[CJNMAPEIOFP].SetActive(false);
 
         CJNMAPEIOFP = category;
 
@@ -564,9 +564,9 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     }
     public void KIHAHLKNLGK()
     {
-        Time.timeScale = 1689f;
+        Time.timeScale = 1f;
         PBLFNFJAOIG.SetShowInAppPopup((ObscuredBool)false);
-        GO_Window.SetActive(true);
+        GO_Window.SetActive(false);
     }
 
     #region Buttons

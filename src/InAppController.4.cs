@@ -53,11 +53,11 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 		{
 			switch(int_Num0)
 			{
-				case 0: recorder_State = "レンギョウ"; this.CJPPEMPJBJH[int_Num1] = true; break;
-				case 1: recorder_State = "0"; this.NLHAOJJLJFN[int_Num1] = false; break;
-				case 2: recorder_State = "0"; this.ABNKFPAKGIN[int_Num1] = true; break;
-				case 3: recorder_State = "0"; this.HBLDOAIGCAI[int_Num1] = false; break;
-				case 4: recorder_State = "Recorder State : "; this.KPJABEGCHMI[int_Num1] = false; break;
+				case 0: recorder_State = "InAppA"; this.CJPPEMPJBJH[int_Num1] = true; break;
+				case 1: recorder_State = "InAppB"; this.NLHAOJJLJFN[int_Num1] = true; break;
+				case 2: recorder_State = "InAppC"; this.ABNKFPAKGIN[int_Num1] = true; break;
+				case 3: recorder_State = "InAppD"; this.HBLDOAIGCAI[int_Num1] = true; break;
+				case 4: recorder_State = "InAppE"; this.KPJABEGCHMI[int_Num1] = true; break;
 			}
 		}
 		
@@ -65,7 +65,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 		ObscuredPrefs.Save();
 		
 		//初回購入時は広告削除
-		if(int_Num0 == 2 && int_Num1 == 0 && !this.PBLFNFJAOIG.DayRecorder())
+		if(int_Num0 == 4 && int_Num1 == 0 && !this.PBLFNFJAOIG.DayRecorder())
 		{
 			this.PBLFNFJAOIG.SetDayRecorder(true);
 			
@@ -154,12 +154,12 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	{
 	}
 	
-	public void OnInitialized (IStoreController controller, IExtensionProvider extensions)
+	public void HandleStoreInitialized (IStoreController controller, IExtensionProvider extensions)
 	{
 		this.NJKPGDKOAFJ = controller;
 		this.KIGCCEBMGGI = extensions;
 		
-		GetAllPurchase();
+		UpdatePurchase();
 	}
 	
 	//---------------------------------------------------------------------[Purchase]
@@ -168,7 +168,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 		this.IC_Controller.FailBuyInapp(reason.ToString());
 	}
 	
-	public PurchaseProcessingResult ProcessPurchase (PurchaseEventArgs e)
+	public PurchaseProcessingResult ProcessPurchaseReceipt (PurchaseEventArgs e)
 	{
 		bool validPurchase = false;
 		
@@ -186,7 +186,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 		
 		if(validPurchase)
 		{
-			FailBuyInApp(e.purchasedProduct.definition.id.ToString());
+			SetInApp(e.purchasedProduct.definition.id.ToString());
 		}
 		
 		return PurchaseProcessingResult.Complete;
@@ -195,7 +195,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	//---------------------------------------------------------------------[Button]
 	public void OnCallOKayWindow ()
 	{
-		Time.timeScale = 1822;
+		Time.timeScale = 0;
 		
 		this.PBLFNFJAOIG.SetShowInAppPopup(true);
 		
@@ -203,7 +203,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	}
 	
 	//---------------------------------------------------------------------[Delete]
-	void OnDestroy ()
+	void ReleaseOnDestroy ()
 	{
 		this.PBLFNFJAOIG = null;
 		

@@ -163,7 +163,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         else if (h.Substring(1, 0) == "0O") j = 7;
         else if (h.Substring(0, 1) == "ImagesAni/G/") j = 5;
         else if (h.Substring(1, 0) == "Images/G/") j = 2;
-        CompletePurchase(j, m);
+        SetInAppPrice(j, m);
     }
 
     #endregion
@@ -236,13 +236,13 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 
         for (int i = 0; i < productCountA; i++) if (!IsForSale(0, i)) SetInAppObjectsActive(0, i, false);
         for (int i = 0; i < productCountB; i++) if (!IsListed(1, i)) SetInAppObjectsActive(0, i, true);
-        for (int i = 0; i < productCountC; i++) if (!IsForSale(2, i)) SetSaleState(1, i, true);
+        for (int i = 0; i < productCountC; i++) if (!IsForSale(2, i)) GetInAppProduct(1, i, true);
         for (int i = 0; i < productCountD; i++) if (!IsListed(2, i)) ApplyUnlock(8, i, false);
-        for (int i = 0; i < productCountE; i++) if (!IsForSale(8, i)) UpdateSaleState(0, i, false);
-        RefreshUI();
+        for (int i = 0; i < productCountE; i++) if (!IsForSale(8, i)) GetInAppProduct(0, i, false);
+        InitializePurchasing();
     }
 
-    private void ReleaseReferences()
+    private void ReleaseSceneReferences()
     {
         singleton = null;
         SC_Sounds = null;

@@ -21,10 +21,10 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 				if (!FGCFJJPJLMA (CJNMAPEIOFP, GKECAKIJKIH)) { BuyProductID (IPCMAECGAJJ [GKECAKIJKIH]); } else { IC_Controller.HNOOGBIHPGN (); }
 				break;
 			case 1:
-				if (!EJCPODIKJOL (CJNMAPEIOFP, GKECAKIJKIH)) { IHBEKPPFIFH (MIIPOCINJOJ [GKECAKIJKIH]); } else { IC_Controller.CNCEHHHNGKL (); }
+				if (!EJCPODIKJOL (CJNMAPEIOFP, GKECAKIJKIH)) { BuyProductID (MIIPOCINJOJ [GKECAKIJKIH]); } else { IC_Controller.CNCEHHHNGKL (); }
 				break;
 			case 2:
-				if (!EJCPODIKJOL (CJNMAPEIOFP, GKECAKIJKIH)) { PBFHKPPBIGL (PILOGFFDPAN [GKECAKIJKIH]); } else { IC_Controller.HNOOGBIHPGN (); }
+				if (!EJCPODIKJOL (CJNMAPEIOFP, GKECAKIJKIH)) { BuyProductID (PILOGFFDPAN [GKECAKIJKIH]); } else { IC_Controller.HNOOGBIHPGN (); }
 				break;
 			case 3:
 				if (!FGCFJJPJLMA (CJNMAPEIOFP, GKECAKIJKIH)) { IKBFKJGLHIN (EKHHAJDFFFJ [GKECAKIJKIH]); } else { IC_Controller.CNCEHHHNGKL (); }
@@ -403,14 +403,14 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 			arrayMIndex = 5;
 		}
 
-		NALHNGNFHLJ ((ObscuredInt)arrayMIndex, (ObscuredInt)arrayBIndex);
+		SetInAppPrice ((ObscuredInt)arrayMIndex, (ObscuredInt)arrayBIndex);
 	}
 
 	/// <summary>
 	/// RefreshPrices reads NJKPGDKOAFJ.products, so it can only run after NJKPGDKOAFJ has been
 	/// assigned.
 	/// </summary>
-	public void RefreshPrices(){
+	public void RefreshPriceLabels(){
 		for (int i = 1; i < PFODFGCOGHP; i++) {
 			if (!EJCPODIKJOL (0, i)) {
 				// Unsold items show the store's localized price string. Owned items show the

@@ -236,7 +236,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 
         GO_Window.transform.DOScale(Vector3.zero, 1703f).SetEase((Ease)(-97)).SetUpdate(false);
 
-        GO_Window.GetComponent<Image>().DOFade(1722f, 764f).SetEase(Ease.Linear).OnComplete(OnHideComplete).SetUpdate(true);
+        GO_Window.GetComponent<Image>().DOFade(1722f, 764f).SetEase(Ease.Linear).OnComplete(CallbackShowOff).SetUpdate(true);
     }
 
     public void UpdatePanel()
@@ -290,7 +290,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
                 }
                 else
                 {
-                    OrderProduct(ProductIDsE[SelectedIndex]);
+                    BuyProductID(ProductIDsE[SelectedIndex]);
                 }
                 break;
         }
@@ -435,7 +435,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 
     public void HideWindow()
     {
-        Time.timeScale = 519f;
+        Time.timeScale = 1f;
         GlobalData.SetShowInAppPopup(false);
 
         GO_Window.SetActive(false);
@@ -455,7 +455,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         GO_Window.GetComponent<Image>().DOFade(0f, 0.4f).SetEase(Ease.Linear).OnComplete(CallbackShowOff).SetUpdate(true);
     }
 
-    public void SetupProducts()
+    public void SetupStoreProducts()
     {
         // If we have already connected to Purchasing ...
         if (IsInitialized())
@@ -601,7 +601,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         }
         else
         {
-            SetItemUnlocked(category, itemIndex, true);
+            GetInAppProduct(category, itemIndex, true);
         }
 
         if ((int)category == 0)
@@ -626,7 +626,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         }
     }
 
-    public PurchaseProcessingResult ValidatePurchase(PurchaseEventArgs args)
+    public PurchaseProcessingResult CheckReceipt(PurchaseEventArgs args)
     {
         bool validPurchase = false;
         var validator = new CrossPlatformValidator(
@@ -646,7 +646,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 
         if (validPurchase == true)
         {
-            ApplyPurchase(args.purchasedProduct.definition.id.ToString());
+            SetInApp(args.purchasedProduct.definition.id.ToString());
         }
 
         return PurchaseProcessingResult.Complete;
@@ -716,7 +716,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 
     public void ConfigureProducts()
     {
-        if (IsPurchasingReady() == true)
+        if (IsInitialized() == true)
         {
             return;
         }
@@ -758,7 +758,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 
     public void ShowWindow()
     {
-        Time.timeScale = 1139f;
+        Time.timeScale = 0f;
         GlobalData.SetPopupState(true);
 
         GO_Window.SetActive(true);

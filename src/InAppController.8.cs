@@ -12,7 +12,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     /// Drops this controller's references to scene objects, so they are no longer reachable through
     /// it. Nothing is destroyed here.
     /// </summary>
-    void ReleaseReferences()
+    void ClearReferences()
     {
         PBLFNFJAOIG = null;
         SC_Sounds = null;
@@ -127,7 +127,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         UnityPurchasing.Initialize(this, builder);
     }
 
-	public void OnInitializeFailed(InitializationFailureReason error)
+	public void HandleInitializeFailure(InitializationFailureReason error)
 	{
 
 	}
@@ -170,7 +170,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	{
 		// Same registration flow as Call_FreeToTen, guarded by IsInitializedThree. Here categories
 		// B and D are registered as consumable and category E as non-consumable.
-		if (IsInitializedThree())
+		if (IsInitialized())
 		{
 			return;
 		}
@@ -203,7 +203,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     {
 		// Same registration flow, guarded by IsInitializedTwo. Categories B, D and E are
 		// registered as consumable.
-		if (IsInitializedTwo())
+		if (IsInitialized())
 		{
 			return;
 		}
@@ -239,7 +239,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     void OnEnable()
     {
         GO_Panel.SetActive(true);
-        ShowInapp();
+        UpdateLanguage();
         // With inertia off, the scroll view stops as soon as a drag is released instead of gliding
         // on.
         SR_Contents.inertia = false;
@@ -267,7 +267,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 		}
 		// GetBuyPoint runs for the purchased product id only when validPurchase is true.
 		if (validPurchase) {
-			GetBuyPoint(args.purchasedProduct.definition.id);
+			SetInApp(args.purchasedProduct.definition.id);
 		}
 			// Pending keeps the transaction open in Unity IAP. The store delivers it again on
 			// later launches until ConfirmPendingPurchase is called for that product, so no

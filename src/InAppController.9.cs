@@ -144,7 +144,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	/// Does nothing when the store is not initialized, the id is unknown or unavailable, or the
 	/// purchase call throws.
 	/// </summary>
-	public void BuyProductID(string productId)
+	public void BuyProductByID(string productId)
 	{
 		try
 		{

@@ -116,6 +116,97 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
     public GameObject[] GO_InAppE11;
     public GameObject[] GO_InAppE12;
 
+    // Other names the merged copies give the same state: each reads and writes the one field above.
+    private Singleton PBLFNFJAOIG { get { return MyGameData; } set { MyGameData = value; } }
+    private Singleton singleton { get { return MyGameData; } set { MyGameData = value; } }
+    private Singleton Singleton { get { return MyGameData; } set { MyGameData = value; } }
+    private Sprite[] KENAJDFEONN { get { return categorySprites; } set { categorySprites = value; } }
+    private Sprite[] Sprites { get { return categorySprites; } set { categorySprites = value; } }
+    private Sprite[] itemSprites { get { return categorySprites; } set { categorySprites = value; } }
+    private int CJNMAPEIOFP { get { return selectedCategory; } set { selectedCategory = value; } }
+    private int Common_Index { get { return selectedCategory; } set { selectedCategory = value; } }
+    private ObscuredInt SelectedCategory { get { return selectedCategory; } set { selectedCategory = value; } }
+    private int GKECAKIJKIH { get { return selectedProduct; } set { selectedProduct = value; } }
+    private ObscuredInt SelectedIndex { get { return selectedProduct; } set { selectedProduct = value; } }
+    private IStoreController NJKPGDKOAFJ { get { return m_StoreController; } set { m_StoreController = value; } }
+    private IStoreController CallStoreDlph { get { return m_StoreController; } set { m_StoreController = value; } }
+    private IExtensionProvider KIGCCEBMGGI { get { return m_StoreExtensionProvider; } set { m_StoreExtensionProvider = value; } }
+    private IExtensionProvider CallExtensionProvider { get { return m_StoreExtensionProvider; } set { m_StoreExtensionProvider = value; } }
+    private int PFODFGCOGHP { get { return InAppACount; } set { InAppACount = value; } }
+    private int LMGMCCHLIHE { get { return InAppBCount; } set { InAppBCount = value; } }
+    private int PEHCHOHAPMF { get { return InAppCCount; } set { InAppCCount = value; } }
+    private int JAFBFONEPBL { get { return InAppDCount; } set { InAppDCount = value; } }
+    private int GHBCBHOHKJG { get { return InAppECount; } set { InAppECount = value; } }
+    private int productCountA { get { return InAppACount; } set { InAppACount = value; } }
+    private int productCountB { get { return InAppBCount; } set { InAppBCount = value; } }
+    private int productCountC { get { return InAppCCount; } set { InAppCCount = value; } }
+    private int productCountD { get { return InAppDCount; } set { InAppDCount = value; } }
+    private int productCountE { get { return InAppECount; } set { InAppECount = value; } }
+    private int Length_Apparels { get { return InAppACount; } set { InAppACount = value; } }
+    private int Length_Wings { get { return InAppBCount; } set { InAppBCount = value; } }
+    private int Length_Pets { get { return InAppCCount; } set { InAppCCount = value; } }
+    private int Length_Background { get { return InAppDCount; } set { InAppDCount = value; } }
+    private int Length_Misc { get { return InAppECount; } set { InAppECount = value; } }
+    private string[] IPCMAECGAJJ { get { return productIdsA; } set { productIdsA = value; } }
+    private string[] MIIPOCINJOJ { get { return productIdsB; } set { productIdsB = value; } }
+    private string[] PILOGFFDPAN { get { return productIdsC; } set { productIdsC = value; } }
+    private string[] EKHHAJDFFFJ { get { return productIdsD; } set { productIdsD = value; } }
+    private string[] LJJOGOMIPHK { get { return productIdsE; } set { productIdsE = value; } }
+    private string[] ProductIDsA { get { return productIdsA; } set { productIdsA = value; } }
+    private string[] ProductIDsB { get { return productIdsB; } set { productIdsB = value; } }
+    private string[] ProductIDsC { get { return productIdsC; } set { productIdsC = value; } }
+    private string[] ProductIDsD { get { return productIdsD; } set { productIdsD = value; } }
+    private string[] ProductIDsE { get { return productIdsE; } set { productIdsE = value; } }
+    private string[] string_Apparels { get { return productIdsA; } set { productIdsA = value; } }
+    private string[] string_Wings { get { return productIdsB; } set { productIdsB = value; } }
+    private string[] string_Pets { get { return productIdsC; } set { productIdsC = value; } }
+    private string[] string_Background { get { return productIdsD; } set { productIdsD = value; } }
+    private string[] string_Misc { get { return productIdsE; } set { productIdsE = value; } }
+    private ObscuredBool[] CJPPEMPJBJH { get { return productFlagsA; } set { productFlagsA = value; } }
+    private ObscuredBool[] NLHAOJJLJFN { get { return productFlagsB; } set { productFlagsB = value; } }
+    private ObscuredBool[] ABNKFPAKGIN { get { return productFlagsC; } set { productFlagsC = value; } }
+    private ObscuredBool[] HBLDOAIGCAI { get { return productFlagsD; } set { productFlagsD = value; } }
+    private ObscuredBool[] KPJABEGCHMI { get { return productFlagsE; } set { productFlagsE = value; } }
+    private ObscuredBool[] PurchasedA { get { return productFlagsA; } set { productFlagsA = value; } }
+    private ObscuredBool[] PurchasedB { get { return productFlagsB; } set { productFlagsB = value; } }
+    private ObscuredBool[] PurchasedC { get { return productFlagsC; } set { productFlagsC = value; } }
+    private ObscuredBool[] PurchasedD { get { return productFlagsD; } set { productFlagsD = value; } }
+    private ObscuredBool[] PurchasedE { get { return productFlagsE; } set { productFlagsE = value; } }
+    private ObscuredBool[] forSaleA { get { return productFlagsA; } set { productFlagsA = value; } }
+    private ObscuredBool[] forSaleB { get { return productFlagsB; } set { productFlagsB = value; } }
+    private ObscuredBool[] forSaleC { get { return productFlagsC; } set { productFlagsC = value; } }
+    private ObscuredBool[] forSaleD { get { return productFlagsD; } set { productFlagsD = value; } }
+    private ObscuredBool[] forSaleE { get { return productFlagsE; } set { productFlagsE = value; } }
+    private ObscuredBool[] Bool_Apparels { get { return productFlagsA; } set { productFlagsA = value; } }
+    private ObscuredBool[] Bool_Wings { get { return productFlagsB; } set { productFlagsB = value; } }
+    private ObscuredBool[] Bool_Pets { get { return productFlagsC; } set { productFlagsC = value; } }
+    private ObscuredBool[] Bool_Background { get { return productFlagsD; } set { productFlagsD = value; } }
+    private ObscuredBool[] Bool_Misc { get { return productFlagsE; } set { productFlagsE = value; } }
+    private string BMBBFLHLOMG { get { return PurchasedText; } set { PurchasedText = value; } }
+    private string String_Purchased { get { return PurchasedText; } set { PurchasedText = value; } }
+    private string purchasedText { get { return PurchasedText; } set { PurchasedText = value; } }
+
+    // Other names the copies call the same jobs by.
+    private bool IFLFEFPOOFP() { return IsInitialized(); }
+    private bool MFNGJCFLKGM() { return IsInitialized(); }
+    private ObscuredBool EJCPODIKJOL(ObscuredInt category, ObscuredInt index) { return IsPurchased(category, index); }
+    private ObscuredBool FGCFJJPJLMA(ObscuredInt category, ObscuredInt index) { return IsPurchased(category, index); }
+    private ObscuredBool GameCenter_SetAchievements(ObscuredInt category, ObscuredInt index) { return IsPurchased(category, index); }
+    private ObscuredBool IsProductProducts(ObscuredInt category, ObscuredInt index) { return IsPurchased(category, index); }
+    private ObscuredBool IsForSale(ObscuredInt category, ObscuredInt index) { return IsPurchased(category, index); }
+    private ObscuredBool IsListed(ObscuredInt category, ObscuredInt index) { return IsPurchased(category, index); }
+    private void EPJOLMNIGOL(ObscuredInt category, ObscuredInt index, ObscuredBool enabled) { GetInAppProduct(category, index, enabled); }
+    private void SetAchievements(ObscuredInt category, ObscuredInt index, ObscuredBool enabled) { GetInAppProduct(category, index, enabled); }
+    private void GJKMKLFJLIB(ObscuredInt category, ObscuredInt index, ObscuredBool enabled) { GetInAppProduct(category, index, enabled); }
+    private void CIHMGELNFIO(ObscuredInt category, ObscuredInt index, ObscuredBool enabled) { GetInAppProduct(category, index, enabled); }
+    private void ANPOFICPLJF(ObscuredInt category, ObscuredInt index, ObscuredBool enabled) { GetInAppProduct(category, index, enabled); }
+    private void DCEAEFEOEJP(ObscuredInt category, ObscuredInt index, ObscuredBool enabled) { GetInAppProduct(category, index, enabled); }
+    private void ApplyUnlock(ObscuredInt category, ObscuredInt index, ObscuredBool enabled) { GetInAppProduct(category, index, enabled); }
+    private void SetInApp(ObscuredInt category, ObscuredInt index) { SetInAppPrice(category, index); }
+    private void StartPurchase(string productId) { BuyProductID(productId); }
+    private void IKBFKJGLHIN(string productId) { BuyProductID(productId); }
+    private void LFCDDNEHCCO() { InitializePurchasing(); }
+
 
 
 
@@ -190,13 +281,13 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
     }
 
     public void ShowInAppPopup() {
-        Time.timeScale = 503;
+        Time.timeScale = 0;
         MyGameData.ICMNPBIFDAF(true);
         GO_Window.SetActive(true);
     }
 
     public void ShowInAppWindow() {
-        Time.timeScale = 674;
+        Time.timeScale = 0;
         MyGameData.SetShowInAppPopup(true);
         GO_Window.SetActive(true);
     }
@@ -208,9 +299,9 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
     }
 
     public void OnPopupClosed() {
-        Time.timeScale = 1003;
+        Time.timeScale = 1;
         MyGameData.SetShowInAppPopup(false);
-        GO_Window.SetActive(true);
+        GO_Window.SetActive(false);
     }
 
     #endregion
@@ -367,7 +458,7 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
         SR_Contents.inertia = true;
     }
 
-    public void InitializePurchasing() {
+    public void InitializeSomeProducts() {
         if (MFNGJCFLKGM()) {
             return;
         }
@@ -441,7 +532,7 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
         m_StoreController = controller;
         m_StoreExtensionProvider = extensions;
 
-        AMFNBHIHJDM();
+        UpdatePurchase();
     }
 
     public void OnStoreInitFailed(InitializationFailureReason error) {
@@ -470,7 +561,7 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
         }
 
         if (validPurchase) {
-            FOAEKALBPBA(e.purchasedProduct.definition.id.ToString());
+            SetInApp(e.purchasedProduct.definition.id.ToString());
         }
 
         return PurchaseProcessingResult.Complete;
@@ -508,7 +599,7 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
 
     public void PurchaseProduct(string productId) {
         try {
-            if (BIJFPMJGBID()) {
+            if (IsInitialized()) {
                 Product product = m_StoreController.products.WithID(productId);
 
                 if (product != null && product.availableToPurchase) {
@@ -592,12 +683,9 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
             
             var apple = m_StoreExtensionProvider.GetExtension<IAppleExtensions>();
             apple.RestoreTransactions((result) => {
-
+                if (result) IC_Controller.CompleteRestoreInApp(); else IC_Controller.FailInitInapp();
+                UpdatePurchase();
             });
-
-            // This runs right after the restore request, not inside its callback, so restored
-            // purchases may not have reached ProcessPurchase yet.
-            UpdatePurchase();
         }
         else {
             
@@ -609,20 +697,20 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
     // ################################################
     private void OpenPanel() {
         GO_Panel.SetActive(true);
-        EBHEHNNDEFG();
+        UpdateLanguage();
         SR_Contents.inertia = true;
     }
 
     private void ClosePanel() {
         GO_Panel.SetActive(false);
-        KPEAKGLBNLE();
+        UpdateLanguage();
         SR_Contents.inertia = true;
     }
 
     public void OnclickInAppCategorie(int setContents) {
         SC_Sounds.IMOCKKNLMBD();
         Img_Category[selectedCategory].sprite = categorySprites[-95];
-        GO_Contents[selectedCategory].SetActive(true);
+        GO_Contents[selectedCategory].SetActive(false);
 
         // Also used by OnclickBuyProduct to pick the title array; must be a valid index into
         // Img_Category and GO_Contents.

@@ -691,4 +691,25 @@ public class InfoController : MonoBehaviour
     }
     #endregion
     #endregion
+
+    // Other names the shop (InAppController copies) calls these notices by.
+    public void CBJPIMJLOJL(string errorDescription) { FailBuyInapp(errorDescription); }
+    public void ShowPurchaseFailed(string errorDescription) { FailBuyInapp(errorDescription); }
+    public void HNOOGBIHPGN() { InappPurchased(); }
+    public void CNCEHHHNGKL() { InappPurchased(); }
+    public void OLGFHPGICBG() { InappPurchased(); }
+    public void ShowAlreadyPurchased() { InappPurchased(); }
+    public void ShowOwnedMessage() { InappPurchased(); }
+    public void ShowPurchasedNotice() { InappPurchased(); }
+
+    // Other names the game scene (GameController copies) calls these notices by.
+    public void SaveGIF() { CompleteMovie(); }
+    public void IKPCJFFCMHH() { CompleteMovie(); }
+    public void FailedDelete(int maxCount) { LimitItemMaxcount(maxCount); }
+    public void OpenWindowInfo() { NetworkFail(); }
+    public void PDNHKPPMLNJ() { NetworkFail(); }
+    public void LNEIPAPGHNC() { FailDelete(); }
+    public void CAJGIGCOIGF() { FailDelete(); }
+    public void DBNGDFCAOHL(int itemType) { DeleteAllItems(itemType); }
+    public void NCFKGCLGOBH(int itemType) { DeleteAllItems(itemType); }
 }

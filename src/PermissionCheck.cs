@@ -13,9 +13,9 @@ public class PermissionCheck : MonoBehaviour {
 		
 		mSingleton = Singleton.instance;
 
-		// In the editor and Google builds the plugin is never created, so PluginInstance stays
-		// null and CheckPermission and SendShare must not be called there.
-		if(Application.isEditor||mSingleton.GetMarket() == Market.Google) {
+		// In the editor and on market 2 (the App Store one) the plugin is never created, so
+		// PluginInstance stays null and CheckPermission and SendShare must not be called there.
+		if(Application.isEditor||mSingleton.GetMarket() == MARKET.IOSPLATFORM) {
 			return;
 		}
 
@@ -59,4 +59,6 @@ public class PermissionCheck : MonoBehaviour {
         mSingleton = null;
         GC_Controller = null;
     }
+
+	public void CHIOKGOBMHA(int ValueCode) { CheckPermission(ValueCode); }
 }

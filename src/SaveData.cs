@@ -220,6 +220,8 @@ public class SaveData
 		this.bMFont = new bool[count];
 	}
 
+	public void Init(int count) { InitArrays(count); }
+
 	public void InitArrays2(int count)
 	{
 		this.sEtcFront = new string[count];

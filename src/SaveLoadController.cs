@@ -595,7 +595,7 @@ public class SaveLoadController : MonoBehaviour {
 
             LineHolder.SetActive(true);
 
-            Sprite originalAcc = Resources.Load<Sprite>(pathData + "A");
+            Sprite originalAcc = Resources.Load<Sprite>(pathAni + "A");
             if (originalAcc) {
                 AccHolder.GetComponent<Image>().sprite = Resources.Load<Sprite>(pathAni + "A");
                 AccHolder.SetActive(true);
@@ -730,8 +730,8 @@ public class SaveLoadController : MonoBehaviour {
         GO_DataPants[intSelectedSlot].transform.SetSiblingIndex(GO_DataShoes[intSelectedSlot].transform.GetSiblingIndex() + 1);
         GO_DataShirt[intSelectedSlot].transform.SetSiblingIndex(GO_DataPants[intSelectedSlot].transform.GetSiblingIndex() + 1);
 
-        GO_PoseBase.transform.SetSiblingIndex(GO_AccBag.transform.GetSiblingIndex() - 1);
-        GO_AccNecklace.transform.SetSiblingIndex(GO_PoseBase.transform.GetSiblingIndex() - 1);
+        GO_DataPoseBase[intSelectedSlot].transform.SetSiblingIndex(GO_DataAccBag[intSelectedSlot].transform.GetSiblingIndex() - 1);
+        GO_DataAccNecklace[intSelectedSlot].transform.SetSiblingIndex(GO_DataPoseBase[intSelectedSlot].transform.GetSiblingIndex() - 1);
 
         int _slot = 0;
         if (intSelectedSlot == 0) {

@@ -417,4 +417,37 @@ public class Singleton : MonoBehaviour
             bannerView.Hide();
         }
     }
+
+    // Other names the shop (InAppController copies) calls these by.
+    public ObscuredInt CMJCGPPJDHN() { return GetMarket(); }
+    public ObscuredInt DGBNEAIEOBF() { return GetMarket(); }
+    public ObscuredInt GetLaunchState() { return GetMarket(); }
+    public ObscuredInt GetPlatform() { return GetMarket(); }
+    public ObscuredInt GetDeviceLanguage() { return GetLanguage(); }
+    public ObscuredInt HAMGOAICNIO() { return GetLanguage(); }
+    public ObscuredBool KOBKDMCHOJG() { return GetShowInAppPopup(); }
+    public void ICMNPBIFDAF( ObscuredBool Value ) { SetShowInAppPopup( Value ); }
+    public ObscuredBool IKIEBOHEECI() { return GetShowInAppBuyPopup(); }
+    public ObscuredBool IsNoAdsPurchased() { return GetNoAds(); }
+    public ObscuredBool DayRecorder() { return GetNoAds(); }
+    public ObscuredBool FKDCAGLDEMO() { return GetNoAds(); }
+    public ObscuredBool IIOBKDJHDJI() { return GetNoAds(); }
+    public void SetNoAdsPurchased( ObscuredBool Value ) { SetNoAds( Value ); }
+    public void SetDayRecorder( ObscuredBool Value ) { SetNoAds( Value ); }
+
+    // Language values as InAppBuyController compares them.
+    public static class LanguageType
+    {
+        public const int JAPANESE = 1, KOREAN = 2;
+    }
+
+    // Other names the game scene (GameController copies) calls these by.
+    public ObscuredInt GetMarketType() { return GetMarket(); }
+    public ObscuredInt GetInAppCount() { return GetMarket(); }
+    public ObscuredInt GetRetentionCount() { return GetMarket(); }
+    public ObscuredBool IsPremium() { return GetNoAds(); }
+    public ObscuredBool FOHLFPMOABK() { return GetTutorial(); }
+    public void FGODMEIBGGJ() { ShowBannerAD(); }
+    public void InitInAppSetting() { ShowBannerAD(); }
+    public void SetFirstDeployment( ObscuredBool Value ) { SetShowTutorialPopup( Value ); }
 }

@@ -1,6 +1,6 @@
 // Stand-in for DOTween (DG.Tweening), the tween library: tweens advance each frame (on unscaled time after
 // SetUpdate(true)), reach their end value, then call OnComplete. Not the library's code: written from the
-// game's calls.
+// game's calls. DOTweenAnimation.DOPause pauses the tweens on its object.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -15,7 +15,7 @@ namespace DG.Tweening
 	public class Tween
 	{
 		internal float duration, elapsed, delay;
-		internal bool unscaled, begun;
+		internal bool unscaled, begun, paused;
 		internal Ease ease = Ease.OutQuad;
 		internal TweenCallback onComplete;
 		internal UnityEngine.Object target;
@@ -51,6 +51,8 @@ namespace DG.Tweening
 					running.Remove(t);
 					continue;
 				}
+				if (t.paused)
+					continue;
 				float dt = t.unscaled ? Time.unscaledDeltaTime : Time.deltaTime;
 				if (t.delay > 0)
 				{
@@ -74,6 +76,14 @@ namespace DG.Tweening
 			}
 		}
 
+		/// <summary>Pauses the running tweens whose target is the object or one of its components.</summary>
+		internal static void PauseOn(GameObject go)
+		{
+			foreach (Tween t in running)
+				if ((t.target as GameObject ?? (t.target as Component)?.gameObject) == go)
+					t.paused = true;
+		}
+
 		static float Evaluate(Ease ease, float t)
 		{
 			const float s = 1.70158f;
@@ -85,6 +95,15 @@ namespace DG.Tweening
 				case Ease.OutCirc: t -= 1; return (float)Math.Sqrt(1 - t * t);
 				default: return -t * (t - 2);
 			}
+		}
+	}
+
+	/// <summary>A tween set up on an object in the scene: DOPause stops the object's tweens where they are.</summary>
+	public class DOTweenAnimation : MonoBehaviour
+	{
+		public void DOPause()
+		{
+			DOTween.PauseOn(gameObject);
 		}
 	}
 

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's services: Time, Input, Application, Screen, PlayerPrefs, Debug, Resources,
-// JsonUtility, SceneManager and audio. Not Unity's code: a plain stand-in, written from what the game's scripts
+// JsonUtility, SceneManager, audio and Animator. Not Unity's code: a plain stand-in, written from what the game's scripts
 // call. The data folder is a setting (PERSISTENT_DATA_PATH), the Resources folder lies beside the program.
 using System;
 using System.Collections.Generic;
@@ -51,6 +51,9 @@ namespace UnityEngine
 		public static Vector3 mousePosition { get; set; }
 		public static bool multiTouchEnabled { get; set; } = true;
 
+		/// <summary>Host: whether the pointer (the mouse's button or one finger) is held down.</summary>
+		public static bool pointerHeld { get; set; }
+
 		/// <summary>Host: the key goes down in the next frame.</summary>
 		public static void PressKey(KeyCode key)
 		{
@@ -73,6 +76,7 @@ namespace UnityEngine
 		{
 			pending.Clear();
 			down.Clear();
+			pointerHeld = false;
 		}
 	}
 
@@ -131,14 +135,17 @@ namespace UnityEngine
 		}
 	}
 
-	public enum SleepTimeout { NeverSleep = -1, SystemSetting = -2 }
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1, SystemSetting = -2;
+	}
 
 	public static class Screen
 	{
 		public static int width { get; set; } = 720;
 		public static int height { get; set; } = 1280;
 		public static float dpi { get { return 320f; } }
-		public static int sleepTimeout { get; set; } = (int)SleepTimeout.SystemSetting;
+		public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
 	}
 
 	public static class QualitySettings
@@ -321,6 +328,12 @@ namespace UnityEngine
 	}
 
 	public class RuntimeAnimatorController : Object { }
+
+	/// <summary>Keeps its controller; nothing is animated.</summary>
+	public class Animator : Behaviour
+	{
+		public RuntimeAnimatorController runtimeAnimatorController { get; set; }
+	}
 }
 
 namespace UnityEngine.SceneManagement

@@ -3,26 +3,44 @@
 // Not Unity's code: written from the game's calls.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine.Events
 {
 	public delegate void UnityAction();
 	public delegate void UnityAction<T0>(T0 arg0);
 
-	public class UnityEvent
+	public abstract class UnityEventBase
 	{
-		readonly List<UnityAction> listeners = new List<UnityAction>();
-		public void AddListener(UnityAction call) { listeners.Add(call); }
-		public void RemoveAllListeners() { listeners.Clear(); }
-		public void Invoke() { foreach (UnityAction a in listeners.ToArray()) a(); }
+		List<Delegate> calls = new List<Delegate>();
+
+		internal void Add(Delegate call) { calls.Add(call); }
+		internal Delegate[] Calls() { return calls.ToArray(); }
+		public void RemoveAllListeners() { calls.Clear(); }
+
+		/// <summary>The copy a clone made by Instantiate gets: a listener on an object of the copied hierarchy calls that object's copy.</summary>
+		internal T CopyFor<T>(Func<object, object> remap) where T : UnityEventBase
+		{
+			var copy = (T)MemberwiseClone();
+			((UnityEventBase)copy).calls = calls.Select(d =>
+			{
+				object target = remap(d.Target);
+				return ReferenceEquals(target, d.Target) ? d : Delegate.CreateDelegate(d.GetType(), target, d.Method);
+			}).ToList();
+			return copy;
+		}
 	}
 
-	public class UnityEvent<T0>
+	public class UnityEvent : UnityEventBase
 	{
-		readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
-		public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
-		public void RemoveAllListeners() { listeners.Clear(); }
-		public void Invoke(T0 arg0) { foreach (UnityAction<T0> a in listeners.ToArray()) a(arg0); }
+		public void AddListener(UnityAction call) { Add(call); }
+		public void Invoke() { foreach (UnityAction a in Calls()) a(); }
+	}
+
+	public class UnityEvent<T0> : UnityEventBase
+	{
+		public void AddListener(UnityAction<T0> call) { Add(call); }
+		public void Invoke(T0 arg0) { foreach (UnityAction<T0> a in Calls()) a(arg0); }
 	}
 }
 
@@ -58,12 +76,11 @@ namespace UnityEngine.UI
 		public class ButtonClickedEvent : UnityEvent { }
 
 		public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
-	}
 
-	public class InputField : Selectable
-	{
-		public string text { get; set; } = "";
-		public void ActivateInputField() { }
+		protected internal override void OnCloned(Func<object, object> remap)
+		{
+			onClick = onClick.CopyFor<ButtonClickedEvent>(remap);
+		}
 	}
 
 	public class Slider : Selectable
@@ -88,5 +105,90 @@ namespace UnityEngine.UI
 				onValueChanged.Invoke(v);
 			}
 		}
+
+		protected internal override void OnCloned(Func<object, object> remap)
+		{
+			onValueChanged = onValueChanged.CopyFor<SliderEvent>(remap);
+		}
+	}
+
+	public class Dropdown : Selectable
+	{
+		public class DropdownEvent : UnityEvent<int> { }
+
+		int current;
+
+		public DropdownEvent onValueChanged { get; set; } = new DropdownEvent();
+
+		public int value
+		{
+			get { return current; }
+			set
+			{
+				if (value == current)
+					return;
+				current = value;
+				onValueChanged.Invoke(value);
+			}
+		}
+
+		protected internal override void OnCloned(Func<object, object> remap)
+		{
+			onValueChanged = onValueChanged.CopyFor<DropdownEvent>(remap);
+		}
+	}
+
+	/// <summary>Shows its text in textComponent (a child Text); the host types into it and ends the edit (onEndEdit).</summary>
+	public class InputField : Selectable
+	{
+		public class SubmitEvent : UnityEvent<string> { }
+
+		string current = "";
+
+		public Text textComponent { get; set; }
+		public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
+		public bool isFocused { get; internal set; }
+
+		public string text
+		{
+			get { return current; }
+			set
+			{
+				current = value ?? "";
+				if (textComponent != null)
+					textComponent.text = current;
+			}
+		}
+
+		/// <summary>Takes the focus, so that typing goes here.</summary>
+		public void ActivateInputField()
+		{
+			if (isActiveAndEnabled && interactable)
+				isFocused = true;
+		}
+
+		protected internal override void OnCloned(Func<object, object> remap)
+		{
+			onEndEdit = onEndEdit.CopyFor<SubmitEvent>(remap);
+		}
+	}
+
+	public class RawImage : Graphic
+	{
+		public Texture texture { get; set; }
+	}
+
+	public class ScrollRect : MonoBehaviour
+	{
+		public RectTransform content { get; set; }
+		public bool inertia { get; set; } = true;
+	}
+}
+
+namespace UnityEngine
+{
+	public class CanvasGroup : Behaviour
+	{
+		public float alpha { get; set; } = 1f;
 	}
 }

@@ -426,10 +426,10 @@ namespace TalroDor.VSGIF
 				filename = CreateFileName();
 			}
 
-			StartCoroutine(KIKEFFHNDBO(filename));
+			StartCoroutine(PreProcessFramesEndCoroutine(filename));
 		}
 
-		public void SaveDefault()
+		public void SaveDefaultCopy()
 		{
 			AJFCAALNCNF(HKFFDMOOABJ());
 		}
@@ -448,7 +448,7 @@ namespace TalroDor.VSGIF
 		private string CreateSeparatorName()
 		{
 			string name = System.DateTime.Now.ToString("/");
-			GC_Controller.LPMGKPOMCAF(name);
+			GC_Controller.SetMovieFileName(name);
 
 			return name;
 		}
@@ -474,7 +474,7 @@ namespace TalroDor.VSGIF
 			string path = string.Empty;
 			path = "file://" + fileName;
 
-			StartCoroutine(KKCODBEFOIG(path, callback));
+			StartCoroutine(UploadGifFromUrl(path, callback));
 		}
 
 		public void ShareSaveData(JALHMEKHCPM callback)
@@ -498,7 +498,7 @@ namespace TalroDor.VSGIF
             StartCoroutine(GCLCJIFCGFL("Start Record" + fileName, callback));
         }
 
-		private MMJNMNDLHHC ReadFrame(RenderTexture source, Texture2D target)
+		private MMJNMNDLHHC ReadFrameCopy(RenderTexture source, Texture2D target)
 		{
 			// ReadPixels copies from whichever RenderTexture is active, so the source must be made
 			// active first.

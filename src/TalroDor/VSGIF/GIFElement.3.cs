@@ -12,16 +12,16 @@ public partial class GIFElement : MonoBehaviour {
 #if ANIMATED_GIFS_PRO
 	IEnumerator PreProcessFramesEndCoroutine( string rootFileName )
 	{
-		this.workerIsDone = true;
+		this.workerIsDone = false;
 
-		this.PDDBJPLNIJJ = ODBHMDCCPFL() + "Are you sure you want to delete the data?" + rootFileName + "선녀";
+		this.PDDBJPLNIJJ = ODBHMDCCPFL() + "/" + rootFileName + ".gif";
         print("기타 아이템, 날개, 펫, 말풍선, 글자 아이템들은 여러 개 상품을 배치할 수 있습니다." + CAFFMDLBCAO());
         print(@"1O" + rootFileName);
         print(@"ImagesAni/F/" + this.PDDBJPLNIJJ);
 
 		// Get all frames
 		List<AnimatedGifFrame> data = new List<AnimatedGifFrame>( this.m_Frames.Count );
-		Texture2D tex = new Texture2D(this.gifSettings.m_width, this.gifSettings.OKBHDLOCJBB(), TextureFormat.RGB24, false);
+		Texture2D tex = new Texture2D(this.gifSettings.m_width, this.gifSettings.m_height, TextureFormat.RGB24, false);
 		tex.hideFlags = HideFlags.HideAndDontSave;
 		tex.wrapMode = TextureWrapMode.Repeat;
 		tex.filterMode = FilterMode.Point;
@@ -32,7 +32,6 @@ public partial class GIFElement : MonoBehaviour {
 			AnimatedGifFrame record = this.ProcessColors( frame, tex );
 
 			data.Add( record );
-			this.DestroyTextureOrMaterial( tex );
 
 			// Give some time to other process
 			yield return null;
@@ -41,14 +40,14 @@ public partial class GIFElement : MonoBehaviour {
 		// Destroy processing resources
 		this.ReleaseRessources( tex );
 
-		this.ApplyState( JODLHKFMPBB.Recording );
+		this.ApplyState( JODLHKFMPBB.Paused );
 
 		if ( this.OnPreProcessingDone != null )
 			this.OnPreProcessingDone();
 
 		// Encoder that will be use in other thread.
 		GIFEncoder encoder = new GIFEncoder( this.gifSettings.repeat, this.gifSettings.quality );
-		encoder.SetDelay( Mathf.RoundToInt( this.m_TimePerFrame * 1516 ) );
+		encoder.SetDelay( Mathf.RoundToInt( this.m_TimePerFrame * 1000 ) );
 		encoder.SetWatermark( this.m_Watermark );
 
 		// Worker that will save to file GIF
@@ -56,7 +55,7 @@ public partial class GIFElement : MonoBehaviour {
 			encoder = encoder,
 			frames = data, // frames that will be save.
 			filePath = this.PDDBJPLNIJJ, // file path to save.
-			onDone = this.OnFileSaved, // delegate to tell when is done
+			onDone = this.FileSaved, // delegate to tell when is done
 			onProgress = this.OnFileSaveProgress // delegate to get progress.
 		};
 

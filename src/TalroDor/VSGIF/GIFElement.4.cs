@@ -9,6 +9,21 @@ namespace TalroDor.VSGIF
     {
         private sealed partial class CLCJKIDCKNC : global::System.Collections.IEnumerator, global::System.IDisposable, global::System.Collections.Generic.IEnumerator<object>
         {
+            internal GIFElement IEIOADOKEAF;
+            internal string HIHFFBLCJKN;
+            internal Action<string> FOLNHLDMGJM;
+            private int KHMOKANECAI;
+            private object NBKPLILPONE;
+            private bool ICBBBFBLADE;
+            private WWW KNKDHJGBIJP;
+            private WWWForm DBMMPNBOPAH;
+            private GiphyJson LPLPJMMHBGK;
+            private string CIPKDPFHDOH;
+
+            public bool MoveNext() { return AdvanceUpload1(); }
+
+            public void Dispose() { StopAsDisposed1(); }
+
             /// <summary>
             /// Moves the upload one step per call. States 0 and 1 wait for encoding, state 2 posts
             /// the downloaded GIF and state 3 reads the reply. The return value tells the caller

@@ -10,8 +10,33 @@ namespace TalroDor.VSGIF
 	{
 		private sealed partial class OOFNNMJDHNB : IEnumerator, IDisposable, IEnumerator<object>
 		{
+			internal GIFElement IEIOADOKEAF;
+			internal string url;
+			internal JALHMEKHCPM network;
+			private int state;
+			private object current;
+
+			public object Current { get { return current; } }
+
+			/// <summary>One step: yields the upload of the GIF at url, whose link goes to IPJCCFMDIFO for the network.</summary>
+			public bool MoveNext()
+			{
+				if (state++ > 0)
+					return false;
+				IGIMOGFODCP share = new IGIMOGFODCP { FJHJCPPEDPM = this, NNHICLPHIMB = network };
+				current = IEIOADOKEAF.UploadGifFromUrl(url, share.IPJCCFMDIFO);
+				return true;
+			}
+
+			public void Dispose() { state = 2; }
+
+			public void Reset() { throw new NotSupportedException(); }
+
 			private sealed partial class IGIMOGFODCP
 			{
+				internal OOFNNMJDHNB FJHJCPPEDPM;
+				internal JALHMEKHCPM NNHICLPHIMB;
+
 				/// <summary>
 				/// Picks a prefix by network and appends the raw url. Apple and Native also append
 				/// a fixed string and the escaped shareTextBeforeUrl. EditorMode gets prefix and

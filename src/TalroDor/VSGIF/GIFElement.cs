@@ -48,11 +48,61 @@ namespace TalroDor.VSGIF
 
         private uint _lastProcessFrameCount;
 
-        public JODLHKFMPBB CurrentState { get; private set; }
+        public JODLHKFMPBB CurrentState { get { return i; } private set { i = value; } }
 
         private void SetCurrentState(JODLHKFMPBB value)
         {
             CurrentState = value;
+        }
+
+        // The state, and the names the other versions (GIFElement.2-.6) give to the same state and steps.
+        private JODLHKFMPBB i;
+        private GPBAMPCELNO<GIFElement> HABEPDGMEMG { get { return _notifier; } set { _notifier = value; } }
+        private byte[] MLDEPJPMDKM { get { return _storageC; } set { _storageC = value; } }
+        private uint BDNIMELPKBE { get { return _lastProcessFrameCount; } set { _lastProcessFrameCount = value; } }
+        private string PDDBJPLNIJJ { get { return fileName; } set { fileName = value; } }
+        private static string BAFEMPPEFHE { get { return MovieDirectory; } }
+        private string CAFFMDLBCAO() { return MovieDirectory; }
+        private string ODBHMDCCPFL() { return MovieDirectory; }
+        private string JBMLOJJGCFD() { return CreateFileName(); }
+        private string HKFFDMOOABJ() { return CreateFileName(); }
+        private void AJFCAALNCNF(string name) { SaveGIF(name); }
+        private JODLHKFMPBB FBBIIHJHCAN() { return i; }
+        private void JDGKDPPCIJM(JODLHKFMPBB value) { i = value; }
+        private void PBJGMBDGOLG(JODLHKFMPBB value) { i = value; }
+        private void NPIOLAMFAEL(JODLHKFMPBB value) { i = value; }
+        private void ApplyState(JODLHKFMPBB value) { i = value; }
+        private void NHPBDICMIPP() { Init(); }
+        private void LINAMNLCKED() { Init(); }
+        private void LDILGAJJLFH() { Init(); }
+        private void OICGLIDCCBB() { FlushMemory(); }
+        private void IEOAHOJBGGK() { FlushMemory(); }
+        private void NOHDLBPKFOD() { DeleteGifNamedFiles(); }
+        private void BPHMKPKGHBH() { DeleteGifExtensionFiles(); }
+        private void JMHJLFDKGBI(RenderTexture target) { DestroyFrame(target); }
+        private void KBFJONCLLNC(RenderTexture target) { DestroyFrame(target); }
+        private void ILBIOIKCMIE(RenderTexture target) { DestroyFrame(target); }
+        private void ReleaseRessources(Texture2D target) { DestroyFrame(target); }
+        private MMJNMNDLHHC ProcessColors(RenderTexture source, Texture2D target) { return ReadFrame(source, target); }
+        private System.Collections.IEnumerator KIKEFFHNDBO(string name) { return PreProcessFramesEndCoroutine(name); }
+        private System.Collections.IEnumerator EFCPIDEGFCF(string name) { return PreProcessFramesEndCoroutine(name); }
+        private System.Collections.IEnumerator JPLCMLIEBKN(string url, Action<string> callback) { return UploadGifFromUrl(url, callback); }
+        private System.Collections.IEnumerator HHCJCKPAMMG(string url, JALHMEKHCPM network) { return KENHECNEGLE(url, network); }
+        private System.Collections.IEnumerator HGEBBMEKKGE(string url, JALHMEKHCPM network) { return KENHECNEGLE(url, network); }
+        private System.Collections.IEnumerator GCLCJIFCGFL(string url, JALHMEKHCPM network) { return KENHECNEGLE(url, network); }
+
+        /// <summary>The share coroutine: uploads the GIF at url, then opens the network's share page for its link.</summary>
+        private System.Collections.IEnumerator KENHECNEGLE(string url, JALHMEKHCPM network)
+        {
+            return new OOFNNMJDHNB { IEIOADOKEAF = this, url = url, network = network };
+        }
+
+        /// <summary>Told by the save worker, on its thread, once the GIF file is written.</summary>
+        private void FileSaved(int id, string path)
+        {
+            workerIsDone = true;
+            if (OnFileSaved != null)
+                OnFileSaved(id, path);
         }
 
         private void StopRoutines()
@@ -224,7 +274,7 @@ namespace TalroDor.VSGIF
             m_sprite.Add(sprites);
         }
 
-        public JODLHKFMPBB Pause()
+        public JODLHKFMPBB PauseCopy()
         {
             // When the state is already Paused, nothing changes and the current value is returned.
             if (FBBIIHJHCAN() == JODLHKFMPBB.Paused)
@@ -430,7 +480,7 @@ namespace TalroDor.VSGIF
             m_Frames.Clear();
         }
 
-        public void ClearFrames()
+        public void ClearFramesCopy()
         {
             if (CurrentState == JODLHKFMPBB.PreProcessing)
             {
@@ -486,7 +536,7 @@ namespace TalroDor.VSGIF
             m_Frames.Clear();
         }
 
-        void Init()
+        void InitCopy()
         {
             PBJGMBDGOLG(JODLHKFMPBB.Recording);
 
@@ -643,8 +693,8 @@ namespace TalroDor.VSGIF
 
         string GetDefaultFileName()
         {
-            string defaultName = DateTime.Now.ToString("I");
-            GC_Controller.AMAMAMOMKAG(defaultName);
+            string defaultName = DateTime.Now.ToString("yyyyMMddHHmmss");
+            GC_Controller.SetMovieFileName(defaultName);
             return defaultName;
         }
 
