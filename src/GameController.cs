@@ -132,8 +132,8 @@ public partial class GameController : MonoBehaviour
     private bool _recordFailed;
     private bool _movieReady;
 
-    // The copies of this class name one state differently (maps/gamecontroller-names.txt). Each state is
-    // held once, in the field declared for it; every other name reads and writes that field.
+    // The copies of this class name one state differently. Each state is held once, in the field
+    // declared for it; every other name reads and writes that field.
     // Singleton
     Singleton SC_Singleton { get { return Instance; } set { Instance = value; } }
     Singleton PBLFNFJAOIG { get { return Instance; } set { Instance = value; } }
@@ -859,7 +859,7 @@ public partial class GameController : MonoBehaviour
     }
     /// <summary>
     /// The category comes from _clothesIndex; the clothesIdx argument is only passed on to
-    /// DestroyClothes.
+    /// SetObjectPosition.
     /// </summary>
     public void OnClickMenu(int clothesIdx)
     {

@@ -69,13 +69,21 @@ namespace TalroDor.VSGIF
         public void GHGPKLBFPBO(ref List<AnimatedGifFrame> frames)
         {
             int[] counts = new int[32768];
+            long[] sums = new long[32768 * 3];
             foreach (AnimatedGifFrame frame in frames)
             {
                 DrawWatermark(frame);
                 for (int i = 0; i < frame.JBJGEPIDMNM.Length; i += quality)
-                    counts[Key(frame.JBJGEPIDMNM[i])]++;
+                {
+                    Color32 c = frame.JBJGEPIDMNM[i];
+                    int key = Key(c);
+                    counts[key]++;
+                    sums[key * 3] += c.r;
+                    sums[key * 3 + 1] += c.g;
+                    sums[key * 3 + 2] += c.b;
+                }
             }
-            MakePalette(counts);
+            MakePalette(counts, sums);
 
             Write("GIF89a");
             WriteShort(frames[0].EJOKJPCLBJD);
@@ -157,8 +165,8 @@ namespace TalroDor.VSGIF
             return (key >> (10 - 5 * channel)) & 31;
         }
 
-        /// <summary>Median cut: splits the box of colours with the widest channel at its weighted median until there are 256 boxes; each box gives its mean colour.</summary>
-        void MakePalette(int[] counts)
+        /// <summary>Median cut: splits the box of colours with the widest channel at its weighted median until there are 256 boxes; each box gives the mean of its colours.</summary>
+        void MakePalette(int[] counts, long[] sums)
         {
             var boxes = new List<List<int>> { new List<int>() };
             for (int key = 0; key < counts.Length; key++)
@@ -203,9 +211,9 @@ namespace TalroDor.VSGIF
                 long r = 0, g = 0, bl = 0, n = 0;
                 foreach (int key in boxes[b])
                 {
-                    r += (Channel(key, 0) * 8 + 4) * (long)counts[key];
-                    g += (Channel(key, 1) * 8 + 4) * (long)counts[key];
-                    bl += (Channel(key, 2) * 8 + 4) * (long)counts[key];
+                    r += sums[key * 3];
+                    g += sums[key * 3 + 1];
+                    bl += sums[key * 3 + 2];
                     n += counts[key];
                 }
                 if (n > 0)
