@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 namespace Host
@@ -32,6 +33,9 @@ namespace Host
 					if (field != null)
 						field.text = string.Join(" ", words.Skip(2));
 					Engine.Frame();
+					break;
+				case "drag":
+					Drag(Find(words[1], output), new Vector3(float.Parse(words[2], CultureInfo.InvariantCulture), float.Parse(words[3], CultureInfo.InvariantCulture)));
 					break;
 				case "wait":
 					Engine.RunSeconds(float.Parse(words[1], CultureInfo.InvariantCulture));
@@ -88,6 +92,47 @@ namespace Host
 				return;
 			}
 			output.WriteLine("no method " + method + " on " + go.name);
+		}
+
+		/// <summary>
+		/// A drag as the event system's input module reports it: pointer down on the object (at its collider's centre, else
+		/// its position), the pointer moved to the target (screen pixels) over a few frames, with begin drag once it has
+		/// moved the drag threshold and drag after that, then pointer up (and end drag). The object's EventTrigger, or its
+		/// nearest parent's, hears them; the frames between let the trash's trigger hear the item.
+		/// </summary>
+		static void Drag(GameObject go, Vector3 to)
+		{
+			if (go == null || EventSystem.current == null)
+				return;
+			Collider2D collider = go.GetComponent<Collider2D>();
+			Vector3 from = Camera.main.WorldToScreenPoint(go.transform.TransformPoint(collider != null ? collider.offset : Vector2.zero));
+			from.z = 0;
+			var data = new PointerEventData(EventSystem.current) { position = from, pressPosition = from };
+			Input.mousePosition = from;
+			Input.pointerHeld = true;
+			ExecuteEvents.ExecuteHierarchy(go, data, EventTriggerType.PointerDown);
+			Engine.Frame();
+			bool dragging = false;
+			for (int step = 1; step <= 10; step++)
+			{
+				Vector3 p = Vector3.Lerp(from, to, step / 10f);
+				data.delta = p - (Vector3)data.position;
+				data.position = p;
+				Input.mousePosition = p;
+				if (!dragging && (p - from).magnitude >= EventSystem.current.pixelDragThreshold)
+				{
+					dragging = true;
+					ExecuteEvents.ExecuteHierarchy(go, data, EventTriggerType.BeginDrag);
+				}
+				if (dragging)
+					ExecuteEvents.ExecuteHierarchy(go, data, EventTriggerType.Drag);
+				Engine.Frame();
+			}
+			ExecuteEvents.ExecuteHierarchy(go, data, EventTriggerType.PointerUp);
+			if (dragging)
+				ExecuteEvents.ExecuteHierarchy(go, data, EventTriggerType.EndDrag);
+			Input.pointerHeld = false;
+			Engine.Frame();
 		}
 
 		static object Convert(string arg, Type type)

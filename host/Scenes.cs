@@ -7,7 +7,7 @@ using UnityEngine.UI;
 
 namespace Host
 {
-	public static class Scenes
+	public static partial class Scenes
 	{
 		public static void Register()
 		{
@@ -88,10 +88,6 @@ namespace Host
 			Transform canvas = Make("Canvas", null).transform;
 			var loading = Make<LoadingController>("LoadingController", canvas);
 			loading.Sli_Loading = Make<Slider>("Sli_Loading", canvas);
-		}
-
-		static void Game()
-		{
 		}
 	}
 }

@@ -329,10 +329,25 @@ namespace UnityEngine
 
 	public class RuntimeAnimatorController : Object { }
 
-	/// <summary>Keeps its controller; nothing is animated.</summary>
+	/// <summary>Keeps its controller; nothing is animated, but the Image beside it shows the clip's frame: a sprite named after the controller.</summary>
 	public class Animator : Behaviour
 	{
-		public RuntimeAnimatorController runtimeAnimatorController { get; set; }
+		RuntimeAnimatorController controller;
+
+		public RuntimeAnimatorController runtimeAnimatorController
+		{
+			get { return controller; }
+			set
+			{
+				controller = value;
+				UI.Image image = GetComponent<UI.Image>();
+				if (value != null && image != null)
+				{
+					image.sprite = Sprite.Placeholder();
+					image.sprite.name = value.name;
+				}
+			}
+		}
 	}
 }
 
