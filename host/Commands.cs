@@ -34,6 +34,10 @@ namespace Host
 						field.text = string.Join(" ", words.Skip(2));
 					Engine.Frame();
 					break;
+				case "set":
+					Set(Find(words[1], output), words[2]);
+					Engine.Frame();
+					break;
 				case "drag":
 					Drag(Find(words[1], output), new Vector3(float.Parse(words[2], CultureInfo.InvariantCulture), float.Parse(words[3], CultureInfo.InvariantCulture)));
 					break;
@@ -135,6 +139,15 @@ namespace Host
 			Engine.Frame();
 		}
 
+		/// <summary>A slider moved or a list's option picked: the Slider's or Dropdown's value set, so that its onValueChanged runs.</summary>
+		static void Set(GameObject go, string value)
+		{
+			if (go?.GetComponent<Slider>() != null)
+				go.GetComponent<Slider>().value = float.Parse(value, CultureInfo.InvariantCulture);
+			if (go?.GetComponent<Dropdown>() != null)
+				go.GetComponent<Dropdown>().value = int.Parse(value, CultureInfo.InvariantCulture);
+		}
+
 		static object Convert(string arg, Type type)
 		{
 			if (type == typeof(string))
@@ -145,7 +158,7 @@ namespace Host
 			return System.Convert.ChangeType(arg, type, CultureInfo.InvariantCulture);
 		}
 
-		/// <summary>Prints the active objects under the named one (or every scene root): name, sprite, text, colour, position.</summary>
+		/// <summary>Prints the active objects under the named one (or every scene root): name, sprite, animator, text, colour, position.</summary>
 		static void Show(string name, TextWriter output)
 		{
 			if (name != null)
@@ -168,12 +181,18 @@ namespace Host
 			Image image = go.GetComponent<Image>();
 			if (image != null)
 				line += " sprite=" + (image.sprite != null ? image.sprite.name : "none") + (image.color != Color.white ? " color=" + image.color : "");
+			Animator animator = go.GetComponent<Animator>();
+			if (animator != null && animator.runtimeAnimatorController != null)
+				line += " animator=" + animator.runtimeAnimatorController.name;
 			Text text = go.GetComponent<Text>();
 			if (text != null)
 				line += " text=\"" + text.text.Replace("\n", "\\n") + "\"" + (text.color != Color.white ? " color=" + text.color : "");
 			Slider slider = go.GetComponent<Slider>();
 			if (slider != null)
 				line += " value=" + slider.value.ToString(CultureInfo.InvariantCulture);
+			Dropdown dropdown = go.GetComponent<Dropdown>();
+			if (dropdown != null)
+				line += " value=" + dropdown.value;
 			output.WriteLine(line);
 			foreach (Transform child in t.children.ToList())
 				if (child.gameObject.activeSelf)

@@ -59,6 +59,10 @@ namespace Host
 
 			var game = Make<GameController>("GameController", canvas);
 			game.Img_Skin = live["BodyBase"].GetComponent<Image>();
+			// The sub-menu (the menu button's list) holds the labels that OnClickMenu writes in the saved language.
+			Transform subMenu = Make("GO_SubMenu", game.transform, typeof(Image)).transform;
+			foreach (string label in new[] { "FullScreen", "Share", "Init", "SaveLoad", "Settings", "Tutorial", "OtherGames", "Exit" })
+				Make<Text>("Txt_" + label, subMenu);
 			GameObject categories = Make("GO_MenuCategory", canvas, typeof(Image));
 			categories.transform.localPosition = new Vector3(0, -290);
 			GameObject clothes = Make("GO_MenuClothes", canvas, typeof(Image));
@@ -91,7 +95,7 @@ namespace Host
 			GameObject color = Make("GO_WindowColor", canvas, typeof(Image));
 			Make("GO_CategoryColorSkin", color.transform);
 			Make("GO_CategoryColorHair", color.transform).SetActive(false);
-			GameWindow("GO_WindowSetting", canvas, typeof(SettingController), false);
+			var setting = GameWindow("GO_WindowSetting", canvas, typeof(SettingController), false).GetComponent<SettingController>();
 			GameWindow("GO_WindowTutorial", canvas, typeof(TutorialController), false);
 			Shop(GameWindow("GO_WindowInApp", canvas, typeof(InAppController), true).GetComponent<InAppController>(), clothes.transform);
 			GameWindow("GO_WindowInAppBuy", canvas, typeof(InAppBuyController), true);
@@ -102,19 +106,30 @@ namespace Host
 			Make("VSSHARE", canvas, typeof(VSSHARE));
 			Prefabs();
 			Wire();
+			// The settings' sliders and language list call the controller when the user moves or picks them.
+			setting.S_MusicVolume.onValueChanged.AddListener(v => setting.Slider_MusicVolume());
+			setting.S_SoundVolume.onValueChanged.AddListener(v => setting.Slider_SoundVolume());
+			setting.D_Language.onValueChanged.AddListener(setting.OnChangeLanguage);
 
-			// What the scene shows at load: menus closed, the look Init restores (entry 0 of eyebrow, eye, mouth and front hair).
-			foreach (string hidden in new[] { "GO_SubMenu", "GO_Flash", "GO_RecordingBackground", "GO_Recording" })
+			// What the scene shows at load: menus closed, the look Init restores (entry 0 of eyebrow, eye, mouth and front hair);
+			// the hidden back and added hair hold their entry 0 art too, as the scene's images do (a hair colour reads it).
+			foreach (string hidden in new[] { "GO_SubMenu", "GO_Flash", "GO_RecordingBackground", "GO_Recording", "GO_ButtonPicture", "GO_ButtonMovie" })
 				SceneObjects().First(g => g.name == hidden).SetActive(false);
 			foreach (KeyValuePair<string, GameObject> part in live)
 				part.Value.SetActive(new[] { "BodyBase", "BodyLine", "Eye", "EyeBrow", "Mouth", "HairFrontBase" }.Contains(part.Key));
-			foreach ((int category, string name) in new[] { (0, "EyeBrow"), (1, "Eye"), (2, "Mouth"), (4, "HairFrontBase") })
+			foreach ((int category, string name) in new[] { (0, "EyeBrow"), (1, "Eye"), (2, "Mouth"), (4, "HairFrontBase"), (5, "HairBackBase"), (6, "HairAddBase") })
 			{
 				char letter = (char)('A' + category);
 				PastelData.Contents entry = Resources.Load<PastelData>("Data/Data" + letter).Llist[0];
 				live[name].GetComponent<Image>().sprite = Resources.Load<Sprite>("Images/" + letter + "/" + entry.sCode);
 				((RectTransform)live[name].transform).sizeDelta = new Vector2(entry.iWidth, entry.iHeight);
 				live[name].transform.localPosition = new Vector3(entry.iXPosition, entry.iYPosition);
+			}
+			// The skin and background of that look: colour entry 0 of Data Y and Data X.
+			foreach ((GameObject tinted, char letter) in new[] { (live["BodyBase"], 'Y'), (SceneObjects().First(g => g.name == "GO_Background"), 'X') })
+			{
+				ColorUtility.TryParseHtmlString(Resources.Load<PastelData>("Data/Data" + letter).Llist[0].sCode, out Color tint);
+				tinted.GetComponent<Image>().color = tint;
 			}
 		}
 

@@ -1,6 +1,7 @@
 // The start: plays the engine's part (scenes, frames, input) and reads the user's commands from stdin, one a line
-// (see README.md): click, key, type, drag, wait, show, quit.
+// (see README.md): click, key, type, set, drag, wait, show, quit.
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -21,6 +22,10 @@ namespace Host
 		/// <summary>Starts the program as a new process would: a fresh engine, the scenes registered, 01.Intro loaded.</summary>
 		public static void Boot()
 		{
+			// A run before this one in the same process ends as Unity ends a program (OnDisable, OnDestroy): what its
+			// objects hooked on the scripts' static events is let go.
+			foreach (GameObject go in Engine.LiveObjects().Where(g => g.transform.parent == null))
+				Engine.DestroyNow(go);
 			Engine.Reset();
 			PlayerPrefs.Reload();
 			Singleton.instance = null;

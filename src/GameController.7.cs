@@ -198,6 +198,8 @@ public partial class GameController : MonoBehaviour
     /// </summary>
     private void OnDestroy()
     {
+        // The recorder's event is static: the next game scene's controller must be the one told.
+        TalroDor.VSGIF.Record.OnGifRecordFinished -= OnRecorderDone;
         gameManager = null;
         SC_Sounds = null;
         eventSystem = null;

@@ -1,0 +1,156 @@
+// J23 shop: open, prices, tabs, the buy popup, an unpaid purchase, restore and close; then the failed, owned and
+// (test-set) paid branches: only a paid purchase with a receipt the store issued marks an item owned.
+using System.Reflection;
+using CodeStage.AntiCheat.ObscuredTypes;
+using UnityEngine;
+using UnityEngine.Purchasing;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Tests
+{
+	public class ShopTests : Harness
+	{
+		static readonly (char letter, int count)[] Products = { ('A', 7), ('B', 9), ('C', 8), ('D', 6), ('E', 13) };
+
+		/// <summary>From the start into the game (closing the notice and the tutorial of a first run), then the shop.</summary>
+		string OpenShop(bool firstRun = true)
+		{
+			Run("click IntroController CallbackShowLoading", "wait 1");
+			if (firstRun)
+				Run("click GO_WindowNotice OnClickClose", "wait 1");
+			string printed = Run("click MainController OnClickStart", "wait 2");
+			if (firstRun)
+				Run("click GO_WindowTutorial OnClickClose", "wait 1");
+			return printed + Run("click GameController OnClickInApp", "wait 0.5");
+		}
+
+		static string Text(string name) { return Find(name).GetComponent<Text>().text; }
+
+		/// <summary>Taps item i of the tab and confirms in the buy popup; the store answers on a later frame.</summary>
+		string Buy(int tab, int i)
+		{
+			return Run("click GO_WindowInApp OnClickCategory " + tab, "click GO_WindowInApp OnClickInApp " + i,
+				"click GO_WindowInAppBuy OnClickBuyInapp", "wait 1");
+		}
+
+		[Fact]
+		public void ShopOpensListsPricesSwitchesTabsAndAnUnpaidPurchaseFails()
+		{
+			OpenShop();
+			Assert.Equal(0f, Time.timeScale);
+			Assert.True(Find("GO_WindowInApp").activeSelf);
+			Assert.Equal("No Ads", Text("Txt_InAppE0Title"));
+			Assert.Equal("Restore Purchase", Text("Txt_Restore"));
+			foreach ((char letter, int count) in Products)
+				for (int i = 0; i < count; i++)
+					Assert.Equal("$0.99", Text("Txt_InApp" + letter + i + "Price"));
+
+			var shop = Find("GO_WindowInApp").GetComponent<InAppController>();
+			foreach (int tab in new[] { 2, 4, 0, 3, 1 })
+			{
+				Run("click GO_WindowInApp OnClickCategory " + tab);
+				for (int t = 0; t < 5; t++)
+				{
+					Assert.Equal(t == tab, shop.GO_Contents[t].activeSelf);
+					Assert.Equal(t == tab, shop.Img_Category[t].sprite?.name == "ui_62");
+				}
+			}
+			Run("click GO_WindowInApp OnClickInApp 3", "wait 0.1");
+			Assert.True(Find("GO_WindowInAppBuy").activeSelf);
+			Assert.Equal("Square : Top\n\nWould you like to buy?", Text("Txt_Inapp"));
+			Run("click GO_WindowInAppBuy OnClickClose", "wait 1");
+			Assert.False(Find("GO_WindowInAppBuy").activeSelf);
+			Run("click GO_WindowInApp OnClickInApp 3", "key Escape", "wait 1");
+			Assert.False(Find("GO_WindowInAppBuy").activeSelf);
+			Assert.False(Find("GO_WindowInfo").activeSelf);
+
+			Run("click GO_WindowInApp OnClickInApp 3", "click GO_WindowInAppBuy OnClickBuyInapp", "wait 1");
+			Assert.True(Find("GO_WindowInfo").activeSelf);
+			Assert.Equal("Failed to purchase.\n\nPaymentDeclined", Text("Txt_Info"));
+			Assert.Equal("$0.99", Text("Txt_InAppB3Price"));
+			Assert.False(Find("GO_InAppB3").activeSelf);
+			Run("click GO_WindowInfo OnClickClose", "wait 1");
+
+			// Restore is offered to Apple platforms only: on this desktop the click finds nothing and says nothing.
+			Run("click GO_WindowInApp OnclickAppleRestoreProduct", "wait 1");
+			Assert.False(Find("GO_WindowInfo").activeSelf);
+			Run("click GO_WindowInApp OnClickClose", "wait 1");
+			Assert.False(Find("GO_WindowInApp").activeSelf);
+			Assert.Equal(1f, Time.timeScale);
+		}
+
+		[Fact]
+		public void NoAdsUnpaidOrWithAForgedReceiptUnlocksNothingAfterARestartEither()
+		{
+			OpenShop();
+			string printed = Buy(4, 0);
+			Assert.Equal("Failed to purchase.\n\nPaymentDeclined", Text("Txt_Info"));
+			Assert.DoesNotContain("Banner: hidden", printed);
+
+			// A purchase reported with a receipt the store never issued is not credited.
+			var shop = Find("GO_WindowInApp").GetComponent<InAppController>();
+			var store = (IStoreController)typeof(InAppController).GetField("m_StoreController", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(shop);
+			Product product = store.products.WithID("syveria.pastel.e0");
+			typeof(Product).GetProperty("receipt").SetValue(product, "forged");
+			var args = new PurchaseEventArgs();
+			typeof(PurchaseEventArgs).GetProperty("purchasedProduct").SetValue(args, product);
+			Assert.Equal(PurchaseProcessingResult.Complete, shop.ProcessPurchase(args));
+			Assert.Equal("$0.99", Text("Txt_InAppE0Price"));
+			Assert.False(Singleton.instance.GetNoAds());
+
+			Restart();
+			printed = OpenShop(false);
+			Assert.Contains("Banner: shown", printed);
+			Assert.Equal("$0.99", Text("Txt_InAppE0Price"));
+			Assert.False(ObscuredPrefs.GetBool("InAppE0", false));
+		}
+
+		[Fact]
+		public void AnOwnedItemShowsPurchasedIsUnlockedAndIsNotSoldAgain()
+		{
+			ObscuredPrefs.SetBool("InAppC2", true);
+			OpenShop();
+			Assert.Equal("Purchased", Text("Txt_InAppC2Price"));
+			Assert.Equal("$0.99", Text("Txt_InAppC1Price"));
+			Assert.True(Find("GO_InAppC2").activeSelf);
+			Assert.False(Find("GO_InAppC1").activeSelf);
+
+			Buy(2, 2);
+			Assert.Equal("It is already purchased item.", Text("Txt_Info"));
+		}
+
+		[Fact]
+		public void APaidPurchaseIsRecordedSurvivesARestartAndNoAdsHidesTheBanner()
+		{
+			StandInStore.PurchasesSucceed = true;
+			try
+			{
+				OpenShop();
+				float buttonY = Find("GO_ButtonInapp").transform.localPosition.y;
+				Assert.Contains("Banner: hidden", Buy(4, 0));
+				Assert.True(Singleton.instance.GetNoAds());
+				Assert.Equal(buttonY + 100, Find("GO_ButtonInapp").transform.localPosition.y);
+				Assert.Equal("Purchased", Text("Txt_InAppE0Price"));
+				Buy(3, 1);
+				Assert.Equal("Purchased", Text("Txt_InAppD1Price"));
+				Assert.True(Find("GO_InAppD1").activeSelf);
+				Assert.False(Find("GO_WindowInfo").activeSelf);
+			}
+			finally
+			{
+				StandInStore.PurchasesSucceed = false;
+			}
+
+			Restart();
+			string printed = OpenShop(false);
+			Assert.DoesNotContain("Banner: shown", printed);
+			Assert.Equal("Purchased", Text("Txt_InAppE0Price"));
+			Assert.Equal("Purchased", Text("Txt_InAppD1Price"));
+			Assert.Equal("$0.99", Text("Txt_InAppD2Price"));
+			Assert.True(Find("GO_InAppD1").activeSelf);
+			Buy(3, 1);
+			Assert.Equal("It is already purchased item.", Text("Txt_Info"));
+		}
+	}
+}
