@@ -28,18 +28,6 @@ namespace Tests
 			Dispose();
 		}
 
-		protected void ToGame()
-		{
-			Run("click IntroController CallbackShowLoading", "wait 1", "click GO_WindowNotice OnClickClose",
-				"click MainController OnClickStart", "wait 2", "click GO_WindowTutorial OnClickClose", "wait 1");
-			Assert.Equal("04.Game", Scene());
-		}
-
-		protected static string Text(string name)
-		{
-			return Find(name).GetComponent<Text>().text;
-		}
-
 		/// <summary>Waits as a user does, until the work of a thread shows (the frames run faster than the clock).</summary>
 		protected void WaitUntil(Func<bool> shown)
 		{

@@ -9,17 +9,6 @@ namespace Tests
 {
 	public class DressUpTests : Harness
 	{
-		void ToGame()
-		{
-			Run("click IntroController CallbackShowLoading", "wait 1");
-			if (Find("GO_WindowNotice").activeSelf)
-				Run("click GO_WindowNotice OnClickClose", "wait 1");
-			Run("click MainController OnClickStart", "wait 2");
-			Assert.Equal("04.Game", Scene());
-			if (Find("GO_WindowTutorial").activeSelf)
-				Run("click GO_WindowTutorial OnClickClose", "wait 1");
-		}
-
 		/// <summary>Clicks on the game's controller: "OnClickCategory 7" ...</summary>
 		void Game(params string[] clicks)
 		{

@@ -9,19 +9,7 @@ namespace Tests
 {
 	public class GameUiTests : Harness
 	{
-		/// <summary>From the start into 04.Game, closing the notice and the first run's tutorial where they open.</summary>
-		void ToGame()
-		{
-			Run("click IntroController CallbackShowLoading", "wait 1");
-			if (Find("GO_WindowNotice").activeSelf)
-				Run("click GO_WindowNotice OnClickClose", "wait 1");
-			Run("click MainController OnClickStart", "wait 2");
-			Assert.Equal("04.Game", Scene());
-			if (Find("GO_WindowTutorial").activeSelf)
-				Run("click GO_WindowTutorial OnClickClose", "wait 1");
-		}
-
-		static string TextOf(string name) => Find(name).GetComponent<Text>().text;
+		static string Text(string name) => Find(name).GetComponent<Text>().text;
 		static string SpriteOf(string name) => Find(name).GetComponent<Image>().sprite?.name;
 		static float Y(string name) => Find(name).transform.localPosition.y;
 		static AudioSource Music => Singleton.instance.GetComponent<AudioSource>();
@@ -43,7 +31,7 @@ namespace Tests
 				Assert.Equal(page + " / 10", Page);
 				Assert.Equal("T" + page, SpriteOf("Img_Capture"));
 			}
-			Assert.Equal("[ Screen Capture / Making a Movie ]", TextOf("Txt_Title"));
+			Assert.Equal("[ Screen Capture / Making a Movie ]", Text("Txt_Title"));
 
 			Run("click GO_WindowTutorial OnClickClose", "wait 1");
 			Assert.False(Find("GO_WindowTutorial").activeSelf);
@@ -80,20 +68,20 @@ namespace Tests
 			Run("click GameController OnClickMenu", "click GameController OnClickSetting", "wait 0.1");
 			Assert.True(Find("GO_WindowSetting").activeSelf);
 			Assert.Equal(0f, Time.timeScale);
-			Assert.Equal("Music", TextOf("Txt_Music"));
+			Assert.Equal("Music", Text("Txt_Music"));
 
 			Run("set S_MusicVolume 0.3", "set S_SoundVolume 0.6", "set D_Language 2");
 			Assert.Equal(0.3f, Music.volume, 4);
 			Assert.Equal(0.6f, AudioListener.volume, 4);
-			Assert.Equal("음악", TextOf("Txt_Music"));
-			Assert.Equal("효과음", TextOf("Txt_Sound"));
-			Assert.Equal("언어", TextOf("Txt_Language"));
+			Assert.Equal("음악", Text("Txt_Music"));
+			Assert.Equal("효과음", Text("Txt_Sound"));
+			Assert.Equal("언어", Text("Txt_Language"));
 
 			Run("click GO_WindowSetting OnClickClose", "wait 1");
 			Assert.False(Find("GO_WindowSetting").activeSelf);
 			Assert.Equal(1f, Time.timeScale);
 			Run("click GameController OnClickMenu");
-			Assert.Equal("셋팅", TextOf("Txt_Settings"));
+			Assert.Equal("셋팅", Text("Txt_Settings"));
 		}
 
 		[Fact]
@@ -112,11 +100,11 @@ namespace Tests
 			Assert.Equal(0.25f, Find("S_MusicVolume").GetComponent<Slider>().value, 4);
 			Assert.Equal(0.5f, Find("S_SoundVolume").GetComponent<Slider>().value, 4);
 			Assert.Equal(1, Find("D_Language").GetComponent<Dropdown>().value);
-			Assert.Equal("音楽", TextOf("Txt_Music"));
+			Assert.Equal("音楽", Text("Txt_Music"));
 			Run("click GO_WindowSetting OnClickClose", "wait 1", "click GameController OnClickMenu");
-			Assert.Equal("セッティング", TextOf("Txt_Settings"));
+			Assert.Equal("セッティング", Text("Txt_Settings"));
 			Run("click GameController OnClickTutorial", "wait 0.1");
-			Assert.Equal("[ カテゴリとアイテム ]", TextOf("Txt_Title"));
+			Assert.Equal("[ カテゴリとアイテム ]", Text("Txt_Title"));
 		}
 
 		[Fact]
@@ -199,7 +187,7 @@ namespace Tests
 
 			// Cancelled: nothing changes.
 			Run("click GameController OnClickMenu", "click GameController OnClickInit", "wait 0.1");
-			Assert.Equal("Any unsaved data will be deleted.\nDo you want to initialize?", TextOf("Txt_Info"));
+			Assert.Equal("Any unsaved data will be deleted.\nDo you want to initialize?", Text("Txt_Info"));
 			Run("click GO_WindowInfo OnClickClose", "wait 1");
 			Assert.Equal(dressed, Look());
 
@@ -215,7 +203,7 @@ namespace Tests
 			ToGame();
 			Assert.Equal("Game", Music.clip.name);
 			Run("click GameController OnClickMenu", "click GameController OnClickExit", "wait 0.1");
-			Assert.Equal("Any unsaved data will be deleted.\nDo you want to exit the game?", TextOf("Txt_Info"));
+			Assert.Equal("Any unsaved data will be deleted.\nDo you want to exit the game?", Text("Txt_Info"));
 			Run("click GO_WindowInfo OnClickClose", "wait 1");
 			Assert.Equal("04.Game", Scene());
 

@@ -35,6 +35,24 @@ namespace Tests
 			return printed.ToString();
 		}
 
+		/// <summary>From the start into 04.Game, closing the notice and the first run's tutorial where they open; returns what was printed.</summary>
+		protected string ToGame()
+		{
+			string printed = Run("click IntroController CallbackShowLoading", "wait 1");
+			if (Find("GO_WindowNotice").activeSelf)
+				printed += Run("click GO_WindowNotice OnClickClose", "wait 1");
+			printed += Run("click MainController OnClickStart", "wait 2");
+			Assert.Equal("04.Game", Scene());
+			if (Find("GO_WindowTutorial").activeSelf)
+				printed += Run("click GO_WindowTutorial OnClickClose", "wait 1");
+			return printed;
+		}
+
+		protected static string Text(string name)
+		{
+			return Find(name).GetComponent<UnityEngine.UI.Text>().text;
+		}
+
 		/// <summary>Quits and starts the program again on the same data folder.</summary>
 		protected void Restart()
 		{

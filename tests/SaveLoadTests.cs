@@ -8,17 +8,6 @@ namespace Tests
 {
 	public class SaveLoadTests : Harness
 	{
-		void ToGame()
-		{
-			Run("click IntroController CallbackShowLoading", "wait 1");
-			if (Find("GO_WindowNotice").activeSelf)
-				Run("click GO_WindowNotice OnClickClose", "wait 1");
-			Run("click MainController OnClickStart", "wait 2");
-			Assert.Equal("04.Game", Scene());
-			if (Find("GO_WindowTutorial").activeSelf)
-				Run("click GO_WindowTutorial OnClickClose", "wait 1");
-		}
-
 		static SaveLoadController Slots()
 		{
 			return Find("SL_Controller").GetComponent<SaveLoadController>();

@@ -13,19 +13,11 @@ namespace Tests
 	{
 		static readonly (char letter, int count)[] Products = { ('A', 7), ('B', 9), ('C', 8), ('D', 6), ('E', 13) };
 
-		/// <summary>From the start into the game (closing the notice and the tutorial of a first run), then the shop.</summary>
-		string OpenShop(bool firstRun = true)
+		/// <summary>From the start into the game, then the shop.</summary>
+		string OpenShop()
 		{
-			Run("click IntroController CallbackShowLoading", "wait 1");
-			if (firstRun)
-				Run("click GO_WindowNotice OnClickClose", "wait 1");
-			string printed = Run("click MainController OnClickStart", "wait 2");
-			if (firstRun)
-				Run("click GO_WindowTutorial OnClickClose", "wait 1");
-			return printed + Run("click GameController OnClickInApp", "wait 0.5");
+			return ToGame() + Run("click GameController OnClickInApp", "wait 0.5");
 		}
-
-		static string Text(string name) { return Find(name).GetComponent<Text>().text; }
 
 		/// <summary>Taps item i of the tab and confirms in the buy popup; the store answers on a later frame.</summary>
 		string Buy(int tab, int i)
@@ -100,7 +92,7 @@ namespace Tests
 			Assert.False(Singleton.instance.GetNoAds());
 
 			Restart();
-			printed = OpenShop(false);
+			printed = OpenShop();
 			Assert.Contains("Banner: shown", printed);
 			Assert.Equal("$0.99", Text("Txt_InAppE0Price"));
 			Assert.False(ObscuredPrefs.GetBool("InAppE0", false));
@@ -143,7 +135,7 @@ namespace Tests
 			}
 
 			Restart();
-			string printed = OpenShop(false);
+			string printed = OpenShop();
 			Assert.DoesNotContain("Banner: shown", printed);
 			Assert.Equal("Purchased", Text("Txt_InAppE0Price"));
 			Assert.Equal("Purchased", Text("Txt_InAppD1Price"));
