@@ -95,12 +95,12 @@ namespace Host
 			GameObject color = Make("GO_WindowColor", canvas, typeof(Image));
 			Make("GO_CategoryColorSkin", color.transform);
 			Make("GO_CategoryColorHair", color.transform).SetActive(false);
-			var setting = GameWindow("GO_WindowSetting", canvas, typeof(SettingController), false).GetComponent<SettingController>();
-			GameWindow("GO_WindowTutorial", canvas, typeof(TutorialController), false);
-			Shop(GameWindow("GO_WindowInApp", canvas, typeof(InAppController), true).GetComponent<InAppController>(), clothes.transform);
-			GameWindow("GO_WindowInAppBuy", canvas, typeof(InAppBuyController), true);
+			var setting = Popup("GO_WindowSetting", canvas, typeof(SettingController), false).GetComponent<SettingController>();
+			Popup("GO_WindowTutorial", canvas, typeof(TutorialController), false);
+			Shop(Popup("GO_WindowInApp", canvas, typeof(InAppController), true).GetComponent<InAppController>(), clothes.transform);
+			Popup("GO_WindowInAppBuy", canvas, typeof(InAppBuyController), true);
 			SaveSlots(Make<SaveLoadController>("SL_Controller", canvas), canvas, live);
-			GameWindow("GO_WindowInfo", canvas, typeof(InfoController), true);
+			Popup("GO_WindowInfo", canvas, typeof(InfoController), true);
 			Make("PC_Android", canvas, typeof(PermissionCheck));
 			Make("R_Movie", canvas, typeof(Recorder), typeof(GIFElement));
 			Make("VSSHARE", canvas, typeof(VSSHARE));
@@ -147,8 +147,8 @@ namespace Host
 			return made;
 		}
 
-		/// <summary>A popup of the game: its panel behind it, the window carrying its controller (so that OnDisable runs the confirmed action).</summary>
-		static GameObject GameWindow(string name, Transform parent, Type controller, bool activeAtLoad)
+		/// <summary>A popup: its panel behind it, the window carrying its controller (so that OnDisable runs the confirmed action).</summary>
+		static GameObject Popup(string name, Transform parent, Type controller, bool activeAtLoad)
 		{
 			GameObject panel = Make("GO_Panel" + name.Substring("GO_Window".Length), parent, typeof(Image));
 			panel.SetActive(false);

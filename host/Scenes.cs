@@ -59,28 +59,12 @@ namespace Host
 
 		static void Main()
 		{
-			SoundsController sounds = Sounds();
+			Sounds();
 			Transform canvas = Make("Canvas", null).transform;
-			var main = Make<MainController>("MainController", canvas);
-			main.SC_Sounds = sounds;
-
-			GameObject noticePanel = Make("GO_PanelNotice", canvas, typeof(Image));
-			main.GO_WindowNotice = Window("GO_WindowNotice", canvas, typeof(NoticeController));
-			var notice = main.GO_WindowNotice.GetComponent<NoticeController>();
-			notice.SC_Sounds = sounds;
-			notice.GO_Panel = noticePanel;
-			notice.GO_Window = main.GO_WindowNotice;
-			notice.Txt_NoticeText = Make<Text>("Txt_NoticeText", notice.transform);
-			noticePanel.SetActive(false);
-
-			GameObject reviewPanel = Make("GO_PanelReview", canvas, typeof(Image));
-			main.GO_WindowReview = Window("GO_WindowReview", canvas, typeof(ReviewController));
-			var review = main.GO_WindowReview.GetComponent<ReviewController>();
-			review.SC_Sounds = sounds;
-			review.GO_Panel = reviewPanel;
-			review.GO_Window = main.GO_WindowReview;
-			review.Txt_ReviewText = Make<Text>("Txt_ReviewText", review.transform);
-			reviewPanel.SetActive(false);
+			Make<MainController>("MainController", canvas);
+			Popup("GO_WindowNotice", canvas, typeof(NoticeController), false);
+			Popup("GO_WindowReview", canvas, typeof(ReviewController), false);
+			Wire();
 		}
 
 		static void Loading()
