@@ -34,7 +34,7 @@ public static class Market
 
 public static class MarketType
 {
-	public const int GooglePlay = 0, AppStore = 3;
+	public const int GooglePlay = 0, AppStore = 2;
 }
 
 // The market value the shop copies compare with to pick the restore or the okay button (InAppController.9 Awake: 2).
