@@ -9,7 +9,6 @@ namespace Tests
 {
 	public class GameUiTests : Harness
 	{
-		static string Text(string name) => Find(name).GetComponent<Text>().text;
 		static string SpriteOf(string name) => Find(name).GetComponent<Image>().sprite?.name;
 		static float Y(string name) => Find(name).transform.localPosition.y;
 		static AudioSource Music => Singleton.instance.GetComponent<AudioSource>();
