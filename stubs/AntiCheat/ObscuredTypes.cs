@@ -58,8 +58,6 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 		public static void SetString(string key, string value) { PlayerPrefs.SetString(key, value); }
 		public static bool GetBool(string key, bool defaultValue = false) { return PlayerPrefs.GetInt(key, defaultValue ? 1 : 0) == 1; }
 		public static void SetBool(string key, bool value) { PlayerPrefs.SetInt(key, value ? 1 : 0); }
-		public static bool HasKey(string key) { return PlayerPrefs.HasKey(key); }
-		public static void DeleteKey(string key) { PlayerPrefs.DeleteKey(key); }
 		public static void Save() { PlayerPrefs.Save(); }
 	}
 }

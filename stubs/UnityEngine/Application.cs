@@ -20,7 +20,6 @@ namespace UnityEngine
 		public static float unscaledDeltaTime { get; private set; }
 		public static float time { get; private set; }
 		public static float unscaledTime { get; private set; }
-		public static float realtimeSinceStartup { get { return unscaledTime; } }
 		public static int frameCount { get; private set; }
 
 		internal static void Advance()
@@ -190,9 +189,6 @@ namespace UnityEngine
 
 		static void Set<T>(string key, T value) { Store[key] = JsonSerializer.SerializeToElement(value); }
 
-		public static bool HasKey(string key) { return Store.ContainsKey(key); }
-		public static void DeleteKey(string key) { Store.Remove(key); }
-		public static void DeleteAll() { Store.Clear(); }
 		public static void SetInt(string key, int value) { Set(key, value); }
 		public static void SetFloat(string key, float value) { Set(key, value); }
 		public static void SetString(string key, string value) { Set(key, value); }
@@ -225,11 +221,6 @@ namespace UnityEngine
 		public static T FromJson<T>(string json)
 		{
 			return JsonSerializer.Deserialize<T>(json, options);
-		}
-
-		public static string ToJson(object obj)
-		{
-			return JsonSerializer.Serialize(obj, obj.GetType(), options);
 		}
 	}
 

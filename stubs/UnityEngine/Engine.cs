@@ -25,12 +25,6 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	public sealed class WaitForSecondsRealtime : YieldInstruction
-	{
-		internal readonly float seconds;
-		public WaitForSecondsRealtime(float seconds) { this.seconds = seconds; }
-	}
-
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
 
 	public sealed class WaitUntil : CustomYieldInstruction
@@ -247,12 +241,6 @@ namespace UnityEngine
 			return co;
 		}
 
-		internal static void StopCoroutine(Coroutine co)
-		{
-			if (co != null)
-				co.done = true;
-		}
-
 		internal static void StopAllCoroutines(MonoBehaviour owner)
 		{
 			foreach (Coroutine co in coroutines)
@@ -294,8 +282,6 @@ namespace UnityEngine
 				co.yieldedFrame = Time.frameCount;
 				if (y is WaitForSeconds w)
 					co.resumeAt = Time.time + w.seconds;
-				else if (y is WaitForSecondsRealtime r)
-					co.resumeAt = Time.unscaledTime + r.seconds;
 				return;
 			}
 		}
@@ -310,7 +296,6 @@ namespace UnityEngine
 			switch (y)
 			{
 				case WaitForSeconds _: return Time.time >= co.resumeAt;
-				case WaitForSecondsRealtime _: return Time.unscaledTime >= co.resumeAt;
 				case CustomYieldInstruction c: return !c.keepWaiting;
 				case AsyncOperation a: return a.isDone;
 				case Coroutine other: return other.done;
@@ -358,16 +343,11 @@ namespace UnityEngine
 			SceneManagement.SceneManager.ProcessLoads();
 		}
 
-		public static void RunFrames(int count)
-		{
-			for (int i = 0; i < count; i++)
-				Frame();
-		}
-
 		/// <summary>Runs frames for that many seconds of unscaled time.</summary>
 		public static void RunSeconds(float seconds)
 		{
-			RunFrames(Math.Max(1, (int)Math.Ceiling(seconds / Time.frameDuration)));
+			for (int i = Math.Max(1, (int)Math.Ceiling(seconds / Time.frameDuration)); i > 0; i--)
+				Frame();
 		}
 
 		static List<MonoBehaviour> Scripts()

@@ -205,11 +205,6 @@ namespace UnityEngine
 				CollectInChildren(child.gameObject, includeInactive, found);
 		}
 
-		public bool CompareTag(string value)
-		{
-			return tag == value;
-		}
-
 		public static GameObject Find(string name)
 		{
 			return Engine.LiveObjects().FirstOrDefault(g => g.activeInHierarchy && g.name == name);
@@ -236,7 +231,6 @@ namespace UnityEngine
 		public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
 		public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return owner.GetComponentsInChildren<T>(includeInactive); }
-		public bool CompareTag(string value) { return owner.CompareTag(value); }
 
 		/// <summary>Called on a component made by Instantiate, after its fields were copied, to copy what it owns.</summary>
 		protected internal virtual void OnCloned(Func<object, object> remap) { }
@@ -285,11 +279,6 @@ namespace UnityEngine
 			}
 			object[] args = m.GetParameters().Length == 0 ? new object[0] : new object[] { value };
 			return StartCoroutine((IEnumerator)m.Invoke(this, args));
-		}
-
-		public void StopCoroutine(Coroutine routine)
-		{
-			Engine.StopCoroutine(routine);
 		}
 
 		public void StopAllCoroutines()
@@ -411,11 +400,6 @@ namespace UnityEngine
 			SetSiblingIndex(int.MaxValue);
 		}
 
-		public void SetAsFirstSibling()
-		{
-			SetSiblingIndex(0);
-		}
-
 		public IEnumerator GetEnumerator()
 		{
 			return children.ToList().GetEnumerator();
@@ -425,21 +409,9 @@ namespace UnityEngine
 	public class RectTransform : Transform
 	{
 		public Vector2 sizeDelta { get; set; } = new Vector2(100, 100);
-
-		public Vector2 anchoredPosition
-		{
-			get { return localPosition; }
-			set { localPosition = new Vector3(value.x, value.y, localPosition.z); }
-		}
 	}
 
-	public class ScriptableObject : Object
-	{
-		public static T CreateInstance<T>() where T : ScriptableObject, new()
-		{
-			return new T();
-		}
-	}
+	public class ScriptableObject : Object { }
 
 	public class PropertyAttribute : Attribute { }
 
@@ -450,24 +422,9 @@ namespace UnityEngine
 		public RangeAttribute(float min, float max) { this.min = min; this.max = max; }
 	}
 
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class SerializeField : Attribute { }
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class HeaderAttribute : PropertyAttribute
-	{
-		public HeaderAttribute(string header) { }
-	}
-
 	[AttributeUsage(AttributeTargets.Class)]
 	public sealed class AddComponentMenu : Attribute
 	{
 		public AddComponentMenu(string menuName) { }
-	}
-
-	[AttributeUsage(AttributeTargets.Class)]
-	public sealed class RequireComponent : Attribute
-	{
-		public RequireComponent(Type type) { }
 	}
 }

@@ -63,7 +63,7 @@ namespace UnityEngine
 	/// <summary>A box of the given size around the offset, both in the object's local units (scale applies, rotation does not).</summary>
 	public class BoxCollider2D : Collider2D
 	{
-		public Vector2 size { get; set; } = Vector2.one;
+		public Vector2 size { get; set; } = new Vector2(1, 1);
 
 		internal override Rect WorldRect()
 		{

@@ -16,7 +16,6 @@ namespace UnityEngine.Events
 
 		internal void Add(Delegate call) { calls.Add(call); }
 		internal Delegate[] Calls() { return calls.ToArray(); }
-		public void RemoveAllListeners() { calls.Clear(); }
 
 		/// <summary>The copy a clone made by Instantiate gets: a listener on an object of the copied hierarchy calls that object's copy.</summary>
 		internal T CopyFor<T>(Func<object, object> remap) where T : UnityEventBase
