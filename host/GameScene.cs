@@ -48,7 +48,6 @@ namespace Host
 
 			// The stage, moved up and down with the clothes menu: items behind, the character, items before it.
 			Transform stage = Make("GO_GameObjects", canvas).transform;
-			stage.localPosition = new Vector3(0, 155);
 			Make("GO_EtcBack", stage);
 			GameObject character = Make("GO_Character", stage);
 			Dictionary<string, GameObject> live = Character(character.transform, "GO_");
@@ -64,9 +63,7 @@ namespace Host
 			foreach (string label in new[] { "FullScreen", "Share", "Init", "SaveLoad", "Settings", "Tutorial", "OtherGames", "Exit" })
 				Make<Text>("Txt_" + label, subMenu);
 			GameObject categories = Make("GO_MenuCategory", canvas, typeof(Image));
-			categories.transform.localPosition = new Vector3(0, -290);
 			GameObject clothes = Make("GO_MenuClothes", canvas, typeof(Image));
-			clothes.transform.localPosition = new Vector3(0, -495);
 			game.Img_Category = new Image[24];
 			game.GO_Category = new GameObject[24];
 			for (int i = 0; i < 24; i++)
@@ -77,7 +74,6 @@ namespace Host
 			}
 
 			GameObject trash = Make("GO_TrashArea", canvas, typeof(Image), typeof(BoxCollider2D), typeof(DOTweenAnimation), typeof(Trash));
-			trash.transform.localPosition = new Vector3(0, 100 - Screen.height / 2f);
 			((RectTransform)trash.transform).sizeDelta = new Vector2(Screen.width, 200);
 			trash.GetComponent<BoxCollider2D>().size = new Vector2(Screen.width, 200);
 			trash.GetComponent<BoxCollider2D>().isTrigger = true;
@@ -106,6 +102,10 @@ namespace Host
 			Make("VSSHARE", canvas, typeof(VSSHARE));
 			Prefabs();
 			Wire();
+			// Where the code puts what the clothes menu moves while that menu is open (OnClickToggleMenu's opening branch).
+			foreach ((string name, float y) in new[] { ("GO_GameObjects", 155f), ("GO_WindowColor", 247f), ("GO_ButtonColor", 15f), ("GO_ButtonLayer", 15f),
+				("GO_ButtonMirror", -85f), ("GO_ButtonToggle", -185f), ("GO_ButtonDelete", -185f), ("GO_TrashArea", -290f), ("GO_MenuCategory", -290f), ("GO_MenuClothes", -495f) })
+				SceneObjects().First(g => g.name == name).transform.localPosition = new Vector3(0, y);
 			// The settings' sliders and language list call the controller when the user moves or picks them.
 			setting.S_MusicVolume.onValueChanged.AddListener(v => setting.Slider_MusicVolume());
 			setting.S_SoundVolume.onValueChanged.AddListener(v => setting.Slider_SoundVolume());

@@ -333,13 +333,18 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 		IC_Controller.CBJPIMJLOJL(failureReason.ToString());
 	}
 
+	private void Update()
+	{
+		CheckCloseKey();
+	}
+
 	/// <summary>
 	/// Closes only while the shop popup is shown and neither the buy popup nor the info popup is
 	/// open. This keeps the key from closing the wrong layer.
 	/// </summary>
 	private void CheckCloseKey()
 	{
-		if ((bool)PBLFNFJAOIG.GetShowInAppPopup() && !PBLFNFJAOIG.GetShowInAppBuyPopup() && !PBLFNFJAOIG.GetShowInfoPopup() && Input.GetKeyDown((KeyCode)75))
+		if ((bool)PBLFNFJAOIG.GetShowInAppPopup() && !PBLFNFJAOIG.GetShowInAppBuyPopup() && !PBLFNFJAOIG.GetShowInfoPopup() && Input.GetKeyDown(KeyCode.Escape))
 		{
 			OnClickClose();
 		}

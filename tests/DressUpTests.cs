@@ -137,8 +137,9 @@ namespace Tests
 			Assert.False(Find("GO_TrashArea").activeSelf);
 			Assert.True(Find("GO_MenuCategory").activeSelf);
 
-			Game("OnClickMultiItems 1");
-			Run("drag Image_EtcFront1 360 100");                          // the trash lies along the bottom of the screen
+			// The trash lies under the category menu, also after the clothes menu is hidden and shown again.
+			Game("OnClickMultiItems 1", "OnClickToggleMenu");
+			Run("wait 1", "click GameController OnClickToggleMenu", "wait 1", "drag Image_EtcFront1 360 350");
 			Assert.Equal(new[] { "Image_EtcFront0" }, Children("GO_EtcFront"));
 			Assert.Equal(moved, Find("Image_EtcFront0").transform.localPosition);
 			Assert.Equal(Html("#DC3232C8"), Tint("GO_TrashArea"));      // turned red while the item was over it
@@ -371,11 +372,11 @@ namespace Tests
 			ToGame();
 			Game("OnClickCategory 7", "OnClickPal 0", "OnClickCategory 2", "OnClickDelete");
 			Assert.NotEqual("closed", Info());
-			Run("drag GO_Shirt 360 100");
+			Run("drag GO_Shirt 360 350");
 			Assert.Equal(new Vector3(0, -40, 4), Find("GO_Shirt").transform.localPosition);
 			Assert.False(Find("GO_TrashArea").activeSelf);
 
-			Run("click GO_WindowInfo OnClickClose", "wait 1", "drag GO_Shirt 360 100");
+			Run("click GO_WindowInfo OnClickClose", "wait 1", "drag GO_Shirt 360 350");
 			Assert.Equal("hidden", Sprite("GO_Shirt"));
 			Assert.NotNull(Find("GO_Shirt"));
 		}

@@ -249,6 +249,14 @@ namespace Tests
 				Assert.Equal(1f, Time.timeScale);
 			}
 
+			// The shop's buy question closes first, then the shop, and time runs again.
+			Run("click GameController OnClickInApp", "click GO_WindowInApp OnClickInApp 1", "wait 0.1", "key Escape", "wait 1");
+			Assert.False(Find("GO_WindowInAppBuy").activeSelf);
+			Assert.True(Find("GO_WindowInApp").activeSelf);
+			Run("key Escape", "wait 1");
+			Assert.False(Find("GO_WindowInApp").activeSelf);
+			Assert.Equal(1f, Time.timeScale);
+
 			// Escape on a confirmation is a cancel: the exit doesn't happen.
 			Run("click GameController OnClickMenu", "click GameController OnClickExit", "wait 0.1", "key Escape", "wait 1");
 			Assert.False(Find("GO_WindowInfo").activeSelf);

@@ -35,7 +35,7 @@ namespace Tests
 				"click GameController OnClickMirror", "click GameController OnClickCategory 1", "click GameController OnClickPal 1", "click GameController OnClickMirror",
 				"click GameController OnClickCategory 18", "click GameController OnClickMultiItems 1", "click GameController OnClickMultiItems 2",
 				"click GameController OnClickCategory 21", "click GameController OnClickMultiItems 2", "type Image_SpeechBubble0 Hello there",
-				"drag Image_EtcFront1 600 400");
+				"drag Image_EtcFront1 600 600");
 			Vector2 dragged = Find("Image_EtcFront1").transform.localPosition;
 
 			Run("click GameController OnClickSaveLoad", "wait 1");

@@ -303,6 +303,8 @@ namespace TalroDor.VSGIF
                 prefix = indices[i];
             }
             Put(prefix);
+            if (next == 1 << size && size < 12)
+                size++;
             Put(end);
             if (bitCount > 0)
                 block[length++] = (byte)bits;
