@@ -113,7 +113,6 @@ namespace Host
 			from.z = 0;
 			var data = new PointerEventData(EventSystem.current) { position = from, pressPosition = from };
 			Input.mousePosition = from;
-			Input.pointerHeld = true;
 			ExecuteEvents.ExecuteHierarchy(go, data, EventTriggerType.PointerDown);
 			Engine.Frame();
 			bool dragging = false;
@@ -135,7 +134,6 @@ namespace Host
 			ExecuteEvents.ExecuteHierarchy(go, data, EventTriggerType.PointerUp);
 			if (dragging)
 				ExecuteEvents.ExecuteHierarchy(go, data, EventTriggerType.EndDrag);
-			Input.pointerHeld = false;
 			Engine.Frame();
 		}
 

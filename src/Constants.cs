@@ -1,7 +1,7 @@
 // Constant classes the scripts compare with Singleton's ObscuredInt values (static classes of const int).
 // Languages as Singleton.fInit and SettingController save them: English 0, Japanese 1, Korean 2.
-// Markets as Singleton.GetMarket reports them: Google 0 (the one fInit sets), One Store 1, App Store 2 (GameController
-// OnClickOtherGames opens the App Store for 2, and the callers skip the Android plugin there; Singleton calls it SAMSUNG_MARKET).
+// Markets as Singleton.GetMarket reports them: One Store 1, App Store 2 (GameController OnClickOtherGames opens the
+// App Store for 2, and the callers skip the Android plugin there; Singleton calls it SAMSUNG_MARKET).
 
 public static class Language
 {
@@ -27,7 +27,6 @@ public static class AndroidMarket
 
 public static class Market
 {
-	public const int Google = 0;
 	// The highest market the shop is set up for (InAppController.9 Awake stops above 2).
 	public const int Editor = 2;
 }

@@ -231,7 +231,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     private static void _testProcessPurchase(bool isSuccess) { }
 
     /// <summary>
-    /// This credits the product through CheckProduct only after its receipt validates.
+    /// This credits the product through SetInApp only after its receipt validates.
     /// </summary>
     public PurchaseProcessingResult ValidatePurchase(PurchaseEventArgs e)
     {

@@ -407,7 +407,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	}
 
 	/// <summary>
-	/// RefreshPrices reads NJKPGDKOAFJ.products, so it can only run after NJKPGDKOAFJ has been
+	/// RefreshPriceLabels reads NJKPGDKOAFJ.products, so it can only run after NJKPGDKOAFJ has been
 	/// assigned.
 	/// </summary>
 	public void RefreshPriceLabels(){

@@ -168,7 +168,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 
 	public void Call_FreeToTenAndPlus()
 	{
-		// Same registration flow as Call_FreeToTen, guarded by IsInitializedThree. Here categories
+		// Same registration flow as Call_FreeToTen, guarded by IsInitialized. Here categories
 		// B and D are registered as consumable and category E as non-consumable.
 		if (IsInitialized())
 		{
@@ -201,7 +201,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 
     public void Call_Inapp()
     {
-		// Same registration flow, guarded by IsInitializedTwo. Categories B, D and E are
+		// Same registration flow, guarded by IsInitialized. Categories B, D and E are
 		// registered as consumable.
 		if (IsInitialized())
 		{
@@ -265,7 +265,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 		catch (IAPSecurityException) {
 			validPurchase = false;
 		}
-		// GetBuyPoint runs for the purchased product id only when validPurchase is true.
+		// SetInApp runs for the purchased product id only when validPurchase is true.
 		if (validPurchase) {
 			SetInApp(args.purchasedProduct.definition.id);
 		}

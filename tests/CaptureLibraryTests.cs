@@ -1,4 +1,4 @@
-// J26 the GIF recorder's API as its sample uses it, J27 the screenshot-share API with its buttons and samples: the scripts
+// The GIF recorder's API as its sample uses it, the screenshot-share API with its buttons and samples: the scripts
 // are built on objects as their sample scenes would hold them, and pressed as their buttons would press them.
 using System.IO;
 using System.Linq;

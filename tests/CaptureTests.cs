@@ -1,4 +1,4 @@
-// J20 photo, J21 GIF movie (and its failing save), J22 share: the game's capture jobs from the start, through the host's commands.
+// Photo, GIF movie (and its failing save), share: the game's capture jobs from the start, through the host's commands.
 using System;
 using System.Diagnostics;
 using System.IO;

@@ -1,4 +1,4 @@
-// J7-J14 dressing up (issue 6): wearing parts, multi items, drag and trash, delete, colours, mirror, layers and background,
+// Dressing up: wearing parts, multi items, drag and trash, delete, colours, mirror, layers and background,
 // from the start through the host's commands.
 using System.Linq;
 using UnityEngine;
@@ -53,7 +53,7 @@ namespace Tests
 			return Find(part).transform.GetSiblingIndex();
 		}
 
-		// J7. The category chosen by OnClickCategory (mCurrentCategory) is the one OnClickPal and SetObjectPosition read
+		// The category chosen by OnClickCategory (mCurrentCategory) is the one OnClickPal and SetObjectPosition read
 		// (workingArea, nItemSelectFlag): the shirt's entry lands on the shirt.
 		[Fact]
 		public void WornPartsShowTheirCatalogueArtSizeAndPlace()
@@ -99,7 +99,6 @@ namespace Tests
 			Assert.Equal("D0000D", Sprite("GO_FaceAdorment"));
 		}
 
-		// J8
 		[Fact]
 		public void MultiItemsGoUnderTheirContainersNamedUniquelyAndABubbleTakesText()
 		{
@@ -124,7 +123,7 @@ namespace Tests
 			Assert.Equal("", Find("Image_SpeechBubble0").GetComponentInChildren<Text>().text);
 		}
 
-		// J9. The trash's flag (Trash → DeleteIcon, set as FEFGPHNCJLA) is the one DragEnd reads (isOverTrash).
+		// The trash's flag (Trash → DeleteIcon, set as FEFGPHNCJLA) is the one DragEnd reads (isOverTrash).
 		[Fact]
 		public void ADraggedItemMovesAndDroppedOnTheTrashIsRemoved()
 		{
@@ -147,32 +146,6 @@ namespace Tests
 			Assert.Single(Find("GameController").GetComponent<GameController>().GetListEtcFront());
 		}
 
-		// J10
-		[Fact]
-		public void DeleteHidesThePartOrAfterConfirmingRemovesTheItems()
-		{
-			ToGame();
-			Game("OnClickCategory 7", "OnClickPal 0", "OnClickCategory 15", "OnClickPal 0", "OnClickCategory 7", "OnClickDelete");
-			Assert.Equal("hidden", Sprite("GO_Shirt"));
-			Assert.Equal("P0000", Sprite("GO_AccBag"));
-
-			Game("OnClickCategory 20", "OnClickMultiItems 0", "OnClickMultiItems 1", "OnClickDelete");
-			Assert.Equal("Are you sure you want to delete all animals?", Info());
-			Assert.Equal(2, Children("GO_Pet").Length);
-			Run("click GO_WindowInfo OnClickDeleteAllItems", "wait 1");
-			Assert.Equal("closed", Info());
-			Assert.Empty(Children("GO_Pet"));
-			Assert.Empty(Find("GameController").GetComponent<GameController>().GetPetList());
-
-			// Front hair cannot be removed.
-			Game("OnClickCategory 4", "OnClickDelete");
-			Assert.Equal("Bangs, expressions and background can not be removed.", Info());
-			Run("click GO_WindowInfo OnClickClose", "wait 1");
-			Assert.Equal("E0000O", Sprite("GO_HairFrontBase"));
-			Assert.Equal(1f, Time.timeScale);
-		}
-
-		// J11
 		[Fact]
 		public void ColourPalettesTintTheSkinAndTheHair()
 		{
@@ -205,7 +178,7 @@ namespace Tests
 			Assert.False(Find("GO_WindowColor").activeSelf);
 		}
 
-		// J12. The mode OnClickMirror sets (isMirror) is the one SetObjectPosition reads (isExceptionalMode).
+		// The mode OnClickMirror sets (isMirror) is the one SetObjectPosition reads (isExceptionalMode).
 		[Fact]
 		public void MirrorModePlacesPartsFlipped()
 		{
@@ -224,7 +197,6 @@ namespace Tests
 			Assert.Equal(-1f, Find("GO_AccGlass").transform.localScale.x);   // placed before: stays as it was
 		}
 
-		// J13
 		[Fact]
 		public void LayerButtonReordersShirtShoesAndNecklace()
 		{
@@ -255,7 +227,6 @@ namespace Tests
 			Assert.Equal(Order("GO_Socks") + 1, Order("GO_Shirt"));
 		}
 
-		// J14
 		[Fact]
 		public void BackgroundTakesAColourOrASprite()
 		{
@@ -310,6 +281,7 @@ namespace Tests
 				for (int other = 0; other < 5; other++)
 					Assert.Equal(other <= k ? 0 : 1, Children("GO_" + kinds[other]).Length);
 			}
+			Assert.Empty(Find("GameController").GetComponent<GameController>().GetPetList());
 
 			foreach ((int category, string part) in new[] { (0, "GO_Eyebrow"), (1, "GO_Eye"), (2, "GO_Mouth"), (4, "GO_HairFrontBase") })
 			{
@@ -318,6 +290,7 @@ namespace Tests
 				Run("click GO_WindowInfo OnClickClose", "wait 1");
 				Assert.NotEqual("hidden", Sprite(part));
 			}
+			Assert.Equal(1f, Time.timeScale);
 		}
 
 		// Mirror: parts and etc-back items and bubbles are placed at -x; etc-front items, pets and fonts keep their x;

@@ -1,4 +1,4 @@
-// J4 game start: 04.Game from the start, through the host's commands.
+// Game start: 04.Game from the start, through the host's commands.
 using System.Linq;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// J5 tutorial, J6 settings, J15 clothes menu toggle, J16 full screen, J17 initialise, J18 exit, J24 other games, J25 Escape:
+// Tutorial, settings, clothes menu toggle, full screen, initialise, exit, other games, Escape:
 // the game scene's menus and popups, driven from the start through the host's commands.
 using System.Text.RegularExpressions;
 using UnityEngine;

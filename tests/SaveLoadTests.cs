@@ -1,4 +1,4 @@
-// J19 save/load: the save/load window from the start, through the host's commands.
+// Save/load: the save/load window from the start, through the host's commands.
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using UnityEngine.UI;

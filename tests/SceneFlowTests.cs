@@ -1,4 +1,4 @@
-// J1 start + intro, J2 main menu, J3 loading, J28 CubeSpawner: the scene flow from the start.
+// Start + intro, main menu, loading, CubeSpawner: the scene flow from the start.
 using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;

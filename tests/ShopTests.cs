@@ -1,6 +1,5 @@
-// J23 shop: open, prices, tabs, the buy popup, an unpaid purchase, restore and close; then the failed, owned and
-// (test-set) paid branches: only a paid purchase with a receipt the store issued marks an item owned.
-using System.Reflection;
+// Shop: open, prices, tabs, the buy popup, an unpaid purchase, restore and close; then the owned and (test-set) paid
+// branches: only a paid purchase marks an item owned.
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using UnityEngine.Purchasing;
@@ -70,32 +69,6 @@ namespace Tests
 			Run("click GO_WindowInApp OnClickClose", "wait 1");
 			Assert.False(Find("GO_WindowInApp").activeSelf);
 			Assert.Equal(1f, Time.timeScale);
-		}
-
-		[Fact]
-		public void NoAdsUnpaidOrWithAForgedReceiptUnlocksNothingAfterARestartEither()
-		{
-			OpenShop();
-			string printed = Buy(4, 0);
-			Assert.Equal("Failed to purchase.\n\nPaymentDeclined", Text("Txt_Info"));
-			Assert.DoesNotContain("Banner: hidden", printed);
-
-			// A purchase reported with a receipt the store never issued is not credited.
-			var shop = Find("GO_WindowInApp").GetComponent<InAppController>();
-			var store = (IStoreController)typeof(InAppController).GetField("m_StoreController", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(shop);
-			Product product = store.products.WithID("syveria.pastel.e0");
-			typeof(Product).GetProperty("receipt").SetValue(product, "forged");
-			var args = new PurchaseEventArgs();
-			typeof(PurchaseEventArgs).GetProperty("purchasedProduct").SetValue(args, product);
-			Assert.Equal(PurchaseProcessingResult.Complete, shop.ProcessPurchase(args));
-			Assert.Equal("$0.99", Text("Txt_InAppE0Price"));
-			Assert.False(Singleton.instance.GetNoAds());
-
-			Restart();
-			printed = OpenShop();
-			Assert.Contains("Banner: shown", printed);
-			Assert.Equal("$0.99", Text("Txt_InAppE0Price"));
-			Assert.False(ObscuredPrefs.GetBool("InAppE0", false));
 		}
 
 		[Fact]

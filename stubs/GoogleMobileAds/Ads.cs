@@ -28,19 +28,15 @@ namespace GoogleMobileAds.Api
 	{
 		public BannerView(string adUnitId, AdSize adSize, AdPosition position) { }
 
-		public bool IsShown { get; private set; }
-
 		public void LoadAd(AdRequest request) { }
 
 		public void Show()
 		{
-			IsShown = true;
 			Console.WriteLine("Banner: shown");
 		}
 
 		public void Hide()
 		{
-			IsShown = false;
 			Console.WriteLine("Banner: hidden");
 		}
 	}

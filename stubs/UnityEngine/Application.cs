@@ -19,7 +19,6 @@ namespace UnityEngine
 		public static float deltaTime { get; private set; }
 		public static float unscaledDeltaTime { get; private set; }
 		public static float time { get; private set; }
-		public static float unscaledTime { get; private set; }
 		public static int frameCount { get; private set; }
 
 		internal static void Advance()
@@ -28,18 +27,17 @@ namespace UnityEngine
 			unscaledDeltaTime = frameDuration;
 			deltaTime = frameDuration * timeScale;
 			time += deltaTime;
-			unscaledTime += frameDuration;
 		}
 
 		internal static void ResetClock()
 		{
 			timeScale = 1f;
-			deltaTime = unscaledDeltaTime = time = unscaledTime = 0f;
+			deltaTime = unscaledDeltaTime = time = 0f;
 			frameCount = 0;
 		}
 	}
 
-	public enum KeyCode { None = 0, Backspace = 8, Return = 13, Escape = 27, Space = 32, LeftBracket = 91, A = 97, D = 100, R = 114 }
+	public enum KeyCode { Escape = 27, LeftBracket = 91, D = 100, R = 114 }
 
 	public static class Input
 	{
@@ -49,9 +47,6 @@ namespace UnityEngine
 		/// <summary>The pointer, in screen pixels; the host moves it.</summary>
 		public static Vector3 mousePosition { get; set; }
 		public static bool multiTouchEnabled { get; set; } = true;
-
-		/// <summary>Host: whether the pointer (the mouse's button or one finger) is held down.</summary>
-		public static bool pointerHeld { get; set; }
 
 		/// <summary>Host: the key goes down in the next frame.</summary>
 		public static void PressKey(KeyCode key)
@@ -75,15 +70,14 @@ namespace UnityEngine
 		{
 			pending.Clear();
 			down.Clear();
-			pointerHeld = false;
 		}
 	}
 
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16 }
+	public enum RuntimePlatform { OSXPlayer = 1, IPhonePlayer = 8, Android = 11, LinuxEditor = 16 }
 
-	public enum SystemLanguage { Chinese = 6, English = 10, French = 14, German = 15, Japanese = 22, Korean = 23, Russian = 30, Spanish = 34, Unknown = 42 }
+	public enum SystemLanguage { English = 10, Japanese = 22, Korean = 23 }
 
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork = 2 }
 
 	public static class Application
 	{

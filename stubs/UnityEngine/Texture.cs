@@ -8,9 +8,9 @@ using StbImageWriteSharp;
 
 namespace UnityEngine
 {
-	public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
-	public enum FilterMode { Point, Bilinear, Trilinear }
-	public enum TextureWrapMode { Repeat, Clamp }
+	public enum TextureFormat { RGB24 = 3, RGBA32 = 4 }
+	public enum FilterMode { Point, Bilinear }
+	public enum TextureWrapMode { Repeat }
 
 	public class Texture : Object
 	{

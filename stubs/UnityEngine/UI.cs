@@ -137,16 +137,12 @@ namespace UnityEngine.UI
 		}
 	}
 
-	/// <summary>Shows its text in textComponent (a child Text); the host types into it and ends the edit (onEndEdit).</summary>
+	/// <summary>Shows its text in textComponent (a child Text); the host types into it.</summary>
 	public class InputField : Selectable
 	{
-		public class SubmitEvent : UnityEvent<string> { }
-
 		string current = "";
 
 		public Text textComponent { get; set; }
-		public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
-		public bool isFocused { get; internal set; }
 
 		public string text
 		{
@@ -159,16 +155,9 @@ namespace UnityEngine.UI
 			}
 		}
 
-		/// <summary>Takes the focus, so that typing goes here.</summary>
+		/// <summary>Takes the focus, so that typing goes here: the host types into the field it names.</summary>
 		public void ActivateInputField()
 		{
-			if (isActiveAndEnabled && interactable)
-				isFocused = true;
-		}
-
-		protected internal override void OnCloned(Func<object, object> remap)
-		{
-			onEndEdit = onEndEdit.CopyFor<SubmitEvent>(remap);
 		}
 	}
 

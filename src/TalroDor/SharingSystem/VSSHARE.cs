@@ -48,8 +48,6 @@ namespace TalroDor.SharingSystem
 
         public static void DOTakeScreenShot()
         {
-            if (self == null)
-                new GameObject("VSSHARE").AddComponent<VSSHARE>();
             self.StartCoroutine(self.CaptureScreen());
         }
 
