@@ -21,7 +21,10 @@ namespace Host
 			switch (words[0])
 			{
 				case "click":
-					Click(Find(words[1], output), words[2], words.Length > 3 ? string.Join(" ", words.Skip(3)) : null, output);
+					if (words.Length == 2)
+						Press(Find(words[1], output), output);
+					else
+						Click(Find(words[1], output), words[2], words.Length > 3 ? string.Join(" ", words.Skip(3)) : null, output);
 					Engine.Frame();
 					break;
 				case "key":
@@ -85,9 +88,20 @@ namespace Host
 					.FirstOrDefault(x => x.Name == method && x.GetParameters().Length == argCount);
 				if (m == null)
 					continue;
+				object[] args = null;
 				try
 				{
-					m.Invoke(mb, argCount == 0 ? null : new[] { Convert(arg, m.GetParameters()[0].ParameterType) });
+					if (argCount == 1)
+						args = new[] { Convert(arg, m.GetParameters()[0].ParameterType) };
+				}
+				catch (Exception e) when (e is FormatException || e is ArgumentException || e is InvalidCastException || e is OverflowException)
+				{
+					output.WriteLine("not a " + m.GetParameters()[0].ParameterType.Name + ": " + arg);
+					return;
+				}
+				try
+				{
+					m.Invoke(mb, args);
 				}
 				catch (TargetInvocationException e)
 				{
@@ -96,6 +110,27 @@ namespace Host
 				return;
 			}
 			output.WriteLine("no method " + method + " on " + go.name);
+		}
+
+		/// <summary>A tap on the object's Button: its onClick runs, if the button is interactable.</summary>
+		static void Press(GameObject go, TextWriter output)
+		{
+			Button button = go?.GetComponent<Button>();
+			if (go != null && button == null)
+				output.WriteLine("no button on " + go.name);
+			else if (button != null && !button.interactable)
+				output.WriteLine("not interactable: " + go.name);
+			else if (button != null)
+			{
+				try
+				{
+					button.onClick.Invoke();
+				}
+				catch (Exception e)
+				{
+					Debug.LogException(e);
+				}
+			}
 		}
 
 		/// <summary>
@@ -150,6 +185,8 @@ namespace Host
 		{
 			if (type == typeof(string))
 				return arg;
+			if (type.IsEnum)
+				return Enum.Parse(type, arg);
 			MethodInfo implicitFromInt = type.GetMethod("op_Implicit", new[] { typeof(int) });
 			if (implicitFromInt != null)
 				return implicitFromInt.Invoke(null, new object[] { int.Parse(arg, CultureInfo.InvariantCulture) });

@@ -11,7 +11,7 @@ namespace Host
 	{
 		public static void Main(string[] args)
 		{
-			Boot();
+			Boot(args.Length > 0 ? args[0] : "01.Intro");
 			string line;
 			while ((line = Console.ReadLine()) != null && Commands.Execute(line, Console.Out))
 			{
@@ -19,8 +19,8 @@ namespace Host
 			Commands.Quit();
 		}
 
-		/// <summary>Starts the program as a new process would: a fresh engine, the scenes registered, 01.Intro loaded.</summary>
-		public static void Boot()
+		/// <summary>Starts the program as a new process would: a fresh engine, the scenes registered, 01.Intro (or the named scene) loaded.</summary>
+		public static void Boot(string scene = "01.Intro")
 		{
 			// A run before this one in the same process ends as Unity ends a program (OnDisable, OnDestroy): what its
 			// objects hooked on the scripts' static events is let go.
@@ -30,7 +30,7 @@ namespace Host
 			PlayerPrefs.Reload();
 			Singleton.instance = null;
 			Scenes.Register();
-			SceneManager.Switch("01.Intro");
+			SceneManager.Switch(scene);
 			Engine.Frame();
 		}
 	}

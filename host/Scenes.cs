@@ -15,6 +15,7 @@ namespace Host
 			SceneManager.RegisterScene("02.Main", Main);
 			SceneManager.RegisterScene("03.Loading", Loading);
 			SceneManager.RegisterScene("04.Game", Game);
+			SceneManager.RegisterScene("Samples", Samples);
 		}
 
 		/// <summary>Makes an object under a parent (null: a scene root).</summary>

@@ -1,5 +1,6 @@
 // Start + intro, main menu, loading, CubeSpawner: the scene flow from the start.
 using System.Linq;
+using Host;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using UnityEngine.UI;
@@ -99,13 +100,7 @@ namespace Tests
 		[Fact]
 		public void CubeSpawnerSpawnsACloneEveryInterval()
 		{
-			Engine.Build(() =>
-			{
-				var cube = new GameObject("Cube");
-				var spawner = new GameObject("Spawner").AddComponent<CubeSpawner>();
-				spawner.CubePrefab = cube.transform;
-				spawner.Interval = 0.5f;
-			});
+			Program.Boot("Samples");
 			Run("wait 1.1");
 			Assert.Equal(2, Engine.LiveObjects().Count(g => g.name == "Cube(Clone)"));
 		}

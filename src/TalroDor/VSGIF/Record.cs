@@ -8,7 +8,7 @@ namespace TalroDor.VSGIF
     /// The GIF recorder's static face over the scene's GIFElement. DOReset empties the buffer, DORec starts
     /// recording (or pauses a running one), DOSave writes the buffer to a GIF file on a worker thread and throws
     /// when there is nothing to save. OnSavedGIFEvent tells Saving when the encoding starts and Done, on the main
-    /// thread, once the file is written.
+    /// thread, once the file is written. DOShare shares the saved GIF on a network and raises OnShareGIFEvent.
     /// </summary>
     public static class Record
     {
@@ -66,6 +66,13 @@ namespace TalroDor.VSGIF
             if (OnSavedGIFEvent != null)
                 OnSavedGIFEvent(RecorderState.Saving);
             Element.StartCoroutine(WaitForFile(Element));
+        }
+
+        public static void DOShare(JALHMEKHCPM network)
+        {
+            Element.ShareGIF(network);
+            if (OnShareGIFEvent != null)
+                OnShareGIFEvent();
         }
 
         static IEnumerator WaitForFile(GIFElement recorder)
