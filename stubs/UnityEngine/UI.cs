@@ -88,8 +88,6 @@ namespace UnityEngine.UI
 
 		float current;
 
-		public float minValue { get; set; }
-		public float maxValue { get; set; } = 1f;
 		public SliderEvent onValueChanged { get; set; } = new SliderEvent();
 
 		public float value
@@ -97,7 +95,7 @@ namespace UnityEngine.UI
 			get { return current; }
 			set
 			{
-				float v = Mathf.Clamp(value, minValue, maxValue);
+				float v = Mathf.Clamp01(value);
 				if (v == current)
 					return;
 				current = v;
