@@ -115,12 +115,14 @@ namespace Host
 		/// <summary>A tap on the object's Button: its onClick runs, if the button is interactable.</summary>
 		static void Press(GameObject go, TextWriter output)
 		{
-			Button button = go?.GetComponent<Button>();
-			if (go != null && button == null)
+			if (go == null)
+				return;
+			Button button = go.GetComponent<Button>();
+			if (button == null)
 				output.WriteLine("no button on " + go.name);
-			else if (button != null && !button.interactable)
+			else if (!button.interactable)
 				output.WriteLine("not interactable: " + go.name);
-			else if (button != null)
+			else
 			{
 				try
 				{

@@ -61,13 +61,9 @@ namespace Tests
 			return false;
 		}
 
-		[Fact]
-		public void FramesComeBackWithTheirCountSizeDelayLoopAndColours()
+		/// <summary>Writes the frames as the movie's save worker does: looping, a frame every 100 ms.</summary>
+		static void Write(string path, List<AnimatedGifFrame> frames)
 		{
-			string path = Path.Combine(DataFolder, "movie.gif");
-			var frames = new List<AnimatedGifFrame>();
-			for (int i = 0; i < 7; i++)
-				frames.Add(Frame(64, 48, i));
 			var encoder = new GIFEncoder(0, 1);
 			encoder.SetDelay(100);
 			encoder.PIGNFIADGHP(path);
@@ -75,6 +71,16 @@ namespace Tests
 			foreach (AnimatedGifFrame frame in frames)
 				encoder.KNJBDCOACBM(frame);
 			encoder.LBBBDNFKOPJ();
+		}
+
+		[Fact]
+		public void FramesComeBackWithTheirCountSizeDelayLoopAndColours()
+		{
+			string path = Path.Combine(DataFolder, "movie.gif");
+			var frames = new List<AnimatedGifFrame>();
+			for (int i = 0; i < 7; i++)
+				frames.Add(Frame(64, 48, i));
+			Write(path, frames);
 
 			using (Image<Rgba32> gif = Image.Load<Rgba32>(path))
 			{
@@ -98,11 +104,7 @@ namespace Tests
 			for (int i = 0; i < pixels.Length; i++)
 				pixels[i] = new Color32(10, 20, 30, 255);
 			var frames = new List<AnimatedGifFrame> { new AnimatedGifFrame { EJOKJPCLBJD = 8, ODIKKHOLDDK = 8, JBJGEPIDMNM = pixels } };
-			var encoder = new GIFEncoder(0, 1);
-			encoder.PIGNFIADGHP(path);
-			encoder.GHGPKLBFPBO(ref frames);
-			encoder.KNJBDCOACBM(frames[0]);
-			encoder.LBBBDNFKOPJ();
+			Write(path, frames);
 			Assert.True(EndsWithTheEndCode(File.ReadAllBytes(path)));
 		}
 	}
