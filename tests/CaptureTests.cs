@@ -69,6 +69,7 @@ namespace Tests
 			Assert.False(Find("GO_ButtonPicture").activeSelf);
 			Run("wait 1.5");
 			Assert.True(Find("GO_ButtonPicture").activeSelf);
+			Assert.True(DressUpTests.Sound(2).isPlaying);                  // the camera sound
 			Assert.Equal("The captured image is saved in the following folder.\n\nPastelGirl/Pictures/", Text("Txt_Info"));
 			Run("click GO_WindowInfo OnClickClose", "wait 0.5");
 

@@ -42,6 +42,12 @@ namespace Tests
 			return Find("GO_WindowInfo").activeSelf ? Find("Txt_Info").GetComponent<Text>().text : "closed";
 		}
 
+		/// <summary>SoundsController's sources in its order: click, bar, camera, delete, warning.</summary>
+		internal static AudioSource Sound(int index)
+		{
+			return Find("SC_Sounds").GetComponents<AudioSource>()[index];
+		}
+
 		static string[] Children(string container)
 		{
 			Transform t = Find(container).transform;
@@ -142,6 +148,7 @@ namespace Tests
 			Assert.Equal(new[] { "Image_EtcFront0" }, Children("GO_EtcFront"));
 			Assert.Equal(moved, Find("Image_EtcFront0").transform.localPosition);
 			Assert.Equal(Html("#DC3232C8"), Tint("GO_TrashArea"));      // turned red while the item was over it
+			Assert.True(Sound(3).isPlaying);                               // the delete sound
 			Assert.False(Find("GO_TrashArea").activeSelf);
 			Assert.Single(Find("GameController").GetComponent<GameController>().GetListEtcFront());
 		}
@@ -287,6 +294,7 @@ namespace Tests
 			{
 				Game("OnClickCategory " + category, "OnClickDelete");
 				Assert.Equal("Bangs, expressions and background can not be removed.", Info());
+				Assert.True(Sound(4).isPlaying);                           // the warning sound
 				Run("click GO_WindowInfo OnClickClose", "wait 1");
 				Assert.NotEqual("hidden", Sprite(part));
 			}
