@@ -20,9 +20,9 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot07);
-        // Each press appends another OpenScreenshot24 to HEHGADDGLMC, and a delegate list keeps
-        // duplicates. After three presses a single raise runs it three times, so
-        // DOOpenScreenshotButton is called three times.
+        // Removing before adding keeps one OpenScreenshot24 on HEHGADDGLMC however often this is pressed, as in
+        // OnClicked and the other variants.
+        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot24;
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot24;
     }
 
@@ -35,6 +35,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         // Removes one copy of OpenScreenshot01, which only Variant20 adds in this class. If no
         // copy is registered, subtracting it from a delegate or field-like event changes nothing.
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot01;
+        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot06;
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot06;
     }
 
@@ -69,6 +70,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot10);
+        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot09;
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot09;
     }
 
@@ -134,6 +136,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         // Removes the OpenScreenshot03 entry from HEHGADDGLMC. Variant23 and Variant26 pass
         // OpenScreenshot03 only to JFIDPKPFBGN, so this line does not affect that call.
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot03;
+        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot22;
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot22;
     }
 
@@ -146,6 +149,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         // Pairs with Variant11 and Variant15, which add OpenScreenshot22. Example: Variant11 once,
         // then Variant12 once, leaves OpenScreenshot25 on HEHGADDGLMC and no OpenScreenshot22.
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot22;
+        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot25;
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot25;
     }
 
@@ -156,6 +160,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot30);
+        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot29;
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot29;
     }
 
@@ -166,6 +171,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot07;
+        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot25;
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot25;
     }
 
@@ -175,9 +181,9 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "Data/Data";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        // Takes back one OpenScreenshot29 added by Variant13 or Variant36. If both ran, one copy
-        // is still registered after this line.
+        // Takes back the OpenScreenshot29 added by Variant13 or Variant36 (each keeps at most one copy).
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot29;
+        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot22;
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot22;
     }
 
@@ -188,6 +194,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot02;
+        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot26;
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot26;
     }
 
@@ -201,6 +208,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         // subtraction therefore only finds a copy if OpenScreenshot05 reached HEHGADDGLMC some
         // other way.
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot05;
+        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot18;
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot18;
     }
 
@@ -221,6 +229,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot11;
+        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot20;
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot20;
     }
 
@@ -232,6 +241,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot05;
         // The OpenScreenshot01 added here is the only one in this class that Variant02 can remove.
+        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot01;
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot01;
     }
 
@@ -242,6 +252,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OnScreenshotTaken);
+        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot26;
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot26;
     }
 
@@ -282,6 +293,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot10);
+        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot18;
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot18;
     }
 
@@ -302,6 +314,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot24);
+        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot31;
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot31;
     }
 
@@ -312,6 +325,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot05);
+        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot10;
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot10;
     }
 
@@ -342,6 +356,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot20);
+        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot24;
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot24;
     }
 
@@ -362,6 +377,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot04);
+        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot25;
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot25;
     }
 
@@ -392,6 +408,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot16);
+        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot29;
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot29;
     }
 
@@ -452,6 +469,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot06);
+        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot30;
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot30;
     }
 
@@ -474,6 +492,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         // Same removal as Variant15, followed by a different addition. Running Variant13 and then
         // Variant44 swaps OpenScreenshot29 for OpenScreenshot08.
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot29;
+        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot08;
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot08;
     }
 
@@ -484,6 +503,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot04);
+        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot24;
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot24;
     }
 
@@ -513,6 +533,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         // This handler is an instance method, so the delegate stored in the static HEHGADDGLMC
         // holds this component. It stays registered until a matching -= runs; destroying the
         // component does not remove it.
+        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OnScreenshotTaken;
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OnScreenshotTaken;
     }
 
@@ -523,6 +544,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot17);
+        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot31;
         TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot31;
     }
 

@@ -90,6 +90,21 @@ namespace Tests
 			Run("click TakeAndShow OnClicked", "wait 0.1");
 			Assert.Equal(ButtonShareState.isShareWindow, VSSHARE.GetButtonShareState());
 			Assert.Equal("Animation - button share is share window", Text("TextEventAnimation"));
+
+			// A sample pressed again keeps one subscription: each screenshot is shared, or opened, as often as after the first press.
+			int Shares(string shared) => shared.Split("Share (Native): Save / Load").Length - 1;
+			int first = Shares(Run("click TakeAndSend DOShowCUSTOMERShareImage", "wait 0.1"));
+			Assert.True(first > 0);
+			Assert.Equal(first, Shares(Run("click TakeAndSend DOShowCUSTOMERShareImage", "wait 0.1")));
+
+			int opened = 0;
+			VSSHARE.OnButtonShareIsShareWindowHandler count = () => opened++;
+			VSSHARE.GJJIEIECCAL += count;
+			Run("click TakeAndShow TakeScreenshotVariant01", "wait 0.1");
+			first = opened;
+			Run("click TakeAndShow TakeScreenshotVariant01", "wait 0.1");
+			VSSHARE.GJJIEIECCAL -= count;
+			Assert.Equal(first, opened - first);
 		}
 	}
 }

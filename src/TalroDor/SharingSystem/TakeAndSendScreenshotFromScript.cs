@@ -73,6 +73,7 @@ namespace TalroDor.SharingSystem
             
             VSSHARE.RegisterScreenshotCallback(SendScreenshotNative);
             
+            VSSHARE.OnScreenshotTaken -= ShareScreenshotNative;
             VSSHARE.OnScreenshotTaken += ShareScreenshotNative;
 
         }
@@ -87,6 +88,7 @@ namespace TalroDor.SharingSystem
             
             VSSHARE.RegisterScreenshotCallback(SendQuitScreenshot);
 
+            VSSHARE.OnScreenshotTaken -= SendScreenshotAfterQuit;
             VSSHARE.OnScreenshotTaken += SendScreenshotAfterQuit;
 
         }
@@ -124,6 +126,7 @@ namespace TalroDor.SharingSystem
             
             VSSHARE.RegisterScreenshotCallback(ShareCapturedImageNative);
             
+            VSSHARE.OnScreenshotTaken -= ShareFolderScreenshot;
             VSSHARE.OnScreenshotTaken += ShareFolderScreenshot;
 
         }
@@ -143,6 +146,7 @@ namespace TalroDor.SharingSystem
 
             VSSHARE.RegisterScreenshotCallback(ShareCapturedImageToFacebook);
             
+            VSSHARE.OnScreenshotTaken -= SendScreenshotNative;
             VSSHARE.OnScreenshotTaken += SendScreenshotNative;
 
         }
@@ -190,11 +194,9 @@ namespace TalroDor.SharingSystem
 
             VSSHARE.DOTakeScreenShot();
 
-            // This detaches ShareCustomerCapturedImage, not the handler added below.
-            VSSHARE.OnScreenshotTaken -= ShareCustomerCapturedImage;
+            // Removing first keeps at most one SendScreenshotNative subscription however often this is called.
+            VSSHARE.OnScreenshotTaken -= SendScreenshotNative;
             
-            // Each += adds another entry to the event, so every call of this method adds one more
-            // SendScreenshotNative subscription.
             VSSHARE.OnScreenshotTaken += SendScreenshotNative;
 
         }
@@ -209,6 +211,7 @@ namespace TalroDor.SharingSystem
 
             VSSHARE.RegisterScreenshotCallback(PostScreenshotToFacebook);
             
+            VSSHARE.OnScreenshotTaken -= PostKoreanScreenshotToFacebook;
             VSSHARE.OnScreenshotTaken += PostKoreanScreenshotToFacebook;
 
         }
@@ -224,6 +227,7 @@ namespace TalroDor.SharingSystem
             
             VSSHARE.RegisterScreenshotCallback(SendAdScreenshot);
             
+            VSSHARE.OnScreenshotTaken -= ShareCapturedImageToFacebook;
             VSSHARE.OnScreenshotTaken += ShareCapturedImageToFacebook;
 
         }
@@ -255,9 +259,7 @@ namespace TalroDor.SharingSystem
 
             VSSHARE.DOTakeScreenShot();
 
-            // This detaches ShareCapturedImageNative, not SendTwitterScreenshot, which the next
-            // line adds again on each call.
-            VSSHARE.OnScreenshotTaken -= ShareCapturedImageNative;
+            VSSHARE.OnScreenshotTaken -= SendTwitterScreenshot;
 
             VSSHARE.OnScreenshotTaken += SendTwitterScreenshot;
 
@@ -276,6 +278,7 @@ namespace TalroDor.SharingSystem
 
             VSSHARE.RegisterScreenshotCallback(PostScreenshotToFacebook);
             
+            VSSHARE.OnScreenshotTaken -= ShareScreenshotNative;
             VSSHARE.OnScreenshotTaken += ShareScreenshotNative;
 
         }
@@ -297,6 +300,7 @@ namespace TalroDor.SharingSystem
 
             VSSHARE.RegisterScreenshotCallback(ShareCapturedImageToFacebook);
             
+            VSSHARE.OnScreenshotTaken -= ShareLanguageCapturedImage;
             VSSHARE.OnScreenshotTaken += ShareLanguageCapturedImage;
 
         }

@@ -68,9 +68,10 @@ namespace TalroDor.SharingSystem
                 callback(texture);
         }
 
-        /// <summary>Called with every screenshot from now on.</summary>
+        /// <summary>Called with every screenshot from now on, once however often it is registered.</summary>
         public static void RegisterScreenshotCallback(Action<Texture2D> callback)
         {
+            OnScreenshotTaken -= callback;
             OnScreenshotTaken += callback;
         }
 
