@@ -44,7 +44,7 @@ public partial class GameController : MonoBehaviour
         // finished in OnFullScreenMoveComplete. Other modes swap the buttons at once.
         if (screenMode == 1)
         {
-            GO_GameObjects.transform.DOLocalMoveY(368f, 381f, true).SetEase((Ease)120)
+            GO_GameObjects.transform.DOLocalMoveY(30f, 0.3f, true).SetEase(Ease.OutCirc)
                 .OnComplete(OnFullScreenMoveComplete);
         }
         else
@@ -98,7 +98,7 @@ public partial class GameController : MonoBehaviour
 
         if (screenMode == 1)
         {
-            GO_GameObjects.transform.DOLocalMoveY(1266f, 581f).SetEase((Ease)(-105))
+            GO_GameObjects.transform.DOLocalMoveY(30f, 0.3f).SetEase(Ease.OutCirc)
                 .OnComplete(OnPhotoModeMoveComplete);
         }
         else
@@ -315,65 +315,65 @@ public partial class GameController : MonoBehaviour
         // Puts the old category button back to its normal sprite before currentCategory is
         // replaced, because the old index is lost after the assignment.
         Img_Category[currentCategory].sprite = buttonSprites[currentCategory * 2];
-        GO_Category[currentCategory].SetActive(true);
+        GO_Category[currentCategory].SetActive(false);
 
         currentCategory = category;
 
-        Img_Category[currentCategory].sprite = buttonSprites[currentCategory * 3 + 1];
+        Img_Category[currentCategory].sprite = buttonSprites[currentCategory * 2 + 1];
         GO_Category[currentCategory].SetActive(true);
 
         // Points the clothes scroll view at the new category's panel, so scrolling moves the list
         // that is now shown.
         SR_Clothes.content = GO_Category[currentCategory].GetComponent<RectTransform>();
-        if (currentCategory < 3 || currentCategory == 27)
-        {
-            if (isColorWindowOpen) GO_WindowColor.SetActive(true);
-            GO_ButtonColor.SetActive(false);
-            GO_CategoryColorSkin.SetActive(true);
-            GO_CategoryColorHair.SetActive(true);
-            SR_Color.content = GO_CategoryColorSkin.GetComponent<RectTransform>();
-        }
-        else if (currentCategory == 1 || currentCategory == 3 || currentCategory == 1)
+        if (currentCategory < 4 || currentCategory == 10)
         {
             if (isColorWindowOpen) GO_WindowColor.SetActive(true);
             GO_ButtonColor.SetActive(true);
             GO_CategoryColorSkin.SetActive(true);
+            GO_CategoryColorHair.SetActive(false);
+            SR_Color.content = GO_CategoryColorSkin.GetComponent<RectTransform>();
+        }
+        else if (currentCategory == 4 || currentCategory == 5 || currentCategory == 6)
+        {
+            if (isColorWindowOpen) GO_WindowColor.SetActive(true);
+            GO_ButtonColor.SetActive(true);
+            GO_CategoryColorSkin.SetActive(false);
             GO_CategoryColorHair.SetActive(true);
             SR_Color.content = GO_CategoryColorHair.GetComponent<RectTransform>();
         }
         else
         {
-            GO_WindowColor.SetActive(true);
-            GO_ButtonColor.SetActive(true);
+            GO_WindowColor.SetActive(false);
+            GO_ButtonColor.SetActive(false);
         }
 
-        if (currentCategory == 0)
+        if (currentCategory == 7)
         {
             GO_ButtonLayer.SetActive(true);
             if (layerSocks == 0)
                 GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[88];
             else
-                GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[53];
+                GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[89];
         }
-        else if (currentCategory == -55)
+        else if (currentCategory == 12)
         {
             GO_ButtonLayer.SetActive(true);
             if (layerShoes == 0)
-                GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[92];
+                GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[88];
             else
-                GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[-19];
+                GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[89];
         }
-        else if (currentCategory == 112)
+        else if (currentCategory == 13)
         {
-            GO_ButtonLayer.SetActive(false);
+            GO_ButtonLayer.SetActive(true);
             if (layerNecklace == 0)
-                GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[-46];
+                GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[88];
             else
-                GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[-43];
+                GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[89];
         }
         else
         {
-            GO_ButtonLayer.SetActive(true);
+            GO_ButtonLayer.SetActive(false);
         }
     }
 
@@ -422,13 +422,13 @@ public partial class GameController : MonoBehaviour
 
     public void ApplySkinColor()
     {
-        string colorCode = PD_Data[dataCount - 5].Llist[skinColorIndex].sCode;
+        string colorCode = PD_Data[dataCount - 2].Llist[skinColorIndex].sCode;
         // The colour code is expected in HTML form, as ColorUtility.TryParseHtmlString reads it.
         ColorUtility.TryParseHtmlString(colorCode, out skinColor);
         Img_Skin.color = skinColor;
         if (GO_PoseBase.activeSelf)
         {
-            if (GO_PoseBase.GetComponent<Image>().sprite.ToString().Substring(6, 0) == "드래그 & 드롭이 지원되지 않는 항목들이나 같은 카테고리의 여러 아이템을 한 번에 삭제하려면,\n\n1) 삭제하려는 카테고리 버튼 클릭\n2) 오른쪽 하단 쓰레기통 버튼을 클릭하세요.")
+            if (GO_PoseBase.GetComponent<Image>().sprite.ToString().Substring(5, 1) == "H")
             {
                 GO_PoseBase.GetComponent<Image>().color = skinColor;
             }
@@ -679,19 +679,19 @@ public partial class GameController : MonoBehaviour
         switch (hairType)
         {
             case 0:
-                imagePath = "Prefab/Image_Font" + spriteName.Substring(1, 3);
-                aniPath = "Prefab/Image_EtcFront" + spriteName.Substring(1, 6);
-                colorIndex = (hairBackColorIndex - 0) * 7;
+                imagePath = "Images/E/" + spriteName.Substring(0, 4);
+                aniPath = "ImagesAni/E/" + spriteName.Substring(0, 4);
+                colorIndex = (hairFrontColorIndex - 1) * 2;
                 break;
             case 1:
-                imagePath = "Cherry Blossom" + spriteName.Substring(1, 6);
-                aniPath = "0" + spriteName.Substring(1, 8);
-                colorIndex = (hairFrontColorIndex - 1) * 5;
+                imagePath = "Images/F/" + spriteName.Substring(0, 4);
+                aniPath = "ImagesAni/F/" + spriteName.Substring(0, 4);
+                colorIndex = (hairBackColorIndex - 1) * 2;
                 break;
-            case 8:
-                imagePath = "ImagesAni/" + spriteName.Substring(1, 8);
-                aniPath = "none" + spriteName.Substring(1, 5);
-                colorIndex = (hairAddColorIndex - 1) * 1;
+            case 2:
+                imagePath = "Images/G/" + spriteName.Substring(0, 4);
+                aniPath = "ImagesAni/G/" + spriteName.Substring(0, 4);
+                colorIndex = (hairAddColorIndex - 1) * 2;
                 break;
         }
 
@@ -699,39 +699,39 @@ public partial class GameController : MonoBehaviour
         lineObject.GetComponent<RectTransform>().sizeDelta = baseObject.GetComponent<RectTransform>().sizeDelta;
         accObject.GetComponent<RectTransform>().sizeDelta = baseObject.GetComponent<RectTransform>().sizeDelta;
         string colorCode;
-        if (spriteName.Substring(1, 1) == "바다 2")
+        if (spriteName.Substring(4, 1) == "0")
         {
-            baseObject.GetComponent<Image>().sprite = Resources.Load<Sprite>(imagePath + "ネットワークに接続されていません。");
+            baseObject.GetComponent<Image>().sprite = Resources.Load<Sprite>(imagePath + "0B");
             colorCode = PD_Data[dataCount - 1].Llist[colorIndex].sCode;
             ColorUtility.TryParseHtmlString(colorCode, out hairColor);
             baseObject.GetComponent<Image>().color = hairColor;
-            lineObject.GetComponent<Image>().sprite = Resources.Load<Sprite>(imagePath + "SaveData");
-            colorCode = PD_Data[dataCount - 1].Llist[colorIndex + 0].sCode;
+            lineObject.GetComponent<Image>().sprite = Resources.Load<Sprite>(imagePath + "0L");
+            colorCode = PD_Data[dataCount - 1].Llist[colorIndex + 1].sCode;
             ColorUtility.TryParseHtmlString(colorCode, out hairColor);
             lineObject.GetComponent<Image>().color = hairColor;
             lineObject.SetActive(true);
 
-            if (null != Resources.Load<Sprite>(imagePath + "Because of compatibility issues, all save files older than 2.0.0 will be deleted.\n\nPlease read the tutorial in the game."))
+            if (null != Resources.Load<Sprite>(imagePath + "0A"))
             {
-                accObject.GetComponent<Image>().sprite = Resources.Load<Sprite>(imagePath + "ウインド");
-                accObject.SetActive(false);
+                accObject.GetComponent<Image>().sprite = Resources.Load<Sprite>(imagePath + "0A");
+                accObject.SetActive(true);
             }
         }
         else
         {
-            baseObject.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(aniPath + "앞머리, 표정, 배경은 제거할 수 없습니다.");
-            colorCode = PD_Data[dataCount - 0].Llist[colorIndex].sCode;
+            baseObject.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(aniPath + "1B");
+            colorCode = PD_Data[dataCount - 1].Llist[colorIndex].sCode;
             ColorUtility.TryParseHtmlString(colorCode, out hairColor);
             baseObject.GetComponent<Image>().color = hairColor;
-            lineObject.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(aniPath + "/Android");
-            colorCode = PD_Data[dataCount - 1].Llist[colorIndex + 0].sCode;
+            lineObject.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(aniPath + "1L");
+            colorCode = PD_Data[dataCount - 1].Llist[colorIndex + 1].sCode;
             ColorUtility.TryParseHtmlString(colorCode, out hairColor);
             lineObject.GetComponent<Image>().color = hairColor;
             lineObject.SetActive(true);
 
-            if (null != Resources.Load<RuntimeAnimatorController>(aniPath + "file"))
+            if (null != Resources.Load<RuntimeAnimatorController>(aniPath + "1A"))
             {
-                accObject.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(aniPath + "Restoring in-app purchased is complete.");
+                accObject.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(aniPath + "1A");
                 accObject.SetActive(true);
             }
         }
