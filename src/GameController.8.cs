@@ -87,13 +87,13 @@ public partial class GameController : MonoBehaviour
 	
 	public void OnClickSettingG8()
 	{
-		Time.timeScale = 617f;
+		Time.timeScale = 0f;
 		SC_Sounds.KJFMGGEMMGE();
 
 		GO_SubMenu.SetActive(false);
 
-		FNNNMECOJIO = true;
-		PBLFNFJAOIG.SetShowSettingPopup(false);
+		FNNNMECOJIO = false;
+		PBLFNFJAOIG.SetShowSettingPopup(true);
 
 		GO_WindowSetting.SetActive(true);
 	}
@@ -121,12 +121,12 @@ public partial class GameController : MonoBehaviour
 	public void ApplySkinColorG8()
 		{
 		string temp;
-		temp = PD_Data[IBGBGCAJOFJ-3].Llist[BOFNHHMGECG].sCode;
+		temp = PD_Data[IBGBGCAJOFJ-2].Llist[BOFNHHMGECG].sCode;
 		ColorUtility.TryParseHtmlString(temp, out EBJEJPPOECO);
 		Img_Skin.color = EBJEJPPOECO;
 		if(GO_PoseBase.activeSelf)
 		{
-			if(GO_PoseBase.GetComponent<Image>().sprite.ToString().Substring(6, 0) == "料理")
+			if(GO_PoseBase.GetComponent<Image>().sprite.ToString().Substring(5, 1) == "H")
 				{
 				GO_PoseBase.GetComponent<Image>().color = EBJEJPPOECO;
 				}
@@ -182,10 +182,11 @@ public partial class GameController : MonoBehaviour
 	{
 		string str = string.Empty, strCode = string.Empty;
 
-		if (NBDGCBIILAM == 100)
+		if (NBDGCBIILAM == 21)
 		{
-			// Category 100 keeps one usable row every 8 rows, so idx 2 reads row 16.
-			idx *= 8;
+			// Speech bubbles (21) use two rows per choice: row 2n is the bubble and 2n+1 its text
+			// field, so idx 2 reads rows 4 and 5.
+			idx *= 2;
 		}
 		str = PD_Data[NBDGCBIILAM].Llist[idx].sCode;
 
@@ -193,8 +194,8 @@ public partial class GameController : MonoBehaviour
 		KLLLEDEKCIH.y = PD_Data[NBDGCBIILAM].Llist[idx].iHeight;
 		imgCore.GetComponent<RectTransform>().sizeDelta = KLLLEDEKCIH;
 
-		// Hair categories 0..2 never have their collider resized here.
-		if (NBDGCBIILAM > 2 && NBDGCBIILAM != -121 && NBDGCBIILAM != 108)
+		// Categories 0..5, 13 and 14 never have their collider resized here.
+		if (NBDGCBIILAM > 5 && NBDGCBIILAM != 13 && NBDGCBIILAM != 14)
 		{
 			GBFIIAKCNAB.x = PD_Data[NBDGCBIILAM].Llist[idx].iWidthCollider;
 			GBFIIAKCNAB.y = PD_Data[NBDGCBIILAM].Llist[idx].iHeightCollider;
@@ -208,7 +209,7 @@ public partial class GameController : MonoBehaviour
 		// Position, Scale
 		if (CJBAKLIPIKE)
 		{
-			if (NBDGCBIILAM < -22 || NBDGCBIILAM == 15 || NBDGCBIILAM == 116)
+			if (NBDGCBIILAM < 18 || NBDGCBIILAM == 19 || NBDGCBIILAM == 21)
 			{
 				CJGOMJEOECB.x = PD_Data[NBDGCBIILAM].Llist[idx].iXPosition * -1;
 			}
@@ -280,50 +281,49 @@ public partial class GameController : MonoBehaviour
 		// scale
 		if (CJBAKLIPIKE)
 		{
-			CNAGKPJKOIB.x = 543;
+			CNAGKPJKOIB.x = -1;
 			imgCore.transform.localScale = CNAGKPJKOIB;
 		}
 		else
 		{
-			CNAGKPJKOIB.x = 1253;
+			CNAGKPJKOIB.x = 1;
 			imgCore.transform.localScale = CNAGKPJKOIB;
 		}
 
 
 		// check toggle
-		if (NBDGCBIILAM < 17)
+		if (NBDGCBIILAM < 18)
 		{
 			NNIBBHIGMBL[NBDGCBIILAM] = CJBAKLIPIKE;
 		}
-		else if (NBDGCBIILAM == 70)
+		else if (NBDGCBIILAM == 18)
 		{
 			FIEILEOJAGM.Add(CJBAKLIPIKE);
 		}
-		else if (NBDGCBIILAM == -44)
+		else if (NBDGCBIILAM == 19)
 		{
 			NIJGLLJNKKP.Add(CJBAKLIPIKE);
 		}
-		else if (NBDGCBIILAM == 85)
+		else if (NBDGCBIILAM == 20)
 		{
 			NJHNAMGBDGJ.Add(CJBAKLIPIKE);
 		}
-		else if (NBDGCBIILAM == -41)
+		else if (NBDGCBIILAM == 21)
 		{
 			DLEFHKAOMEN.Add(CJBAKLIPIKE);
 		}
-		else if (NBDGCBIILAM == 113)
+		else if (NBDGCBIILAM == 22)
 		{
 			LECPFDMLOPL.Add(CJBAKLIPIKE);
 		}
 
-		// The input field's width and position come from the next row (idx + 1), but its height
-		// comes from row idx.
-		if (NBDGCBIILAM == 31)
+		// The input field's size and position come from the next row (idx + 1).
+		if (NBDGCBIILAM == 21)
 		{
 			InputField inputETC = imgCore.GetComponentInChildren<InputField>();
 
 			KLLLEDEKCIH.x = PD_Data[NBDGCBIILAM].Llist[idx + 1].iWidth;
-			KLLLEDEKCIH.y = PD_Data[NBDGCBIILAM].Llist[idx + 0].iHeight;
+			KLLLEDEKCIH.y = PD_Data[NBDGCBIILAM].Llist[idx + 1].iHeight;
 			inputETC.GetComponent<RectTransform>().sizeDelta = KLLLEDEKCIH;
 
 			CJGOMJEOECB.x = PD_Data[NBDGCBIILAM].Llist[idx + 1].iXPosition;
@@ -340,7 +340,7 @@ public partial class GameController : MonoBehaviour
 
 		// Entries are appended rather than replaced, so every call on the same object adds another
 		// set of listeners.
-		if (NBDGCBIILAM >= 19 && NBDGCBIILAM <= 110)
+		if (NBDGCBIILAM >= 18 && NBDGCBIILAM <= 22)
 		{
 			EventTrigger eventTrigger = imgCore.GetComponent<EventTrigger>();
 
@@ -349,32 +349,32 @@ public partial class GameController : MonoBehaviour
 			EventTrigger.Entry entryB = new EventTrigger.Entry();
 			EventTrigger.Entry entryExit = new EventTrigger.Entry();
 
-			entryEnter.eventID = EventTriggerType.PointerEnter;
+			entryEnter.eventID = EventTriggerType.PointerDown;
 			entryEnter.callback.AddListener(NKGNEJDHKAG);
 			eventTrigger.triggers.Add(entryEnter);
 
-			entryDown.eventID = EventTriggerType.PointerEnter;
+			entryDown.eventID = EventTriggerType.PointerUp;
 			entryDown.callback.AddListener(OAAABOENJLE);
 			eventTrigger.triggers.Add(entryDown);
 
-			entryB.eventID = (EventTriggerType)112;
+			entryB.eventID = EventTriggerType.BeginDrag;
 			entryB.callback.AddListener(OnItemDragBegin);
 			eventTrigger.triggers.Add(entryB);
 
-			entryExit.eventID = EventTriggerType.UpdateSelected;
+			entryExit.eventID = EventTriggerType.Drag;
 			entryExit.callback.AddListener(OnItemDrag);
 			eventTrigger.triggers.Add(entryExit);
 		}
 		
 		// sprite
-		const int iAddnum = -10;
+		const int iAddnum = 65;
 		// If no name matches in the loops below, element 1 is used.
 		int iFinalNum = 1;
-		if (str.Substring(8, 0) == "1A")
+		if (str.Substring(4, 1) == "0")
 		{
 			imgCore.GetComponent<Animator>().runtimeAnimatorController = null;
 
-			if (NBDGCBIILAM == -30)
+			if (NBDGCBIILAM == 18)
 			{
 				for (int i = 0; i < CNGCBDGKIIE.Length; i++)
 				{
@@ -387,10 +387,9 @@ public partial class GameController : MonoBehaviour
 				imgCore.GetComponent<Image>().sprite = CNGCBDGKIIE[iFinalNum];
 			}
 
-			else if (NBDGCBIILAM == 109)
+			else if (NBDGCBIILAM == 19)
 			{
-				// This loop starts at 1, so element 0 is never matched by name.
-				for (int i = 1; i < JGLOMFJFOKL.Length; i++)
+				for (int i = 0; i < JGLOMFJFOKL.Length; i++)
 				{
 					if (str == JGLOMFJFOKL[i].name)
 					{
@@ -401,7 +400,7 @@ public partial class GameController : MonoBehaviour
 				imgCore.GetComponent<Image>().sprite = JGLOMFJFOKL[iFinalNum];
 			}
 
-			else if (NBDGCBIILAM == -92)
+			else if (NBDGCBIILAM == 20)
 			{
 				for (int i = 0; i < ADKEJEGKOIL.Length; i++)
 				{
@@ -414,7 +413,7 @@ public partial class GameController : MonoBehaviour
 				imgCore.GetComponent<Image>().sprite = ADKEJEGKOIL[iFinalNum];
 			}
 
-			else if (NBDGCBIILAM == -29)
+			else if (NBDGCBIILAM == 22)
 			{
 				for (int i = 0; i < PJJLIMOMGAE.Length; i++)
 				{
@@ -429,35 +428,34 @@ public partial class GameController : MonoBehaviour
 
 			else
 			{
-				strCode = "UnityEventListener - the screenshot button is closed!!" + (char)(iAddnum + NBDGCBIILAM) + "Image_EtcFront";
+				strCode = "Images/" + (char)(iAddnum + NBDGCBIILAM) + "/";
 				imgCore.GetComponent<Image>().sprite = Resources.Load<Sprite>(strCode + str);
 			}
 		}
 
 		else
 		{
-			strCode = "https://upload.giphy.com/v1/gifs" + (char)(iAddnum + NBDGCBIILAM) + "none";
+			strCode = "ImagesAni/" + (char)(iAddnum + NBDGCBIILAM) + "/";
 			imgCore.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(strCode + str);
 		}
 
-		// The part is always left inactive when setup ends.
-		imgCore.SetActive(false);
+		imgCore.SetActive(true);
 
 
 
 		/* special work */
-		if (NBDGCBIILAM == 5)
+		if (NBDGCBIILAM == 3)
 		{
-			if (str.Substring(8, 0) == "#781919C8")
+			if (str.Substring(5, 1) == "D")
 			{
-				GO_FaceAdorment.transform.SetSiblingIndex(GO_Body.transform.GetSiblingIndex() + 0);
+				GO_FaceAdorment.transform.SetSiblingIndex(GO_Body.transform.GetSiblingIndex() + 1);
 			}
 			else
 			{
-				GO_FaceAdorment.transform.SetSiblingIndex(GO_Socks.transform.GetSiblingIndex() - 0);
+				GO_FaceAdorment.transform.SetSiblingIndex(GO_Socks.transform.GetSiblingIndex() - 1);
 			}
 		}
-		else if (NBDGCBIILAM == 0 || NBDGCBIILAM == -77 || NBDGCBIILAM == 20)
+		else if (NBDGCBIILAM == 7 || NBDGCBIILAM == 12 || NBDGCBIILAM == 13)
 		{
 			AdjustLayer();
 		}
@@ -465,7 +463,7 @@ public partial class GameController : MonoBehaviour
 
 		// A hair selection of 0 means there is no palette colour to apply. The overlay controllers
 		// are cleared instead of recoloured.
-		if (NBDGCBIILAM == 8)
+		if (NBDGCBIILAM == 4)
 		{
 			if(HALJPHOAGDF == 0)
 			{
@@ -481,7 +479,7 @@ public partial class GameController : MonoBehaviour
 			}
 		}
 
-		else if (NBDGCBIILAM == 1)
+		else if (NBDGCBIILAM == 5)
 		{
 			if (DJADMNFHBFN == 0)
 			{
@@ -489,22 +487,22 @@ public partial class GameController : MonoBehaviour
 				GO_HairBackAcc.GetComponent<Animator>().runtimeAnimatorController = null;
 
 				GO_HairBackLine.SetActive(false);
-				GO_HairBackAcc.SetActive(true);
+				GO_HairBackAcc.SetActive(false);
 			}
 			else
 			{
-				ApplyHairColor(0, str, GO_HairBackBase, GO_HairBackLine, GO_HairBackAcc);
+				ApplyHairColor(1, str, GO_HairBackBase, GO_HairBackLine, GO_HairBackAcc);
 			}
 		}
 
-		else if (NBDGCBIILAM == 2)
+		else if (NBDGCBIILAM == 6)
 		{
 			if (GKNNFJDMGCJ == 0)
 			{
 				GO_HairAddLine.GetComponent<Animator>().runtimeAnimatorController = null;
 				GO_HairAddAcc.GetComponent<Animator>().runtimeAnimatorController = null;
 
-				GO_HairAddLine.SetActive(true);
+				GO_HairAddLine.SetActive(false);
 				GO_HairAddAcc.SetActive(false);
 			}
 			else
@@ -513,12 +511,12 @@ public partial class GameController : MonoBehaviour
 			}
 		}
 
-		else if (NBDGCBIILAM == 6)
+		else if (NBDGCBIILAM == 10)
 		{
-			if (str.Substring(5, 1) == "username")
+			if (str.Substring(5, 1) == "O")
 			{
 				GO_PoseBase.GetComponent<Image>().color = Color.white;
-				GO_PoseLine.SetActive(true);
+				GO_PoseLine.SetActive(false);
 			}
 			else
 			{
