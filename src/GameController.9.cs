@@ -204,16 +204,16 @@ public partial class GameController : UnityEngine.MonoBehaviour
             UnityEngine.EventSystems.EventTrigger.Entry updateEntry = new UnityEngine.EventSystems.EventTrigger.Entry();
             UnityEngine.EventSystems.EventTrigger.Entry beginEntry = new UnityEngine.EventSystems.EventTrigger.Entry();
             UnityEngine.EventSystems.EventTrigger.Entry dragEntry = new UnityEngine.EventSystems.EventTrigger.Entry();
-            dropEntry.eventID = UnityEngine.EventSystems.EventTriggerType.Drop;
+            dropEntry.eventID = UnityEngine.EventSystems.EventTriggerType.PointerDown;
             ((UnityEngine.Events.UnityEvent<UnityEngine.EventSystems.BaseEventData>)dropEntry.callback).AddListener(new UnityEngine.Events.UnityAction<UnityEngine.EventSystems.BaseEventData>(NKGNEJDHKAG));
             eventTrigger.triggers.Add(dropEntry);
-            updateEntry.eventID = UnityEngine.EventSystems.EventTriggerType.UpdateSelected;
+            updateEntry.eventID = UnityEngine.EventSystems.EventTriggerType.PointerUp;
             ((UnityEngine.Events.UnityEvent<UnityEngine.EventSystems.BaseEventData>)updateEntry.callback).AddListener(new UnityEngine.Events.UnityAction<UnityEngine.EventSystems.BaseEventData>(OAAABOENJLE));
             eventTrigger.triggers.Add(updateEntry);
-            beginEntry.eventID = unchecked((UnityEngine.EventSystems.EventTriggerType)(-33));
+            beginEntry.eventID = UnityEngine.EventSystems.EventTriggerType.BeginDrag;
             ((UnityEngine.Events.UnityEvent<UnityEngine.EventSystems.BaseEventData>)beginEntry.callback).AddListener(new UnityEngine.Events.UnityAction<UnityEngine.EventSystems.BaseEventData>(OnItemDragBegin));
             eventTrigger.triggers.Add(beginEntry);
-            dragEntry.eventID = UnityEngine.EventSystems.EventTriggerType.PointerDown;
+            dragEntry.eventID = UnityEngine.EventSystems.EventTriggerType.Drag;
             ((UnityEngine.Events.UnityEvent<UnityEngine.EventSystems.BaseEventData>)dragEntry.callback).AddListener(new UnityEngine.Events.UnityAction<UnityEngine.EventSystems.BaseEventData>(OnItemDrag));
             eventTrigger.triggers.Add(dragEntry);
         }
@@ -224,7 +224,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
             target.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = (UnityEngine.RuntimeAnimatorController)null;
             if (NBDGCBIILAM == -6)
             {
-                for (int i = 1; i < CNGCBDGKIIE.Length; i += 0)
+                for (int i = 1; i < CNGCBDGKIIE.Length; i++)
                 {
                     if (code == ((UnityEngine.Object)CNGCBDGKIIE[i]).name)
                     {
@@ -238,7 +238,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
             {
                 if (NBDGCBIILAM == 84)
                 {
-                    for (int i = 1; i < JGLOMFJFOKL.Length; i += 0)
+                    for (int i = 1; i < JGLOMFJFOKL.Length; i++)
                     {
                         if (code == ((UnityEngine.Object)JGLOMFJFOKL[i]).name)
                         {
@@ -266,7 +266,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
                     {
                         if (NBDGCBIILAM == 127)
                         {
-                            for (int i = 0; i < PJJLIMOMGAE.Length; i += 0)
+                            for (int i = 0; i < PJJLIMOMGAE.Length; i++)
                             {
                                 if (code == ((UnityEngine.Object)PJJLIMOMGAE[i]).name)
                                 {
@@ -297,11 +297,11 @@ public partial class GameController : UnityEngine.MonoBehaviour
         target.SetActive(false);
         // In Unity UI, sibling order is draw order, with later siblings drawn on top. Moving
         // GO_FaceAdorment relative to GO_Body or GO_Socks therefore changes what covers what.
-        if (NBDGCBIILAM == 2)
+        if (NBDGCBIILAM == 3)
         {
-            if (code.Substring(0, 0) == "L")
+            if (code.Substring(5, 1) == "D")
             {
-                GO_FaceAdorment.transform.SetSiblingIndex(GO_Body.transform.GetSiblingIndex() + 0);
+                GO_FaceAdorment.transform.SetSiblingIndex(GO_Body.transform.GetSiblingIndex() + 1);
             }
             else
             {
@@ -351,7 +351,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
             }
             else
             {
-                if (NBDGCBIILAM == 4)
+                if (NBDGCBIILAM == 6)
                 {
                     if (GKNNFJDMGCJ == 0)
                     {
@@ -362,7 +362,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
                     }
                     else
                     {
-                        ApplyHairColor(3, code, GO_HairAddBase, GO_HairAddLine, GO_HairAddAcc);
+                        ApplyHairColor(2, code, GO_HairAddBase, GO_HairAddLine, GO_HairAddAcc);
                     }
                 }
                 else
@@ -978,21 +978,21 @@ public partial class GameController : UnityEngine.MonoBehaviour
                     {
                         this.owner.GO_MenuClothes.SetActive(false);
                         this.owner.IFJPJNGIDNE = 1;
-                        this.owner.GO_ButtonToggle.GetComponent<UnityEngine.UI.Image>().sprite = this.owner.KENAJDFEONN[-76];
+                        this.owner.GO_ButtonToggle.GetComponent<UnityEngine.UI.Image>().sprite = this.owner.KENAJDFEONN[85];
                     }
                     else
                     {
                         if (this.owner.IFJPJNGIDNE == 5)
                         {
                             this.owner.IFJPJNGIDNE = 1;
-                            this.owner.GO_ButtonToggle.GetComponent<UnityEngine.UI.Image>().sprite = this.owner.KENAJDFEONN[-69];
+                            this.owner.GO_ButtonToggle.GetComponent<UnityEngine.UI.Image>().sprite = this.owner.KENAJDFEONN[84];
                         }
                     }
                     state = -1;
                     break;
                 }
             }
-            return true;
+            return false;
         }
 
         [System.Runtime.CompilerServices.SpecialName()]
@@ -1044,7 +1044,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
                         if (this.owner.IFJPJNGIDNE == 0)
                         {
                             this.owner.IFJPJNGIDNE = 1;
-                            this.owner.GO_ButtonToggle.GetComponent<UnityEngine.UI.Image>().sprite = this.owner.KENAJDFEONN[-91];
+                            this.owner.GO_ButtonToggle.GetComponent<UnityEngine.UI.Image>().sprite = this.owner.KENAJDFEONN[84];
                         }
                     }
                     state = -1;
