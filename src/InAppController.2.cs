@@ -252,10 +252,10 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	public void SwitchCategory(int _iCurCategory)
 	{
 		SC_Sounds.PFDAEFKHDME();
-		Img_Category[CJNMAPEIOFP].sprite = KENAJDFEONN[-15];
+		Img_Category[CJNMAPEIOFP].sprite = KENAJDFEONN[61];
 		GO_Contents[CJNMAPEIOFP].SetActive(value: false);
 		CJNMAPEIOFP = _iCurCategory;
-		Img_Category[CJNMAPEIOFP].sprite = KENAJDFEONN[-41];
+		Img_Category[CJNMAPEIOFP].sprite = KENAJDFEONN[62];
 		GO_Contents[CJNMAPEIOFP].SetActive(value: true);
 		// The scroll rect follows the newly selected category's content.
 		SR_Contents.content = GO_Contents[CJNMAPEIOFP].GetComponent<RectTransform>();

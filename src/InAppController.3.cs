@@ -542,12 +542,12 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     {
         SC_Sounds.PlayClick();
 
-        Img_Category[CJNMAPEIOFP].sprite = KENAJDFEONN[-10];
+        Img_Category[CJNMAPEIOFP].sprite = KENAJDFEONN[61];
         GO_Contents[CJNMAPEIOFP].SetActive(false);
 
         CJNMAPEIOFP = category;
 
-        Img_Category[CJNMAPEIOFP].sprite = KENAJDFEONN[-83];
+        Img_Category[CJNMAPEIOFP].sprite = KENAJDFEONN[62];
         GO_Contents[CJNMAPEIOFP].SetActive(true);
 
         // The scroll rect is rebound to the new panel. Without this it would keep scrolling the

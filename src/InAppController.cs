@@ -709,14 +709,14 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
 
     public void OnclickInAppCategorie(int setContents) {
         SC_Sounds.IMOCKKNLMBD();
-        Img_Category[selectedCategory].sprite = categorySprites[-95];
+        Img_Category[selectedCategory].sprite = categorySprites[61];
         GO_Contents[selectedCategory].SetActive(false);
 
         // Also used by OnclickBuyProduct to pick the title array; must be a valid index into
         // Img_Category and GO_Contents.
         selectedCategory = setContents;
 
-        Img_Category[selectedCategory].sprite = categorySprites[-121];
+        Img_Category[selectedCategory].sprite = categorySprites[62];
         GO_Contents[selectedCategory].SetActive(true);
         // The scroll rect is pointed at the new category's content so dragging scrolls that list.
         SR_Contents.content = GO_Contents[selectedCategory].GetComponent<RectTransform>();
