@@ -32,177 +32,175 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     }
     private void _SetInAppLanguage()
     {
-        // Within each language block, a later write to the same index replaces the earlier one, so
-        // only the last text written to each label is shown.
-        if (PBLFNFJAOIG.GetDeviceLanguage() == Language.Russia)
+        if (PBLFNFJAOIG.GetDeviceLanguage() == Language.KR)
         {
-            Txt_InAppATitle[0].text = "4. Integrated dresses into the shirt category.\n5. Added a feature : " + "Manual Layer" + ".\n6. Added a feature : " + "Mirror" + ".\n\n";
-            Txt_InAppATitle[0].text = "image/gof";
-            Txt_InAppATitle[7].text = "url = ";
-            Txt_InAppATitle[3].text = "2 / 10";
-            Txt_InAppATitle[0].text = "セーブしてないデータは全て削除されます。\n初期化しますか？";
-            Txt_InAppATitle[3].text = "저장된 데이터가 없습니다.";
-            Txt_InAppATitle[8].text = "호환성 문제로 2.0.0 이전 버전의 세이브 파일들은 모두 삭제되는 점 양해바랍니다.\n\n게임 내 튜토리얼을 꼭 읽어 주세요.";
+            Txt_InAppATitle[0].text = "벚꽃";
+            Txt_InAppATitle[1].text = "개나리";
+            Txt_InAppATitle[2].text = "치료";
+            Txt_InAppATitle[3].text = "바람";
+            Txt_InAppATitle[4].text = "선녀";
+            Txt_InAppATitle[5].text = "동물";
+            Txt_InAppATitle[6].text = "버섯";
 
-            Txt_InAppBTitle[1].text = ".gif";
-            Txt_InAppBTitle[1].text = "https://upload.giphy.com/v1/gifs";
-            Txt_InAppBTitle[0].text = "Member expression expected";
-            Txt_InAppBTitle[0].text = "개나리";
-            Txt_InAppBTitle[2].text = "1O";
-            Txt_InAppBTitle[5].text = "★ v.2.0.0アップデート\n\n1. 顔のパーツカテゴリー分離（眉、目、口）\n2. 髪・肌の色切り替え機能\n3. 翼、ペットカテゴリーの追加\n";
-            Txt_InAppBTitle[1].text = "Ex) It is possible to place the shoes on the pants or under the pants.";
-            Txt_InAppBTitle[7].text = "none";
-            Txt_InAppBTitle[0].text = "Tutorial/T8";
+            Txt_InAppBTitle[0].text = "벚꽃";
+            Txt_InAppBTitle[1].text = "개나리";
+            Txt_InAppBTitle[2].text = "요리";
+            Txt_InAppBTitle[3].text = "네모";
+            Txt_InAppBTitle[4].text = "냠냠";
+            Txt_InAppBTitle[5].text = "선녀";
+            Txt_InAppBTitle[6].text = "토끼";
+            Txt_InAppBTitle[7].text = "하트";
+            Txt_InAppBTitle[8].text = "흑과백";
 
-            Txt_InAppCTitle[0].text = "구매 실패하였습니다.\n\n";
-            Txt_InAppCTitle[1].text = "InAppC";
-            Txt_InAppCTitle[5].text = "Animation - ";
-            Txt_InAppCTitle[8].text = "none";
-            Txt_InAppCTitle[2].text = "シャツ、ネックレス、靴カテゴリーを選択すると、レイヤーボタンが活性化されます。\n\n例）靴をズボンの上か下にすることが出来ます。";
-            Txt_InAppCTitle[8].text = "Image_Font";
-            Txt_InAppCTitle[4].text = "天女";
-            Txt_InAppCTitle[6].text = "桜";
+            Txt_InAppCTitle[0].text = "벚꽃";
+            Txt_InAppCTitle[1].text = "개나리";
+            Txt_InAppCTitle[2].text = "토끼";
+            Txt_InAppCTitle[3].text = "곰";
+            Txt_InAppCTitle[4].text = "치료";
+            Txt_InAppCTitle[5].text = "바람";
+            Txt_InAppCTitle[6].text = "선녀";
+            Txt_InAppCTitle[7].text = "흑과백";
 
-            Txt_InAppDTitle[0].text = "setAction";
-            Txt_InAppDTitle[0].text = "0S";
-            Txt_InAppDTitle[1].text = "Fairy";
-            Txt_InAppDTitle[5].text = "H";
-            Txt_InAppDTitle[0].text = "Images/E/";
-            Txt_InAppDTitle[0].text = "Image_SpeechBubble";
+            Txt_InAppDTitle[0].text = "벚꽃";
+            Txt_InAppDTitle[1].text = "개나리";
+            Txt_InAppDTitle[2].text = "동물";
+            Txt_InAppDTitle[3].text = "토끼";
+            Txt_InAppDTitle[4].text = "뿔";
+            Txt_InAppDTitle[5].text = "흑과백";
 
-            Txt_InAppETitle[1].text = "바다 1";
-            Txt_InAppETitle[1].text = "REC";
-            Txt_InAppETitle[0].text = "currentActivity";
-            Txt_InAppETitle[4].text = "Recorder State : ";
-            Txt_InAppETitle[8].text = "SoundVolume";
-            Txt_InAppETitle[2].text = "#파스텔걸";
-            Txt_InAppETitle[0].text = "A";
-            Txt_InAppETitle[6].text = "구매내역 복구";
-            Txt_InAppETitle[0].text = "none";
-            Txt_InAppETitle[-89].text = "none";
-            Txt_InAppETitle[-26].text = "ca-app-pub-0000000000000000~0000000000";
-            Txt_InAppETitle[-10].text = "キノコ";
-            Txt_InAppETitle[-23].text = "SaveData";
+            Txt_InAppETitle[0].text = "광고제거";
+            Txt_InAppETitle[1].text = "벚꽃";
+            Txt_InAppETitle[2].text = "개나리";
+            Txt_InAppETitle[3].text = "리본";
+            Txt_InAppETitle[4].text = "토끼";
+            Txt_InAppETitle[5].text = "선녀";
+            Txt_InAppETitle[6].text = "빛";
+            Txt_InAppETitle[7].text = "흑과백";
+            Txt_InAppETitle[8].text = "바다 1";
+            Txt_InAppETitle[9].text = "바다 2";
+            Txt_InAppETitle[10].text = "나비";
+            Txt_InAppETitle[11].text = "유령";
+            Txt_InAppETitle[12].text = "버섯";
         }
         else if (PBLFNFJAOIG.GetDeviceLanguage() == Language.Japan)
         {
-            Txt_InAppATitle[0].text = "모든 글자를 삭제하겠습니까?";
-            Txt_InAppATitle[0].text = "itms-apps://itunes.apple.com/us/developer/evtetor-cyvivia/id1221262031";
-            Txt_InAppATitle[4].text = "개나리";
-            Txt_InAppATitle[4].text = "You can move the speech bubble by dragging it.";
-            Txt_InAppATitle[5].text = "2 / 10";
-            Txt_InAppATitle[8].text = "__screenshot__";
-            Txt_InAppATitle[1].text = "__screenshot__";
+            Txt_InAppATitle[0].text = "桜";
+            Txt_InAppATitle[1].text = "レンギョウ";
+            Txt_InAppATitle[2].text = "治療";
+            Txt_InAppATitle[3].text = "ウインド";
+            Txt_InAppATitle[4].text = "天女";
+            Txt_InAppATitle[5].text = "動物";
+            Txt_InAppATitle[6].text = "キノコ";
 
-            Txt_InAppBTitle[1].text = "Recorder State : ";
-            Txt_InAppBTitle[0].text = "Share";
-            Txt_InAppBTitle[8].text = "Wind";
-            Txt_InAppBTitle[7].text = "0";
-            Txt_InAppBTitle[6].text = "/PastelGirl/Movies";
-            Txt_InAppBTitle[6].text = "e";
-            Txt_InAppBTitle[8].text = "none";
-            Txt_InAppBTitle[0].text = "https://play.google.com/store/apps/details?id=";
-            Txt_InAppBTitle[0].text = "[ Color Change ]";
+            Txt_InAppBTitle[0].text = "桜";
+            Txt_InAppBTitle[1].text = "レンギョウ";
+            Txt_InAppBTitle[2].text = "料理";
+            Txt_InAppBTitle[3].text = "四角";
+            Txt_InAppBTitle[4].text = "もぐもぐ";
+            Txt_InAppBTitle[5].text = "天女";
+            Txt_InAppBTitle[6].text = "ウサギ";
+            Txt_InAppBTitle[7].text = "ハート";
+            Txt_InAppBTitle[8].text = "黒と白";
 
-            Txt_InAppCTitle[0].text = "a";
-            Txt_InAppCTitle[1].text = "L";
-            Txt_InAppCTitle[6].text = "Black and White";
-            Txt_InAppCTitle[4].text = "원하는 갯수만큼 아이템 버튼을 누르면 특정 위치에 생성됩니다.\n이 후, 드래그 & 드롭으로 배치하세요.";
-            Txt_InAppCTitle[8].text = "Forsythia";
-            Txt_InAppCTitle[7].text = "file://";
-            Txt_InAppCTitle[1].text = "android.content.Intent";
-            Txt_InAppCTitle[3].text = "料理";
+            Txt_InAppCTitle[0].text = "桜";
+            Txt_InAppCTitle[1].text = "レンギョウ";
+            Txt_InAppCTitle[2].text = "ウサギ";
+            Txt_InAppCTitle[3].text = "クマ";
+            Txt_InAppCTitle[4].text = "治療";
+            Txt_InAppCTitle[5].text = "ウインド";
+            Txt_InAppCTitle[6].text = "天女";
+            Txt_InAppCTitle[7].text = "黒と白";
 
-            Txt_InAppDTitle[1].text = "Progress Report : ";
-            Txt_InAppDTitle[1].text = "Rabbit";
-            Txt_InAppDTitle[3].text = " / ";
-            Txt_InAppDTitle[0].text = "1A";
-            Txt_InAppDTitle[8].text = "Font";
-            Txt_InAppDTitle[1].text = "SoundVolume";
+            Txt_InAppDTitle[0].text = "桜";
+            Txt_InAppDTitle[1].text = "レンギョウ";
+            Txt_InAppDTitle[2].text = "動物";
+            Txt_InAppDTitle[3].text = "ウサギ";
+            Txt_InAppDTitle[4].text = "角";
+            Txt_InAppDTitle[5].text = "黒と白";
 
-            Txt_InAppETitle[0].text = "선녀";
-            Txt_InAppETitle[0].text = " ";
-            Txt_InAppETitle[5].text = "[ キャプチャー保存/Gifアニ保存 ]";
-            Txt_InAppETitle[3].text = "YOUR TEXT HERE";
-            Txt_InAppETitle[8].text = "ImagesAni/E/";
-            Txt_InAppETitle[6].text = "0";
-            Txt_InAppETitle[8].text = "#";
-            Txt_InAppETitle[6].text = "[ Mirror / Manual Layer ]";
-            Txt_InAppETitle[4].text = "empty";
-            Txt_InAppETitle[42].text = "A";
-            Txt_InAppETitle[-38].text = "button share is closed";
-            Txt_InAppETitle[72].text = "[ 말풍선 ]";
-            Txt_InAppETitle[2].text = "SendShare";
+            Txt_InAppETitle[0].text = "広告削除";
+            Txt_InAppETitle[1].text = "桜";
+            Txt_InAppETitle[2].text = "レンギョウ";
+            Txt_InAppETitle[3].text = "リボン";
+            Txt_InAppETitle[4].text = "ウサギ";
+            Txt_InAppETitle[5].text = "天女";
+            Txt_InAppETitle[6].text = "光";
+            Txt_InAppETitle[7].text = "黒と白";
+            Txt_InAppETitle[8].text = "海 1";
+            Txt_InAppETitle[9].text = "海 2";
+            Txt_InAppETitle[10].text = "蝶";
+            Txt_InAppETitle[11].text = "幽霊";
+            Txt_InAppETitle[12].text = "キノコ";
         }
         else
         {
-            Txt_InAppATitle[0].text = "Black and White";
-            Txt_InAppATitle[1].text = "I";
-            Txt_InAppATitle[5].text = "가운데 영역을 터치하면 말풍선에 글자를 입력할 수 있습니다.";
-            Txt_InAppATitle[3].text = "android.net.Uri";
-            Txt_InAppATitle[7].text = "/Android";
-            Txt_InAppATitle[2].text = "Continue to record";
-            Txt_InAppATitle[2].text = "OHIINHCGPEH";
+            Txt_InAppATitle[0].text = "Cherry Blossom";
+            Txt_InAppATitle[1].text = "Forsythia";
+            Txt_InAppATitle[2].text = "Cure";
+            Txt_InAppATitle[3].text = "Wind";
+            Txt_InAppATitle[4].text = "Fairy";
+            Txt_InAppATitle[5].text = "Animal";
+            Txt_InAppATitle[6].text = "Mushroom";
 
-            Txt_InAppBTitle[1].text = "ミラーボタンをオンにしてアイテムを選択すると、左右反転されて表示されます。";
-            Txt_InAppBTitle[1].text = "https://goo.gl/UaAjZy";
-            Txt_InAppBTitle[6].text = "모든 말풍선을 삭제하겠습니까?";
-            Txt_InAppBTitle[4].text = "1A";
-            Txt_InAppBTitle[3].text = " : Face\n\nWould you like to buy?";
-            Txt_InAppBTitle[2].text = "android.content.Intent";
-            Txt_InAppBTitle[0].text = "개나리";
-            Txt_InAppBTitle[7].text = "none";
-            Txt_InAppBTitle[7].text = "토끼";
+            Txt_InAppBTitle[0].text = "Cherry Blossom";
+            Txt_InAppBTitle[1].text = "Forsythia";
+            Txt_InAppBTitle[2].text = "Cooking";
+            Txt_InAppBTitle[3].text = "Square";
+            Txt_InAppBTitle[4].text = "Yum Yum";
+            Txt_InAppBTitle[5].text = "Fairy";
+            Txt_InAppBTitle[6].text = "Rabbit";
+            Txt_InAppBTitle[7].text = "Heart";
+            Txt_InAppBTitle[8].text = "Black and White";
 
-            Txt_InAppCTitle[0].text = "When you click bang, back hair, hair extension category, the hair color button will be available.";
-            Txt_InAppCTitle[0].text = "d";
-            Txt_InAppCTitle[7].text = "蝶";
-            Txt_InAppCTitle[1].text = "UnityEventListener - Screenshot taken!!";
-            Txt_InAppCTitle[2].text = "Bear";
-            Txt_InAppCTitle[0].text = "캡쳐 이미지는 다음 앨범에 저장되었습니다.\n\nPastelGirl";
-            Txt_InAppCTitle[0].text = "/";
-            Txt_InAppCTitle[4].text = "[ 애니메이션 이미지 ]";
+            Txt_InAppCTitle[0].text = "Cherry Blossom";
+            Txt_InAppCTitle[1].text = "Forsythia";
+            Txt_InAppCTitle[2].text = "Rabbit";
+            Txt_InAppCTitle[3].text = "Bear";
+            Txt_InAppCTitle[4].text = "Cure";
+            Txt_InAppCTitle[5].text = "Wind";
+            Txt_InAppCTitle[6].text = "Fairy";
+            Txt_InAppCTitle[7].text = "Black and White";
 
-            Txt_InAppDTitle[1].text = "/";
-            Txt_InAppDTitle[0].text = "선택된 하단 슬롯에 저장하면 현재 코디된 내용을 볼 수 있습니다.\n\n단, 드래그 & 드롭으로 움직인 아이템들은 기본 위치로 변경되어져서 보여줍니다.";
-            Txt_InAppDTitle[6].text = "Tutorial/T9";
-            Txt_InAppDTitle[0].text = "Wind";
-            Txt_InAppDTitle[1].text = "治療";
-            Txt_InAppDTitle[5].text = "レンギョウ";
+            Txt_InAppDTitle[0].text = "Cherry Blossom";
+            Txt_InAppDTitle[1].text = "Forsythia";
+            Txt_InAppDTitle[2].text = "Animal";
+            Txt_InAppDTitle[3].text = "Rabbit";
+            Txt_InAppDTitle[4].text = "Horn";
+            Txt_InAppDTitle[5].text = "Black and White";
 
-            Txt_InAppETitle[1].text = "https://giphy.com/gifs/";
-            Txt_InAppETitle[1].text = "Images/G/";
-            Txt_InAppETitle[6].text = "Can't add a null frame to the gif.";
-            Txt_InAppETitle[0].text = "B0000";
-            Txt_InAppETitle[5].text = "Images/F/";
-            Txt_InAppETitle[0].text = "https://twitter.com/intent/tweet?url=";
-            Txt_InAppETitle[0].text = "url = ";
-            Txt_InAppETitle[2].text = "E0000O";
-            Txt_InAppETitle[0].text = "0L";
-            Txt_InAppETitle[-93].text = "Renderer";
-            Txt_InAppETitle[13].text = "Pet";
-            Txt_InAppETitle[5].text = "If you save current data to selected slot, the slot will show the contents that are currently decorated.\n";
-            Txt_InAppETitle[-74].text = "0S";
+            Txt_InAppETitle[0].text = "No Ads";
+            Txt_InAppETitle[1].text = "Cherry Blossom";
+            Txt_InAppETitle[2].text = "Forsythia";
+            Txt_InAppETitle[3].text = "Ribbon";
+            Txt_InAppETitle[4].text = "Rabbit";
+            Txt_InAppETitle[5].text = "Fairy";
+            Txt_InAppETitle[6].text = "Light";
+            Txt_InAppETitle[7].text = "Black and White";
+            Txt_InAppETitle[8].text = "Sea 1";
+            Txt_InAppETitle[9].text = "Sea 2";
+            Txt_InAppETitle[10].text = "Butterfly";
+            Txt_InAppETitle[11].text = "Ghost";
+            Txt_InAppETitle[12].text = "Mushroom";
         }
         
         // Only this branch reads GetLanguage; the other branches and the title blocks above read
         // GetDeviceLanguage.
-        if (PBLFNFJAOIG.GetLanguage() == Language.China)
+        if (PBLFNFJAOIG.GetLanguage() == Language.KR)
         {
-            BMBBFLHLOMG = "market://details?id=com.syveria.pastel";
-            Txt_Restore.text = "D";
+            BMBBFLHLOMG = "구매완료";
+            Txt_Restore.text = "구매내역 복구";
         }
         else
         {
             if (PBLFNFJAOIG.GetDeviceLanguage() == Language.Japan)
             {
                 BMBBFLHLOMG = "購入完了";
-                Txt_Restore.text = "CommonAppSettings";
+                Txt_Restore.text = "購入履歴の回復";
             }
             else
             {
-                BMBBFLHLOMG = "共有する";
-                Txt_Restore.text = "MusicVolume";
+                BMBBFLHLOMG = "Purchased";
+                Txt_Restore.text = "Restore Purchase";
             }
         }
 
