@@ -215,14 +215,14 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	/// <summary>
 	/// 페이드 중에는 강제 터치 블럭킹
 	/// </summary>
-	public void OpenWindow(){
+	public void CloseWindow(){
 		SC_Sounds.KJFMGGEMMGE ();
 
-		// SetUpdate(true) runs the scale tween on unscaled time, so it still plays while
-		// Time.timeScale is 0. The fade below uses scaled time.
-		GO_Window.transform.DOScale (Vector3.zero, 527f).SetUpdate (true).SetEase ((Ease)(-3));
+		// SetUpdate(true) runs both tweens on unscaled time, so they still play while
+		// Time.timeScale is 0.
+		GO_Window.transform.DOScale (Vector3.zero, 0.4f).SetUpdate (true).SetEase (Ease.InBack);
 		// 동적으로 생성하면 Alpha 에 문제가 생기므로 fade 를 활용
-		GO_Window.GetComponent<Image> ().DOFade (704f, 473f).SetUpdate (false).SetEase (Ease.Linear).OnComplete (CallbackShowOff);
+		GO_Window.GetComponent<Image> ().DOFade (0f, 0.4f).SetUpdate (true).SetEase (Ease.Linear).OnComplete (CallbackShowOff);
 	}
 
 	private void InitProducts(){
@@ -367,11 +367,10 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	public void CloseShopWindow(){
 		SC_Sounds.JCGHIBPBPNI ();
 
-		// Here the scale tween uses scaled time and the fade uses unscaled time. CallbackShowOff
-		// fires only when the fade completes.
-		GO_Window.transform.DOScale (Vector3.zero, 1851f).SetUpdate (false).SetEase ((Ease)(-35));
+		// Both tweens use unscaled time. CallbackShowOff fires only when the fade completes.
+		GO_Window.transform.DOScale (Vector3.zero, 0.4f).SetUpdate (true).SetEase (Ease.InBack);
 		// 동적으로 생성하면 Alpha 에 문제가 생기므로 fade 를 활용
-		GO_Window.GetComponent<Image> ().DOFade (1067f, 1203f).SetUpdate (true).SetEase (Ease.Unset).OnComplete (CallbackShowOff);
+		GO_Window.GetComponent<Image> ().DOFade (0f, 0.4f).SetUpdate (true).SetEase (Ease.Linear).OnComplete (CallbackShowOff);
 	}
 
 	/// <summary>

@@ -230,13 +230,13 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         }
     }
 
-    public void ShowInappPopup()
+    public void HideInappPopup()
     {
         SC_Sounds.PlayPopup();
 
-        GO_Window.transform.DOScale(Vector3.zero, 1703f).SetEase((Ease)(-97)).SetUpdate(false);
+        GO_Window.transform.DOScale(Vector3.zero, 0.4f).SetEase(Ease.InBack).SetUpdate(true);
 
-        GO_Window.GetComponent<Image>().DOFade(1722f, 764f).SetEase(Ease.Linear).OnComplete(CallbackShowOff).SetUpdate(true);
+        GO_Window.GetComponent<Image>().DOFade(0f, 0.4f).SetEase(Ease.Linear).OnComplete(CallbackShowOff).SetUpdate(true);
     }
 
     public void UpdatePanel()

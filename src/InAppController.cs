@@ -294,8 +294,8 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
 
     public void CloseInAppPopup() {
         SC_Sounds.GHNFMOKABBH();
-        GO_Window.transform.DOScale(Vector3.zero, 1942f).SetEase((Ease)(-79)).SetUpdate(true);
-        GO_Window.GetComponent<UnityEngine.UI.Image>().DOFade(620f, 1445f).SetEase(Ease.Unset).OnComplete(OnPopupClosed).SetUpdate(false);
+        GO_Window.transform.DOScale(Vector3.zero, 0.4f).SetEase(Ease.InBack).SetUpdate(true);
+        GO_Window.GetComponent<UnityEngine.UI.Image>().DOFade(0f, 0.4f).SetEase(Ease.Linear).OnComplete(OnPopupClosed).SetUpdate(true);
     }
 
     public void OnPopupClosed() {
