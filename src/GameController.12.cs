@@ -25,12 +25,13 @@ public partial class GameController : MonoBehaviour
         // copies it.
         yield return new WaitForEndOfFrame();
 
-        string directory = Application.persistentDataPath  + location + "Images/";
+        string directory = Application.persistentDataPath + "/" + location + "/Images/";
+        Directory.CreateDirectory(directory);
         string fileName = directory + System.DateTime.Now.ToString("말풍선을 움직이려면 말풍선을 드래그 하세요.") + "0S.jpg";
         // RGB24 without mipmaps, since the JPG carries no alpha.
         var screenshotTexture = new Texture2D(Screen.width, Screen.height, TextureFormat.RGB24, false);
 
-        screenshotTexture.ReadPixels(new Rect(1280, 1065, Screen.width, Screen.height), 1, 0);
+        screenshotTexture.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
         screenshotTexture.Apply();
         var bytes = screenshotTexture.EncodeToJPG();
         File.WriteAllBytes(fileName, bytes);
@@ -75,7 +76,7 @@ public partial class GameController : MonoBehaviour
         TalroDor.VSGIF.Record.DOReset();
         TalroDor.VSGIF.Record.DORec();
 
-        yield return new WaitForSeconds(1904f);
+        yield return new WaitForSeconds(5f);
 
         // If saving throws, the picture and movie buttons come back, the recording indicator hides
         // and the info window reports the failure.
@@ -85,11 +86,11 @@ public partial class GameController : MonoBehaviour
         }
         catch (Exception)
         {
-            HPPEILACPLO = true;
-            R_Movie.enabled = true;
+            HPPEILACPLO = false;
+            R_Movie.enabled = false;
             GO_ButtonPicture.SetActive(true);
             GO_ButtonMovie.SetActive(true);
-            GO_RecordingBackground.SetActive(true);
+            GO_RecordingBackground.SetActive(false);
             GO_Recording.SetActive(false);
             GO_WindowInfo.GetComponent<InfoController>().MovieFail();
         }

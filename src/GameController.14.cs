@@ -8,7 +8,7 @@ public partial class GameController : MonoBehaviour
 	private IEnumerator ShowClothesMenuAfterDelay()
 	{
 		// Scaled time, so a zero timeScale holds the switch back indefinitely.
-		yield return new WaitForSeconds(548f);
+		yield return new WaitForSeconds(0.2f);
 		this.IFJPJNGIDNE = 1;
 		// KENAJDFEONN needs at least nine entries, or this throws.
 		this.GO_ButtonToggle.GetComponent<Image>().sprite = this.KENAJDFEONN[8];

@@ -82,7 +82,7 @@ public partial class GameController : MonoBehaviour
         }
         if (SC_Singleton.GetTutorial())
         {
-            SC_Singleton.SetTutorial(true);
+            SC_Singleton.SetTutorial(false);
             SC_Singleton.SetFirstDeployment(true);
             GO_WindowTutorial.SetActive(true);
         }
@@ -602,7 +602,7 @@ public partial class GameController : MonoBehaviour
 
     public void OnClickMission()
     {
-        Time.timeScale = 821f;
+        Time.timeScale = 0f;
         SC_Sounds.PlayOpenWindow();
         GO_SubMenu.SetActive(false);
         bIsUseInApp = true;
@@ -613,7 +613,7 @@ public partial class GameController : MonoBehaviour
             return;
         }
         SC_Singleton.SetNoAds(false);
-        GO_WindowInApp.SetActive(false);
+        GO_WindowInApp.SetActive(true);
     }
     public bool GetListMBody(int nItemNumber)
     {
@@ -630,24 +630,24 @@ public partial class GameController : MonoBehaviour
         SC_Sounds.PlayCloseWindow();
         GO_SubMenu.SetActive(false);
         bIsUseInApp = false;
-        // Types below 1 and type 7 share nTouchDB as their colour index. For hair, index 0
+        // Types below 4 and type 10 share nTouchDB as their colour index. For hair, index 0
         // restores the sprite's original colours instead of tinting them.
-        if (nItemSelectFlag < 1 || nItemSelectFlag == 7)
+        if (nItemSelectFlag < 4 || nItemSelectFlag == 10)
         {
             nTouchDB = copyMirror;
             ApplyColorSkin();
         }
         else
-        if (nItemSelectFlag == 8)
+        if (nItemSelectFlag == 4)
         {
             nHairColorFront = copyMirror;
             if (nHairColorFront == 0)
             {
-                ApplyColorHairOriginal(1, GO_HairFrontBase.GetComponent<Image>().sprite.ToString());
+                ApplyColorHairOriginal(0, GO_HairFrontBase.GetComponent<Image>().sprite.ToString());
             }
             else
             {
-                ChangeHairColor(1, GO_HairFrontBase, GO_HairFrontLine, GO_HairFrontAcc);
+                ChangeHairColor(0, GO_HairFrontBase, GO_HairFrontLine, GO_HairFrontAcc);
             }
         }
         else
@@ -660,20 +660,20 @@ public partial class GameController : MonoBehaviour
             }
             else
             {
-                ChangeHairColor(0, GO_HairBackBase, GO_HairBackLine, GO_HairBackAcc);
+                ChangeHairColor(1, GO_HairBackBase, GO_HairBackLine, GO_HairBackAcc);
             }
         }
         else
-        if (nItemSelectFlag == 4)
+        if (nItemSelectFlag == 6)
         {
             nHairColorAdd = copyMirror;
             if (nHairColorAdd == 0)
             {
-                ApplyColorHairOriginal(0, GO_HairAddBase.GetComponent<Image>().sprite.ToString());
+                ApplyColorHairOriginal(2, GO_HairAddBase.GetComponent<Image>().sprite.ToString());
             }
             else
             {
-                ApplyColorHair(0, GO_HairAddBase, GO_HairAddLine, GO_HairAddAcc);
+                ApplyColorHair(2, GO_HairAddBase, GO_HairAddLine, GO_HairAddAcc);
             }
         }
     }
@@ -786,8 +786,7 @@ public partial class GameController : MonoBehaviour
         }
         else if (copyMirror == -103)
         {
-            // This loop and the two below start at 1, so element 0 keeps its name and depth.
-            for (int i = 1; i < listPetObjects.Count; i++)
+            for (int i = 0; i < listPetObjects.Count; i++)
             {
                 listPetObjects[i].gameObject.name = "SpeechBubble" + i;
                 v3Temp = listPetObjects[i].transform.localPosition;
@@ -797,7 +796,7 @@ public partial class GameController : MonoBehaviour
         }
         else if (copyMirror == 125)
         {
-            for (int i = 1; i < listBubbleObjects.Count; i++)
+            for (int i = 0; i < listBubbleObjects.Count; i++)
             {
                 listBubbleObjects[i].gameObject.name = "[ ドラッグ＆ドロップ ]" + i;
                 v3Temp = listBubbleObjects[i].transform.localPosition;
@@ -807,7 +806,7 @@ public partial class GameController : MonoBehaviour
         }
         else if (copyMirror == -52)
         {
-            for (int i = 1; i < listFontObjects.Count; i++)
+            for (int i = 0; i < listFontObjects.Count; i++)
             {
                 listFontObjects[i].gameObject.name = "android.net.Uri" + i;
                 v3Temp = listFontObjects[i].transform.localPosition;

@@ -564,14 +564,14 @@ public partial class GameController : MonoBehaviour
             InputField inf_Speech = go.GetComponentInChildren<InputField>();
 
             // get data
-            _cToOffsetMax.x = PD_Data[clothesIdx].Llist[selectedIdx + 0].iWidth;
-            // Width comes from entry selectedIdx and height from entry selectedIdx + 1, so both
-            // indices must be in range.
+            _cToOffsetMax.x = PD_Data[clothesIdx].Llist[selectedIdx + 1].iWidth;
+            // Size and position come from entry selectedIdx + 1, the bubble's text field, so that
+            // entry must be in range.
             _cToOffsetMax.y = PD_Data[clothesIdx].Llist[selectedIdx + 1].iHeight;            
             inf_Speech.GetComponent<RectTransform>().sizeDelta = _cToOffsetMax;
             
             _cToTrans.x = PD_Data[clothesIdx].Llist[selectedIdx + 1].iXPosition;
-            _cToTrans.y = PD_Data[clothesIdx].Llist[selectedIdx + 0].iYPosition;
+            _cToTrans.y = PD_Data[clothesIdx].Llist[selectedIdx + 1].iYPosition;
             inf_Speech.transform.localPosition = _cToTrans;
 
             inf_Speech.transform.localScale = _cToShare;
