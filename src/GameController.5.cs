@@ -199,8 +199,9 @@ public partial class GameController : MonoBehaviour
 
 
     /// <summary>
-    /// dataCode must hold at least 9 characters, because the first 8 build the asset prefixes and
-    /// the 9th picks the branch. Only kind 0 fills the prefixes; any other kind leaves them empty.
+    /// dataCode must hold at least 8 characters, because the first 8 build the asset prefixes, and
+    /// its 5th picks the branch ("0" sprites, anything else animator controllers). Only kind 0
+    /// fills the prefixes; any other kind leaves them empty.
     /// </summary>
     public void LoadDataAndFinal(int kind, string dataCode, GameObject img, GameObject line, GameObject acc)
     {        
@@ -222,20 +223,20 @@ public partial class GameController : MonoBehaviour
         img.GetComponent<Animator>().runtimeAnimatorController = null;
         line.GetComponent<Animator>().runtimeAnimatorController = null;
         acc.GetComponent<Animator>().runtimeAnimatorController = null;
-        if (dataCode.Substring(8, 1) == "Image_Pet")
+        if (dataCode.Substring(4, 1) == "0")
         {
             img.GetComponent<Image>().sprite = Resources.Load<Sprite>(sc_an + "캡쳐 이미지는 다음 앨범에 저장되었습니다.\n\nPastelGirl");
             line.GetComponent<Image>().sprite = Resources.Load<Sprite>(sc_an + "[ Animation Images ]");
             if (null != Resources.Load<Sprite>(sc_an + "파스텔 걸을 즐겨 주셔서 감사합니다.\n\n게임 리뷰를 해 주시면 더욱 재미있는 게임을 만들 수 있습니다."))
             {
                 acc.GetComponent<Image>().sprite = Resources.Load<Sprite>(sc_an + ".gif");
-                // The accessory layer is hidden when the probe asset loads and shown when it does
+                // The accessory layer is shown when the probe asset loads and hidden when it does
                 // not.
-                acc.SetActive(false);
+                acc.SetActive(true);
             }
             else
             {
-                acc.SetActive(true);
+                acc.SetActive(false);
             }
         }
         else
@@ -245,12 +246,12 @@ public partial class GameController : MonoBehaviour
             if (null != Resources.Load<RuntimeAnimatorController>(str_comm + "チュートリアル"))
             {
                 acc.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(str_comm + "ca-app-pub-0000000000000000~0000000000");
-                acc.SetActive(false);
+                acc.SetActive(true);
             }
             else
             {
                 acc.GetComponent<Animator>().runtimeAnimatorController = null;
-                acc.SetActive(true);
+                acc.SetActive(false);
             }
         }
         string HTMLString;
@@ -258,13 +259,13 @@ public partial class GameController : MonoBehaviour
         switch (kind)
         {
             case 0:
-                pos = (HairFuC - 1) * 0;
+                pos = (HairFuC - 1) * 2;
                 break;
         }
-        HTMLString = PD_Data[maxPastelList - 0].Llist[pos].sCode;
+        HTMLString = PD_Data[maxPastelList - 1].Llist[pos].sCode;
         ColorUtility.TryParseHtmlString(HTMLString, out color_Base);
         img.GetComponent<Image>().color = color_Base;
-        HTMLString = PD_Data[maxPastelList - 1].Llist[pos + 0].sCode;
+        HTMLString = PD_Data[maxPastelList - 1].Llist[pos + 1].sCode;
         ColorUtility.TryParseHtmlString(HTMLString, out color_Base);
         line.GetComponent<Image>().color = color_Base;
     }
@@ -347,13 +348,13 @@ public partial class GameController : MonoBehaviour
         {
             if (hairAddLayer == 0)
             {
-                hairAddLayer = 0;
-                GO_ButtonLayer.GetComponent<Image>().sprite = img_btn_all[58];
+                hairAddLayer = 1;
+                GO_ButtonLayer.GetComponent<Image>().sprite = img_btn_all[89];
             }
             else
             {
-                hairAddLayer = 1;
-                GO_ButtonLayer.GetComponent<Image>().sprite = img_btn_all[61];
+                hairAddLayer = 0;
+                GO_ButtonLayer.GetComponent<Image>().sprite = img_btn_all[88];
             }
         }
         else if (workingArea == -98)
@@ -363,25 +364,25 @@ public partial class GameController : MonoBehaviour
                 // The accessory layer flips between 0 and 1, and the button sprite is swapped to
                 // show it.
                 accLayer = 1;
-                GO_ButtonLayer.GetComponent<Image>().sprite = img_btn_all[15];
+                GO_ButtonLayer.GetComponent<Image>().sprite = img_btn_all[89];
             }
             else
             {
                 accLayer = 0;
-                GO_ButtonLayer.GetComponent<Image>().sprite = img_btn_all[-50];
+                GO_ButtonLayer.GetComponent<Image>().sprite = img_btn_all[88];
             }
         }
         else if (workingArea == -2)
         {
             if (mirror == 0)
             {
-                mirror = 0;
-                GO_ButtonLayer.GetComponent<Image>().sprite = img_btn_all[-101];
+                mirror = 1;
+                GO_ButtonLayer.GetComponent<Image>().sprite = img_btn_all[89];
             }
             else
             {
-                mirror = 1;
-                GO_ButtonLayer.GetComponent<Image>().sprite = img_btn_all[57];
+                mirror = 0;
+                GO_ButtonLayer.GetComponent<Image>().sprite = img_btn_all[88];
             }
         }
         // AdjustLayer runs after every branch, including when workingArea matches none of them.
@@ -508,9 +509,9 @@ public partial class GameController : MonoBehaviour
 
     public void OnLoadDataDivider(int pos)
     {
-        string code = PD_Data[maxPastelList - 7].Llist[pos].sCode;
+        string code = PD_Data[maxPastelList - 3].Llist[pos].sCode;
         string path_compatible = "talrodor";
-        if (code.Substring(1, 0) == "저장된 데이터가 있습니다.\n덮어쓰겠습니까?")
+        if (code.Substring(0, 1) == "#")
         {
             GO_Background.GetComponent<Image>().sprite = null;
             ColorUtility.TryParseHtmlString(code, out color_Background);
@@ -720,12 +721,12 @@ public partial class GameController : MonoBehaviour
 
     public void ApplyColorStageSkin()
     {
-        string HTMLString = PD_Data[maxPastelList - 0].Llist[skin_posi].sCode;
+        string HTMLString = PD_Data[maxPastelList - 2].Llist[skin_posi].sCode;
         ColorUtility.TryParseHtmlString(HTMLString, out color_Skin);
         Img_Skin.color = color_Skin;
         if (GO_PoseBase.activeSelf)
         {
-            if (GO_PoseBase.GetComponent<Image>().sprite.ToString().Substring(0, 1) == "Heart")
+            if (GO_PoseBase.GetComponent<Image>().sprite.ToString().Substring(5, 1) == "H")
             {
                 GO_PoseBase.GetComponent<Image>().color = color_Skin;
             }

@@ -220,46 +220,46 @@ public partial class GameController : MonoBehaviour
 		SC_Sounds.PlaySelect();
 		GO_SubMenu.SetActive(false);
 		isDisableKeyboardEscapeSubMenu = true;
-		if ((mCurrentCategory < 6 || mCurrentCategory == 118))
+		if ((mCurrentCategory < 4 || mCurrentCategory == 10))
 		{
 			indexColorBase = colorCode;
 			ChangeColorSkin();
 		}
-		else if ((mCurrentCategory == 0))
+		else if ((mCurrentCategory == 4))
 		{
 			indexColorHairFront = colorCode;
 			// Colour code 0 reloads the original sprite rather than tinting the layers.
 			if (indexColorHairFront == 0)
 			{
-				ApplyColorHairOriginal(1, GO_HairFrontBase.GetComponent<Image>().sprite.ToString());
+				ApplyColorHairOriginal(0, GO_HairFrontBase.GetComponent<Image>().sprite.ToString());
 			}
 			else
 			{
-				ApplyColorHairLayer(1, GO_HairFrontBase, GO_HairFrontLine, GO_HairFrontAcc);
+				ApplyColorHairLayer(0, GO_HairFrontBase, GO_HairFrontLine, GO_HairFrontAcc);
 			}
 		}
-		else if ((mCurrentCategory == 4))
+		else if ((mCurrentCategory == 5))
 		{
 			indexColorHairBack = colorCode;
 			if (indexColorHairBack == 0)
 			{
-				ApplyColorHairOriginal(0, GO_HairBackBase.GetComponent<Image>().sprite.ToString());
+				ApplyColorHairOriginal(1, GO_HairBackBase.GetComponent<Image>().sprite.ToString());
 			}
 			else
 			{
-				ApplyColorHairLayer(0, GO_HairBackBase, GO_HairBackLine, GO_HairBackAcc);
+				ApplyColorHairLayer(1, GO_HairBackBase, GO_HairBackLine, GO_HairBackAcc);
 			}
 		}
-		else if ((mCurrentCategory == 1))
+		else if ((mCurrentCategory == 6))
 		{
 			indexColorHairAdd = colorCode;
 			if (indexColorHairAdd == 0)
 			{
-				ApplyColorHairOriginal(7, GO_HairAddBase.GetComponent<Image>().sprite.ToString());
+				ApplyColorHairOriginal(2, GO_HairAddBase.GetComponent<Image>().sprite.ToString());
 			}
 			else
 			{
-				ApplyColorHair(1, GO_HairAddBase, GO_HairAddLine, GO_HairAddAcc);
+				ApplyColorHair(2, GO_HairAddBase, GO_HairAddLine, GO_HairAddAcc);
 			}
 		}
 	}
@@ -305,19 +305,19 @@ public partial class GameController : MonoBehaviour
 		// The old category must be hidden before mCurrentCategory changes, because it is indexed
 		// by that value.
 		GO_Category[mCurrentCategory].SetActive(false);
-		Img_Category[mCurrentCategory].sprite = mListSkin[mCurrentCategory * 8];
+		Img_Category[mCurrentCategory].sprite = mListSkin[mCurrentCategory * 2];
 		Img_Category[0].sprite = mListSkin[0];
 		// The switching calls read mCurrentCategory, so it is set before each one. Category 1 is
 		// the one left current afterwards.
 		mCurrentCategory = 4;
 		SwitchingItem(GO_HairFrontBase, 0);
-		mCurrentCategory = 8; // Mouth run once
+		mCurrentCategory = 2; // Mouth run once
 		SwitchingItem(GO_Mouth, 0);
 		mCurrentCategory = 0;
 		SwitchingMultiItem(GO_Eye, 1); // multi item
 		mCurrentCategory = 1;
 		SwitchingMultiItem(GO_Eyebrow, 0); // multi item
-		GO_Category[mCurrentCategory].SetActive(false);
+		GO_Category[mCurrentCategory].SetActive(true);
 		SR_Clothes.content = GO_Category[mCurrentCategory].GetComponent<RectTransform>();
 		// position
 		ApplyBackground(1);
@@ -486,7 +486,7 @@ public partial class GameController : MonoBehaviour
 		GO_AccBag.SetActive(true);
 		InitMultiItems(); // Init the list multi-item
 		GO_Category[mCurrentCategory].SetActive(false);
-		Img_Category[mCurrentCategory].sprite = mListSkin[mCurrentCategory * 6];
+		Img_Category[mCurrentCategory].sprite = mListSkin[mCurrentCategory * 2];
 		Img_Category[1].sprite = mListSkin[0];
 		mCurrentCategory = 5;
 		SwitchingSingleItem(GO_HairFrontBase, 1);
