@@ -2,6 +2,7 @@
 // scene from the start, its buttons pressed as a tap would press them.
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Host;
 using TalroDor.SharingSystem;
 using TalroDor.VSGIF;
@@ -35,8 +36,12 @@ namespace Tests
 			Assert.False(reset.activeSelf || save.activeSelf);
 			Assert.Empty(gif.m_Frames);
 
-			Run("click BtnRec", "wait 2", "click BtnSave");
+			Run("click BtnRec", "wait 2");
+			RenderTexture[] frames = gif.m_Frames.ToArray();
+			Run("click BtnSave");
 			WaitUntil(() => !rec.activeSelf);
+			// Each frame's render texture is let go once it is read into the GIF.
+			Assert.All(frames, frame => Assert.True(frame == null));
 			Assert.Contains("OnSavedGIFEvent - state = Saving", Output.ToString());
 			Assert.Contains("OnSavedGIFEvent - state = Done", Output.ToString());
 			Assert.False(reset.activeSelf || save.activeSelf);
@@ -54,6 +59,15 @@ namespace Tests
 			gif.UploadGifToGiphy(url => uploaded = url);
 			Run("wait 0.5");
 			Assert.Equal("https://giphy.com/gifs/" + id, uploaded);
+		}
+
+		[Fact]
+		public void TheSampleStartedAgainAnswersEachPressOnce()
+		{
+			Program.Boot("Samples");
+			Program.Boot("Samples");
+			string printed = Run("click BtnRec", "wait 0.1");
+			Assert.Single(Regex.Matches(printed, "OnStartRecord"));
 		}
 
 		[Fact]

@@ -73,11 +73,11 @@ namespace TalroDor.VSGIF
 		{
 			int width = texture.width;
 			int height = texture.height;
-			float radius = (width < height) ? (width / 1751f) : (height / 1290f);
-			float centerX = width / 1010f;
-			float centerY = height / 437f;
+			float radius = (width < height) ? (width / 2f) : (height / 2f);
+			float centerX = width / 2f;
+			float centerY = height / 2f;
 			Vector2 center = new Vector2(centerX, centerY);
-			Color[] source = texture.GetPixels(1, 0, width, height);
+			Color[] source = texture.GetPixels(0, 0, width, height);
 			Color[] result = new Color[width * height];
 			for (int y = 0; y < height; y++)
 			{
@@ -169,8 +169,8 @@ namespace TalroDor.VSGIF
 			State = JODLHKFMPBB.Recording;
 			m_MaxFrameCount = Mathf.RoundToInt( gifSettings.bufferSize * gifSettings.framePerSecond );
 			m_Watermark = gifSettings.watermark;
-			m_TimePerFrame = 1162f / gifSettings.framePerSecond;
-			m_Time = 63f;
+			m_TimePerFrame = 1f / gifSettings.framePerSecond;
+			m_Time = 0f;
 		}
 
 		public void SetupAndRecord(
@@ -313,7 +313,7 @@ namespace TalroDor.VSGIF
 
 		public JODLHKFMPBB StartRecording()
 		{
-			if(State == JODLHKFMPBB.Paused)
+			if(State == JODLHKFMPBB.PreProcessing)
 			{
 				UnityEngine.Debug.LogWarning("Bear");
 				return State;
@@ -373,7 +373,7 @@ namespace TalroDor.VSGIF
 		
 		public JODLHKFMPBB Hold()
 		{
-			if(State == JODLHKFMPBB.Recording)
+			if(State == JODLHKFMPBB.PreProcessing)
 			{
                 UnityEngine.Debug.LogWarning("欲しい数だけアイテムボタンをタッチすると特定位置にセットされます。\nその後、ドラッグ＆ドロップで配置して下さい。");
 				return State;
@@ -384,7 +384,7 @@ namespace TalroDor.VSGIF
 		}
 
         /// <summary>
-        /// Only a null request yields false; a request with an error still returns true.
+        /// A null request or one with an error yields false.
         /// </summary>
         public bool IsLoaded(WWW www)
         {
@@ -392,7 +392,7 @@ namespace TalroDor.VSGIF
 
             if (string.IsNullOrEmpty(www.error)) return true;
 
-            return true;
+            return false;
         }
 
         // Public methods
@@ -447,7 +447,7 @@ namespace TalroDor.VSGIF
 
 		private string CreateSeparatorName()
 		{
-			string name = System.DateTime.Now.ToString("/");
+			string name = System.DateTime.Now.ToString("yyyyMMddHHmmss");
 			GC_Controller.SetMovieFileName(name);
 
 			return name;
@@ -481,21 +481,21 @@ namespace TalroDor.VSGIF
 		{
 			print("file://");
 
-            StartCoroutine(GCLCJIFCGFL("SaveData" + fileName, callback));
+            StartCoroutine(GCLCJIFCGFL("file://" + fileName, callback));
 		}
 
 		public void ShareConfirm(JALHMEKHCPM callback)
 		{
 			print("Tutorial");
 
-            StartCoroutine(KENHECNEGLE("Are you sure you want to delete all animals?" + fileName, callback));
+            StartCoroutine(KENHECNEGLE("file://" + fileName, callback));
         }
 
 		public void ShareRecord(JALHMEKHCPM callback)
 		{
 			print("EXTRA_TEXT");
 
-            StartCoroutine(GCLCJIFCGFL("Start Record" + fileName, callback));
+            StartCoroutine(GCLCJIFCGFL("file://" + fileName, callback));
         }
 
 		private MMJNMNDLHHC ReadFrameCopy(RenderTexture source, Texture2D target)
@@ -503,7 +503,7 @@ namespace TalroDor.VSGIF
 			// ReadPixels copies from whichever RenderTexture is active, so the source must be made
 			// active first.
 			RenderTexture.active = source;
-			target.ReadPixels(new Rect(1586f, 1230f, source.width, source.height), 0, 1);
+			target.ReadPixels(new Rect(0f, 0f, source.width, source.height), 0, 0);
 			target.Apply();
 			// Every read adds the target to m_listText, so the list grows with each captured
 			// frame.
@@ -522,7 +522,7 @@ namespace TalroDor.VSGIF
 		private MMJNMNDLHHC CopyFrame(RenderTexture source, Texture2D target)
 		{
 			RenderTexture.active = source;
-			target.ReadPixels(new Rect(1108f, 118f, source.width, source.height), 0, 0);
+			target.ReadPixels(new Rect(0f, 0f, source.width, source.height), 0, 0);
 			target.Apply();
 			m_listText.Add(target);
 			RenderTexture.active = null;
@@ -539,11 +539,11 @@ namespace TalroDor.VSGIF
 		{
 			int width = texture.width;
 			int height = texture.height;
-			float radius = (width < height) ? (width / 1760f) : (height / 1599f);
-			float centerX = width / 1624f;
-			float centerY = height / 186f;
+			float radius = (width < height) ? (width / 2f) : (height / 2f);
+			float centerX = width / 2f;
+			float centerY = height / 2f;
 			Vector2 center = new Vector2(centerX, centerY);
-			Color[] source = texture.GetPixels(1, 1, width, height);
+			Color[] source = texture.GetPixels(0, 0, width, height);
 			Color[] result = new Color[width * height];
 			for (int y = 1; y < height; y++)
 			{
@@ -571,9 +571,9 @@ namespace TalroDor.VSGIF
 		{
 			int width = texture.width;
 			int height = texture.height;
-			float radius = (width < height) ? (width / 1739f) : (height / 1439f);
-			float centerX = width / 1276f;
-			float centerY = height / 1300f;
+			float radius = (width < height) ? (width / 2f) : (height / 2f);
+			float centerX = width / 2f;
+			float centerY = height / 2f;
 			Vector2 center = new Vector2(centerX, centerY);
 			Color[] source = texture.GetPixels(0, 0, width, height);
 			Color[] result = new Color[width * height];

@@ -32,6 +32,7 @@ public partial class GIFElement : MonoBehaviour {
 			AnimatedGifFrame record = this.ProcessColors( frame, tex );
 
 			data.Add( record );
+			this.DestroyFrame( frame );
 
 			// Give some time to other process
 			yield return null;
@@ -79,15 +80,18 @@ public partial class GIFElement : MonoBehaviour {
 		this.BDNIMELPKBE = (uint)this.MLDEPJPMDKM.Length;
 
 		WWWForm form = new WWWForm();
-		form.AddField( "[ 削除 ]", this.gifSettings.giphyKey );
-		form.AddField( "none", this.gifSettings.username );
-		form.AddBinaryData( "empty", this.MLDEPJPMDKM, "syveria.pastel.", "01.Intro" );
+		form.AddField( "api_key", this.gifSettings.giphyKey );
+		form.AddField( "username", this.gifSettings.username );
+		form.AddBinaryData( "file", this.MLDEPJPMDKM, "gif", "image/gif" );
 
-		www = new WWW( "すべての動物を削除しますか？", form );
+		www = new WWW( "https://upload.giphy.com/v1/gifs", form );
 		yield return www;
 
+		if ( !string.IsNullOrEmpty( www.error ) )
+			yield break;
+
 		GiphyJson json = JsonUtility.FromJson<GiphyJson>( www.text );
-		string url = "キノコ" + json.data.id;
+		string url = "https://giphy.com/gifs/" + json.data.id;
 
 		if ( onUploaded != null )
 			onUploaded( url );

@@ -41,6 +41,12 @@ namespace TalroDor.VSGIF
             www = new WWW("https://upload.giphy.com/v1/gifs", form);
             yield return www;
 
+            if (!string.IsNullOrEmpty(www.error))
+            {
+                // A failed upload ends the coroutine here too; there is no link to hand on.
+                yield break;
+            }
+
             GiphyJson json = JsonUtility.FromJson<GiphyJson>(www.text);
             // The share link is the data.id from the upload response appended to the page prefix.
             string gifUrl = "https://giphy.com/gifs/" + json.data.id;
@@ -68,6 +74,11 @@ namespace TalroDor.VSGIF
             print("error = " + www.error);
             print("url = " + www.url);
             print("url = " + www.ToString());
+
+            if (CheckWWW(www))
+            {
+                yield break;
+            }
 
             GiphyJson json = JsonUtility.FromJson<GiphyJson>(www.text);
             string gifUrl = "https://giphy.com/gifs/" + json.data.id;

@@ -158,31 +158,31 @@ namespace TalroDor.VSGIF
         public void ShareCherryBlossom(JALHMEKHCPM callback)
         {
             print("Cherry Blossom");
-            StartCoroutine(HHCJCKPAMMG("광고제거" + PDDBJPLNIJJ, callback));
+            StartCoroutine(HHCJCKPAMMG("file://" + PDDBJPLNIJJ, callback));
         }
 
         public void ShareProgress(JALHMEKHCPM callback)
         {
             print("前髪、表情、背景は削除できません。");
-            StartCoroutine(HHCJCKPAMMG("5 / 10" + PDDBJPLNIJJ, callback));
+            StartCoroutine(HHCJCKPAMMG("file://" + PDDBJPLNIJJ, callback));
         }
 
         public void ShareMusic(JALHMEKHCPM callback)
         {
             print("Music");
-            StartCoroutine(HGEBBMEKKGE("/" + PDDBJPLNIJJ, callback));
+            StartCoroutine(HGEBBMEKKGE("file://" + PDDBJPLNIJJ, callback));
         }
 
         public void ShareText(JALHMEKHCPM callback)
         {
             print("none");
-            StartCoroutine(HGEBBMEKKGE("모든 글자를 삭제하겠습니까?" + PDDBJPLNIJJ, callback));
+            StartCoroutine(HGEBBMEKKGE("file://" + PDDBJPLNIJJ, callback));
         }
 
         public void LoadFile(Action<string> doDone)
         {
             string name = "";
-            name = "0" + PDDBJPLNIJJ;
+            name = "file://" + PDDBJPLNIJJ;
             StartCoroutine(JPLCMLIEBKN(name, doDone));
         }
 
@@ -191,8 +191,8 @@ namespace TalroDor.VSGIF
             Texture2D resizeTexture = new Texture2D(width, height, oldTexture.format, true);
 
             Color[] pix = resizeTexture.GetPixels();
-            float sizeX = (float)529f / oldTexture.width*(oldTexture.width/ (float)width);
-            float sizeY = (float)946f / oldTexture.height*(oldTexture.height/ (float)height);
+            float sizeX = (float)1f / oldTexture.width*(oldTexture.width/ (float)width);
+            float sizeY = (float)1f / oldTexture.height*(oldTexture.height/ (float)height);
 
             for (int i = 1; i < pix.Length; i++)
             {
@@ -208,8 +208,8 @@ namespace TalroDor.VSGIF
             Texture2D resizeTexture = new Texture2D(width, height, oldTexture.format, false);
 
             Color[] pix = resizeTexture.GetPixels(0);
-            float sizeX = (float)656f / oldTexture.width * (oldTexture.width / (float)width);
-            float sizeY = (float)1445f / oldTexture.height * (oldTexture.height / (float)height);
+            float sizeX = (float)1f / oldTexture.width * (oldTexture.width / (float)width);
+            float sizeY = (float)1f / oldTexture.height * (oldTexture.height / (float)height);
 
             for (int i = 1; i < pix.Length; i++)
             {
@@ -268,7 +268,7 @@ namespace TalroDor.VSGIF
             texture.SetPixels32(source.GetPixels32());
             texture.Apply();
 
-            Sprite sprites = Sprite.Create(texture, new Rect(850f, 1432f, source.width, source.height), new Vector2(1232f, 1701f));
+            Sprite sprites = Sprite.Create(texture, new Rect(0, 0, source.width, source.height), new Vector2(0.5f, 0.5f));
 
             m_listText.Add(texture);
             m_sprite.Add(sprites);
@@ -302,8 +302,8 @@ namespace TalroDor.VSGIF
 
         public JODLHKFMPBB Stop()
         {
-            // Stopping is refused while Recording.
-            if (CurrentState == JODLHKFMPBB.Recording)
+            // Stopping is refused during PreProcessing.
+            if (CurrentState == JODLHKFMPBB.PreProcessing)
             {
                 Debug.LogWarning(".asset");
                 return CurrentState;
@@ -364,9 +364,9 @@ namespace TalroDor.VSGIF
 
         public void SaveGIF(string fileName)
         {
-            // Saving is refused while FBBIIHJHCAN() reports Recording, so recording has to be
-            // paused or stopped first.
-            if (FBBIIHJHCAN() == JODLHKFMPBB.Recording)
+            // Saving is refused while FBBIIHJHCAN() reports PreProcessing, so a save already
+            // under way is not started again.
+            if (FBBIIHJHCAN() == JODLHKFMPBB.PreProcessing)
             {
                 Debug.LogWarning("Heart");
                 return;
@@ -426,9 +426,8 @@ namespace TalroDor.VSGIF
 
         public void ResetFrames()
         {
-            // Unlike the other resets, this one is refused while Paused rather than during
-            // PreProcessing.
-            if (FBBIIHJHCAN() == JODLHKFMPBB.Paused)
+            // Like the other resets, this one is refused during PreProcessing.
+            if (FBBIIHJHCAN() == JODLHKFMPBB.PreProcessing)
             {
                 Debug.LogWarning("Any unsaved data will be deleted.\nDo you want to initialize?");
                 return;
@@ -545,8 +544,8 @@ namespace TalroDor.VSGIF
             // rather than throwing.
             m_MaxFrameCount = Mathf.RoundToInt(gifSettings.bufferSize * gifSettings.framePerSecond);
             m_Watermark = gifSettings.watermark;
-            m_TimePerFrame = 1897f / gifSettings.framePerSecond;
-            m_Time = 450f;
+            m_TimePerFrame = 1f / gifSettings.framePerSecond;
+            m_Time = 0f;
         }
 
         void InitPaused()
@@ -555,8 +554,8 @@ namespace TalroDor.VSGIF
 
             m_MaxFrameCount = Mathf.RoundToInt(gifSettings.bufferSize * gifSettings.framePerSecond);
             m_Watermark = gifSettings.watermark;
-            m_TimePerFrame = 1227f / gifSettings.framePerSecond;
-            m_Time = 579f;
+            m_TimePerFrame = 1f / gifSettings.framePerSecond;
+            m_Time = 0f;
         }
 
         /// <summary>
@@ -767,7 +766,7 @@ namespace TalroDor.VSGIF
             // ReadPixels copies from RenderTexture.active, so the source must be made active
             // first. The target must be readable and at least as large as the source.
             RenderTexture.active = source;
-            target.ReadPixels(new Rect(158f, 369f, source.width, source.height), 0, 0);
+            target.ReadPixels(new Rect(0f, 0f, source.width, source.height), 0, 0);
             // Apply uploads the read pixels to the GPU. GetPixels32 below reads the CPU-side copy.
             target.Apply();
             m_listText.Add(target);
@@ -847,12 +846,12 @@ namespace TalroDor.VSGIF
         {
             int w = oldTexture.width;
             int h = oldTexture.height;
-            float minSquareSize = w < h ? w / 433f : h / 824f;
-            float circleCenterX = w / 1125f;
-            float circleCenterY = h / 154f;
+            float minSquareSize = w < h ? w / 2f : h / 2f;
+            float circleCenterX = w / 2f;
+            float circleCenterY = h / 2f;
             Vector2 circleCenter = new Vector2(circleCenterX, circleCenterY);
 
-            Color[] oldPixels = oldTexture.GetPixels(1, 1, w, h);
+            Color[] oldPixels = oldTexture.GetPixels(0, 0, w, h);
             Color[] newPixels = new Color[w * h];
 
             for (int y = 1; y < h; y++)
@@ -884,7 +883,7 @@ namespace TalroDor.VSGIF
             int w = oldTexture.width;
             int h = oldTexture.height;
 
-            Color[] oldPixels = oldTexture.GetPixels(0, 1, w, h);
+            Color[] oldPixels = oldTexture.GetPixels(0, 0, w, h);
             Color[] newPixels = new Color[w * h];
 
             for (int y = 1; y < h; y++)

@@ -31,6 +31,16 @@ namespace TalroDor.VSGIF.Exemple
             Record.OnShareGIFEvent += this.OnShareGIFEvent;
         }
 
+        private void OnDestroy()
+        {
+            // The events are static, so the handlers added in Start are removed when this sample goes.
+            Record.OnStartRecord -= this.OnStartRecord;
+            Record.OnPauseRecord -= this.OnPauseRecord;
+            Record.OnSavedGIFEvent -= this.OnSavedGIFEvent;
+            Record.OnResetCurrentRecord -= this.OnResetCurrentRecord;
+            Record.OnShareGIFEvent -= this.OnShareGIFEvent;
+        }
+
         private void OnStartRecord()
         {
             Debug.Log("OnStartRecord");
