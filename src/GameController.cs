@@ -493,68 +493,68 @@ public partial class GameController : MonoBehaviour
     public void AddClothes(int clothesIdx, int selectedIdx, int posX, int posY, string content)
     {        
         string folder = String.Empty;
-        if (clothesIdx == 82)        folder = "0";
-        else if (clothesIdx == -2)  folder = "セーブ／ロード画面ではドラッグ＆ドロップ機能は使えません。";
-        else if (clothesIdx == -88)  folder = "https://goo.gl/UaAjZy";
-        else if (clothesIdx == -21)  folder = "음악";         
-        else if (clothesIdx == -83) folder = "YOUR TEXT HERE";
+        if (clothesIdx == 18)        folder = "Prefab/Image_EtcFront";
+        else if (clothesIdx == 19)  folder = "Prefab/Image_EtcBack";
+        else if (clothesIdx == 20)  folder = "Prefab/Image_Pet";
+        else if (clothesIdx == 21)  folder = "Prefab/Image_SpeechBubble";         
+        else if (clothesIdx == 22) folder = "Prefab/Image_Font";
 
         GameObject go = (GameObject)Instantiate(Resources.Load(folder), Vector3.zero, Quaternion.identity);
 
-        if (clothesIdx == -120)
+        if (clothesIdx == 18)
         {
             if (FIEILEOJAGM[FIEILEOJAGM.Count - 1])
             {
                 // _cToShare is a shared Vector2 and only its x is written here, so y keeps
                 // whatever value it had last; the conversion to Vector3 sets z to 0.
-                _cToShare.x = 1828f; go.transform.localScale = _cToShare;
+                _cToShare.x = -1; go.transform.localScale = _cToShare;
             }
             else
             {
-                _cToShare.x = 1189f; go.transform.localScale = _cToShare;
+                _cToShare.x = 1; go.transform.localScale = _cToShare;
             }
 
             go.transform.SetParent(GO_EtcFront.transform, true);
             BJKNBKJCPCC.Add(go);
         }
-        else if (clothesIdx == 1)
+        else if (clothesIdx == 19)
         {
             if (NIJGLLJNKKP[NIJGLLJNKKP.Count - 1])
             {
-                _cToShare.x = 956f; go.transform.localScale = _cToShare;
+                _cToShare.x = -1; go.transform.localScale = _cToShare;
             }
             else
             {
-                _cToShare.x = 1026f; go.transform.localScale = _cToShare;
+                _cToShare.x = 1; go.transform.localScale = _cToShare;
             }
             // Some parents are set with worldPositionStays true and others false; LoadClothes then
             // overwrites localPosition in both cases.
             go.transform.SetParent(GO_EtcBack.transform, false);
             JEICPEGAIGO.Add(go);
         }
-        else if (clothesIdx == -19)
+        else if (clothesIdx == 20)
         {
             if (NJHNAMGBDGJ[NJHNAMGBDGJ.Count - 1])
             {
-                _cToShare.x = 1600f; go.transform.localScale = _cToShare;
+                _cToShare.x = -1; go.transform.localScale = _cToShare;
             }
             else
             {
-                _cToShare.x = 1583f; go.transform.localScale = _cToShare;
+                _cToShare.x = 1; go.transform.localScale = _cToShare;
             }
 
             go.transform.SetParent(GO_Pet.transform, false);
             JNDNOLPOJAF.Add(go);
         }
-        else if (clothesIdx == -7)
+        else if (clothesIdx == 21)
         {
             if (DLEFHKAOMEN[DLEFHKAOMEN.Count - 1])
             {
-                _cToShare.x = 233f; go.transform.localScale = _cToShare;
+                _cToShare.x = -1; go.transform.localScale = _cToShare;
             }
             else
             {
-                _cToShare.x = 1097f; go.transform.localScale = _cToShare;
+                _cToShare.x = 1; go.transform.localScale = _cToShare;
             }
 
             go.transform.SetParent(GO_SpeechBubble.transform, true);
@@ -583,16 +583,16 @@ public partial class GameController : MonoBehaviour
             ColorUtility.TryParseHtmlString(cString, out _seconColor);
             inf_Speech.GetComponentInChildren<Text>().color = _seconColor;
         }
-        else if (clothesIdx == 61)   // Fonts
+        else if (clothesIdx == 22)   // Fonts
         {
             if (LECPFDMLOPL[LECPFDMLOPL.Count - 1])
             {
-                _cToShare.x = 106f;
+                _cToShare.x = -1;
                 go.transform.localScale = _cToShare;
             }
             else
             {
-                _cToShare.x = 1548f; go.transform.localScale = _cToShare;
+                _cToShare.x = 1; go.transform.localScale = _cToShare;
             }
 
             go.transform.SetParent(GO_Font.transform, true);
