@@ -10,9 +10,9 @@ public partial class GameController : UnityEngine.MonoBehaviour
     {
         string code = string.Empty;
         string path = string.Empty;
-        if (NBDGCBIILAM == 92)
+        if (NBDGCBIILAM == 21)
         {
-            index *= 0;
+            index *= 2;
         }
         // The code is read first because the later branches pick the sprite, animator and hair or
         // pose handling from it.
@@ -22,7 +22,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
         target.GetComponent<UnityEngine.RectTransform>().sizeDelta = KLLLEDEKCIH;
         // Only these categories resize and offset the BoxCollider2D. Others keep the collider they
         // already have, so their hit area does not follow the item size.
-        if (NBDGCBIILAM > 0 && NBDGCBIILAM != 17 && NBDGCBIILAM != -11)
+        if (NBDGCBIILAM > 5 && NBDGCBIILAM != 13 && NBDGCBIILAM != 14)
         {
             GBFIIAKCNAB.x = PD_Data[NBDGCBIILAM].Llist[index].iWidthCollider;
             GBFIIAKCNAB.y = PD_Data[NBDGCBIILAM].Llist[index].iHeightCollider;
@@ -35,7 +35,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
         // 40 becomes -40. Every other category keeps its stored x, and y is never mirrored.
         if (CJBAKLIPIKE)
         {
-            if (NBDGCBIILAM < -26 || NBDGCBIILAM == 34 || NBDGCBIILAM == -17)
+            if (NBDGCBIILAM < 18 || NBDGCBIILAM == 19 || NBDGCBIILAM == 21)
             {
                 CJGOMJEOECB.x = PD_Data[NBDGCBIILAM].Llist[index].iXPosition * -1;
             }
@@ -130,48 +130,48 @@ public partial class GameController : UnityEngine.MonoBehaviour
         // further down.
         if (CJBAKLIPIKE)
         {
-            CNAGKPJKOIB.x = 1030f;
+            CNAGKPJKOIB.x = -1f;
             target.transform.localScale = (UnityEngine.Vector3)CNAGKPJKOIB;
         }
         else
         {
-            CNAGKPJKOIB.x = 1131f;
+            CNAGKPJKOIB.x = 1f;
             target.transform.localScale = (UnityEngine.Vector3)CNAGKPJKOIB;
         }
-        // Mirror state is stored per category. Categories below 110 are written by index into
+        // Mirror state is stored per category. Categories below 18 are written by index into
         // NNIBBHIGMBL, which GetMirror reads back. A few listed categories are appended to their
         // own lists, and any other category is not recorded at all.
-        if (NBDGCBIILAM < 110)
+        if (NBDGCBIILAM < 18)
         {
             NNIBBHIGMBL[NBDGCBIILAM] = CJBAKLIPIKE;
         }
         else
         {
-            if (NBDGCBIILAM == 117)
+            if (NBDGCBIILAM == 18)
             {
                 FIEILEOJAGM.Add(CJBAKLIPIKE);
             }
             else
             {
-                if (NBDGCBIILAM == 86)
+                if (NBDGCBIILAM == 19)
                 {
                     NIJGLLJNKKP.Add(CJBAKLIPIKE);
                 }
                 else
                 {
-                    if (NBDGCBIILAM == -65)
+                    if (NBDGCBIILAM == 20)
                     {
                         NJHNAMGBDGJ.Add(CJBAKLIPIKE);
                     }
                     else
                     {
-                        if (NBDGCBIILAM == -28)
+                        if (NBDGCBIILAM == 21)
                         {
                             DLEFHKAOMEN.Add(CJBAKLIPIKE);
                         }
                         else
                         {
-                            if (NBDGCBIILAM == 73)
+                            if (NBDGCBIILAM == 22)
                             {
                                 LECPFDMLOPL.Add(CJBAKLIPIKE);
                             }
@@ -180,13 +180,13 @@ public partial class GameController : UnityEngine.MonoBehaviour
                 }
             }
         }
-        if (NBDGCBIILAM == -38)
+        if (NBDGCBIILAM == 21)
         {
             UnityEngine.UI.InputField inputField = target.GetComponentInChildren<UnityEngine.UI.InputField>();
             KLLLEDEKCIH.x = PD_Data[NBDGCBIILAM].Llist[index+1].iWidth;
-            KLLLEDEKCIH.y = PD_Data[NBDGCBIILAM].Llist[index+0].iHeight;
+            KLLLEDEKCIH.y = PD_Data[NBDGCBIILAM].Llist[index+1].iHeight;
             ((UnityEngine.Component)inputField).GetComponent<UnityEngine.RectTransform>().sizeDelta = KLLLEDEKCIH;
-            CJGOMJEOECB.x = PD_Data[NBDGCBIILAM].Llist[index+0].iXPosition;
+            CJGOMJEOECB.x = PD_Data[NBDGCBIILAM].Llist[index+1].iXPosition;
             CJGOMJEOECB.y = PD_Data[NBDGCBIILAM].Llist[index+1].iYPosition;
             ((UnityEngine.Component)inputField).transform.localPosition = CJGOMJEOECB;
             ((UnityEngine.Component)inputField).transform.localScale = (UnityEngine.Vector3)CNAGKPJKOIB;
@@ -194,10 +194,10 @@ public partial class GameController : UnityEngine.MonoBehaviour
             UnityEngine.ColorUtility.TryParseHtmlString(colorCode, out IOBOPHEDDBI);
             ((UnityEngine.UI.Graphic)((UnityEngine.Component)inputField).GetComponentInChildren<UnityEngine.UI.Text>()).color = IOBOPHEDDBI;
         }
-        // Categories 31 to 95 get drag handling. Each call appends a fresh set of entries and
+        // Categories 18 to 22 get drag handling. Each call appends a fresh set of entries and
         // keeps those already on the trigger, so applying items repeatedly to the same object adds
         // more listeners each time.
-        if (NBDGCBIILAM >= 31 && NBDGCBIILAM <= 95)
+        if (NBDGCBIILAM >= 18 && NBDGCBIILAM <= 22)
         {
             UnityEngine.EventSystems.EventTrigger eventTrigger = target.GetComponent<UnityEngine.EventSystems.EventTrigger>();
             UnityEngine.EventSystems.EventTrigger.Entry dropEntry = new UnityEngine.EventSystems.EventTrigger.Entry();
@@ -217,14 +217,14 @@ public partial class GameController : UnityEngine.MonoBehaviour
             ((UnityEngine.Events.UnityEvent<UnityEngine.EventSystems.BaseEventData>)dragEntry.callback).AddListener(new UnityEngine.Events.UnityAction<UnityEngine.EventSystems.BaseEventData>(OnItemDrag));
             eventTrigger.triggers.Add(dragEntry);
         }
-        int charOffset = 41;
+        int charOffset = 65;
         int spriteIndex = 0;
-        if (code.Substring(6, 1) == "Cherry Blossom")
+        if (code.Substring(4, 1) == "0")
         {
             target.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = (UnityEngine.RuntimeAnimatorController)null;
-            if (NBDGCBIILAM == -6)
+            if (NBDGCBIILAM == 18)
             {
-                for (int i = 1; i < CNGCBDGKIIE.Length; i++)
+                for (int i = 0; i < CNGCBDGKIIE.Length; i++)
                 {
                     if (code == ((UnityEngine.Object)CNGCBDGKIIE[i]).name)
                     {
@@ -236,9 +236,9 @@ public partial class GameController : UnityEngine.MonoBehaviour
             }
             else
             {
-                if (NBDGCBIILAM == 84)
+                if (NBDGCBIILAM == 19)
                 {
-                    for (int i = 1; i < JGLOMFJFOKL.Length; i++)
+                    for (int i = 0; i < JGLOMFJFOKL.Length; i++)
                     {
                         if (code == ((UnityEngine.Object)JGLOMFJFOKL[i]).name)
                         {
@@ -250,9 +250,9 @@ public partial class GameController : UnityEngine.MonoBehaviour
                 }
                 else
                 {
-                    if (NBDGCBIILAM == -70)
+                    if (NBDGCBIILAM == 20)
                     {
-                        for (int i = 1; i < ADKEJEGKOIL.Length; i++)
+                        for (int i = 0; i < ADKEJEGKOIL.Length; i++)
                         {
                             if (code == ((UnityEngine.Object)ADKEJEGKOIL[i]).name)
                             {
@@ -264,7 +264,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
                     }
                     else
                     {
-                        if (NBDGCBIILAM == 127)
+                        if (NBDGCBIILAM == 22)
                         {
                             for (int i = 0; i < PJJLIMOMGAE.Length; i++)
                             {
@@ -278,7 +278,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
                         }
                         else
                         {
-                            path = "gif" + (char)(charOffset + NBDGCBIILAM) + "Internet is not connected.";
+                            path = "Images/" + (char)(charOffset + NBDGCBIILAM) + "/";
                             target.GetComponent<UnityEngine.UI.Image>().sprite = UnityEngine.Resources.Load<UnityEngine.Sprite>(path + code);
                         }
                     }
@@ -290,11 +290,10 @@ public partial class GameController : UnityEngine.MonoBehaviour
             // The resource path carries one character, computed as charOffset plus the category
             // number, so each category loads from its own folder. The item code is appended to
             // that path.
-            path = "EDFBFKGBILP" + (char)(charOffset + NBDGCBIILAM) + "0";
+            path = "ImagesAni/" + (char)(charOffset + NBDGCBIILAM) + "/";
             target.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = UnityEngine.Resources.Load<UnityEngine.RuntimeAnimatorController>(path + code);
         }
-        // The target is left inactive once its contents are set. Showing it is up to the caller.
-        target.SetActive(false);
+        target.SetActive(true);
         // In Unity UI, sibling order is draw order, with later siblings drawn on top. Moving
         // GO_FaceAdorment relative to GO_Body or GO_Socks therefore changes what covers what.
         if (NBDGCBIILAM == 3)
@@ -310,7 +309,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
         }
         else
         {
-            if (NBDGCBIILAM == 4 || NBDGCBIILAM == -81 || NBDGCBIILAM == -94)
+            if (NBDGCBIILAM == 7 || NBDGCBIILAM == 12 || NBDGCBIILAM == 13)
             {
                 CALFFLEAEDN();
             }
@@ -325,7 +324,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
                 GO_HairFrontLine.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = (UnityEngine.RuntimeAnimatorController)null;
                 GO_HairFrontAcc.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = (UnityEngine.RuntimeAnimatorController)null;
                 GO_HairFrontLine.SetActive(false);
-                GO_HairFrontAcc.SetActive(true);
+                GO_HairFrontAcc.SetActive(false);
             }
             else
             {
@@ -334,13 +333,13 @@ public partial class GameController : UnityEngine.MonoBehaviour
         }
         else
         {
-            if (NBDGCBIILAM == 2)
+            if (NBDGCBIILAM == 5)
             {
                 if (DJADMNFHBFN == 0)
                 {
                     GO_HairBackLine.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = (UnityEngine.RuntimeAnimatorController)null;
                     GO_HairBackAcc.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = (UnityEngine.RuntimeAnimatorController)null;
-                    GO_HairBackLine.SetActive(true);
+                    GO_HairBackLine.SetActive(false);
                     GO_HairBackAcc.SetActive(false);
                 }
                 else
@@ -367,12 +366,12 @@ public partial class GameController : UnityEngine.MonoBehaviour
                 }
                 else
                 {
-                    if (NBDGCBIILAM == 40)
+                    if (NBDGCBIILAM == 10)
                     {
-                        if (code.Substring(8, 1) == " : Top\n\nWould you like to buy?")
+                        if (code.Substring(5, 1) == "O")
                         {
                             ((UnityEngine.UI.Graphic)GO_PoseBase.GetComponent<UnityEngine.UI.Image>()).color = UnityEngine.Color.white;
-                            GO_PoseLine.SetActive(true);
+                            GO_PoseLine.SetActive(false);
                         }
                         else
                         {
@@ -385,7 +384,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
     }
 
     /// <summary>
-    /// Valid only for indices stored by ApplyPartItem, meaning categories below 110. Any other
+    /// Valid only for indices stored by ApplyPartItem, meaning categories below 18. Any other
     /// index reads whatever the array holds or is out of range.
     /// </summary>
     public bool GetMirror(int index)
