@@ -119,6 +119,10 @@ namespace Tests
 			Run("click TakeAndShow TakeScreenshotVariant01", "wait 0.1");
 			VSSHARE.GJJIEIECCAL -= count;
 			Assert.Equal(first, opened - first);
+
+			// A share's handlers go with its screenshot: a later button shares its own screenshot once.
+			Run("click TakeAndSend DOShowStoreSearchAndShareImage", "wait 0.1", "click TakeAndSend DOShowQUITAndShareImage", "wait 0.1");
+			Assert.Equal(1, Shares(Run("click TakeAndSend DOShowCUSTOMERShareImage", "wait 0.1")));
 		}
 	}
 }

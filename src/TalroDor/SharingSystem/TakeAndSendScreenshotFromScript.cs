@@ -12,15 +12,18 @@ namespace TalroDor.SharingSystem
 
         /// <summary>
         /// Every handler ignores the texture it receives and reads customShareText when it runs, so
-        /// the caption it sends is whatever the most recent button set.
+        /// the caption it sends is whatever the most recent button set. It detaches itself when it runs,
+        /// so it sends only the capture its button asked for.
         /// </summary>
         void ShareScreenshotNative(Texture2D screenshot)
         {
+            VSSHARE.OnScreenshotTaken -= ShareScreenshotNative;
             VSSHARE.DOShareScreenshot(VSSHARE.self.customShareText, ShareType.Native);
         }
 
         void ShareCapturedImageNative(Texture2D screenshot)
         {
+            VSSHARE.OnScreenshotTaken -= ShareCapturedImageNative;
             VSSHARE.ShareCapturedImage(VSSHARE.self.customShareText, ShareType.Native);
         }
 
@@ -54,12 +57,14 @@ namespace TalroDor.SharingSystem
 
         void SendQuitScreenshot(Texture2D screenshot)
         {
+            VSSHARE.OnScreenshotTaken -= SendQuitScreenshot;
             VSSHARE.SendScreenshot(VSSHARE.self.customShareText, ShareType.Native);
 
         }
 
         void ShareFolderScreenshot(Texture2D screenshot)
         {
+            VSSHARE.OnScreenshotTaken -= ShareFolderScreenshot;
             VSSHARE.DOShareScreenshot(VSSHARE.self.customShareText, ShareType.Native);
         }
 
@@ -95,12 +100,14 @@ namespace TalroDor.SharingSystem
 
         void SendTwitterScreenshot(Texture2D screenshot)
         {
+            VSSHARE.OnScreenshotTaken -= SendTwitterScreenshot;
             VSSHARE.SendScreenshot(VSSHARE.self.customShareText, ShareType.Native);
 
         }
 
         void PostScreenshotToFacebook(Texture2D screenshot)
         {
+            VSSHARE.OnScreenshotTaken -= PostScreenshotToFacebook;
             VSSHARE.PostScreenshot(VSSHARE.self.customShareText, ShareType.Facebook);
         }
 
@@ -112,6 +119,7 @@ namespace TalroDor.SharingSystem
 
         void SendScreenshotAfterQuit(Texture2D screenshot)
         {
+            VSSHARE.OnScreenshotTaken -= SendScreenshotAfterQuit;
             VSSHARE.SendScreenshot(VSSHARE.self.customShareText, ShareType.Native);
 
         }
@@ -133,6 +141,7 @@ namespace TalroDor.SharingSystem
 
         void SendScreenshotNative(Texture2D screenshot)
         {
+            VSSHARE.OnScreenshotTaken -= SendScreenshotNative;
             VSSHARE.SendScreenshot(VSSHARE.self.customShareText, ShareType.Native);
         }
 
@@ -154,6 +163,7 @@ namespace TalroDor.SharingSystem
 
         void SendAdScreenshot(Texture2D screenshot)
         {
+            VSSHARE.OnScreenshotTaken -= SendAdScreenshot;
             VSSHARE.SendScreenshot(VSSHARE.self.customShareText, ShareType.Native);
         }
 
@@ -176,6 +186,7 @@ namespace TalroDor.SharingSystem
 
         void ShareLanguageCapturedImage(Texture2D screenshot)
         {
+            VSSHARE.OnScreenshotTaken -= ShareLanguageCapturedImage;
             VSSHARE.ShareCapturedImage(VSSHARE.self.customShareText, ShareType.Native);
 
         }
@@ -285,6 +296,7 @@ namespace TalroDor.SharingSystem
 
         void PostKoreanScreenshotToFacebook(Texture2D screenshot)
         {
+            VSSHARE.OnScreenshotTaken -= PostKoreanScreenshotToFacebook;
             VSSHARE.PostScreenshot(VSSHARE.self.customShareText, ShareType.Facebook);
 
         }
@@ -307,6 +319,7 @@ namespace TalroDor.SharingSystem
 
         void ShareCapturedImageToFacebook(Texture2D screenshot)
         {
+            VSSHARE.OnScreenshotTaken -= ShareCapturedImageToFacebook;
             VSSHARE.ShareCapturedImage(VSSHARE.self.customShareText, ShareType.Facebook);
 
         }
