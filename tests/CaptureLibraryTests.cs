@@ -113,11 +113,11 @@ namespace Tests
 
 			int opened = 0;
 			VSSHARE.OnButtonShareIsShareWindowHandler count = () => opened++;
-			VSSHARE.GJJIEIECCAL += count;
+			VSSHARE.OnButtonShareIsShareWindow += count;
 			Run("click TakeAndShow TakeScreenshotVariant01", "wait 0.1");
 			first = opened;
 			Run("click TakeAndShow TakeScreenshotVariant01", "wait 0.1");
-			VSSHARE.GJJIEIECCAL -= count;
+			VSSHARE.OnButtonShareIsShareWindow -= count;
 			Assert.Equal(first, opened - first);
 
 			// A share's handlers go with its screenshot: a later button shares its own screenshot once.

@@ -12,15 +12,15 @@ namespace TalroDor.SharingSystem {
 		}
 
 		void OnEnable() {
-			VSSHARE.GMJJOPKGMKI += new VSSHARE.OnButtonShareIsClosedHandler(OnButtonShareIsClosed);
-			VSSHARE.CEICKHICIHD += new VSSHARE.OnButtonShareisIconHandler(OnButtonShareIsIcon);
-			VSSHARE.GJJIEIECCAL += new VSSHARE.OnButtonShareIsShareWindowHandler(OnButtonShareIsShareWindow);
+			VSSHARE.OnButtonShareIsClosed += new VSSHARE.OnButtonShareIsClosedHandler(OnButtonShareIsClosed);
+			VSSHARE.OnButtonShareIsIcon += new VSSHARE.OnButtonShareisIconHandler(OnButtonShareIsIcon);
+			VSSHARE.OnButtonShareIsShareWindow += new VSSHARE.OnButtonShareIsShareWindowHandler(OnButtonShareIsShareWindow);
 		}
 
 		void OnDisable() {
-			VSSHARE.GMJJOPKGMKI -= new VSSHARE.OnButtonShareIsClosedHandler(OnButtonShareIsClosed);
-			VSSHARE.CEICKHICIHD -= new VSSHARE.OnButtonShareisIconHandler(OnButtonShareIsIcon);
-			VSSHARE.GJJIEIECCAL -= new VSSHARE.OnButtonShareIsShareWindowHandler(OnButtonShareIsShareWindow);
+			VSSHARE.OnButtonShareIsClosed -= new VSSHARE.OnButtonShareIsClosedHandler(OnButtonShareIsClosed);
+			VSSHARE.OnButtonShareIsIcon -= new VSSHARE.OnButtonShareisIconHandler(OnButtonShareIsIcon);
+			VSSHARE.OnButtonShareIsShareWindow -= new VSSHARE.OnButtonShareIsShareWindowHandler(OnButtonShareIsShareWindow);
 		}
 
 		void OnButtonShareIsClosed() {

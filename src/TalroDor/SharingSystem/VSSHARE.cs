@@ -27,9 +27,9 @@ namespace TalroDor.SharingSystem
 
         public static event Action<Texture2D> OnScreenshotTaken;
         public static event Action<Texture2D> HEHGADDGLMC { add { OnScreenshotTaken += value; } remove { OnScreenshotTaken -= value; } }
-        public static event OnButtonShareIsClosedHandler GMJJOPKGMKI;
-        public static event OnButtonShareisIconHandler CEICKHICIHD;
-        public static event OnButtonShareIsShareWindowHandler GJJIEIECCAL;
+        public static event OnButtonShareIsClosedHandler OnButtonShareIsClosed;
+        public static event OnButtonShareisIconHandler OnButtonShareIsIcon;
+        public static event OnButtonShareIsShareWindowHandler OnButtonShareIsShareWindow;
 
         /// <summary>While useCustomShareText is set, shared in place of the text a share call gives.</summary>
         public string customShareText = string.Empty;
@@ -138,12 +138,12 @@ namespace TalroDor.SharingSystem
         static void SetButtonShareState(ButtonShareState state)
         {
             buttonShareState = state;
-            if (state == ButtonShareState.isClosed && GMJJOPKGMKI != null)
-                GMJJOPKGMKI();
-            else if (state == ButtonShareState.isIcon && CEICKHICIHD != null)
-                CEICKHICIHD();
-            else if (state == ButtonShareState.isShareWindow && GJJIEIECCAL != null)
-                GJJIEIECCAL();
+            if (state == ButtonShareState.isClosed && OnButtonShareIsClosed != null)
+                OnButtonShareIsClosed();
+            else if (state == ButtonShareState.isIcon && OnButtonShareIsIcon != null)
+                OnButtonShareIsIcon();
+            else if (state == ButtonShareState.isShareWindow && OnButtonShareIsShareWindow != null)
+                OnButtonShareIsShareWindow();
         }
     }
 }
