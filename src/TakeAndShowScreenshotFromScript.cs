@@ -20,10 +20,10 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot07);
-        // Removing before adding keeps one OpenScreenshot24 on HEHGADDGLMC however often this is pressed, as in
+        // Removing before adding keeps one OpenScreenshot24 on OnScreenshotTaken however often this is pressed, as in
         // OnClicked and the other variants.
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot24;
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot24;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot24;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot24;
     }
 
     public void TakeScreenshotVariant02()
@@ -34,9 +34,9 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 
         // Removes one copy of OpenScreenshot01, which only Variant20 adds in this class. If no
         // copy is registered, subtracting it from a delegate or field-like event changes nothing.
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot01;
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot06;
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot06;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot01;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot06;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot06;
     }
 
     public void TakeScreenshotVariant03()
@@ -57,9 +57,9 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "If you touch the center of speech bubble, you can enter characters.";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        // Detaches one copy of OnScreenshotTaken, the handler OnClicked keeps on HEHGADDGLMC.
+        // Detaches one copy of OnScreenshotTaken, the handler OnClicked keeps on VSSHARE.OnScreenshotTaken.
         // After this runs, the next OnClicked still re-adds exactly one copy.
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OnScreenshotTaken;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OnScreenshotTaken;
         TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot15);
     }
 
@@ -70,8 +70,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot10);
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot09;
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot09;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot09;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot09;
     }
 
     public void TakeScreenshotVariant06()
@@ -83,7 +83,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         // Removal and addition use different handlers, so this press never undoes its own
         // registration. OpenScreenshot25 is added by Variant12, Variant14, Variant33 and
         // Variant46.
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot25;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot25;
         TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot17);
     }
 
@@ -93,7 +93,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "벚꽃";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OnScreenshotTaken;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OnScreenshotTaken;
         TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot13);
     }
 
@@ -133,11 +133,11 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "レンギョウ";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        // Removes the OpenScreenshot03 entry from HEHGADDGLMC. Variant23 and Variant26 pass
+        // Removes the OpenScreenshot03 entry from OnScreenshotTaken. Variant23 and Variant26 pass
         // OpenScreenshot03 only to JFIDPKPFBGN, so this line does not affect that call.
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot03;
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot22;
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot22;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot03;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot22;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot22;
     }
 
     public void TakeScreenshotVariant12()
@@ -147,10 +147,10 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         // Pairs with Variant11 and Variant15, which add OpenScreenshot22. Example: Variant11 once,
-        // then Variant12 once, leaves OpenScreenshot25 on HEHGADDGLMC and no OpenScreenshot22.
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot22;
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot25;
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot25;
+        // then Variant12 once, leaves OpenScreenshot25 on OnScreenshotTaken and no OpenScreenshot22.
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot22;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot25;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot25;
     }
 
     public void TakeScreenshotVariant13()
@@ -160,8 +160,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot30);
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot29;
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot29;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot29;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot29;
     }
 
     public void TakeScreenshotVariant14()
@@ -170,9 +170,9 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = " : 기타\n\n상품을 구매하겠습니까?";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot07;
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot25;
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot25;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot07;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot25;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot25;
     }
 
     public void TakeScreenshotVariant15()
@@ -182,9 +182,9 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         // Takes back the OpenScreenshot29 added by Variant13 or Variant36 (each keeps at most one copy).
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot29;
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot22;
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot22;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot29;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot22;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot22;
     }
 
     public void TakeScreenshotVariant16()
@@ -193,9 +193,9 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "[ Place multiple items ]";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot02;
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot26;
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot26;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot02;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot26;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot26;
     }
 
     public void TakeScreenshotVariant17()
@@ -205,11 +205,11 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         // OpenScreenshot05 is handed to ADCHINJBMLO by Variant28, not added with +=. This
-        // subtraction therefore only finds a copy if OpenScreenshot05 reached HEHGADDGLMC some
+        // subtraction therefore only finds a copy if OpenScreenshot05 reached OnScreenshotTaken some
         // other way.
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot05;
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot18;
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot18;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot05;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot18;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot18;
     }
 
     public void TakeScreenshotVariant18()
@@ -228,9 +228,9 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "キャプチャー保存ファイルはjpg、GifアニはgifでPastelGirlのアルバムに保存されます。";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot11;
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot20;
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot20;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot11;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot20;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot20;
     }
 
     public void TakeScreenshotVariant20()
@@ -239,10 +239,10 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "レンギョウ";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot05;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot05;
         // The OpenScreenshot01 added here is the only one in this class that Variant02 can remove.
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot01;
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot01;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot01;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot01;
     }
 
     public void TakeScreenshotVariant21()
@@ -252,8 +252,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OnScreenshotTaken);
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot26;
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot26;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot26;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot26;
     }
 
     public void TakeScreenshotVariant22()
@@ -282,7 +282,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "If you click these buttons, you can add animating clothes or items.";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot04;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot04;
         TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot27);
     }
 
@@ -293,8 +293,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot10);
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot18;
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot18;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot18;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot18;
     }
 
     public void TakeScreenshotVariant26()
@@ -314,8 +314,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot24);
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot31;
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot31;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot31;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot31;
     }
 
     public void TakeScreenshotVariant28()
@@ -325,8 +325,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot05);
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot10;
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot10;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot10;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot10;
     }
 
     public void TakeScreenshotVariant29()
@@ -335,7 +335,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "Images/W/W";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot02;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot02;
         TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot09);
     }
 
@@ -345,7 +345,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "CommonAppSettings";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot12;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot12;
         TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot23);
     }
 
@@ -356,8 +356,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot20);
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot24;
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot24;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot24;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot24;
     }
 
     public void TakeScreenshotVariant32()
@@ -377,8 +377,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot04);
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot25;
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot25;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot25;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot25;
     }
 
     public void TakeScreenshotVariant34()
@@ -408,8 +408,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot16);
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot29;
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot29;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot29;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot29;
     }
 
     public void TakeScreenshotVariant37()
@@ -428,7 +428,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "api_key";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot27;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot27;
         TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot10);
     }
 
@@ -438,7 +438,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "YOUR_AD_UNIT_ID";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot19;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot19;
         TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot07);
     }
 
@@ -448,7 +448,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "Black and White";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot23;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot23;
         TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot07);
     }
 
@@ -458,7 +458,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "Image_SpeechBubble";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot13;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot13;
         TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot20);
     }
 
@@ -469,8 +469,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot06);
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot30;
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot30;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot30;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot30;
     }
 
     public void TakeScreenshotVariant43()
@@ -479,7 +479,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "I";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot02;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot02;
         TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot30);
     }
 
@@ -491,9 +491,9 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
 
         // Same removal as Variant15, followed by a different addition. Running Variant13 and then
         // Variant44 swaps OpenScreenshot29 for OpenScreenshot08.
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot29;
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot08;
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot08;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot29;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot08;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot08;
     }
 
     public void TakeScreenshotVariant45()
@@ -503,8 +503,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot04);
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot24;
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot24;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot24;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot24;
     }
 
     public void TakeScreenshotVariant46()
@@ -513,12 +513,12 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "sendBroadcast";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot13;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot13;
         TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot25);
     }
 
     /// <summary>
-    /// The one entry point that keeps HEHGADDGLMC free of duplicates, however often it is pressed.
+    /// The one entry point that keeps VSSHARE.OnScreenshotTaken free of duplicates, however often it is pressed.
     /// </summary>
     public void OnClicked()
     {
@@ -529,12 +529,12 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         // Removing before adding keeps at most one OnScreenshotTaken in the list. After five
         // presses a single raise still opens the screenshot once. Dropping this line would make it
         // open once per press.
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OnScreenshotTaken;
-        // This handler is an instance method, so the delegate stored in the static HEHGADDGLMC
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OnScreenshotTaken;
+        // This handler is an instance method, so the delegate stored in the static VSSHARE.OnScreenshotTaken
         // holds this component. It stays registered until a matching -= runs; destroying the
         // component does not remove it.
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OnScreenshotTaken;
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OnScreenshotTaken;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OnScreenshotTaken;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OnScreenshotTaken;
     }
 
     public void TakeScreenshotVariant47()
@@ -544,13 +544,13 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot17);
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC -= OpenScreenshot31;
-        TalroDor.SharingSystem.VSSHARE.HEHGADDGLMC += OpenScreenshot31;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot31;
+        TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot31;
     }
 
     /// <summary>
     /// The Texture2D parameter is unused. It exists so the method group converts to the delegate
-    /// type that HEHGADDGLMC and the registration calls accept. Changing the parameter list breaks
+    /// type that VSSHARE.OnScreenshotTaken and the registration calls accept. Changing the parameter list breaks
     /// every += and -= that names this method.
     /// </summary>
     private void OnScreenshotTaken(Texture2D screenshot)

@@ -26,7 +26,6 @@ namespace TalroDor.SharingSystem
         public static VSSHARE self;
 
         public static event Action<Texture2D> OnScreenshotTaken;
-        public static event Action<Texture2D> HEHGADDGLMC { add { OnScreenshotTaken += value; } remove { OnScreenshotTaken -= value; } }
         public static event OnButtonShareIsClosedHandler OnButtonShareIsClosed;
         public static event OnButtonShareisIconHandler OnButtonShareIsIcon;
         public static event OnButtonShareIsShareWindowHandler OnButtonShareIsShareWindow;
