@@ -19,7 +19,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "If you want to delete items that are not supported by drag and drop or multiple items in same category at once,\n";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot07);
+        TalroDor.SharingSystem.VSSHARE.RegisterScreenshotCallback(OpenScreenshot07);
         // Removing before adding keeps one OpenScreenshot24 on OnScreenshotTaken however often this is pressed, as in
         // OnClicked and the other variants.
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot24;
@@ -47,8 +47,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "셋팅";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot27);
-        TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot20);
+        TalroDor.SharingSystem.VSSHARE.RegisterScreenshotCallback(OpenScreenshot27);
+        TalroDor.SharingSystem.VSSHARE.RegisterPendingScreenshotCallback(OpenScreenshot20);
     }
 
     public void TakeScreenshotVariant04()
@@ -60,7 +60,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         // Detaches one copy of OnScreenshotTaken, the handler OnClicked keeps on VSSHARE.OnScreenshotTaken.
         // After this runs, the next OnClicked still re-adds exactly one copy.
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OnScreenshotTaken;
-        TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot15);
+        TalroDor.SharingSystem.VSSHARE.RegisterPendingScreenshotCallback(OpenScreenshot15);
     }
 
     public void TakeScreenshotVariant05()
@@ -69,7 +69,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "none";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot10);
+        TalroDor.SharingSystem.VSSHARE.RegisterScreenshotCallback(OpenScreenshot10);
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot09;
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot09;
     }
@@ -84,7 +84,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         // registration. OpenScreenshot25 is added by Variant12, Variant14, Variant33 and
         // Variant46.
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot25;
-        TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot17);
+        TalroDor.SharingSystem.VSSHARE.RegisterPendingScreenshotCallback(OpenScreenshot17);
     }
 
     public void TakeScreenshotVariant07()
@@ -94,7 +94,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OnScreenshotTaken;
-        TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot13);
+        TalroDor.SharingSystem.VSSHARE.RegisterPendingScreenshotCallback(OpenScreenshot13);
     }
 
     public void TakeScreenshotVariant08()
@@ -103,8 +103,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "Attempting to pause recording during the pre-processing step. The recorder is automatically paused when pre-processing.";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot10);
-        TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot29);
+        TalroDor.SharingSystem.VSSHARE.RegisterScreenshotCallback(OpenScreenshot10);
+        TalroDor.SharingSystem.VSSHARE.RegisterPendingScreenshotCallback(OpenScreenshot29);
     }
 
     public void TakeScreenshotVariant09()
@@ -113,8 +113,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "뿔";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot07);
-        TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot12);
+        TalroDor.SharingSystem.VSSHARE.RegisterScreenshotCallback(OpenScreenshot07);
+        TalroDor.SharingSystem.VSSHARE.RegisterPendingScreenshotCallback(OpenScreenshot12);
     }
 
     public void TakeScreenshotVariant10()
@@ -123,8 +123,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "0";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot23);
-        TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot08);
+        TalroDor.SharingSystem.VSSHARE.RegisterScreenshotCallback(OpenScreenshot23);
+        TalroDor.SharingSystem.VSSHARE.RegisterPendingScreenshotCallback(OpenScreenshot08);
     }
 
     public void TakeScreenshotVariant11()
@@ -134,7 +134,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         // Removes the OpenScreenshot03 entry from OnScreenshotTaken. Variant23 and Variant26 pass
-        // OpenScreenshot03 only to JFIDPKPFBGN, so this line does not affect that call.
+        // OpenScreenshot03 only to RegisterPendingScreenshotCallback, so this line does not affect that call.
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot03;
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot22;
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot22;
@@ -159,7 +159,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "Images/W/W";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot30);
+        TalroDor.SharingSystem.VSSHARE.RegisterScreenshotCallback(OpenScreenshot30);
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot29;
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot29;
     }
@@ -204,9 +204,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "OnResetCurrentRecord";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        // OpenScreenshot05 is handed to ADCHINJBMLO by Variant28, not added with +=. This
-        // subtraction therefore only finds a copy if OpenScreenshot05 reached OnScreenshotTaken some
-        // other way.
+        // Takes back the OpenScreenshot05 that Variant28 puts on OnScreenshotTaken through
+        // RegisterScreenshotCallback.
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot05;
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot18;
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot18;
@@ -218,8 +217,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "file://";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OnScreenshotTaken);
-        TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot13);
+        TalroDor.SharingSystem.VSSHARE.RegisterScreenshotCallback(OnScreenshotTaken);
+        TalroDor.SharingSystem.VSSHARE.RegisterPendingScreenshotCallback(OpenScreenshot13);
     }
 
     public void TakeScreenshotVariant19()
@@ -251,7 +250,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "Image_Pet";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OnScreenshotTaken);
+        TalroDor.SharingSystem.VSSHARE.RegisterScreenshotCallback(OnScreenshotTaken);
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot26;
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot26;
     }
@@ -262,8 +261,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "Images/G/";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot17);
-        TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot14);
+        TalroDor.SharingSystem.VSSHARE.RegisterScreenshotCallback(OpenScreenshot17);
+        TalroDor.SharingSystem.VSSHARE.RegisterPendingScreenshotCallback(OpenScreenshot14);
     }
 
     public void TakeScreenshotVariant23()
@@ -272,8 +271,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "api_key";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot07);
-        TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot03);
+        TalroDor.SharingSystem.VSSHARE.RegisterScreenshotCallback(OpenScreenshot07);
+        TalroDor.SharingSystem.VSSHARE.RegisterPendingScreenshotCallback(OpenScreenshot03);
     }
 
     public void TakeScreenshotVariant24()
@@ -283,7 +282,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot04;
-        TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot27);
+        TalroDor.SharingSystem.VSSHARE.RegisterPendingScreenshotCallback(OpenScreenshot27);
     }
 
     public void TakeScreenshotVariant25()
@@ -292,7 +291,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = ".asset";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot10);
+        TalroDor.SharingSystem.VSSHARE.RegisterScreenshotCallback(OpenScreenshot10);
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot18;
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot18;
     }
@@ -303,8 +302,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = " : Etc\n\nWould you like to buy?";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot07);
-        TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot03);
+        TalroDor.SharingSystem.VSSHARE.RegisterScreenshotCallback(OpenScreenshot07);
+        TalroDor.SharingSystem.VSSHARE.RegisterPendingScreenshotCallback(OpenScreenshot03);
     }
 
     public void TakeScreenshotVariant27()
@@ -313,7 +312,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "드래그 & 드롭이 지원되지 않는 항목들이나 같은 카테고리의 여러 아이템을 한 번에 삭제하려면,\n\n1) 삭제하려는 카테고리 버튼 클릭\n2) 오른쪽 하단 쓰레기통 버튼을 클릭하세요.";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot24);
+        TalroDor.SharingSystem.VSSHARE.RegisterScreenshotCallback(OpenScreenshot24);
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot31;
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot31;
     }
@@ -324,7 +323,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "android.net.Uri";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot05);
+        TalroDor.SharingSystem.VSSHARE.RegisterScreenshotCallback(OpenScreenshot05);
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot10;
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot10;
     }
@@ -336,7 +335,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot02;
-        TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot09);
+        TalroDor.SharingSystem.VSSHARE.RegisterPendingScreenshotCallback(OpenScreenshot09);
     }
 
     public void TakeScreenshotVariant30()
@@ -346,7 +345,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot12;
-        TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot23);
+        TalroDor.SharingSystem.VSSHARE.RegisterPendingScreenshotCallback(OpenScreenshot23);
     }
 
     public void TakeScreenshotVariant31()
@@ -355,7 +354,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "但し、次のアイテムはドラッグ＆ドロップ出来ません。\n\n＊表情、顔飾り、前髪、後ろ髪、ネックレス、イヤーリング";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot20);
+        TalroDor.SharingSystem.VSSHARE.RegisterScreenshotCallback(OpenScreenshot20);
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot24;
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot24;
     }
@@ -366,8 +365,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "api_key";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot14);
-        TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot21);
+        TalroDor.SharingSystem.VSSHARE.RegisterScreenshotCallback(OpenScreenshot14);
+        TalroDor.SharingSystem.VSSHARE.RegisterPendingScreenshotCallback(OpenScreenshot21);
     }
 
     public void TakeScreenshotVariant33()
@@ -376,7 +375,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "Images/F/";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot04);
+        TalroDor.SharingSystem.VSSHARE.RegisterScreenshotCallback(OpenScreenshot04);
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot25;
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot25;
     }
@@ -387,8 +386,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "드래그 & 드롭이 지원되지 않는 항목들이나 같은 카테고리의 여러 아이템을 한 번에 삭제하려면,\n\n1) 삭제하려는 카테고리 버튼 클릭\n2) 오른쪽 하단 쓰레기통 버튼을 클릭하세요.";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot15);
-        TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot05);
+        TalroDor.SharingSystem.VSSHARE.RegisterScreenshotCallback(OpenScreenshot15);
+        TalroDor.SharingSystem.VSSHARE.RegisterPendingScreenshotCallback(OpenScreenshot05);
     }
 
     public void TakeScreenshotVariant35()
@@ -397,8 +396,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "none";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot13);
-        TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot06);
+        TalroDor.SharingSystem.VSSHARE.RegisterScreenshotCallback(OpenScreenshot13);
+        TalroDor.SharingSystem.VSSHARE.RegisterPendingScreenshotCallback(OpenScreenshot06);
     }
 
     public void TakeScreenshotVariant36()
@@ -407,7 +406,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "Sea 2";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot16);
+        TalroDor.SharingSystem.VSSHARE.RegisterScreenshotCallback(OpenScreenshot16);
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot29;
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot29;
     }
@@ -418,8 +417,8 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "InAppE";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot20);
-        TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot14);
+        TalroDor.SharingSystem.VSSHARE.RegisterScreenshotCallback(OpenScreenshot20);
+        TalroDor.SharingSystem.VSSHARE.RegisterPendingScreenshotCallback(OpenScreenshot14);
     }
 
     public void TakeScreenshotVariant38()
@@ -429,7 +428,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot27;
-        TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot10);
+        TalroDor.SharingSystem.VSSHARE.RegisterPendingScreenshotCallback(OpenScreenshot10);
     }
 
     public void TakeScreenshotVariant39()
@@ -439,7 +438,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot19;
-        TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot07);
+        TalroDor.SharingSystem.VSSHARE.RegisterPendingScreenshotCallback(OpenScreenshot07);
     }
 
     public void TakeScreenshotVariant40()
@@ -449,7 +448,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot23;
-        TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot07);
+        TalroDor.SharingSystem.VSSHARE.RegisterPendingScreenshotCallback(OpenScreenshot07);
     }
 
     public void TakeScreenshotVariant41()
@@ -459,7 +458,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot13;
-        TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot20);
+        TalroDor.SharingSystem.VSSHARE.RegisterPendingScreenshotCallback(OpenScreenshot20);
     }
 
     public void TakeScreenshotVariant42()
@@ -468,7 +467,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "0";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot06);
+        TalroDor.SharingSystem.VSSHARE.RegisterScreenshotCallback(OpenScreenshot06);
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot30;
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot30;
     }
@@ -480,7 +479,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot02;
-        TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot30);
+        TalroDor.SharingSystem.VSSHARE.RegisterPendingScreenshotCallback(OpenScreenshot30);
     }
 
     public void TakeScreenshotVariant44()
@@ -502,7 +501,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "Gifアニは次のアルバムに保存されました。\n\nPastelGirl";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot04);
+        TalroDor.SharingSystem.VSSHARE.RegisterScreenshotCallback(OpenScreenshot04);
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot24;
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot24;
     }
@@ -514,7 +513,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot13;
-        TalroDor.SharingSystem.VSSHARE.JFIDPKPFBGN(OpenScreenshot25);
+        TalroDor.SharingSystem.VSSHARE.RegisterPendingScreenshotCallback(OpenScreenshot25);
     }
 
     /// <summary>
@@ -543,7 +542,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.self.customShareText = "화면 저장 파일은 jpg, 동영상 저장 파일은 gif 로 다음 폴더에 저장됩니다.\n\n1. 화면 저장 : PastelGirl/Pictures\n2. 동영상 저장 : PastelGirl/Movies";
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
-        TalroDor.SharingSystem.VSSHARE.ADCHINJBMLO(OpenScreenshot17);
+        TalroDor.SharingSystem.VSSHARE.RegisterScreenshotCallback(OpenScreenshot17);
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot31;
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken += OpenScreenshot31;
     }

@@ -74,20 +74,10 @@ namespace TalroDor.SharingSystem
             OnScreenshotTaken += callback;
         }
 
-        public static void ADCHINJBMLO(Action<Texture2D> callback)
-        {
-            RegisterScreenshotCallback(callback);
-        }
-
         /// <summary>Called once, with the next screenshot.</summary>
         public static void RegisterPendingScreenshotCallback(Action<Texture2D> callback)
         {
             pendingCallbacks.Add(callback);
-        }
-
-        public static void JFIDPKPFBGN(Action<Texture2D> callback)
-        {
-            RegisterPendingScreenshotCallback(callback);
         }
 
         public static ButtonShareState GetButtonShareState()
