@@ -81,8 +81,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
         TalroDor.SharingSystem.VSSHARE.DOTakeScreenShot();
 
         // Removal and addition use different handlers, so this press never undoes its own
-        // registration. OpenScreenshot25 is added by Variant12, Variant14, Variant33 and
-        // Variant46.
+        // registration. OpenScreenshot25 is added by Variant12, Variant14 and Variant33.
         TalroDor.SharingSystem.VSSHARE.OnScreenshotTaken -= OpenScreenshot25;
         TalroDor.SharingSystem.VSSHARE.RegisterPendingScreenshotCallback(OpenScreenshot17);
     }
@@ -517,7 +516,7 @@ public class TakeAndShowScreenshotFromScript : MonoBehaviour
     }
 
     /// <summary>
-    /// The one entry point that keeps VSSHARE.OnScreenshotTaken free of duplicates, however often it is pressed.
+    /// Keeps one OnScreenshotTaken handler on VSSHARE.OnScreenshotTaken, however often it is pressed.
     /// </summary>
     public void OnClicked()
     {

@@ -178,8 +178,8 @@ namespace TalroDor.SharingSystem
 
             VSSHARE.RegisterScreenshotCallback(ShareLanguageCapturedImage);
             
-            // Two different handlers are registered here, one through each registration call, and
-            // none are added to OnScreenshotTaken.
+            // Two different handlers are registered here, one through each registration call; only
+            // RegisterScreenshotCallback puts its handler on OnScreenshotTaken.
             VSSHARE.RegisterPendingScreenshotCallback(PostScreenshotToFacebook);
 
         }
