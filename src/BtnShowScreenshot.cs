@@ -7,8 +7,7 @@ public class BtnShowScreenshot : MonoBehaviour
     private Button btn;
     public void OnClickedButton()
     {
-        bool flag = VSSHARE.DOOpenScreenshotButton();
-        if (flag)
+        if (VSSHARE.DOOpenScreenshotButton())
         {
             Debug.Log("succefully opened screenshot because one screenshot is available");
         }
@@ -21,8 +20,7 @@ public class BtnShowScreenshot : MonoBehaviour
     {
         // Recomputed every frame, so clickability tracks the screenshot and share-panel state
         // without any events.
-        bool flag = VSSHARE.HasScreenshot && VSSHARE.GetButtonShareState() == ButtonShareState.isClosed;
-        btn.interactable = flag;
+        btn.interactable = VSSHARE.HasScreenshot && VSSHARE.GetButtonShareState() == ButtonShareState.isClosed;
     }
     private void Awake()
     {

@@ -25,8 +25,7 @@ namespace TalroDor.SharingSystem {
 
 		private void Update() {
 			// Re-checked every frame, so clicks work only while the share state is isIcon.
-			bool a = VSSHARE.GetButtonShareState() == ButtonShareState.isIcon;
-			button.interactable = a;
+			button.interactable = VSSHARE.GetButtonShareState() == ButtonShareState.isIcon;
 		}
 	}
 }

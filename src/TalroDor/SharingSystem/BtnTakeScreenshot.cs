@@ -36,8 +36,7 @@ namespace TalroDor.SharingSystem
 		void Update()
         {
             // Rechecked every frame: clickable only while the share panel is closed.
-            bool bShare = VSSHARE.GetButtonShareState() == ButtonShareState.isClosed;
-            this.button.interactable = bShare;
+            this.button.interactable = VSSHARE.GetButtonShareState() == ButtonShareState.isClosed;
         }
     }
 }
