@@ -1,0 +1,13 @@
+using UnityEngine.UI;
+using UnityEngine;
+
+namespace TalroDor.SharingSystem
+{
+    public class TextToDisplayOnTheScreenshot : MonoBehaviour
+    {
+        public void SetTextToDisplayOnTheScreenshot(string text)
+        {
+            GetComponent<Text>().text = text;
+        }
+    }
+}
