@@ -144,22 +144,4 @@ public class InAppBuyController : MonoBehaviour {
 
 		GO_Window.SetActive (false);
 	}
-
-	// Other names the shop (InAppController copies) opens this popup by.
-	public void ILLBJGCGKJM(int nTypeNumber, string szMsg) { ShowInapp(nTypeNumber, szMsg); }
-	public void HJCIIIOBGIJ(int nTypeNumber, string szMsg) { ShowInapp(nTypeNumber, szMsg); }
-	public void CADHDDPAODE(int nTypeNumber, string szMsg) { ShowInapp(nTypeNumber, szMsg); }
-	public void HLLLCDMODBL(int nTypeNumber, string szMsg) { ShowInapp(nTypeNumber, szMsg); }
-	public void DLAEOAIGMJF(int nTypeNumber, string szMsg) { ShowInapp(nTypeNumber, szMsg); }
-	public void Call_InAppA0(int nTypeNumber, string szMsg) { ShowInapp(nTypeNumber, szMsg); }
-	public void Call_InAppA2(int nTypeNumber, string szMsg) { ShowInapp(nTypeNumber, szMsg); }
-	public void Call_InAppA3(int nTypeNumber, string szMsg) { ShowInapp(nTypeNumber, szMsg); }
-	public void Call_InAppA6(int nTypeNumber, string szMsg) { ShowInapp(nTypeNumber, szMsg); }
-	public void _response(int nTypeNumber, string szMsg) { ShowInapp(nTypeNumber, szMsg); }
-	public void _responseCommand(int nTypeNumber, string szMsg) { ShowInapp(nTypeNumber, szMsg); }
-	public void _responseTwoButton(int nTypeNumber, string szMsg) { ShowInapp(nTypeNumber, szMsg); }
-	public void ShowPopup(int nTypeNumber, string szMsg) { ShowInapp(nTypeNumber, szMsg); }
-	public void OpenInapp(int nTypeNumber, string szMsg) { ShowInapp(nTypeNumber, szMsg); }
-	public void DisplayInapp(int nTypeNumber, string szMsg) { ShowInapp(nTypeNumber, szMsg); }
-	public void PresentInapp(int nTypeNumber, string szMsg) { ShowInapp(nTypeNumber, szMsg); }
 }

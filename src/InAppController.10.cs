@@ -266,11 +266,11 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         // Only values 0 to 4 are handled. Any other value stores the index and opens no dialog.
         switch (CJNMAPEIOFP)
         {
-            case 0: IBC_Controller._response(CJNMAPEIOFP, Txt_InAppATitle[GKECAKIJKIH].text); break;
-            case 1: IBC_Controller._response(CJNMAPEIOFP, Txt_InAppBTitle[GKECAKIJKIH].text); break;
-            case 2: IBC_Controller._responseTwoButton(CJNMAPEIOFP, Txt_InAppCTitle[GKECAKIJKIH].text); break;
+            case 0: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppATitle[GKECAKIJKIH].text); break;
+            case 1: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppBTitle[GKECAKIJKIH].text); break;
+            case 2: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppCTitle[GKECAKIJKIH].text); break;
             case 3: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppDTitle[GKECAKIJKIH].text); break;
-            case 4: IBC_Controller._responseCommand(CJNMAPEIOFP, Txt_InAppETitle[GKECAKIJKIH].text); break;
+            case 4: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppETitle[GKECAKIJKIH].text); break;
         }
     }
 }

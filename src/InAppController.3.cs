@@ -604,10 +604,10 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         switch ((int)CJNMAPEIOFP)
         {
             case 0: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppATitle[GKECAKIJKIH].text); break;
-            case 1: IBC_Controller.ILLBJGCGKJM(CJNMAPEIOFP, Txt_InAppBTitle[GKECAKIJKIH].text); break;
-            case 2: IBC_Controller.HLLLCDMODBL(CJNMAPEIOFP, Txt_InAppCTitle[GKECAKIJKIH].text); break;
-            case 3: IBC_Controller.HJCIIIOBGIJ(CJNMAPEIOFP, Txt_InAppDTitle[GKECAKIJKIH].text); break;
-            case 4: IBC_Controller.DLAEOAIGMJF(CJNMAPEIOFP, Txt_InAppETitle[GKECAKIJKIH].text); break;
+            case 1: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppBTitle[GKECAKIJKIH].text); break;
+            case 2: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppCTitle[GKECAKIJKIH].text); break;
+            case 3: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppDTitle[GKECAKIJKIH].text); break;
+            case 4: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppETitle[GKECAKIJKIH].text); break;
         }
     }
     #endregion

@@ -390,16 +390,16 @@ public partial class InAppController : MonoBehaviour, IStoreListener
                 IBC_Controller.ShowInapp(SelectedCategory, Txt_InAppATitle[SelectedIndex].text);
                 break;
             case 1:
-                IBC_Controller.ShowPopup(SelectedCategory, Txt_InAppBTitle[SelectedIndex].text);
+                IBC_Controller.ShowInapp(SelectedCategory, Txt_InAppBTitle[SelectedIndex].text);
                 break;
             case 2:
-                IBC_Controller.OpenInapp(SelectedCategory, Txt_InAppCTitle[SelectedIndex].text);
+                IBC_Controller.ShowInapp(SelectedCategory, Txt_InAppCTitle[SelectedIndex].text);
                 break;
             case 3:
-                IBC_Controller.DisplayInapp(SelectedCategory, Txt_InAppDTitle[SelectedIndex].text);
+                IBC_Controller.ShowInapp(SelectedCategory, Txt_InAppDTitle[SelectedIndex].text);
                 break;
             case 4:
-                IBC_Controller.PresentInapp(SelectedCategory, Txt_InAppETitle[SelectedIndex].text);
+                IBC_Controller.ShowInapp(SelectedCategory, Txt_InAppETitle[SelectedIndex].text);
                 break;
         }
     }

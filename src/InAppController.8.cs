@@ -142,26 +142,25 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     {
         GKECAKIJKIH = _num;
         switch(CJNMAPEIOFP){
-            case 0: IBC_Controller.Call_InAppA0(CJNMAPEIOFP, Txt_InAppATitle[GKECAKIJKIH].text); break;
+            case 0: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppATitle[GKECAKIJKIH].text); break;
             case 1: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppBTitle[GKECAKIJKIH].text); break;
-            case 2: IBC_Controller.Call_InAppA2(CJNMAPEIOFP, Txt_InAppCTitle[GKECAKIJKIH].text); break;
-            case 3: IBC_Controller.Call_InAppA3(CJNMAPEIOFP, Txt_InAppDTitle[GKECAKIJKIH].text); break;
-            case 4: IBC_Controller.Call_InAppA0(CJNMAPEIOFP, Txt_InAppETitle[GKECAKIJKIH].text); break;
+            case 2: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppCTitle[GKECAKIJKIH].text); break;
+            case 3: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppDTitle[GKECAKIJKIH].text); break;
+            case 4: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppETitle[GKECAKIJKIH].text); break;
         }
     }
     
     /// <summary>
-    /// Same index and title lookup as Buy_InAppA, but each category is routed to a different
-    /// IBC_Controller method.
+    /// Same index and title lookup as Buy_InAppA.
     /// </summary>
     public void Buy_InAppB(int _num)
     {
         GKECAKIJKIH = _num;
         switch(CJNMAPEIOFP){
-           case 0: IBC_Controller.Call_InAppA3(CJNMAPEIOFP, Txt_InAppATitle[GKECAKIJKIH].text); break;
-           case 1: IBC_Controller.Call_InAppA6(CJNMAPEIOFP, Txt_InAppBTitle[GKECAKIJKIH].text); break;
+           case 0: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppATitle[GKECAKIJKIH].text); break;
+           case 1: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppBTitle[GKECAKIJKIH].text); break;
            case 2: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppCTitle[GKECAKIJKIH].text); break;
-           case 3: IBC_Controller.Call_InAppA3(CJNMAPEIOFP, Txt_InAppDTitle[GKECAKIJKIH].text); break;
+           case 3: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppDTitle[GKECAKIJKIH].text); break;
            case 4: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppETitle[GKECAKIJKIH].text); break;
         }
     }

@@ -436,19 +436,19 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
 
         switch (selectedCategory) {
         case 0:
-            IBC_Controller.ILLBJGCGKJM(selectedCategory, Txt_InAppATitle[selectedProduct].text);
+            IBC_Controller.ShowInapp(selectedCategory, Txt_InAppATitle[selectedProduct].text);
             break;
         case 1:
-            IBC_Controller.ILLBJGCGKJM(selectedCategory, Txt_InAppBTitle[selectedProduct].text);
+            IBC_Controller.ShowInapp(selectedCategory, Txt_InAppBTitle[selectedProduct].text);
             break;
         case 2:
-            IBC_Controller.HJCIIIOBGIJ(selectedCategory, Txt_InAppCTitle[selectedProduct].text);
+            IBC_Controller.ShowInapp(selectedCategory, Txt_InAppCTitle[selectedProduct].text);
             break;
         case 3:
-            IBC_Controller.ILLBJGCGKJM(selectedCategory, Txt_InAppDTitle[selectedProduct].text);
+            IBC_Controller.ShowInapp(selectedCategory, Txt_InAppDTitle[selectedProduct].text);
             break;
         case 4:
-            IBC_Controller.CADHDDPAODE(selectedCategory, Txt_InAppETitle[selectedProduct].text);
+            IBC_Controller.ShowInapp(selectedCategory, Txt_InAppETitle[selectedProduct].text);
             break;
 
         }
