@@ -32,7 +32,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     }
     private void _SetInAppLanguage()
     {
-        if (PBLFNFJAOIG.GetDeviceLanguage() == Language.KR)
+        if (MyGameData.GetDeviceLanguage() == Language.KR)
         {
             Txt_InAppATitle[0].text = "벚꽃";
             Txt_InAppATitle[1].text = "개나리";
@@ -82,7 +82,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
             Txt_InAppETitle[11].text = "유령";
             Txt_InAppETitle[12].text = "버섯";
         }
-        else if (PBLFNFJAOIG.GetDeviceLanguage() == Language.Japan)
+        else if (MyGameData.GetDeviceLanguage() == Language.Japan)
         {
             Txt_InAppATitle[0].text = "桜";
             Txt_InAppATitle[1].text = "レンギョウ";
@@ -185,14 +185,14 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         
         // Only this branch reads GetLanguage; the other branches and the title blocks above read
         // GetDeviceLanguage.
-        if (PBLFNFJAOIG.GetLanguage() == Language.KR)
+        if (MyGameData.GetLanguage() == Language.KR)
         {
             BMBBFLHLOMG = "구매완료";
             Txt_Restore.text = "구매내역 복구";
         }
         else
         {
-            if (PBLFNFJAOIG.GetDeviceLanguage() == Language.Japan)
+            if (MyGameData.GetDeviceLanguage() == Language.Japan)
             {
                 BMBBFLHLOMG = "購入完了";
                 Txt_Restore.text = "購入履歴の回復";
@@ -257,20 +257,20 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     }
 
     /// <summary>
-    /// The picked index is stored in GKECAKIJKIH, and CJNMAPEIOFP chooses which title group's text
+    /// The picked index is stored in selectedProduct, and selectedCategory chooses which title group's text
     /// is passed on. num must be a valid index into that group's array.
     /// </summary>
     public void OnClickButton(int num)
     {
-        GKECAKIJKIH = num;
+        selectedProduct = num;
         // Only values 0 to 4 are handled. Any other value stores the index and opens no dialog.
-        switch (CJNMAPEIOFP)
+        switch (selectedCategory)
         {
-            case 0: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppATitle[GKECAKIJKIH].text); break;
-            case 1: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppBTitle[GKECAKIJKIH].text); break;
-            case 2: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppCTitle[GKECAKIJKIH].text); break;
-            case 3: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppDTitle[GKECAKIJKIH].text); break;
-            case 4: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppETitle[GKECAKIJKIH].text); break;
+            case 0: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppATitle[selectedProduct].text); break;
+            case 1: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppBTitle[selectedProduct].text); break;
+            case 2: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppCTitle[selectedProduct].text); break;
+            case 3: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppDTitle[selectedProduct].text); break;
+            case 4: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppETitle[selectedProduct].text); break;
         }
     }
 }

@@ -13,7 +13,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	/// </summary>
 	private void ReleaseReferences()
 	{
-		PBLFNFJAOIG = null;
+		MyGameData = null;
 		SC_Sounds = null;
 		GO_Panel = null;
 		GO_Window = null;
@@ -243,7 +243,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	/// </summary>
 	private void CheckShortcutKey()
 	{
-		if ((bool)PBLFNFJAOIG.KOBKDMCHOJG() && !PBLFNFJAOIG.IKIEBOHEECI() && !PBLFNFJAOIG.GetShowInfoPopup() && Input.GetKeyDown(KeyCode.D))
+		if ((bool)MyGameData.KOBKDMCHOJG() && !MyGameData.IKIEBOHEECI() && !MyGameData.GetShowInfoPopup() && Input.GetKeyDown(KeyCode.D))
 		{
 			OnClickClose();
 		}
@@ -252,13 +252,13 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	public void SwitchCategory(int _iCurCategory)
 	{
 		SC_Sounds.PFDAEFKHDME();
-		Img_Category[CJNMAPEIOFP].sprite = KENAJDFEONN[61];
-		GO_Contents[CJNMAPEIOFP].SetActive(value: false);
-		CJNMAPEIOFP = _iCurCategory;
-		Img_Category[CJNMAPEIOFP].sprite = KENAJDFEONN[62];
-		GO_Contents[CJNMAPEIOFP].SetActive(value: true);
+		Img_Category[selectedCategory].sprite = categorySprites[61];
+		GO_Contents[selectedCategory].SetActive(value: false);
+		selectedCategory = _iCurCategory;
+		Img_Category[selectedCategory].sprite = categorySprites[62];
+		GO_Contents[selectedCategory].SetActive(value: true);
 		// The scroll rect follows the newly selected category's content.
-		SR_Contents.content = GO_Contents[CJNMAPEIOFP].GetComponent<RectTransform>();
+		SR_Contents.content = GO_Contents[selectedCategory].GetComponent<RectTransform>();
 	}
 
 	/// <summary>
@@ -344,7 +344,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	/// </summary>
 	private void CheckCloseKey()
 	{
-		if ((bool)PBLFNFJAOIG.GetShowInAppPopup() && !PBLFNFJAOIG.GetShowInAppBuyPopup() && !PBLFNFJAOIG.GetShowInfoPopup() && Input.GetKeyDown(KeyCode.Escape))
+		if ((bool)MyGameData.GetShowInAppPopup() && !MyGameData.GetShowInAppBuyPopup() && !MyGameData.GetShowInfoPopup() && Input.GetKeyDown(KeyCode.Escape))
 		{
 			OnClickClose();
 		}
@@ -356,23 +356,23 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	/// </summary>
 	public void OnClickInApp(int productIndex)
 	{
-		GKECAKIJKIH = productIndex;
-		switch (CJNMAPEIOFP)
+		selectedProduct = productIndex;
+		switch (selectedCategory)
 		{
 		case 0:
-			IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppATitle[GKECAKIJKIH].text);
+			IBC_Controller.ShowInapp(selectedCategory, Txt_InAppATitle[selectedProduct].text);
 			break;
 		case 1:
-			IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppBTitle[GKECAKIJKIH].text);
+			IBC_Controller.ShowInapp(selectedCategory, Txt_InAppBTitle[selectedProduct].text);
 			break;
 		case 2:
-			IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppCTitle[GKECAKIJKIH].text);
+			IBC_Controller.ShowInapp(selectedCategory, Txt_InAppCTitle[selectedProduct].text);
 			break;
 		case 3:
-			IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppDTitle[GKECAKIJKIH].text);
+			IBC_Controller.ShowInapp(selectedCategory, Txt_InAppDTitle[selectedProduct].text);
 			break;
 		case 4:
-			IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppETitle[GKECAKIJKIH].text);
+			IBC_Controller.ShowInapp(selectedCategory, Txt_InAppETitle[selectedProduct].text);
 			break;
 		}
 	}
@@ -381,14 +381,14 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	{
 		try
 		{
-			if (IFLFEFPOOFP())
+			if (IsInitialized())
 			{
 				// WithID returns null for an id the store does not know. Unknown or unavailable
 				// products start no purchase and raise no callback.
-				Product product = NJKPGDKOAFJ.products.WithID(_uProductId);
+				Product product = m_StoreController.products.WithID(_uProductId);
 				if (product != null && product.availableToPurchase)
 				{
-					NJKPGDKOAFJ.InitiatePurchase(product);
+					m_StoreController.InitiatePurchase(product);
 				}
 			}
 		}
@@ -409,13 +409,13 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	public void OnClickCategory(int _iCurCategory)
 	{
 		SC_Sounds.PlayClick();
-		Img_Category[CJNMAPEIOFP].sprite = KENAJDFEONN[61];
-		GO_Contents[CJNMAPEIOFP].SetActive(value: false);
-		CJNMAPEIOFP = _iCurCategory;
-		Img_Category[CJNMAPEIOFP].sprite = KENAJDFEONN[62];
-		GO_Contents[CJNMAPEIOFP].SetActive(value: true);
+		Img_Category[selectedCategory].sprite = categorySprites[61];
+		GO_Contents[selectedCategory].SetActive(value: false);
+		selectedCategory = _iCurCategory;
+		Img_Category[selectedCategory].sprite = categorySprites[62];
+		GO_Contents[selectedCategory].SetActive(value: true);
 		// The scroll rect must point at the visible list, or dragging would move the hidden one.
-		SR_Contents.content = GO_Contents[CJNMAPEIOFP].GetComponent<RectTransform>();
+		SR_Contents.content = GO_Contents[selectedCategory].GetComponent<RectTransform>();
 	}
 
 	/// <summary>

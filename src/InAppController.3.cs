@@ -253,7 +253,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     void OnDestroy()
     {
         #region SingleTon ReLeASe
-        PBLFNFJAOIG = null;
+        MyGameData = null;
         #endregion
 
         #region Sound ReLeASe
@@ -534,7 +534,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         SR_Contents.inertia = true;
     }
     /// <summary>
-    /// Switches the visible category tab. The current tab is updated first because CJNMAPEIOFP
+    /// Switches the visible category tab. The current tab is updated first because selectedCategory
     /// still names the old one. Once it is overwritten, the same indexes point at the new tab.
     /// category must be a valid index into Img_Category and GO_Contents, which is 0 to 4 here.
     /// </summary>
@@ -542,17 +542,17 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     {
         SC_Sounds.PlayClick();
 
-        Img_Category[CJNMAPEIOFP].sprite = KENAJDFEONN[61];
-        GO_Contents[CJNMAPEIOFP].SetActive(false);
+        Img_Category[selectedCategory].sprite = categorySprites[61];
+        GO_Contents[selectedCategory].SetActive(false);
 
-        CJNMAPEIOFP = category;
+        selectedCategory = category;
 
-        Img_Category[CJNMAPEIOFP].sprite = KENAJDFEONN[62];
-        GO_Contents[CJNMAPEIOFP].SetActive(true);
+        Img_Category[selectedCategory].sprite = categorySprites[62];
+        GO_Contents[selectedCategory].SetActive(true);
 
         // The scroll rect is rebound to the new panel. Without this it would keep scrolling the
         // previous category's content.
-        SR_Contents.content = GO_Contents[CJNMAPEIOFP].GetComponent<RectTransform>();
+        SR_Contents.content = GO_Contents[selectedCategory].GetComponent<RectTransform>();
     }
     /// <summary>
     /// On a failed purchase, only the reason's enum name is passed on for display, and the product
@@ -565,7 +565,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     public void KIHAHLKNLGK()
     {
         Time.timeScale = 1f;
-        PBLFNFJAOIG.SetShowInAppPopup((ObscuredBool)false);
+        MyGameData.SetShowInAppPopup((ObscuredBool)false);
         GO_Window.SetActive(false);
     }
 
@@ -579,12 +579,12 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     {
         try
         {
-            if (IFLFEFPOOFP())
+            if (IsInitialized())
             {
-                Product product = NJKPGDKOAFJ.products.WithID(productId);
+                Product product = m_StoreController.products.WithID(productId);
                 if (product != null && product.availableToPurchase)
                 {
-                    NJKPGDKOAFJ.InitiatePurchase(product);
+                    m_StoreController.InitiatePurchase(product);
                 }
             }
         }
@@ -599,26 +599,26 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     /// </summary>
     public void FKKNGDDDMFB(int index)
     {
-        GKECAKIJKIH = index;
+        selectedProduct = index;
 
-        switch ((int)CJNMAPEIOFP)
+        switch ((int)selectedCategory)
         {
-            case 0: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppATitle[GKECAKIJKIH].text); break;
-            case 1: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppBTitle[GKECAKIJKIH].text); break;
-            case 2: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppCTitle[GKECAKIJKIH].text); break;
-            case 3: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppDTitle[GKECAKIJKIH].text); break;
-            case 4: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppETitle[GKECAKIJKIH].text); break;
+            case 0: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppATitle[selectedProduct].text); break;
+            case 1: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppBTitle[selectedProduct].text); break;
+            case 2: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppCTitle[selectedProduct].text); break;
+            case 3: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppDTitle[selectedProduct].text); break;
+            case 4: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppETitle[selectedProduct].text); break;
         }
     }
     #endregion
 
     #region PurChaSe CLasS
     /// <summary>
-    /// True when no store controller is held yet or when KIGCCEBMGGI is set.
+    /// True when no store controller is held yet or when m_StoreExtensionProvider is set.
     /// </summary>
     bool IsStoreUnavailable() 
     {
-        return NJKPGDKOAFJ == null || KIGCCEBMGGI != null;
+        return m_StoreController == null || m_StoreExtensionProvider != null;
     }
     #endregion
 

@@ -156,8 +156,8 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	
 	public void HandleStoreInitialized (IStoreController controller, IExtensionProvider extensions)
 	{
-		this.NJKPGDKOAFJ = controller;
-		this.KIGCCEBMGGI = extensions;
+		this.m_StoreController = controller;
+		this.m_StoreExtensionProvider = extensions;
 		
 		UpdatePurchase();
 	}
@@ -197,7 +197,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	{
 		Time.timeScale = 0;
 		
-		this.PBLFNFJAOIG.SetShowInAppPopup(true);
+		this.MyGameData.SetShowInAppPopup(true);
 		
 		this.GO_Window.SetActive(true);
 	}
@@ -205,7 +205,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	//---------------------------------------------------------------------[Delete]
 	void ReleaseOnDestroy ()
 	{
-		this.PBLFNFJAOIG = null;
+		this.MyGameData = null;
 		
 		//---------------------------------------------------------------------[Sound]
 		this.SC_Sounds = null;

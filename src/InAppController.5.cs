@@ -244,7 +244,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 
     private void ReleaseSceneReferences()
     {
-        singleton = null;
+        MyGameData = null;
         SC_Sounds = null;
         GO_Panel = null;
         GO_Window = null;

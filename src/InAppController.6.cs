@@ -36,7 +36,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	}
 
 	private void SetLocalizedTexts(){
-		if ((int)PBLFNFJAOIG.GetLanguage () == 2) {
+		if ((int)MyGameData.GetLanguage () == 2) {
 			Txt_InAppATitle [0].text = "벚꽃";
 			Txt_InAppATitle [1].text = "개나리";
 			Txt_InAppATitle [2].text = "치료";
@@ -80,7 +80,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 			Txt_InAppETitle [10].text = "나비";
 			Txt_InAppETitle [11].text = "유령";
 			Txt_InAppETitle [12].text = "버섯";
-		} else if ((int)PBLFNFJAOIG.GetLanguage () == 1) {
+		} else if ((int)MyGameData.GetLanguage () == 1) {
 			Txt_InAppATitle [0].text = "桜";
 			Txt_InAppATitle [1].text = "レンギョウ";
 			Txt_InAppATitle [2].text = "治療";
@@ -172,10 +172,10 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 
 		// BMBBFLHLOMG is the language-dependent text shown in place of a price. Both
 		// SetLocalizedTexts and RefreshPrices read it.
-		if ((int)PBLFNFJAOIG.GetLanguage () == 2) {
+		if ((int)MyGameData.GetLanguage () == 2) {
 			BMBBFLHLOMG = "구매완료";
 			Txt_Restore.text = "구매내역 복구";
-		} else if ((int)PBLFNFJAOIG.HAMGOAICNIO () == 1) {
+		} else if ((int)MyGameData.HAMGOAICNIO () == 1) {
 			BMBBFLHLOMG = "購入完了";
 			Txt_Restore.text = "購入履歴の回復";
 		} else {
@@ -335,8 +335,8 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	/// </summary>
 	public void InitializeUnityIAP()	// 초기 실행시 아이템 가격 등을 확인하기 위해 이니셜라이징
 	{
-		// When MFNGJCFLKGM() is true, no builder is created and Initialize is never called.
-		if (MFNGJCFLKGM ()) {
+		// When IsInitialized() is true, no builder is created and Initialize is never called.
+		if (IsInitialized ()) {
 			return;
 		}
 
@@ -406,7 +406,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	}
 
 	/// <summary>
-	/// RefreshPriceLabels reads NJKPGDKOAFJ.products, so it can only run after NJKPGDKOAFJ has been
+	/// RefreshPriceLabels reads m_StoreController.products, so it can only run after m_StoreController has been
 	/// assigned.
 	/// </summary>
 	public void RefreshPriceLabels(){
@@ -414,35 +414,35 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 			if (!EJCPODIKJOL (0, i)) {
 				// Unsold items show the store's localized price string. Owned items show the
 				// BMBBFLHLOMG label instead.
-				Txt_InAppAPrice [i].text = NJKPGDKOAFJ.products.WithID(IPCMAECGAJJ[i]).metadata.localizedPriceString.ToString ();
+				Txt_InAppAPrice [i].text = m_StoreController.products.WithID(IPCMAECGAJJ[i]).metadata.localizedPriceString.ToString ();
 			} else {
 				Txt_InAppAPrice [i].text = BMBBFLHLOMG;
 			}
 		}
 		for (int i = 0; i < LMGMCCHLIHE; i++) {
 			if (!EJCPODIKJOL (1, i)) {
-				Txt_InAppBPrice [i].text = NJKPGDKOAFJ.products.WithID(MIIPOCINJOJ[i]).metadata.localizedPriceString.ToString ();
+				Txt_InAppBPrice [i].text = m_StoreController.products.WithID(MIIPOCINJOJ[i]).metadata.localizedPriceString.ToString ();
 			} else {
 				Txt_InAppBPrice [i].text = BMBBFLHLOMG;
 			}
 		}
 		for (int i = 0; i < PEHCHOHAPMF; i++) {
 			if (!EJCPODIKJOL (7, i)) {
-				Txt_InAppCPrice [i].text = NJKPGDKOAFJ.products.WithID(PILOGFFDPAN[i]).metadata.localizedPriceString.ToString ();
+				Txt_InAppCPrice [i].text = m_StoreController.products.WithID(PILOGFFDPAN[i]).metadata.localizedPriceString.ToString ();
 			} else {
 				Txt_InAppCPrice [i].text = BMBBFLHLOMG;
 			}
 		}
 		for (int i = 1; i < JAFBFONEPBL; i++) {
 			if (!EJCPODIKJOL (3, i)) {
-				Txt_InAppDPrice [i].text = NJKPGDKOAFJ.products.WithID(EKHHAJDFFFJ[i]).metadata.localizedPriceString.ToString ();
+				Txt_InAppDPrice [i].text = m_StoreController.products.WithID(EKHHAJDFFFJ[i]).metadata.localizedPriceString.ToString ();
 			} else {
 				Txt_InAppDPrice [i].text = BMBBFLHLOMG;
 			}
 		}
 		for (int i = 1; i < GHBCBHOHKJG; i++) {
 			if (!FGCFJJPJLMA (4, i)) {
-				Txt_InAppEPrice [i].text = NJKPGDKOAFJ.products.WithID(LJJOGOMIPHK[i]).metadata.localizedPriceString.ToString ();
+				Txt_InAppEPrice [i].text = m_StoreController.products.WithID(LJJOGOMIPHK[i]).metadata.localizedPriceString.ToString ();
 			} else {
 				Txt_InAppEPrice [i].text = BMBBFLHLOMG;
 			}

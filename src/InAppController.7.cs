@@ -302,10 +302,10 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         {
             if (IsInitialized() == true)
             {
-                Product product = CallStoreDlph.products.WithID(productId);
+                Product product = m_StoreController.products.WithID(productId);
                 if (product != null && product.availableToPurchase)
                 {
-                    CallStoreDlph.InitiatePurchase(product);
+                    m_StoreController.InitiatePurchase(product);
                 }
             }
         }
@@ -383,23 +383,23 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 
     public void ShowBuyPopup(int index)
     {
-        SelectedIndex = index;
-        switch (SelectedCategory)
+        selectedProduct = index;
+        switch (selectedCategory)
         {
             case 0:
-                IBC_Controller.ShowInapp(SelectedCategory, Txt_InAppATitle[SelectedIndex].text);
+                IBC_Controller.ShowInapp(selectedCategory, Txt_InAppATitle[selectedProduct].text);
                 break;
             case 1:
-                IBC_Controller.ShowInapp(SelectedCategory, Txt_InAppBTitle[SelectedIndex].text);
+                IBC_Controller.ShowInapp(selectedCategory, Txt_InAppBTitle[selectedProduct].text);
                 break;
             case 2:
-                IBC_Controller.ShowInapp(SelectedCategory, Txt_InAppCTitle[SelectedIndex].text);
+                IBC_Controller.ShowInapp(selectedCategory, Txt_InAppCTitle[selectedProduct].text);
                 break;
             case 3:
-                IBC_Controller.ShowInapp(SelectedCategory, Txt_InAppDTitle[SelectedIndex].text);
+                IBC_Controller.ShowInapp(selectedCategory, Txt_InAppDTitle[selectedProduct].text);
                 break;
             case 4:
-                IBC_Controller.ShowInapp(SelectedCategory, Txt_InAppETitle[SelectedIndex].text);
+                IBC_Controller.ShowInapp(selectedCategory, Txt_InAppETitle[selectedProduct].text);
                 break;
         }
     }
@@ -420,10 +420,10 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     public void OnInitialized(IStoreController controller, IExtensionProvider extensions)
     {
         // Get a reference to the Purchasing system
-        CallStoreDlph = controller;
+        m_StoreController = controller;
 
         // Get a reference to the Apple-specific Purchasing Extensions subsystem
-        CallExtensionProvider = extensions;
+        m_StoreExtensionProvider = extensions;
 
         UpdatePurchase();
     }
@@ -443,7 +443,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 
     bool IsStoreMissing()
     {
-        return (CallStoreDlph == null || CallExtensionProvider != null);
+        return (m_StoreController == null || m_StoreExtensionProvider != null);
     }
 
     public void OnClickClose()
@@ -505,7 +505,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 
     bool IsStoreNotReady()
     {
-        return (CallStoreDlph == null || CallExtensionProvider == null);
+        return (m_StoreController == null || m_StoreExtensionProvider == null);
     }
 
     ObscuredBool IsItemPurchased(ObscuredInt category, ObscuredInt index)
@@ -544,10 +544,10 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         {
             if (IsInitialized() == true)
             {
-                Product product = CallStoreDlph.products.WithID(productId);
+                Product product = m_StoreController.products.WithID(productId);
                 if (product != null && product.availableToPurchase)
                 {
-                    CallStoreDlph.InitiatePurchase(product);
+                    m_StoreController.InitiatePurchase(product);
                 }
             }
         }
@@ -558,7 +558,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 
     bool CheckStoreState()
     {
-        return (CallStoreDlph == null || CallExtensionProvider != null);
+        return (m_StoreController == null || m_StoreExtensionProvider != null);
     }
 
     public void UnlockInApp(ObscuredInt category, ObscuredInt itemIndex)

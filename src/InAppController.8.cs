@@ -14,7 +14,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     /// </summary>
     void ClearReferences()
     {
-        PBLFNFJAOIG = null;
+        MyGameData = null;
         SC_Sounds = null;
         GO_Panel = null; GO_Window = null; GO_Okay = null; GO_Restore = null;
         Txt_Restore = null;
@@ -133,20 +133,20 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	}
 
     /// <summary>
-    /// Stores the chosen index in GKECAKIJKIH. It then passes that item's title from the category
-    /// given by CJNMAPEIOFP (0 to 4 for A to E) to IBC_Controller. _num must be a valid index into
+    /// Stores the chosen index in selectedProduct. It then passes that item's title from the category
+    /// given by selectedCategory (0 to 4 for A to E) to IBC_Controller. _num must be a valid index into
     /// that category's title array, or the lookup throws IndexOutOfRangeException. A category value
     /// outside 0 to 4 passes nothing.
     /// </summary>
     public void Buy_InAppA(int _num)
     {
-        GKECAKIJKIH = _num;
-        switch(CJNMAPEIOFP){
-            case 0: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppATitle[GKECAKIJKIH].text); break;
-            case 1: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppBTitle[GKECAKIJKIH].text); break;
-            case 2: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppCTitle[GKECAKIJKIH].text); break;
-            case 3: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppDTitle[GKECAKIJKIH].text); break;
-            case 4: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppETitle[GKECAKIJKIH].text); break;
+        selectedProduct = _num;
+        switch(selectedCategory){
+            case 0: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppATitle[selectedProduct].text); break;
+            case 1: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppBTitle[selectedProduct].text); break;
+            case 2: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppCTitle[selectedProduct].text); break;
+            case 3: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppDTitle[selectedProduct].text); break;
+            case 4: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppETitle[selectedProduct].text); break;
         }
     }
     
@@ -155,13 +155,13 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     /// </summary>
     public void Buy_InAppB(int _num)
     {
-        GKECAKIJKIH = _num;
-        switch(CJNMAPEIOFP){
-           case 0: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppATitle[GKECAKIJKIH].text); break;
-           case 1: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppBTitle[GKECAKIJKIH].text); break;
-           case 2: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppCTitle[GKECAKIJKIH].text); break;
-           case 3: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppDTitle[GKECAKIJKIH].text); break;
-           case 4: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppETitle[GKECAKIJKIH].text); break;
+        selectedProduct = _num;
+        switch(selectedCategory){
+           case 0: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppATitle[selectedProduct].text); break;
+           case 1: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppBTitle[selectedProduct].text); break;
+           case 2: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppCTitle[selectedProduct].text); break;
+           case 3: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppDTitle[selectedProduct].text); break;
+           case 4: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppETitle[selectedProduct].text); break;
         }
     }
 

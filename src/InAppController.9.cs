@@ -217,15 +217,15 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	{
 		SC_Sounds.Click();
 
-		// The previous tab is reset before Common_Index changes; index must be valid for both
+		// The previous tab is reset before selectedCategory changes; index must be valid for both
 		// Img_Category and GO_Contents.
-		Img_Category[Common_Index].sprite = Sprites[35];
-		GO_Contents[Common_Index].SetActive(false);
+		Img_Category[selectedCategory].sprite = categorySprites[35];
+		GO_Contents[selectedCategory].SetActive(false);
 
-		Common_Index = index;
-		Img_Category[Common_Index].sprite = Sprites[13];
-		GO_Contents[Common_Index].SetActive(true);
+		selectedCategory = index;
+		Img_Category[selectedCategory].sprite = categorySprites[13];
+		GO_Contents[selectedCategory].SetActive(true);
 		// Points the scroll view at the newly shown content.
-		SR_Contents.content = GO_Contents[Common_Index].GetComponent<RectTransform>();
+		SR_Contents.content = GO_Contents[selectedCategory].GetComponent<RectTransform>();
 	}
 }

@@ -124,14 +124,9 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
     private Sprite[] Sprites { get { return categorySprites; } set { categorySprites = value; } }
     private Sprite[] itemSprites { get { return categorySprites; } set { categorySprites = value; } }
     private int CJNMAPEIOFP { get { return selectedCategory; } set { selectedCategory = value; } }
-    private int Common_Index { get { return selectedCategory; } set { selectedCategory = value; } }
     private ObscuredInt SelectedCategory { get { return selectedCategory; } set { selectedCategory = value; } }
     private int GKECAKIJKIH { get { return selectedProduct; } set { selectedProduct = value; } }
     private ObscuredInt SelectedIndex { get { return selectedProduct; } set { selectedProduct = value; } }
-    private IStoreController NJKPGDKOAFJ { get { return m_StoreController; } set { m_StoreController = value; } }
-    private IStoreController CallStoreDlph { get { return m_StoreController; } set { m_StoreController = value; } }
-    private IExtensionProvider KIGCCEBMGGI { get { return m_StoreExtensionProvider; } set { m_StoreExtensionProvider = value; } }
-    private IExtensionProvider CallExtensionProvider { get { return m_StoreExtensionProvider; } set { m_StoreExtensionProvider = value; } }
     private int PFODFGCOGHP { get { return InAppACount; } set { InAppACount = value; } }
     private int LMGMCCHLIHE { get { return InAppBCount; } set { InAppBCount = value; } }
     private int PEHCHOHAPMF { get { return InAppCCount; } set { InAppCCount = value; } }
@@ -187,8 +182,6 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
     private string purchasedText { get { return PurchasedText; } set { PurchasedText = value; } }
 
     // Other names the copies call the same jobs by.
-    private bool IFLFEFPOOFP() { return IsInitialized(); }
-    private bool MFNGJCFLKGM() { return IsInitialized(); }
     private ObscuredBool EJCPODIKJOL(ObscuredInt category, ObscuredInt index) { return IsPurchased(category, index); }
     private ObscuredBool FGCFJJPJLMA(ObscuredInt category, ObscuredInt index) { return IsPurchased(category, index); }
     private ObscuredBool GameCenter_SetAchievements(ObscuredInt category, ObscuredInt index) { return IsPurchased(category, index); }
@@ -459,7 +452,7 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
     }
 
     public void InitializeSomeProducts() {
-        if (MFNGJCFLKGM()) {
+        if (IsInitialized()) {
             return;
         }
 
@@ -494,7 +487,7 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
     }
 
     public void InitializeAllProducts() {
-        if (IFLFEFPOOFP()) {
+        if (IsInitialized()) {
             return;
         }
 
