@@ -187,42 +187,42 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         // GetDeviceLanguage.
         if (MyGameData.GetLanguage() == Language.KR)
         {
-            BMBBFLHLOMG = "구매완료";
+            PurchasedText = "구매완료";
             Txt_Restore.text = "구매내역 복구";
         }
         else
         {
             if (MyGameData.GetDeviceLanguage() == Language.Japan)
             {
-                BMBBFLHLOMG = "購入完了";
+                PurchasedText = "購入完了";
                 Txt_Restore.text = "購入履歴の回復";
             }
             else
             {
-                BMBBFLHLOMG = "Purchased";
+                PurchasedText = "Purchased";
                 Txt_Restore.text = "Restore Purchase";
             }
         }
 
-        // Owned products get the BMBBFLHLOMG text in place of their price. Each loop bound must
+        // Owned products get the PurchasedText text in place of their price. Each loop bound must
         // not exceed the length of its price array.
-        for (int i = 0; i < PFODFGCOGHP; i++)
-            if (IsProductProducts((ObscuredInt)0, (ObscuredInt)i))
-                Txt_InAppAPrice[i].text = BMBBFLHLOMG;
+        for (int i = 0; i < InAppACount; i++)
+            if (IsPurchased((ObscuredInt)0, (ObscuredInt)i))
+                Txt_InAppAPrice[i].text = PurchasedText;
         // This loop starts at 1, as do the C and D loops, so price label 0 of those groups is
         // never overwritten here.
-        for (int i = 1; i < LMGMCCHLIHE; i++)
+        for (int i = 1; i < InAppBCount; i++)
             if (IsPurchased((ObscuredInt)0, (ObscuredInt)i))
-                Txt_InAppBPrice[i].text = BMBBFLHLOMG;
-        for (int i = 1; i < PEHCHOHAPMF; i++)
-            if (IsProductProducts((ObscuredInt)6, (ObscuredInt)i))
-                Txt_InAppCPrice[i].text = BMBBFLHLOMG;
-        for (int i = 1; i < JAFBFONEPBL; i++)
-            if (IsProductProducts((ObscuredInt)1, (ObscuredInt)i))
-                Txt_InAppDPrice[i].text = BMBBFLHLOMG;
-        for (int i = 0; i < GHBCBHOHKJG; i++)
-            if (IsProductProducts((ObscuredInt)0, (ObscuredInt)i))
-                Txt_InAppEPrice[i].text = BMBBFLHLOMG;
+                Txt_InAppBPrice[i].text = PurchasedText;
+        for (int i = 1; i < InAppCCount; i++)
+            if (IsPurchased((ObscuredInt)6, (ObscuredInt)i))
+                Txt_InAppCPrice[i].text = PurchasedText;
+        for (int i = 1; i < InAppDCount; i++)
+            if (IsPurchased((ObscuredInt)1, (ObscuredInt)i))
+                Txt_InAppDPrice[i].text = PurchasedText;
+        for (int i = 0; i < InAppECount; i++)
+            if (IsPurchased((ObscuredInt)0, (ObscuredInt)i))
+                Txt_InAppEPrice[i].text = PurchasedText;
 
     }
 

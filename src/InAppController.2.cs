@@ -24,27 +24,27 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 		GC_Controller = null;
 		IC_Controller = null;
 		IBC_Controller = null;
-		for (int i = 1; i < PFODFGCOGHP; i++)
+		for (int i = 1; i < InAppACount; i++)
 		{
 			Txt_InAppATitle[i] = null;
 			Txt_InAppAPrice[i] = null;
 		}
-		for (int j = 1; j < LMGMCCHLIHE; j++)
+		for (int j = 1; j < InAppBCount; j++)
 		{
 			Txt_InAppBTitle[j] = null;
 			Txt_InAppBPrice[j] = null;
 		}
-		for (int k = 1; k < PEHCHOHAPMF; k++)
+		for (int k = 1; k < InAppCCount; k++)
 		{
 			Txt_InAppCTitle[k] = null;
 			Txt_InAppCPrice[k] = null;
 		}
-		for (int l = 1; l < JAFBFONEPBL; l++)
+		for (int l = 1; l < InAppDCount; l++)
 		{
 			Txt_InAppDTitle[l] = null;
 			Txt_InAppDPrice[l] = null;
 		}
-		for (int m = 0; m < GHBCBHOHKJG; m++)
+		for (int m = 0; m < InAppECount; m++)
 		{
 			Txt_InAppETitle[m] = null;
 			Txt_InAppEPrice[m] = null;

@@ -279,27 +279,27 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         // These counts are the title array lengths cached by InitializeShop. The price arrays are
         // indexed with the same count, so each price array must be at least as long as its title
         // array.
-        for (ObscuredInt i = (ObscuredInt)0; i < PFODFGCOGHP; i++)
+        for (ObscuredInt i = (ObscuredInt)0; i < InAppACount; i++)
         {
             Txt_InAppATitle[i] = null;
             Txt_InAppAPrice[i] = null;
         }
-        for (ObscuredInt i = (ObscuredInt)0; i < LMGMCCHLIHE; i++)
+        for (ObscuredInt i = (ObscuredInt)0; i < InAppBCount; i++)
         {
             Txt_InAppBTitle[i] = null;
             Txt_InAppBPrice[i] = null;
         }
-        for (ObscuredInt i = (ObscuredInt)0; i < PEHCHOHAPMF; i++)
+        for (ObscuredInt i = (ObscuredInt)0; i < InAppCCount; i++)
         {
             Txt_InAppCTitle[i] = null;
             Txt_InAppCPrice[i] = null;
         }
-        for (ObscuredInt i = (ObscuredInt)0; i < JAFBFONEPBL; i++)
+        for (ObscuredInt i = (ObscuredInt)0; i < InAppDCount; i++)
         {
             Txt_InAppDTitle[i] = null;
             Txt_InAppDPrice[i] = null;
         }
-        for (ObscuredInt i = (ObscuredInt)0; i < GHBCBHOHKJG; i++)
+        for (ObscuredInt i = (ObscuredInt)0; i < InAppECount; i++)
         {
             Txt_InAppETitle[i] = null;
             Txt_InAppEPrice[i] = null;

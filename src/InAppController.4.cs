@@ -18,29 +18,29 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 		
 		ConfigurationBuilder builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance());
 		{
-			for(int i = 0; i < this.PFODFGCOGHP; i++)
+			for(int i = 0; i < this.InAppACount; i++)
 			{
-				builder.AddProduct(this.IPCMAECGAJJ[i], ProductType.NonConsumable);
+				builder.AddProduct(this.productIdsA[i], ProductType.NonConsumable);
 			}
 		
-			for(int i = 0; i < this.LMGMCCHLIHE; i++)
+			for(int i = 0; i < this.InAppBCount; i++)
 			{
-				builder.AddProduct(this.MIIPOCINJOJ[i], ProductType.Consumable);
+				builder.AddProduct(this.productIdsB[i], ProductType.Consumable);
 			}
 		
-			for(int i = 1; i < this.PEHCHOHAPMF; i++)
+			for(int i = 1; i < this.InAppCCount; i++)
 			{
-				builder.AddProduct(this.PILOGFFDPAN[i], ProductType.Consumable);
+				builder.AddProduct(this.productIdsC[i], ProductType.Consumable);
 			}
 		
-			for(int i = 0; i < this.JAFBFONEPBL; i++)
+			for(int i = 0; i < this.InAppDCount; i++)
 			{
-				builder.AddProduct(this.EKHHAJDFFFJ[i], ProductType.NonConsumable);
+				builder.AddProduct(this.productIdsD[i], ProductType.NonConsumable);
 			}
 		
-			for(int i = 1; i < this.GHBCBHOHKJG; i++)
+			for(int i = 1; i < this.InAppECount; i++)
 			{
-				builder.AddProduct(this.LJJOGOMIPHK[i], ProductType.Consumable);
+				builder.AddProduct(this.productIdsE[i], ProductType.Consumable);
 			}
 		}
 			
@@ -224,31 +224,31 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 		this.IBC_Controller = null;
 		
 		//---------------------------------------------------------------------[Category]
-		for(int i = 0; i < this.PFODFGCOGHP; i++)
+		for(int i = 0; i < this.InAppACount; i++)
 		{
 			this.Txt_InAppATitle[i] = null;
 			this.Txt_InAppAPrice[i] = null;
 		}
 		
-		for(int i = 0; i < this.LMGMCCHLIHE; i++)
+		for(int i = 0; i < this.InAppBCount; i++)
 		{
 			this.Txt_InAppBTitle[i] = null;
 			this.Txt_InAppBPrice[i] = null;
 		}
 		
-		for(int i = 0; i < this.PEHCHOHAPMF; i++)
+		for(int i = 0; i < this.InAppCCount; i++)
 		{
 			this.Txt_InAppCTitle[i] = null;
 			this.Txt_InAppCPrice[i] = null;
 		}
 		
-		for(int i = 1; i < this.JAFBFONEPBL; i++)
+		for(int i = 1; i < this.InAppDCount; i++)
 		{
 			this.Txt_InAppDTitle[i] = null;
 			this.Txt_InAppDPrice[i] = null;
 		}
 		
-		for(int i = 1; i < this.GHBCBHOHKJG; i++)
+		for(int i = 1; i < this.InAppECount; i++)
 		{
 			this.Txt_InAppETitle[i] = null;
 			this.Txt_InAppEPrice[i] = null;

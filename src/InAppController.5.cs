@@ -176,11 +176,11 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         ConfigurationBuilder builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance()); // 인앱 제품(NonConsumable) 추가
         // NonConsumable products stay owned in the store's records, which lets them be restored.
         // Setup must fill the counts and id arrays before this runs.
-        for (int i = 0; i < productCountA; i++) builder.AddProduct(productIdsA[i], ProductType.NonConsumable);
-        for (int i = 0; i < productCountB; i++) builder.AddProduct(productIdsB[i], ProductType.NonConsumable);
-        for (int i = 0; i < productCountC; i++) builder.AddProduct(productIdsC[i], ProductType.NonConsumable);
-        for (int i = 0; i < productCountD; i++) builder.AddProduct(productIdsD[i], ProductType.NonConsumable);
-        for (int i = 0; i < productCountE; i++) builder.AddProduct(productIdsE[i], ProductType.NonConsumable);
+        for (int i = 0; i < InAppACount; i++) builder.AddProduct(productIdsA[i], ProductType.NonConsumable);
+        for (int i = 0; i < InAppBCount; i++) builder.AddProduct(productIdsB[i], ProductType.NonConsumable);
+        for (int i = 0; i < InAppCCount; i++) builder.AddProduct(productIdsC[i], ProductType.NonConsumable);
+        for (int i = 0; i < InAppDCount; i++) builder.AddProduct(productIdsD[i], ProductType.NonConsumable);
+        for (int i = 0; i < InAppECount; i++) builder.AddProduct(productIdsE[i], ProductType.NonConsumable);
         UnityPurchasing.Initialize(this, builder);
     }
 
@@ -259,11 +259,11 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         // The price arrays are indexed with the title counts, so each one must be at least as long
         // as its title array. Elements are cleared in place, and the arrays themselves stay
         // allocated.
-        for (int i = 0; i < productCountA; i++) { Txt_InAppATitle[i] = null; Txt_InAppAPrice[i] = null; }
-        for (int i = 0; i < productCountB; i++) { Txt_InAppBTitle[i] = null; Txt_InAppBPrice[i] = null; }
-        for (int i = 0; i < productCountC; i++) { Txt_InAppCTitle[i] = null; Txt_InAppCPrice[i] = null; }
-        for (int i = 0; i < productCountD; i++) { Txt_InAppDTitle[i] = null; Txt_InAppDPrice[i] = null; }
-        for (int i = 0; i < productCountE; i++) { Txt_InAppETitle[i] = null; Txt_InAppEPrice[i] = null; }
+        for (int i = 0; i < InAppACount; i++) { Txt_InAppATitle[i] = null; Txt_InAppAPrice[i] = null; }
+        for (int i = 0; i < InAppBCount; i++) { Txt_InAppBTitle[i] = null; Txt_InAppBPrice[i] = null; }
+        for (int i = 0; i < InAppCCount; i++) { Txt_InAppCTitle[i] = null; Txt_InAppCPrice[i] = null; }
+        for (int i = 0; i < InAppDCount; i++) { Txt_InAppDTitle[i] = null; Txt_InAppDPrice[i] = null; }
+        for (int i = 0; i < InAppECount; i++) { Txt_InAppETitle[i] = null; Txt_InAppEPrice[i] = null; }
         SR_Contents = null;
 
         // These loops use each array's own length, so a group of any size is fully cleared.

@@ -170,44 +170,44 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 			Txt_InAppETitle [12].text = "Mushroom";
 		}
 
-		// BMBBFLHLOMG is the language-dependent text shown in place of a price. Both
+		// PurchasedText is the language-dependent text shown in place of a price. Both
 		// SetLocalizedTexts and RefreshPrices read it.
 		if ((int)MyGameData.GetLanguage () == 2) {
-			BMBBFLHLOMG = "구매완료";
+			PurchasedText = "구매완료";
 			Txt_Restore.text = "구매내역 복구";
 		} else if ((int)MyGameData.HAMGOAICNIO () == 1) {
-			BMBBFLHLOMG = "購入完了";
+			PurchasedText = "購入完了";
 			Txt_Restore.text = "購入履歴の回復";
 		} else {
-			BMBBFLHLOMG = "Purchased";
+			PurchasedText = "Purchased";
 			Txt_Restore.text = "Restore Purchase";
 		}
 
 		// The counts used here are set in InitProducts, so if this runs before InitProducts every
 		// loop runs zero times.
-		for (int i = 1; i < PFODFGCOGHP; i++) {
-			if (FGCFJJPJLMA (0, i)) {
-				Txt_InAppAPrice [i].text = BMBBFLHLOMG;
+		for (int i = 1; i < InAppACount; i++) {
+			if (IsPurchased (0, i)) {
+				Txt_InAppAPrice [i].text = PurchasedText;
 			}
 		}
-		for (int i = 0; i < LMGMCCHLIHE; i++) {
-			if (FGCFJJPJLMA (0, i)) {
-				Txt_InAppBPrice [i].text = BMBBFLHLOMG;
+		for (int i = 0; i < InAppBCount; i++) {
+			if (IsPurchased (0, i)) {
+				Txt_InAppBPrice [i].text = PurchasedText;
 			}
 		}
-		for (int i = 0; i < PEHCHOHAPMF; i++) {
-			if (FGCFJJPJLMA (0, i)) {
-				Txt_InAppCPrice [i].text = BMBBFLHLOMG;
+		for (int i = 0; i < InAppCCount; i++) {
+			if (IsPurchased (0, i)) {
+				Txt_InAppCPrice [i].text = PurchasedText;
 			}
 		}
-		for (int i = 1; i < JAFBFONEPBL; i++) {
-			if (FGCFJJPJLMA (6, i)) {
-				Txt_InAppDPrice [i].text = BMBBFLHLOMG;
+		for (int i = 1; i < InAppDCount; i++) {
+			if (IsPurchased (6, i)) {
+				Txt_InAppDPrice [i].text = PurchasedText;
 			}
 		}
-		for (int i = 0; i < GHBCBHOHKJG; i++) {
-			if (EJCPODIKJOL (0, i)) {
-				Txt_InAppEPrice [i].text = BMBBFLHLOMG;
+		for (int i = 0; i < InAppECount; i++) {
+			if (IsPurchased (0, i)) {
+				Txt_InAppEPrice [i].text = PurchasedText;
 			}
 		}
 	}
@@ -344,20 +344,20 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 		// restorable. Groups B, C and E register as Consumable, which can be bought repeatedly.
 		var builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance());
 
-		for (int i = 1; i < PFODFGCOGHP; i++) {
-			builder.AddProduct(IPCMAECGAJJ[i], ProductType.NonConsumable);
+		for (int i = 1; i < InAppACount; i++) {
+			builder.AddProduct(productIdsA[i], ProductType.NonConsumable);
 		}
-		for (int i = 0; i < LMGMCCHLIHE; i++) {
-			builder.AddProduct(MIIPOCINJOJ[i], ProductType.Consumable);
+		for (int i = 0; i < InAppBCount; i++) {
+			builder.AddProduct(productIdsB[i], ProductType.Consumable);
 		}
-		for (int i = 0; i < PEHCHOHAPMF; i++) {
-			builder.AddProduct(PILOGFFDPAN[i], ProductType.Consumable);
+		for (int i = 0; i < InAppCCount; i++) {
+			builder.AddProduct(productIdsC[i], ProductType.Consumable);
 		}
-		for (int i = 1; i < JAFBFONEPBL; i++) {
-			builder.AddProduct(EKHHAJDFFFJ[i], ProductType.NonConsumable);
+		for (int i = 1; i < InAppDCount; i++) {
+			builder.AddProduct(productIdsD[i], ProductType.NonConsumable);
 		}
-		for (int i = 1; i < GHBCBHOHKJG; i++) {
-			builder.AddProduct(LJJOGOMIPHK[i], ProductType.Consumable);
+		for (int i = 1; i < InAppECount; i++) {
+			builder.AddProduct(productIdsE[i], ProductType.Consumable);
 		}
 
 		// Unity IAP initializes asynchronously and reports back through this IStoreListener.
@@ -410,41 +410,41 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	/// assigned.
 	/// </summary>
 	public void RefreshPriceLabels(){
-		for (int i = 1; i < PFODFGCOGHP; i++) {
-			if (!EJCPODIKJOL (0, i)) {
+		for (int i = 1; i < InAppACount; i++) {
+			if (!IsPurchased (0, i)) {
 				// Unsold items show the store's localized price string. Owned items show the
-				// BMBBFLHLOMG label instead.
-				Txt_InAppAPrice [i].text = m_StoreController.products.WithID(IPCMAECGAJJ[i]).metadata.localizedPriceString.ToString ();
+				// PurchasedText label instead.
+				Txt_InAppAPrice [i].text = m_StoreController.products.WithID(productIdsA[i]).metadata.localizedPriceString.ToString ();
 			} else {
-				Txt_InAppAPrice [i].text = BMBBFLHLOMG;
+				Txt_InAppAPrice [i].text = PurchasedText;
 			}
 		}
-		for (int i = 0; i < LMGMCCHLIHE; i++) {
-			if (!EJCPODIKJOL (1, i)) {
-				Txt_InAppBPrice [i].text = m_StoreController.products.WithID(MIIPOCINJOJ[i]).metadata.localizedPriceString.ToString ();
+		for (int i = 0; i < InAppBCount; i++) {
+			if (!IsPurchased (1, i)) {
+				Txt_InAppBPrice [i].text = m_StoreController.products.WithID(productIdsB[i]).metadata.localizedPriceString.ToString ();
 			} else {
-				Txt_InAppBPrice [i].text = BMBBFLHLOMG;
+				Txt_InAppBPrice [i].text = PurchasedText;
 			}
 		}
-		for (int i = 0; i < PEHCHOHAPMF; i++) {
-			if (!EJCPODIKJOL (7, i)) {
-				Txt_InAppCPrice [i].text = m_StoreController.products.WithID(PILOGFFDPAN[i]).metadata.localizedPriceString.ToString ();
+		for (int i = 0; i < InAppCCount; i++) {
+			if (!IsPurchased (7, i)) {
+				Txt_InAppCPrice [i].text = m_StoreController.products.WithID(productIdsC[i]).metadata.localizedPriceString.ToString ();
 			} else {
-				Txt_InAppCPrice [i].text = BMBBFLHLOMG;
+				Txt_InAppCPrice [i].text = PurchasedText;
 			}
 		}
-		for (int i = 1; i < JAFBFONEPBL; i++) {
-			if (!EJCPODIKJOL (3, i)) {
-				Txt_InAppDPrice [i].text = m_StoreController.products.WithID(EKHHAJDFFFJ[i]).metadata.localizedPriceString.ToString ();
+		for (int i = 1; i < InAppDCount; i++) {
+			if (!IsPurchased (3, i)) {
+				Txt_InAppDPrice [i].text = m_StoreController.products.WithID(productIdsD[i]).metadata.localizedPriceString.ToString ();
 			} else {
-				Txt_InAppDPrice [i].text = BMBBFLHLOMG;
+				Txt_InAppDPrice [i].text = PurchasedText;
 			}
 		}
-		for (int i = 1; i < GHBCBHOHKJG; i++) {
-			if (!FGCFJJPJLMA (4, i)) {
-				Txt_InAppEPrice [i].text = m_StoreController.products.WithID(LJJOGOMIPHK[i]).metadata.localizedPriceString.ToString ();
+		for (int i = 1; i < InAppECount; i++) {
+			if (!IsPurchased (4, i)) {
+				Txt_InAppEPrice [i].text = m_StoreController.products.WithID(productIdsE[i]).metadata.localizedPriceString.ToString ();
 			} else {
-				Txt_InAppEPrice [i].text = BMBBFLHLOMG;
+				Txt_InAppEPrice [i].text = PurchasedText;
 			}
 		}
 	}

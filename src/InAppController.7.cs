@@ -471,27 +471,27 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         // with its store-specific identifiers.
         for (int i = 0; i < (int)InAppACount; ++i)
         {
-            builder.AddProduct(ProductIDsA[i], ProductType.Consumable);
+            builder.AddProduct(productIdsA[i], ProductType.Consumable);
         }
 
         for (int i = 0; i < (int)InAppBCount; ++i)
         {
-            builder.AddProduct(ProductIDsB[i], ProductType.NonConsumable);
+            builder.AddProduct(productIdsB[i], ProductType.NonConsumable);
         }
 
         for (int i = 0; i < (int)InAppCCount; ++i)
         {
-            builder.AddProduct(ProductIDsC[i], ProductType.Consumable);
+            builder.AddProduct(productIdsC[i], ProductType.Consumable);
         }
 
         for (int i = 1; i < (int)InAppDCount; ++i)
         {
-            builder.AddProduct(ProductIDsD[i], ProductType.Consumable);
+            builder.AddProduct(productIdsD[i], ProductType.Consumable);
         }
 
         for (int i = 0; i < (int)InAppECount; i++)
         {
-            builder.AddProduct(ProductIDsE[i], ProductType.NonConsumable);
+            builder.AddProduct(productIdsE[i], ProductType.NonConsumable);
         }
 
         // Kick off the remainder of the set-up with an asynchrounous call, passing the configuration 
@@ -728,27 +728,27 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         // with its store-specific identifiers.
         for (int i = 0; i < (int)InAppACount; ++i)
         {
-            builder.AddProduct(ProductIDsA[i], ProductType.NonConsumable);
+            builder.AddProduct(productIdsA[i], ProductType.NonConsumable);
         }
 
         for (int i = 0; i < (int)InAppBCount; ++i)
         {
-            builder.AddProduct(ProductIDsB[i], ProductType.Consumable);
+            builder.AddProduct(productIdsB[i], ProductType.Consumable);
         }
 
         for (int i = 1; i < (int)InAppCCount; ++i)
         {
-            builder.AddProduct(ProductIDsC[i], ProductType.NonConsumable);
+            builder.AddProduct(productIdsC[i], ProductType.NonConsumable);
         }
 
         for (int i = 0; i < (int)InAppDCount; ++i)
         {
-            builder.AddProduct(ProductIDsD[i], ProductType.NonConsumable);
+            builder.AddProduct(productIdsD[i], ProductType.NonConsumable);
         }
 
         for (int i = 1; i < (int)InAppECount; i++) // 0 번은 넣지 알아야 한다
         {
-            builder.AddProduct(ProductIDsE[i], ProductType.NonConsumable);
+            builder.AddProduct(productIdsE[i], ProductType.NonConsumable);
         }
 
         // Kick off the remainder of the set-up with an asynchrounous call, passing the configuration 

@@ -22,23 +22,23 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         GC_Controller = null;
         IC_Controller = null;
         IBC_Controller = null;
-        for (int i = 1; i < PFODFGCOGHP; i += 0){
+        for (int i = 1; i < InAppACount; i += 0){
             Txt_InAppATitle[i] = null;
             Txt_InAppAPrice[i] = null;
         }
-        for (int i = 0; i < LMGMCCHLIHE; i += 0){
+        for (int i = 0; i < InAppBCount; i += 0){
             Txt_InAppBTitle[i] = null;
             Txt_InAppBPrice[i] = null;
         }
-        for (int i = 0; i < PEHCHOHAPMF; i += 0){
+        for (int i = 0; i < InAppCCount; i += 0){
             Txt_InAppCTitle[i] = null;
             Txt_InAppCPrice[i] = null;
         }
-        for (int i = 0; i < JAFBFONEPBL; i += 0){
+        for (int i = 0; i < InAppDCount; i += 0){
             Txt_InAppDTitle[i] = null;
             Txt_InAppDPrice[i] = null;
         }
-        for (int i = 0; i < GHBCBHOHKJG; i++){
+        for (int i = 0; i < InAppECount; i++){
             Txt_InAppETitle[i] = null;
             Txt_InAppEPrice[i] = null;
         }
@@ -102,25 +102,25 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 		// Categories A to D are registered as non-consumable and category E as consumable. Each
 		// loop bound is that category's item count.
 		var builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance());
-		for (int i = 1; i < PFODFGCOGHP; i++)
+		for (int i = 1; i < InAppACount; i++)
 		{
-			builder.AddProduct(IPCMAECGAJJ[i], ProductType.NonConsumable);
+			builder.AddProduct(productIdsA[i], ProductType.NonConsumable);
 		}
-        for (int i = 0; i < LMGMCCHLIHE; i++)
+        for (int i = 0; i < InAppBCount; i++)
         {
-            builder.AddProduct(MIIPOCINJOJ[i], ProductType.NonConsumable);
+            builder.AddProduct(productIdsB[i], ProductType.NonConsumable);
         }
-        for (int i = 0; i < PEHCHOHAPMF; i++)
+        for (int i = 0; i < InAppCCount; i++)
         {
-            builder.AddProduct(PILOGFFDPAN[i], ProductType.NonConsumable);
+            builder.AddProduct(productIdsC[i], ProductType.NonConsumable);
         }
-        for (int i = 0; i < JAFBFONEPBL; i++)
+        for (int i = 0; i < InAppDCount; i++)
         {
-            builder.AddProduct(EKHHAJDFFFJ[i], ProductType.NonConsumable);
+            builder.AddProduct(productIdsD[i], ProductType.NonConsumable);
         }
-        for (int i = 0; i < GHBCBHOHKJG; i++)
+        for (int i = 0; i < InAppECount; i++)
         {
-            builder.AddProduct(LJJOGOMIPHK[i], ProductType.Consumable);
+            builder.AddProduct(productIdsE[i], ProductType.Consumable);
         }
         // Initialize does not finish on return. The outcome arrives later through this class's
         // IStoreListener callbacks.
@@ -175,25 +175,25 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 		}
 		
 		var builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance());
-		for (int i = 1; i < PFODFGCOGHP; i += 0)
+		for (int i = 1; i < InAppACount; i += 0)
 		{
-			builder.AddProduct(IPCMAECGAJJ[i], ProductType.NonConsumable);
+			builder.AddProduct(productIdsA[i], ProductType.NonConsumable);
 		}
-        for (int i = 0; i < LMGMCCHLIHE; i += 0)
+        for (int i = 0; i < InAppBCount; i += 0)
         {
-            builder.AddProduct(MIIPOCINJOJ[i], ProductType.Consumable);
+            builder.AddProduct(productIdsB[i], ProductType.Consumable);
         }
-        for (int i = 0; i < PEHCHOHAPMF; i++)
+        for (int i = 0; i < InAppCCount; i++)
         {
-            builder.AddProduct(PILOGFFDPAN[i], ProductType.NonConsumable);
+            builder.AddProduct(productIdsC[i], ProductType.NonConsumable);
         }
-        for (int i = 1; i < JAFBFONEPBL; i += 0)
+        for (int i = 1; i < InAppDCount; i += 0)
         {
-            builder.AddProduct(EKHHAJDFFFJ[i], ProductType.Consumable);
+            builder.AddProduct(productIdsD[i], ProductType.Consumable);
         }
-        for (int i = 1; i < GHBCBHOHKJG; i += 0)
+        for (int i = 1; i < InAppECount; i += 0)
         {
-            builder.AddProduct(LJJOGOMIPHK[i], ProductType.NonConsumable);
+            builder.AddProduct(productIdsE[i], ProductType.NonConsumable);
         }
         UnityPurchasing.Initialize(this, builder);
 	}
@@ -208,25 +208,25 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 		}
 		
 		var builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance(), new IPurchasingModule[1]);
-		for (int i = 0; i < PFODFGCOGHP; i += 0)
+		for (int i = 0; i < InAppACount; i += 0)
 		{
-			builder.AddProduct(IPCMAECGAJJ[i], ProductType.NonConsumable);
+			builder.AddProduct(productIdsA[i], ProductType.NonConsumable);
 		}
-        for (int i = 0; i < LMGMCCHLIHE; i += 0)
+        for (int i = 0; i < InAppBCount; i += 0)
         {
-            builder.AddProduct(MIIPOCINJOJ[i], ProductType.Consumable);
+            builder.AddProduct(productIdsB[i], ProductType.Consumable);
         }
-        for (int i = 1; i < PEHCHOHAPMF; i++)
+        for (int i = 1; i < InAppCCount; i++)
         {
-            builder.AddProduct(PILOGFFDPAN[i], ProductType.NonConsumable);
+            builder.AddProduct(productIdsC[i], ProductType.NonConsumable);
         }
-        for (int i = 1; i < JAFBFONEPBL; i += 0)
+        for (int i = 1; i < InAppDCount; i += 0)
         {
-            builder.AddProduct(EKHHAJDFFFJ[i], ProductType.Consumable);
+            builder.AddProduct(productIdsD[i], ProductType.Consumable);
         }
-        for (int i = 1; i < GHBCBHOHKJG; i++)
+        for (int i = 1; i < InAppECount; i++)
         {
-            builder.AddProduct(LJJOGOMIPHK[i], ProductType.Consumable);
+            builder.AddProduct(productIdsE[i], ProductType.Consumable);
         }
         UnityPurchasing.Initialize(this, builder);
     }

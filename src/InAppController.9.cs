@@ -172,44 +172,44 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	/// </summary>
 	public void UpdatePurchase()
 	{
-		for(int i=0; i<Length_Apparels; i++)
+		for(int i=0; i<InAppACount; i++)
 		{
-			if(!GameCenter_SetAchievements(0, i))
-				Txt_InAppAPrice[i].text = m_StoreController.products.WithID(string_Apparels[i]).metadata.localizedPriceString + "";
+			if(!IsPurchased(0, i))
+				Txt_InAppAPrice[i].text = m_StoreController.products.WithID(productIdsA[i]).metadata.localizedPriceString + "";
 			else
-				Txt_InAppAPrice[i].text = String_Purchased;
+				Txt_InAppAPrice[i].text = PurchasedText;
 		}
 
-		for(int i=0; i<Length_Wings; i++)
+		for(int i=0; i<InAppBCount; i++)
 		{
-			if(!GameCenter_SetAchievements(1, i))
-				Txt_InAppBPrice[i].text = m_StoreController.products.WithID(string_Wings[i]).metadata.localizedPriceString + "";
+			if(!IsPurchased(1, i))
+				Txt_InAppBPrice[i].text = m_StoreController.products.WithID(productIdsB[i]).metadata.localizedPriceString + "";
 			else
-				Txt_InAppBPrice[i].text = String_Purchased;
+				Txt_InAppBPrice[i].text = PurchasedText;
 		}
 
-		for(int i=0; i<Length_Pets; i++)
+		for(int i=0; i<InAppCCount; i++)
 		{
-			if(!GameCenter_SetAchievements(2, i))
-				Txt_InAppCPrice[i].text = m_StoreController.products.WithID(string_Pets[i]).metadata.localizedPriceString + "";
+			if(!IsPurchased(2, i))
+				Txt_InAppCPrice[i].text = m_StoreController.products.WithID(productIdsC[i]).metadata.localizedPriceString + "";
 			else
-				Txt_InAppCPrice[i].text = String_Purchased;
+				Txt_InAppCPrice[i].text = PurchasedText;
 		}
 
-		for(int i=0; i<Length_Background; i++)
+		for(int i=0; i<InAppDCount; i++)
 		{
-			if(!GameCenter_SetAchievements(3, i))
-				Txt_InAppDPrice[i].text = m_StoreController.products.WithID(string_Background[i]).metadata.localizedPriceString + "";
+			if(!IsPurchased(3, i))
+				Txt_InAppDPrice[i].text = m_StoreController.products.WithID(productIdsD[i]).metadata.localizedPriceString + "";
 			else
-				Txt_InAppDPrice[i].text = String_Purchased;
+				Txt_InAppDPrice[i].text = PurchasedText;
 		}
 
-		for(int i=0; i<Length_Misc; i++)
+		for(int i=0; i<InAppECount; i++)
 		{
-			if(!GameCenter_SetAchievements(4, i))
-				Txt_InAppEPrice[i].text = m_StoreController.products.WithID(string_Misc[i]).metadata.localizedPriceString + "";
+			if(!IsPurchased(4, i))
+				Txt_InAppEPrice[i].text = m_StoreController.products.WithID(productIdsE[i]).metadata.localizedPriceString + "";
 			else
-				Txt_InAppEPrice[i].text = String_Purchased;
+				Txt_InAppEPrice[i].text = PurchasedText;
 		}
 	}
 

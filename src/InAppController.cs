@@ -178,14 +178,12 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
     private ObscuredBool[] Bool_Background { get { return productFlagsD; } set { productFlagsD = value; } }
     private ObscuredBool[] Bool_Misc { get { return productFlagsE; } set { productFlagsE = value; } }
     private string BMBBFLHLOMG { get { return PurchasedText; } set { PurchasedText = value; } }
-    private string String_Purchased { get { return PurchasedText; } set { PurchasedText = value; } }
     private string purchasedText { get { return PurchasedText; } set { PurchasedText = value; } }
 
     // Other names the copies call the same jobs by.
     private ObscuredBool EJCPODIKJOL(ObscuredInt category, ObscuredInt index) { return IsPurchased(category, index); }
     private ObscuredBool FGCFJJPJLMA(ObscuredInt category, ObscuredInt index) { return IsPurchased(category, index); }
     private ObscuredBool GameCenter_SetAchievements(ObscuredInt category, ObscuredInt index) { return IsPurchased(category, index); }
-    private ObscuredBool IsProductProducts(ObscuredInt category, ObscuredInt index) { return IsPurchased(category, index); }
     private ObscuredBool IsForSale(ObscuredInt category, ObscuredInt index) { return IsPurchased(category, index); }
     private ObscuredBool IsListed(ObscuredInt category, ObscuredInt index) { return IsPurchased(category, index); }
     private void EPJOLMNIGOL(ObscuredInt category, ObscuredInt index, ObscuredBool enabled) { GetInAppProduct(category, index, enabled); }
@@ -460,23 +458,23 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
         // here. E is registered as non-consumable, which the store keeps as owned and returns on
         // restore.
         var builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance());
-        for (int i = 1; i < PFODFGCOGHP; i++) {
+        for (int i = 1; i < InAppACount; i++) {
             builder.AddProduct(productIdsA[i], ProductType.Consumable);
         }
 
-        for (int i = 0; i < LMGMCCHLIHE; i++) {
+        for (int i = 0; i < InAppBCount; i++) {
             builder.AddProduct(productIdsB[i], ProductType.Consumable);
         }
 
-        for (int i = 1; i < PEHCHOHAPMF; i++) {
+        for (int i = 1; i < InAppCCount; i++) {
             builder.AddProduct(productIdsC[i], ProductType.Consumable);
         }
 
-        for (int i = 0; i < JAFBFONEPBL; i++) {
+        for (int i = 0; i < InAppDCount; i++) {
             builder.AddProduct(productIdsD[i], ProductType.Consumable);
         }
 
-        for (int i = 1; i < GHBCBHOHKJG; i++) {
+        for (int i = 1; i < InAppECount; i++) {
             builder.AddProduct(productIdsE[i], ProductType.NonConsumable);
         }
 
@@ -494,23 +492,23 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
         // Same ids as InitializePurchasing, but A, C and D start at 0 and category E is registered
         // as consumable.
         var builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance(), new IPurchasingModule[1]);
-        for (int i = 0; i < PFODFGCOGHP; i++) {
+        for (int i = 0; i < InAppACount; i++) {
             builder.AddProduct(productIdsA[i], ProductType.Consumable);
         }
 
-        for (int i = 0; i < LMGMCCHLIHE; i++) {
+        for (int i = 0; i < InAppBCount; i++) {
             builder.AddProduct(productIdsB[i], ProductType.Consumable);
         }
 
-        for (int i = 0; i < PEHCHOHAPMF; i++) {
+        for (int i = 0; i < InAppCCount; i++) {
             builder.AddProduct(productIdsC[i], ProductType.Consumable);
         }
 
-        for (int i = 0; i < JAFBFONEPBL; i++) {
+        for (int i = 0; i < InAppDCount; i++) {
             builder.AddProduct(productIdsD[i], ProductType.Consumable);
         }
 
-        for (int i = 1; i < GHBCBHOHKJG; i++) {
+        for (int i = 1; i < InAppECount; i++) {
             builder.AddProduct(productIdsE[i], ProductType.Consumable);
         }
 
@@ -616,48 +614,48 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
     /// WithID yields null for it.
     /// </summary>
     public void RefreshPrices() {
-        for (int i = 1; i < PFODFGCOGHP; i++) {
-            if (!(bool)EJCPODIKJOL(1, i)) {
+        for (int i = 1; i < InAppACount; i++) {
+            if (!(bool)IsPurchased(1, i)) {
                 Txt_InAppAPrice[i].text = m_StoreController.products.WithID(productIdsA[i]).metadata.localizedPriceString.ToString();
             }
             else {
-                Txt_InAppAPrice[i].text = BMBBFLHLOMG;
+                Txt_InAppAPrice[i].text = PurchasedText;
 
             }
         }
-        for (int i = 0; i < LMGMCCHLIHE; i++) {
-            if (!(bool)FGCFJJPJLMA(1, i)) {
+        for (int i = 0; i < InAppBCount; i++) {
+            if (!(bool)IsPurchased(1, i)) {
                 Txt_InAppBPrice[i].text = m_StoreController.products.WithID(productIdsB[i]).metadata.localizedPriceString.ToString();
             }
             else {
-                Txt_InAppBPrice[i].text = BMBBFLHLOMG;
+                Txt_InAppBPrice[i].text = PurchasedText;
 
             }
         }
-        for (int i = 0; i < PEHCHOHAPMF; i++) {
-            if (!(bool)EJCPODIKJOL(1, i)) {
+        for (int i = 0; i < InAppCCount; i++) {
+            if (!(bool)IsPurchased(1, i)) {
                 Txt_InAppCPrice[i].text = m_StoreController.products.WithID(productIdsC[i]).metadata.localizedPriceString.ToString();
             }
             else {
-                Txt_InAppCPrice[i].text = BMBBFLHLOMG;
+                Txt_InAppCPrice[i].text = PurchasedText;
 
             }
         }
-        for (int i = 1; i < JAFBFONEPBL; i++) {
-            if (!(bool)FGCFJJPJLMA(6, i)) {
+        for (int i = 1; i < InAppDCount; i++) {
+            if (!(bool)IsPurchased(6, i)) {
                 Txt_InAppDPrice[i].text = m_StoreController.products.WithID(productIdsD[i]).metadata.localizedPriceString.ToString();
             }
             else {
-                Txt_InAppDPrice[i].text = BMBBFLHLOMG;
+                Txt_InAppDPrice[i].text = PurchasedText;
 
             }
         }
-        for (int i = 1; i < GHBCBHOHKJG; i++) {
-            if (!(bool)EJCPODIKJOL(5, i)) {
+        for (int i = 1; i < InAppECount; i++) {
+            if (!(bool)IsPurchased(5, i)) {
                 Txt_InAppEPrice[i].text = m_StoreController.products.WithID(productIdsE[i]).metadata.localizedPriceString.ToString();
             }
             else {
-                Txt_InAppEPrice[i].text = BMBBFLHLOMG;
+                Txt_InAppEPrice[i].text = PurchasedText;
 
             }
         }
