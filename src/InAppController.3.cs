@@ -529,7 +529,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     {
     }
     #endregion
-    public void KPMNJBJHAGC()
+    public void ResumeScrollInertia()
     {
         SR_Contents.inertia = true;
     }
@@ -538,7 +538,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     /// still names the old one. Once it is overwritten, the same indexes point at the new tab.
     /// category must be a valid index into Img_Category and GO_Contents, which is 0 to 4 here.
     /// </summary>
-    public void IPGFGNPFDGO(int category)
+    public void SelectCategoryTab(int category)
     {
         SC_Sounds.PlayClick();
 
@@ -558,14 +558,14 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     /// On a failed purchase, only the reason's enum name is passed on for display, and the product
     /// is ignored.
     /// </summary>
-    public void BCNFPNABBKJ(Product product, PurchaseFailureReason failureReason)
+    public void ReportPurchaseFailure(Product product, PurchaseFailureReason failureReason)
     {
         IC_Controller.CBJPIMJLOJL(failureReason.ToString());
     }
-    public void KIHAHLKNLGK()
+    public void HideShopWindow()
     {
         Time.timeScale = 1f;
-        MyGameData.SetShowInAppPopup((ObscuredBool)false);
+        MyGameData.SetShowInAppPopup(false);
         GO_Window.SetActive(false);
     }
 
@@ -575,7 +575,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     /// not in the catalog, or when the product is not available to purchase. Any exception is
     /// swallowed, so a failed attempt gives no feedback from here.
     /// </summary>
-    public void HOAFOCBHMEO(string productId)
+    public void StartProductPurchase(string productId)
     {
         try
         {
@@ -597,11 +597,11 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     /// item's title. index must be within the current category's title array. For a category
     /// outside 0 to 4, only the index is stored.
     /// </summary>
-    public void FKKNGDDDMFB(int index)
+    public void OpenItemBuyPopup(int index)
     {
         selectedProduct = index;
 
-        switch ((int)selectedCategory)
+        switch (selectedCategory)
         {
             case 0: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppATitle[selectedProduct].text); break;
             case 1: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppBTitle[selectedProduct].text); break;
