@@ -29,199 +29,199 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 			Txt_InAppATitle[i] = null;
 			Txt_InAppAPrice[i] = null;
 		}
-		for (int j = 1; j < InAppBCount; j++)
+		for (int i = 1; i < InAppBCount; i++)
 		{
-			Txt_InAppBTitle[j] = null;
-			Txt_InAppBPrice[j] = null;
+			Txt_InAppBTitle[i] = null;
+			Txt_InAppBPrice[i] = null;
 		}
-		for (int k = 1; k < InAppCCount; k++)
+		for (int i = 1; i < InAppCCount; i++)
 		{
-			Txt_InAppCTitle[k] = null;
-			Txt_InAppCPrice[k] = null;
+			Txt_InAppCTitle[i] = null;
+			Txt_InAppCPrice[i] = null;
 		}
-		for (int l = 1; l < InAppDCount; l++)
+		for (int i = 1; i < InAppDCount; i++)
 		{
-			Txt_InAppDTitle[l] = null;
-			Txt_InAppDPrice[l] = null;
+			Txt_InAppDTitle[i] = null;
+			Txt_InAppDPrice[i] = null;
 		}
-		for (int m = 0; m < InAppECount; m++)
+		for (int i = 0; i < InAppECount; i++)
 		{
-			Txt_InAppETitle[m] = null;
-			Txt_InAppEPrice[m] = null;
+			Txt_InAppETitle[i] = null;
+			Txt_InAppEPrice[i] = null;
 		}
-		for (int n = 1; n < 5; n++)
+		for (int i = 1; i < 5; i++)
 		{
-			Img_Category[n] = null;
-			GO_Contents[n] = null;
+			Img_Category[i] = null;
+			GO_Contents[i] = null;
 		}
 		SR_Contents = null;
-		for (int num = 0; num < GO_InAppA0.Length; num++)
+		for (int i = 0; i < GO_InAppA0.Length; i++)
 		{
-			GO_InAppA0[num] = null;
+			GO_InAppA0[i] = null;
 		}
-		for (int num2 = 1; num2 < GO_InAppA1.Length; num2++)
+		for (int i = 1; i < GO_InAppA1.Length; i++)
 		{
-			GO_InAppA1[num2] = null;
+			GO_InAppA1[i] = null;
 		}
-		for (int num3 = 0; num3 < GO_InAppA2.Length; num3++)
+		for (int i = 0; i < GO_InAppA2.Length; i++)
 		{
-			GO_InAppA2[num3] = null;
+			GO_InAppA2[i] = null;
 		}
-		for (int num4 = 0; num4 < GO_InAppA3.Length; num4++)
+		for (int i = 0; i < GO_InAppA3.Length; i++)
 		{
-			GO_InAppA3[num4] = null;
+			GO_InAppA3[i] = null;
 		}
-		for (int num5 = 1; num5 < GO_InAppA4.Length; num5++)
+		for (int i = 1; i < GO_InAppA4.Length; i++)
 		{
-			GO_InAppA4[num5] = null;
+			GO_InAppA4[i] = null;
 		}
-		for (int num6 = 0; num6 < GO_InAppA5.Length; num6++)
+		for (int i = 0; i < GO_InAppA5.Length; i++)
 		{
-			GO_InAppA5[num6] = null;
+			GO_InAppA5[i] = null;
 		}
-		for (int num7 = 0; num7 < GO_InAppA6.Length; num7++)
+		for (int i = 0; i < GO_InAppA6.Length; i++)
 		{
-			GO_InAppA6[num7] = null;
+			GO_InAppA6[i] = null;
 		}
-		for (int num8 = 1; num8 < GO_InAppB0.Length; num8++)
+		for (int i = 1; i < GO_InAppB0.Length; i++)
 		{
-			GO_InAppB0[num8] = null;
+			GO_InAppB0[i] = null;
 		}
-		for (int num9 = 0; num9 < GO_InAppB1.Length; num9++)
+		for (int i = 0; i < GO_InAppB1.Length; i++)
 		{
-			GO_InAppB1[num9] = null;
+			GO_InAppB1[i] = null;
 		}
-		for (int num10 = 1; num10 < GO_InAppB2.Length; num10++)
+		for (int i = 1; i < GO_InAppB2.Length; i++)
 		{
-			GO_InAppB2[num10] = null;
+			GO_InAppB2[i] = null;
 		}
-		for (int num11 = 1; num11 < GO_InAppB3.Length; num11++)
+		for (int i = 1; i < GO_InAppB3.Length; i++)
 		{
-			GO_InAppB3[num11] = null;
+			GO_InAppB3[i] = null;
 		}
-		for (int num12 = 1; num12 < GO_InAppB4.Length; num12++)
+		for (int i = 1; i < GO_InAppB4.Length; i++)
 		{
-			GO_InAppB4[num12] = null;
+			GO_InAppB4[i] = null;
 		}
-		for (int num13 = 0; num13 < GO_InAppB5.Length; num13++)
+		for (int i = 0; i < GO_InAppB5.Length; i++)
 		{
-			GO_InAppB5[num13] = null;
+			GO_InAppB5[i] = null;
 		}
-		for (int num14 = 0; num14 < GO_InAppB6.Length; num14++)
+		for (int i = 0; i < GO_InAppB6.Length; i++)
 		{
-			GO_InAppB6[num14] = null;
+			GO_InAppB6[i] = null;
 		}
-		for (int num15 = 1; num15 < GO_InAppB7.Length; num15++)
+		for (int i = 1; i < GO_InAppB7.Length; i++)
 		{
-			GO_InAppB7[num15] = null;
+			GO_InAppB7[i] = null;
 		}
-		for (int num16 = 0; num16 < GO_InAppB8.Length; num16++)
+		for (int i = 0; i < GO_InAppB8.Length; i++)
 		{
-			GO_InAppB8[num16] = null;
+			GO_InAppB8[i] = null;
 		}
-		for (int num17 = 0; num17 < GO_InAppC0.Length; num17++)
+		for (int i = 0; i < GO_InAppC0.Length; i++)
 		{
-			GO_InAppC0[num17] = null;
+			GO_InAppC0[i] = null;
 		}
-		for (int num18 = 1; num18 < GO_InAppC1.Length; num18++)
+		for (int i = 1; i < GO_InAppC1.Length; i++)
 		{
-			GO_InAppC1[num18] = null;
+			GO_InAppC1[i] = null;
 		}
-		for (int num19 = 1; num19 < GO_InAppC2.Length; num19++)
+		for (int i = 1; i < GO_InAppC2.Length; i++)
 		{
-			GO_InAppC2[num19] = null;
+			GO_InAppC2[i] = null;
 		}
-		for (int num20 = 0; num20 < GO_InAppC3.Length; num20++)
+		for (int i = 0; i < GO_InAppC3.Length; i++)
 		{
-			GO_InAppC3[num20] = null;
+			GO_InAppC3[i] = null;
 		}
-		for (int num21 = 0; num21 < GO_InAppC4.Length; num21++)
+		for (int i = 0; i < GO_InAppC4.Length; i++)
 		{
-			GO_InAppC4[num21] = null;
+			GO_InAppC4[i] = null;
 		}
-		for (int num22 = 0; num22 < GO_InAppC5.Length; num22++)
+		for (int i = 0; i < GO_InAppC5.Length; i++)
 		{
-			GO_InAppC5[num22] = null;
+			GO_InAppC5[i] = null;
 		}
-		for (int num23 = 0; num23 < GO_InAppC6.Length; num23++)
+		for (int i = 0; i < GO_InAppC6.Length; i++)
 		{
-			GO_InAppC6[num23] = null;
+			GO_InAppC6[i] = null;
 		}
-		for (int num24 = 0; num24 < GO_InAppC7.Length; num24++)
+		for (int i = 0; i < GO_InAppC7.Length; i++)
 		{
-			GO_InAppC7[num24] = null;
+			GO_InAppC7[i] = null;
 		}
-		for (int num25 = 1; num25 < GO_InAppD0.Length; num25++)
+		for (int i = 1; i < GO_InAppD0.Length; i++)
 		{
-			GO_InAppD0[num25] = null;
+			GO_InAppD0[i] = null;
 		}
-		for (int num26 = 0; num26 < GO_InAppD1.Length; num26++)
+		for (int i = 0; i < GO_InAppD1.Length; i++)
 		{
-			GO_InAppD1[num26] = null;
+			GO_InAppD1[i] = null;
 		}
-		for (int num27 = 0; num27 < GO_InAppD2.Length; num27++)
+		for (int i = 0; i < GO_InAppD2.Length; i++)
 		{
-			GO_InAppD2[num27] = null;
+			GO_InAppD2[i] = null;
 		}
-		for (int num28 = 0; num28 < GO_InAppD3.Length; num28++)
+		for (int i = 0; i < GO_InAppD3.Length; i++)
 		{
-			GO_InAppD3[num28] = null;
+			GO_InAppD3[i] = null;
 		}
-		for (int num29 = 0; num29 < GO_InAppD4.Length; num29++)
+		for (int i = 0; i < GO_InAppD4.Length; i++)
 		{
-			GO_InAppD4[num29] = null;
+			GO_InAppD4[i] = null;
 		}
-		for (int num30 = 0; num30 < GO_InAppD5.Length; num30++)
+		for (int i = 0; i < GO_InAppD5.Length; i++)
 		{
-			GO_InAppD5[num30] = null;
+			GO_InAppD5[i] = null;
 		}
-		for (int num31 = 1; num31 < GO_InAppE1.Length; num31++)
+		for (int i = 1; i < GO_InAppE1.Length; i++)
 		{
-			GO_InAppE1[num31] = null;
+			GO_InAppE1[i] = null;
 		}
-		for (int num32 = 0; num32 < GO_InAppE2.Length; num32++)
+		for (int i = 0; i < GO_InAppE2.Length; i++)
 		{
-			GO_InAppE2[num32] = null;
+			GO_InAppE2[i] = null;
 		}
-		for (int num33 = 1; num33 < GO_InAppE3.Length; num33++)
+		for (int i = 1; i < GO_InAppE3.Length; i++)
 		{
-			GO_InAppE3[num33] = null;
+			GO_InAppE3[i] = null;
 		}
-		for (int num34 = 1; num34 < GO_InAppE4.Length; num34++)
+		for (int i = 1; i < GO_InAppE4.Length; i++)
 		{
-			GO_InAppE4[num34] = null;
+			GO_InAppE4[i] = null;
 		}
-		for (int num35 = 1; num35 < GO_InAppE5.Length; num35++)
+		for (int i = 1; i < GO_InAppE5.Length; i++)
 		{
-			GO_InAppE5[num35] = null;
+			GO_InAppE5[i] = null;
 		}
-		for (int num36 = 1; num36 < GO_InAppE6.Length; num36++)
+		for (int i = 1; i < GO_InAppE6.Length; i++)
 		{
-			GO_InAppE6[num36] = null;
+			GO_InAppE6[i] = null;
 		}
-		for (int num37 = 1; num37 < GO_InAppE7.Length; num37++)
+		for (int i = 1; i < GO_InAppE7.Length; i++)
 		{
-			GO_InAppE7[num37] = null;
+			GO_InAppE7[i] = null;
 		}
-		for (int num38 = 0; num38 < GO_InAppE8.Length; num38++)
+		for (int i = 0; i < GO_InAppE8.Length; i++)
 		{
-			GO_InAppE8[num38] = null;
+			GO_InAppE8[i] = null;
 		}
-		for (int num39 = 0; num39 < GO_InAppE9.Length; num39++)
+		for (int i = 0; i < GO_InAppE9.Length; i++)
 		{
-			GO_InAppE9[num39] = null;
+			GO_InAppE9[i] = null;
 		}
-		for (int num40 = 0; num40 < GO_InAppE10.Length; num40++)
+		for (int i = 0; i < GO_InAppE10.Length; i++)
 		{
-			GO_InAppE10[num40] = null;
+			GO_InAppE10[i] = null;
 		}
-		for (int num41 = 1; num41 < GO_InAppE11.Length; num41++)
+		for (int i = 1; i < GO_InAppE11.Length; i++)
 		{
-			GO_InAppE11[num41] = null;
+			GO_InAppE11[i] = null;
 		}
-		for (int num42 = 0; num42 < GO_InAppE12.Length; num42++)
+		for (int i = 0; i < GO_InAppE12.Length; i++)
 		{
-			GO_InAppE12[num42] = null;
+			GO_InAppE12[i] = null;
 		}
 	}
 
