@@ -9,7 +9,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 public partial class InAppController : MonoBehaviour, IStoreListener
 {
 	//---------------------------------------------------------------------[Buy]
-	public void BuyInApp ()
+	public void RegisterProducts ()
 	{
 		if(IsInitialized())
 		{

@@ -90,7 +90,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         for (int i = 0; i < GO_InAppE11.Length; i++){ GO_InAppE11[i] = null; }
         for (int i = 0; i < GO_InAppE12.Length; i++){ GO_InAppE12[i] = null; }
     }
-    public void Call_FreeToTen()
+    public void RegisterStoreProducts()
     {		
 		// Returns early when IsInitialized reports true, so this method does not start
 		// UnityPurchasing.Initialize a second time.
@@ -165,9 +165,9 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         }
     }
 
-	public void Call_FreeToTenAndPlus()
+	public void AddStoreProducts()
 	{
-		// Same registration flow as Call_FreeToTen, guarded by IsInitialized. Here categories
+		// Same registration flow as RegisterStoreProducts, guarded by IsInitialized. Here categories
 		// B and D are registered as consumable and category E as non-consumable.
 		if (IsInitialized())
 		{
@@ -198,7 +198,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         UnityPurchasing.Initialize(this, builder);
 	}
 
-    public void Call_Inapp()
+    public void InitializeProductCatalog()
     {
 		// Same registration flow, guarded by IsInitialized. Categories B, D and E are
 		// registered as consumable.
