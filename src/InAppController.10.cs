@@ -204,24 +204,24 @@ public partial class InAppController : MonoBehaviour, IStoreListener
             }
         }
 
-        // Owned products get the PurchasedText text in place of their price. Each loop bound must
+        // Owned products show the purchased label in place of their price. Each loop bound must
         // not exceed the length of its price array.
         for (int i = 0; i < InAppACount; i++)
-            if (IsPurchased((ObscuredInt)0, (ObscuredInt)i))
+            if (IsPurchased(0, i))
                 Txt_InAppAPrice[i].text = PurchasedText;
         // This loop starts at 1, as do the C and D loops, so price label 0 of those groups is
         // never overwritten here.
         for (int i = 1; i < InAppBCount; i++)
-            if (IsPurchased((ObscuredInt)0, (ObscuredInt)i))
+            if (IsPurchased(0, i))
                 Txt_InAppBPrice[i].text = PurchasedText;
         for (int i = 1; i < InAppCCount; i++)
-            if (IsPurchased((ObscuredInt)6, (ObscuredInt)i))
+            if (IsPurchased(6, i))
                 Txt_InAppCPrice[i].text = PurchasedText;
         for (int i = 1; i < InAppDCount; i++)
-            if (IsPurchased((ObscuredInt)1, (ObscuredInt)i))
+            if (IsPurchased(1, i))
                 Txt_InAppDPrice[i].text = PurchasedText;
         for (int i = 0; i < InAppECount; i++)
-            if (IsPurchased((ObscuredInt)0, (ObscuredInt)i))
+            if (IsPurchased(0, i))
                 Txt_InAppEPrice[i].text = PurchasedText;
 
     }

@@ -279,27 +279,27 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         // These counts are the title array lengths cached by InitializeShop. The price arrays are
         // indexed with the same count, so each price array must be at least as long as its title
         // array.
-        for (ObscuredInt i = (ObscuredInt)0; i < InAppACount; i++)
+        for (ObscuredInt i = 0; i < InAppACount; i++)
         {
             Txt_InAppATitle[i] = null;
             Txt_InAppAPrice[i] = null;
         }
-        for (ObscuredInt i = (ObscuredInt)0; i < InAppBCount; i++)
+        for (ObscuredInt i = 0; i < InAppBCount; i++)
         {
             Txt_InAppBTitle[i] = null;
             Txt_InAppBPrice[i] = null;
         }
-        for (ObscuredInt i = (ObscuredInt)0; i < InAppCCount; i++)
+        for (ObscuredInt i = 0; i < InAppCCount; i++)
         {
             Txt_InAppCTitle[i] = null;
             Txt_InAppCPrice[i] = null;
         }
-        for (ObscuredInt i = (ObscuredInt)0; i < InAppDCount; i++)
+        for (ObscuredInt i = 0; i < InAppDCount; i++)
         {
             Txt_InAppDTitle[i] = null;
             Txt_InAppDPrice[i] = null;
         }
-        for (ObscuredInt i = (ObscuredInt)0; i < InAppECount; i++)
+        for (ObscuredInt i = 0; i < InAppECount; i++)
         {
             Txt_InAppETitle[i] = null;
             Txt_InAppEPrice[i] = null;
@@ -309,7 +309,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         #region Images ReLeASe
         // Fixed at five, one per category. Img_Category and GO_Contents need at least five entries
         // or this throws.
-        for (ObscuredInt i = (ObscuredInt)0; i < (ObscuredInt)5; i++)
+        for (ObscuredInt i = 0; i < 5; i++)
         {
             Img_Category[i] = null;
             GO_Contents[i] = null;
@@ -317,207 +317,207 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         SR_Contents = null;
 
         // Unlike SetItemObjectsActive, these loops start at 0, so every element is cleared.
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppA0.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppA0.Length; i++)
         {
             GO_InAppA0[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppA1.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppA1.Length; i++)
         {
             GO_InAppA1[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppA2.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppA2.Length; i++)
         {
             GO_InAppA2[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppA3.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppA3.Length; i++)
         {
             GO_InAppA3[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppA4.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppA4.Length; i++)
         {
             GO_InAppA4[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppA5.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppA5.Length; i++)
         {
             GO_InAppA5[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppA6.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppA6.Length; i++)
         {
             GO_InAppA6[i] = null;
         }
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppB0.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppB0.Length; i++)
         {
             GO_InAppB0[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppB1.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppB1.Length; i++)
         {
             GO_InAppB1[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppB2.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppB2.Length; i++)
         {
             GO_InAppB2[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppB3.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppB3.Length; i++)
         {
             GO_InAppB3[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppB4.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppB4.Length; i++)
         {
             GO_InAppB4[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppB5.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppB5.Length; i++)
         {
             GO_InAppB5[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppB6.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppB6.Length; i++)
         {
             GO_InAppB6[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppB7.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppB7.Length; i++)
         {
             GO_InAppB7[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppB8.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppB8.Length; i++)
         {
             GO_InAppB8[i] = null;
         }
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppC0.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppC0.Length; i++)
         {
             GO_InAppC0[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppC1.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppC1.Length; i++)
         {
             GO_InAppC1[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppC2.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppC2.Length; i++)
         {
             GO_InAppC2[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppC3.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppC3.Length; i++)
         {
             GO_InAppC3[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppC4.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppC4.Length; i++)
         {
             GO_InAppC4[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppC5.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppC5.Length; i++)
         {
             GO_InAppC5[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppC6.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppC6.Length; i++)
         {
             GO_InAppC6[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppC7.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppC7.Length; i++)
         {
             GO_InAppC7[i] = null;
         }
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppD0.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppD0.Length; i++)
         {
             GO_InAppD0[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppD1.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppD1.Length; i++)
         {
             GO_InAppD1[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppD2.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppD2.Length; i++)
         {
             GO_InAppD2[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppD3.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppD3.Length; i++)
         {
             GO_InAppD3[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppD4.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppD4.Length; i++)
         {
             GO_InAppD4[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppD5.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppD5.Length; i++)
         {
             GO_InAppD5[i] = null;
         }
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppE1.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppE1.Length; i++)
         {
             GO_InAppE1[i] = null;
         }
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppE2.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppE2.Length; i++)
         {
             GO_InAppE2[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppE3.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppE3.Length; i++)
         {
             GO_InAppE3[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppE4.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppE4.Length; i++)
         {
             GO_InAppE4[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppE5.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppE5.Length; i++)
         {
             GO_InAppE5[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppE6.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppE6.Length; i++)
         {
             GO_InAppE6[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppE7.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppE7.Length; i++)
         {
             GO_InAppE7[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppE8.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppE8.Length; i++)
         {
             GO_InAppE8[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppE9.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppE9.Length; i++)
         {
             GO_InAppE9[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppE10.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppE10.Length; i++)
         {
             GO_InAppE10[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppE11.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppE11.Length; i++)
         {
             GO_InAppE11[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppE12.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppE12.Length; i++)
         {
             GO_InAppE12[i] = null;
         }

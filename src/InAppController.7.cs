@@ -469,27 +469,27 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 
         // Add a product to sell / restore by way of its identifier, associating the general identifier
         // with its store-specific identifiers.
-        for (int i = 0; i < (int)InAppACount; ++i)
+        for (int i = 0; i < InAppACount; ++i)
         {
             builder.AddProduct(productIdsA[i], ProductType.Consumable);
         }
 
-        for (int i = 0; i < (int)InAppBCount; ++i)
+        for (int i = 0; i < InAppBCount; ++i)
         {
             builder.AddProduct(productIdsB[i], ProductType.NonConsumable);
         }
 
-        for (int i = 0; i < (int)InAppCCount; ++i)
+        for (int i = 0; i < InAppCCount; ++i)
         {
             builder.AddProduct(productIdsC[i], ProductType.Consumable);
         }
 
-        for (int i = 1; i < (int)InAppDCount; ++i)
+        for (int i = 1; i < InAppDCount; ++i)
         {
             builder.AddProduct(productIdsD[i], ProductType.Consumable);
         }
 
-        for (int i = 0; i < (int)InAppECount; i++)
+        for (int i = 0; i < InAppECount; i++)
         {
             builder.AddProduct(productIdsE[i], ProductType.NonConsumable);
         }
@@ -726,27 +726,27 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 
         // Add a product to sell / restore by way of its identifier, associating the general identifier
         // with its store-specific identifiers.
-        for (int i = 0; i < (int)InAppACount; ++i)
+        for (int i = 0; i < InAppACount; ++i)
         {
             builder.AddProduct(productIdsA[i], ProductType.NonConsumable);
         }
 
-        for (int i = 0; i < (int)InAppBCount; ++i)
+        for (int i = 0; i < InAppBCount; ++i)
         {
             builder.AddProduct(productIdsB[i], ProductType.Consumable);
         }
 
-        for (int i = 1; i < (int)InAppCCount; ++i)
+        for (int i = 1; i < InAppCCount; ++i)
         {
             builder.AddProduct(productIdsC[i], ProductType.NonConsumable);
         }
 
-        for (int i = 0; i < (int)InAppDCount; ++i)
+        for (int i = 0; i < InAppDCount; ++i)
         {
             builder.AddProduct(productIdsD[i], ProductType.NonConsumable);
         }
 
-        for (int i = 1; i < (int)InAppECount; i++) // 0 번은 넣지 알아야 한다
+        for (int i = 1; i < InAppECount; i++) // 0 번은 넣지 알아야 한다
         {
             builder.AddProduct(productIdsE[i], ProductType.NonConsumable);
         }

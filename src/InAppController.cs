@@ -615,7 +615,7 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
     /// </summary>
     public void RefreshPrices() {
         for (int i = 1; i < InAppACount; i++) {
-            if (!(bool)IsPurchased(1, i)) {
+            if (!IsPurchased(1, i)) {
                 Txt_InAppAPrice[i].text = m_StoreController.products.WithID(productIdsA[i]).metadata.localizedPriceString.ToString();
             }
             else {
@@ -624,7 +624,7 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
             }
         }
         for (int i = 0; i < InAppBCount; i++) {
-            if (!(bool)IsPurchased(1, i)) {
+            if (!IsPurchased(1, i)) {
                 Txt_InAppBPrice[i].text = m_StoreController.products.WithID(productIdsB[i]).metadata.localizedPriceString.ToString();
             }
             else {
@@ -633,7 +633,7 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
             }
         }
         for (int i = 0; i < InAppCCount; i++) {
-            if (!(bool)IsPurchased(1, i)) {
+            if (!IsPurchased(1, i)) {
                 Txt_InAppCPrice[i].text = m_StoreController.products.WithID(productIdsC[i]).metadata.localizedPriceString.ToString();
             }
             else {
@@ -642,7 +642,7 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
             }
         }
         for (int i = 1; i < InAppDCount; i++) {
-            if (!(bool)IsPurchased(6, i)) {
+            if (!IsPurchased(6, i)) {
                 Txt_InAppDPrice[i].text = m_StoreController.products.WithID(productIdsD[i]).metadata.localizedPriceString.ToString();
             }
             else {
@@ -651,7 +651,7 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
             }
         }
         for (int i = 1; i < InAppECount; i++) {
-            if (!(bool)IsPurchased(5, i)) {
+            if (!IsPurchased(5, i)) {
                 Txt_InAppEPrice[i].text = m_StoreController.products.WithID(productIdsE[i]).metadata.localizedPriceString.ToString();
             }
             else {
