@@ -252,15 +252,15 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     /// </summary>
     void OnDestroy()
     {
-        #region SingleTon ReLeASe
+        #region Singleton Release
         MyGameData = null;
         #endregion
 
-        #region Sound ReLeASe
+        #region Sound Release
         SC_Sounds = null;
         #endregion
 
-        #region GameObject ReLeASe
+        #region GameObject Release
         GO_Panel = null;
         GO_Window = null;
         GO_Okay = null;
@@ -269,13 +269,13 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         GO_Accept = null;
         #endregion
 
-        #region GameController ReLeASe
+        #region GameController Release
         GC_Controller = null;
         IC_Controller = null;
         IBC_Controller = null;
         #endregion
 
-        #region Texts ReLeASe
+        #region Texts Release
         // These counts are the title array lengths cached by InitializeShop. The price arrays are
         // indexed with the same count, so each price array must be at least as long as its title
         // array.
@@ -306,7 +306,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         }
         #endregion
 
-        #region Images ReLeASe
+        #region Images Release
         // Fixed at five, one per category. Img_Category and GO_Contents need at least five entries
         // or this throws.
         for (ObscuredInt i = 0; i < 5; i++)
@@ -524,7 +524,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         #endregion
     }
 
-    #region IAPLiSteNer
+    #region IAP Listener
     private static void OnInitializeResult(bool success)
     {
     }
@@ -612,7 +612,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     }
     #endregion
 
-    #region PurChaSe CLasS
+    #region Purchase Class
     /// <summary>
     /// True when no store controller is held yet or when m_StoreExtensionProvider is set.
     /// </summary>
