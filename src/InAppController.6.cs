@@ -36,7 +36,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	}
 
 	private void SetLocalizedTexts(){
-		if ((int)MyGameData.GetLanguage () == 2) {
+		if (MyGameData.GetLanguage () == Language.KR) {
 			Txt_InAppATitle [0].text = "벚꽃";
 			Txt_InAppATitle [1].text = "개나리";
 			Txt_InAppATitle [2].text = "치료";
@@ -80,7 +80,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 			Txt_InAppETitle [10].text = "나비";
 			Txt_InAppETitle [11].text = "유령";
 			Txt_InAppETitle [12].text = "버섯";
-		} else if ((int)MyGameData.GetLanguage () == 1) {
+		} else if (MyGameData.GetLanguage () == Language.JP) {
 			Txt_InAppATitle [0].text = "桜";
 			Txt_InAppATitle [1].text = "レンギョウ";
 			Txt_InAppATitle [2].text = "治療";
@@ -172,7 +172,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 
 		// PurchasedText is the language-dependent text shown in place of a price. Both
 		// SetLocalizedTexts and RefreshPrices read it.
-		if ((int)MyGameData.GetLanguage () == 2) {
+		if (MyGameData.GetLanguage () == Language.KR) {
 			PurchasedText = "구매완료";
 			Txt_Restore.text = "구매내역 복구";
 		} else if ((int)MyGameData.HAMGOAICNIO () == 1) {

@@ -22,7 +22,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 
     void UpdateLanguage()
     {
-        if (GlobalData.GetLanguage() == 2)
+        if (GlobalData.GetLanguage() == Language.KR)
         {
             Txt_InAppATitle[0].text = "벚꽃";
             Txt_InAppATitle[1].text = "개나리";
@@ -72,7 +72,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
             Txt_InAppETitle[11].text = "유령";
             Txt_InAppETitle[12].text = "버섯";
         }
-        else if (GlobalData.GetLanguage() == 1)
+        else if (GlobalData.GetLanguage() == Language.JP)
         {
             Txt_InAppATitle[0].text = "桜";
             Txt_InAppATitle[1].text = "レンギョウ";
@@ -173,12 +173,12 @@ public partial class InAppController : MonoBehaviour, IStoreListener
             Txt_InAppETitle[12].text = "Mushroom";
         }
 
-        if (GlobalData.GetLanguage() == 2)
+        if (GlobalData.GetLanguage() == Language.KR)
         {
             PurchasedText = "구매완료";
             Txt_Restore.text = "구매내역 복구";
         }
-        else if (GlobalData.GetLanguage() == 1)
+        else if (GlobalData.GetLanguage() == Language.JP)
         {
             PurchasedText = "購入完了";
             Txt_Restore.text = "購入履歴の回復";
