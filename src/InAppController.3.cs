@@ -252,15 +252,15 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     /// </summary>
     void OnDestroy()
     {
-        #region SingleTon ReLeASe
-        PBLFNFJAOIG = null;
+        #region Singleton Release
+        MyGameData = null;
         #endregion
 
-        #region Sound ReLeASe
+        #region Sound Release
         SC_Sounds = null;
         #endregion
 
-        #region GameObject ReLeASe
+        #region GameObject Release
         GO_Panel = null;
         GO_Window = null;
         GO_Okay = null;
@@ -269,47 +269,47 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         GO_Accept = null;
         #endregion
 
-        #region GameController ReLeASe
+        #region GameController Release
         GC_Controller = null;
         IC_Controller = null;
         IBC_Controller = null;
         #endregion
 
-        #region Texts ReLeASe
+        #region Texts Release
         // These counts are the title array lengths cached by InitializeShop. The price arrays are
         // indexed with the same count, so each price array must be at least as long as its title
         // array.
-        for (ObscuredInt i = (ObscuredInt)0; i < PFODFGCOGHP; i++)
+        for (ObscuredInt i = 0; i < InAppACount; i++)
         {
             Txt_InAppATitle[i] = null;
             Txt_InAppAPrice[i] = null;
         }
-        for (ObscuredInt i = (ObscuredInt)0; i < LMGMCCHLIHE; i++)
+        for (ObscuredInt i = 0; i < InAppBCount; i++)
         {
             Txt_InAppBTitle[i] = null;
             Txt_InAppBPrice[i] = null;
         }
-        for (ObscuredInt i = (ObscuredInt)0; i < PEHCHOHAPMF; i++)
+        for (ObscuredInt i = 0; i < InAppCCount; i++)
         {
             Txt_InAppCTitle[i] = null;
             Txt_InAppCPrice[i] = null;
         }
-        for (ObscuredInt i = (ObscuredInt)0; i < JAFBFONEPBL; i++)
+        for (ObscuredInt i = 0; i < InAppDCount; i++)
         {
             Txt_InAppDTitle[i] = null;
             Txt_InAppDPrice[i] = null;
         }
-        for (ObscuredInt i = (ObscuredInt)0; i < GHBCBHOHKJG; i++)
+        for (ObscuredInt i = 0; i < InAppECount; i++)
         {
             Txt_InAppETitle[i] = null;
             Txt_InAppEPrice[i] = null;
         }
         #endregion
 
-        #region Images ReLeASe
+        #region Images Release
         // Fixed at five, one per category. Img_Category and GO_Contents need at least five entries
         // or this throws.
-        for (ObscuredInt i = (ObscuredInt)0; i < (ObscuredInt)5; i++)
+        for (ObscuredInt i = 0; i < 5; i++)
         {
             Img_Category[i] = null;
             GO_Contents[i] = null;
@@ -317,255 +317,255 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         SR_Contents = null;
 
         // Unlike SetItemObjectsActive, these loops start at 0, so every element is cleared.
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppA0.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppA0.Length; i++)
         {
             GO_InAppA0[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppA1.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppA1.Length; i++)
         {
             GO_InAppA1[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppA2.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppA2.Length; i++)
         {
             GO_InAppA2[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppA3.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppA3.Length; i++)
         {
             GO_InAppA3[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppA4.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppA4.Length; i++)
         {
             GO_InAppA4[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppA5.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppA5.Length; i++)
         {
             GO_InAppA5[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppA6.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppA6.Length; i++)
         {
             GO_InAppA6[i] = null;
         }
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppB0.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppB0.Length; i++)
         {
             GO_InAppB0[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppB1.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppB1.Length; i++)
         {
             GO_InAppB1[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppB2.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppB2.Length; i++)
         {
             GO_InAppB2[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppB3.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppB3.Length; i++)
         {
             GO_InAppB3[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppB4.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppB4.Length; i++)
         {
             GO_InAppB4[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppB5.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppB5.Length; i++)
         {
             GO_InAppB5[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppB6.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppB6.Length; i++)
         {
             GO_InAppB6[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppB7.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppB7.Length; i++)
         {
             GO_InAppB7[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppB8.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppB8.Length; i++)
         {
             GO_InAppB8[i] = null;
         }
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppC0.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppC0.Length; i++)
         {
             GO_InAppC0[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppC1.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppC1.Length; i++)
         {
             GO_InAppC1[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppC2.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppC2.Length; i++)
         {
             GO_InAppC2[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppC3.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppC3.Length; i++)
         {
             GO_InAppC3[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppC4.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppC4.Length; i++)
         {
             GO_InAppC4[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppC5.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppC5.Length; i++)
         {
             GO_InAppC5[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppC6.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppC6.Length; i++)
         {
             GO_InAppC6[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppC7.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppC7.Length; i++)
         {
             GO_InAppC7[i] = null;
         }
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppD0.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppD0.Length; i++)
         {
             GO_InAppD0[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppD1.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppD1.Length; i++)
         {
             GO_InAppD1[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppD2.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppD2.Length; i++)
         {
             GO_InAppD2[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppD3.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppD3.Length; i++)
         {
             GO_InAppD3[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppD4.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppD4.Length; i++)
         {
             GO_InAppD4[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppD5.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppD5.Length; i++)
         {
             GO_InAppD5[i] = null;
         }
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppE1.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppE1.Length; i++)
         {
             GO_InAppE1[i] = null;
         }
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppE2.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppE2.Length; i++)
         {
             GO_InAppE2[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppE3.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppE3.Length; i++)
         {
             GO_InAppE3[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppE4.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppE4.Length; i++)
         {
             GO_InAppE4[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppE5.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppE5.Length; i++)
         {
             GO_InAppE5[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppE6.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppE6.Length; i++)
         {
             GO_InAppE6[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppE7.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppE7.Length; i++)
         {
             GO_InAppE7[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppE8.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppE8.Length; i++)
         {
             GO_InAppE8[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppE9.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppE9.Length; i++)
         {
             GO_InAppE9[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppE10.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppE10.Length; i++)
         {
             GO_InAppE10[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppE11.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppE11.Length; i++)
         {
             GO_InAppE11[i] = null;
         }
 
-        for (ObscuredInt i = (ObscuredInt)0; i < GO_InAppE12.Length; i++)
+        for (ObscuredInt i = 0; i < GO_InAppE12.Length; i++)
         {
             GO_InAppE12[i] = null;
         }
         #endregion
     }
 
-    #region IAPLiSteNer
+    #region IAP Listener
     private static void OnInitializeResult(bool success)
     {
     }
     #endregion
-    public void KPMNJBJHAGC()
+    public void ResumeScrollInertia()
     {
         SR_Contents.inertia = true;
     }
     /// <summary>
-    /// Switches the visible category tab. The current tab is updated first because CJNMAPEIOFP
+    /// Switches the visible category tab. The current tab is updated first because selectedCategory
     /// still names the old one. Once it is overwritten, the same indexes point at the new tab.
     /// category must be a valid index into Img_Category and GO_Contents, which is 0 to 4 here.
     /// </summary>
-    public void IPGFGNPFDGO(int category)
+    public void SelectCategoryTab(int category)
     {
         SC_Sounds.PlayClick();
 
-        Img_Category[CJNMAPEIOFP].sprite = KENAJDFEONN[61];
-        GO_Contents[CJNMAPEIOFP].SetActive(false);
+        Img_Category[selectedCategory].sprite = categorySprites[61];
+        GO_Contents[selectedCategory].SetActive(false);
 
-        CJNMAPEIOFP = category;
+        selectedCategory = category;
 
-        Img_Category[CJNMAPEIOFP].sprite = KENAJDFEONN[62];
-        GO_Contents[CJNMAPEIOFP].SetActive(true);
+        Img_Category[selectedCategory].sprite = categorySprites[62];
+        GO_Contents[selectedCategory].SetActive(true);
 
         // The scroll rect is rebound to the new panel. Without this it would keep scrolling the
         // previous category's content.
-        SR_Contents.content = GO_Contents[CJNMAPEIOFP].GetComponent<RectTransform>();
+        SR_Contents.content = GO_Contents[selectedCategory].GetComponent<RectTransform>();
     }
     /// <summary>
     /// On a failed purchase, only the reason's enum name is passed on for display, and the product
     /// is ignored.
     /// </summary>
-    public void BCNFPNABBKJ(Product product, PurchaseFailureReason failureReason)
+    public void ReportPurchaseFailure(Product product, PurchaseFailureReason failureReason)
     {
         IC_Controller.CBJPIMJLOJL(failureReason.ToString());
     }
-    public void KIHAHLKNLGK()
+    public void HideShopWindow()
     {
         Time.timeScale = 1f;
-        PBLFNFJAOIG.SetShowInAppPopup((ObscuredBool)false);
+        MyGameData.SetShowInAppPopup(false);
         GO_Window.SetActive(false);
     }
 
@@ -575,16 +575,16 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     /// not in the catalog, or when the product is not available to purchase. Any exception is
     /// swallowed, so a failed attempt gives no feedback from here.
     /// </summary>
-    public void HOAFOCBHMEO(string productId)
+    public void StartProductPurchase(string productId)
     {
         try
         {
-            if (IFLFEFPOOFP())
+            if (IsInitialized())
             {
-                Product product = NJKPGDKOAFJ.products.WithID(productId);
+                Product product = m_StoreController.products.WithID(productId);
                 if (product != null && product.availableToPurchase)
                 {
-                    NJKPGDKOAFJ.InitiatePurchase(product);
+                    m_StoreController.InitiatePurchase(product);
                 }
             }
         }
@@ -597,28 +597,28 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     /// item's title. index must be within the current category's title array. For a category
     /// outside 0 to 4, only the index is stored.
     /// </summary>
-    public void FKKNGDDDMFB(int index)
+    public void OpenItemBuyPopup(int index)
     {
-        GKECAKIJKIH = index;
+        selectedProduct = index;
 
-        switch ((int)CJNMAPEIOFP)
+        switch (selectedCategory)
         {
-            case 0: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppATitle[GKECAKIJKIH].text); break;
-            case 1: IBC_Controller.ILLBJGCGKJM(CJNMAPEIOFP, Txt_InAppBTitle[GKECAKIJKIH].text); break;
-            case 2: IBC_Controller.HLLLCDMODBL(CJNMAPEIOFP, Txt_InAppCTitle[GKECAKIJKIH].text); break;
-            case 3: IBC_Controller.HJCIIIOBGIJ(CJNMAPEIOFP, Txt_InAppDTitle[GKECAKIJKIH].text); break;
-            case 4: IBC_Controller.DLAEOAIGMJF(CJNMAPEIOFP, Txt_InAppETitle[GKECAKIJKIH].text); break;
+            case 0: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppATitle[selectedProduct].text); break;
+            case 1: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppBTitle[selectedProduct].text); break;
+            case 2: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppCTitle[selectedProduct].text); break;
+            case 3: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppDTitle[selectedProduct].text); break;
+            case 4: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppETitle[selectedProduct].text); break;
         }
     }
     #endregion
 
-    #region PurChaSe CLasS
+    #region Purchase Class
     /// <summary>
-    /// True when no store controller is held yet or when KIGCCEBMGGI is set.
+    /// True when no store controller is held yet or when m_StoreExtensionProvider is set.
     /// </summary>
     bool IsStoreUnavailable() 
     {
-        return NJKPGDKOAFJ == null || KIGCCEBMGGI != null;
+        return m_StoreController == null || m_StoreExtensionProvider != null;
     }
     #endregion
 

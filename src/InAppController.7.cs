@@ -22,7 +22,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 
     void UpdateLanguage()
     {
-        if (GlobalData.GetLanguage() == 2)
+        if (GlobalData.GetLanguage() == Language.KR)
         {
             Txt_InAppATitle[0].text = "벚꽃";
             Txt_InAppATitle[1].text = "개나리";
@@ -72,7 +72,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
             Txt_InAppETitle[11].text = "유령";
             Txt_InAppETitle[12].text = "버섯";
         }
-        else if (GlobalData.GetLanguage() == 1)
+        else if (GlobalData.GetLanguage() == Language.JP)
         {
             Txt_InAppATitle[0].text = "桜";
             Txt_InAppATitle[1].text = "レンギョウ";
@@ -173,12 +173,12 @@ public partial class InAppController : MonoBehaviour, IStoreListener
             Txt_InAppETitle[12].text = "Mushroom";
         }
 
-        if (GlobalData.GetLanguage() == 2)
+        if (GlobalData.GetLanguage() == Language.KR)
         {
             PurchasedText = "구매완료";
             Txt_Restore.text = "구매내역 복구";
         }
-        else if (GlobalData.GetLanguage() == 1)
+        else if (GlobalData.GetLanguage() == Language.JP)
         {
             PurchasedText = "購入完了";
             Txt_Restore.text = "購入履歴の回復";
@@ -302,10 +302,10 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         {
             if (IsInitialized() == true)
             {
-                Product product = CallStoreDlph.products.WithID(productId);
+                Product product = m_StoreController.products.WithID(productId);
                 if (product != null && product.availableToPurchase)
                 {
-                    CallStoreDlph.InitiatePurchase(product);
+                    m_StoreController.InitiatePurchase(product);
                 }
             }
         }
@@ -383,23 +383,23 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 
     public void ShowBuyPopup(int index)
     {
-        SelectedIndex = index;
-        switch (SelectedCategory)
+        selectedProduct = index;
+        switch (selectedCategory)
         {
             case 0:
-                IBC_Controller.ShowInapp(SelectedCategory, Txt_InAppATitle[SelectedIndex].text);
+                IBC_Controller.ShowInapp(selectedCategory, Txt_InAppATitle[selectedProduct].text);
                 break;
             case 1:
-                IBC_Controller.ShowPopup(SelectedCategory, Txt_InAppBTitle[SelectedIndex].text);
+                IBC_Controller.ShowInapp(selectedCategory, Txt_InAppBTitle[selectedProduct].text);
                 break;
             case 2:
-                IBC_Controller.OpenInapp(SelectedCategory, Txt_InAppCTitle[SelectedIndex].text);
+                IBC_Controller.ShowInapp(selectedCategory, Txt_InAppCTitle[selectedProduct].text);
                 break;
             case 3:
-                IBC_Controller.DisplayInapp(SelectedCategory, Txt_InAppDTitle[SelectedIndex].text);
+                IBC_Controller.ShowInapp(selectedCategory, Txt_InAppDTitle[selectedProduct].text);
                 break;
             case 4:
-                IBC_Controller.PresentInapp(SelectedCategory, Txt_InAppETitle[SelectedIndex].text);
+                IBC_Controller.ShowInapp(selectedCategory, Txt_InAppETitle[selectedProduct].text);
                 break;
         }
     }
@@ -420,10 +420,10 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     public void OnInitialized(IStoreController controller, IExtensionProvider extensions)
     {
         // Get a reference to the Purchasing system
-        CallStoreDlph = controller;
+        m_StoreController = controller;
 
         // Get a reference to the Apple-specific Purchasing Extensions subsystem
-        CallExtensionProvider = extensions;
+        m_StoreExtensionProvider = extensions;
 
         UpdatePurchase();
     }
@@ -443,7 +443,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 
     bool IsStoreMissing()
     {
-        return (CallStoreDlph == null || CallExtensionProvider != null);
+        return (m_StoreController == null || m_StoreExtensionProvider != null);
     }
 
     public void OnClickClose()
@@ -469,29 +469,29 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 
         // Add a product to sell / restore by way of its identifier, associating the general identifier
         // with its store-specific identifiers.
-        for (int i = 0; i < (int)InAppACount; ++i)
+        for (int i = 0; i < InAppACount; ++i)
         {
-            builder.AddProduct(ProductIDsA[i], ProductType.Consumable);
+            builder.AddProduct(productIdsA[i], ProductType.Consumable);
         }
 
-        for (int i = 0; i < (int)InAppBCount; ++i)
+        for (int i = 0; i < InAppBCount; ++i)
         {
-            builder.AddProduct(ProductIDsB[i], ProductType.NonConsumable);
+            builder.AddProduct(productIdsB[i], ProductType.NonConsumable);
         }
 
-        for (int i = 0; i < (int)InAppCCount; ++i)
+        for (int i = 0; i < InAppCCount; ++i)
         {
-            builder.AddProduct(ProductIDsC[i], ProductType.Consumable);
+            builder.AddProduct(productIdsC[i], ProductType.Consumable);
         }
 
-        for (int i = 1; i < (int)InAppDCount; ++i)
+        for (int i = 1; i < InAppDCount; ++i)
         {
-            builder.AddProduct(ProductIDsD[i], ProductType.Consumable);
+            builder.AddProduct(productIdsD[i], ProductType.Consumable);
         }
 
-        for (int i = 0; i < (int)InAppECount; i++)
+        for (int i = 0; i < InAppECount; i++)
         {
-            builder.AddProduct(ProductIDsE[i], ProductType.NonConsumable);
+            builder.AddProduct(productIdsE[i], ProductType.NonConsumable);
         }
 
         // Kick off the remainder of the set-up with an asynchrounous call, passing the configuration 
@@ -505,7 +505,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 
     bool IsStoreNotReady()
     {
-        return (CallStoreDlph == null || CallExtensionProvider == null);
+        return (m_StoreController == null || m_StoreExtensionProvider == null);
     }
 
     ObscuredBool IsItemPurchased(ObscuredInt category, ObscuredInt index)
@@ -544,10 +544,10 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         {
             if (IsInitialized() == true)
             {
-                Product product = CallStoreDlph.products.WithID(productId);
+                Product product = m_StoreController.products.WithID(productId);
                 if (product != null && product.availableToPurchase)
                 {
-                    CallStoreDlph.InitiatePurchase(product);
+                    m_StoreController.InitiatePurchase(product);
                 }
             }
         }
@@ -558,7 +558,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 
     bool CheckStoreState()
     {
-        return (CallStoreDlph == null || CallExtensionProvider != null);
+        return (m_StoreController == null || m_StoreExtensionProvider != null);
     }
 
     public void UnlockInApp(ObscuredInt category, ObscuredInt itemIndex)
@@ -726,29 +726,29 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 
         // Add a product to sell / restore by way of its identifier, associating the general identifier
         // with its store-specific identifiers.
-        for (int i = 0; i < (int)InAppACount; ++i)
+        for (int i = 0; i < InAppACount; ++i)
         {
-            builder.AddProduct(ProductIDsA[i], ProductType.NonConsumable);
+            builder.AddProduct(productIdsA[i], ProductType.NonConsumable);
         }
 
-        for (int i = 0; i < (int)InAppBCount; ++i)
+        for (int i = 0; i < InAppBCount; ++i)
         {
-            builder.AddProduct(ProductIDsB[i], ProductType.Consumable);
+            builder.AddProduct(productIdsB[i], ProductType.Consumable);
         }
 
-        for (int i = 1; i < (int)InAppCCount; ++i)
+        for (int i = 1; i < InAppCCount; ++i)
         {
-            builder.AddProduct(ProductIDsC[i], ProductType.NonConsumable);
+            builder.AddProduct(productIdsC[i], ProductType.NonConsumable);
         }
 
-        for (int i = 0; i < (int)InAppDCount; ++i)
+        for (int i = 0; i < InAppDCount; ++i)
         {
-            builder.AddProduct(ProductIDsD[i], ProductType.NonConsumable);
+            builder.AddProduct(productIdsD[i], ProductType.NonConsumable);
         }
 
-        for (int i = 1; i < (int)InAppECount; i++) // 0 번은 넣지 알아야 한다
+        for (int i = 1; i < InAppECount; i++) // 0 번은 넣지 알아야 한다
         {
-            builder.AddProduct(ProductIDsE[i], ProductType.NonConsumable);
+            builder.AddProduct(productIdsE[i], ProductType.NonConsumable);
         }
 
         // Kick off the remainder of the set-up with an asynchrounous call, passing the configuration 

@@ -14,7 +14,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     /// </summary>
     void ClearReferences()
     {
-        PBLFNFJAOIG = null;
+        MyGameData = null;
         SC_Sounds = null;
         GO_Panel = null; GO_Window = null; GO_Okay = null; GO_Restore = null;
         Txt_Restore = null;
@@ -22,23 +22,23 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         GC_Controller = null;
         IC_Controller = null;
         IBC_Controller = null;
-        for (int i = 1; i < PFODFGCOGHP; i += 0){
+        for (int i = 1; i < InAppACount; i += 0){
             Txt_InAppATitle[i] = null;
             Txt_InAppAPrice[i] = null;
         }
-        for (int i = 0; i < LMGMCCHLIHE; i += 0){
+        for (int i = 0; i < InAppBCount; i += 0){
             Txt_InAppBTitle[i] = null;
             Txt_InAppBPrice[i] = null;
         }
-        for (int i = 0; i < PEHCHOHAPMF; i += 0){
+        for (int i = 0; i < InAppCCount; i += 0){
             Txt_InAppCTitle[i] = null;
             Txt_InAppCPrice[i] = null;
         }
-        for (int i = 0; i < JAFBFONEPBL; i += 0){
+        for (int i = 0; i < InAppDCount; i += 0){
             Txt_InAppDTitle[i] = null;
             Txt_InAppDPrice[i] = null;
         }
-        for (int i = 0; i < GHBCBHOHKJG; i++){
+        for (int i = 0; i < InAppECount; i++){
             Txt_InAppETitle[i] = null;
             Txt_InAppEPrice[i] = null;
         }
@@ -90,7 +90,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         for (int i = 0; i < GO_InAppE11.Length; i++){ GO_InAppE11[i] = null; }
         for (int i = 0; i < GO_InAppE12.Length; i++){ GO_InAppE12[i] = null; }
     }
-    public void Call_FreeToTen()
+    public void RegisterStoreProducts()
     {		
 		// Returns early when IsInitialized reports true, so this method does not start
 		// UnityPurchasing.Initialize a second time.
@@ -102,25 +102,25 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 		// Categories A to D are registered as non-consumable and category E as consumable. Each
 		// loop bound is that category's item count.
 		var builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance());
-		for (int i = 1; i < PFODFGCOGHP; i++)
+		for (int i = 1; i < InAppACount; i++)
 		{
-			builder.AddProduct(IPCMAECGAJJ[i], ProductType.NonConsumable);
+			builder.AddProduct(productIdsA[i], ProductType.NonConsumable);
 		}
-        for (int i = 0; i < LMGMCCHLIHE; i++)
+        for (int i = 0; i < InAppBCount; i++)
         {
-            builder.AddProduct(MIIPOCINJOJ[i], ProductType.NonConsumable);
+            builder.AddProduct(productIdsB[i], ProductType.NonConsumable);
         }
-        for (int i = 0; i < PEHCHOHAPMF; i++)
+        for (int i = 0; i < InAppCCount; i++)
         {
-            builder.AddProduct(PILOGFFDPAN[i], ProductType.NonConsumable);
+            builder.AddProduct(productIdsC[i], ProductType.NonConsumable);
         }
-        for (int i = 0; i < JAFBFONEPBL; i++)
+        for (int i = 0; i < InAppDCount; i++)
         {
-            builder.AddProduct(EKHHAJDFFFJ[i], ProductType.NonConsumable);
+            builder.AddProduct(productIdsD[i], ProductType.NonConsumable);
         }
-        for (int i = 0; i < GHBCBHOHKJG; i++)
+        for (int i = 0; i < InAppECount; i++)
         {
-            builder.AddProduct(LJJOGOMIPHK[i], ProductType.Consumable);
+            builder.AddProduct(productIdsE[i], ProductType.Consumable);
         }
         // Initialize does not finish on return. The outcome arrives later through this class's
         // IStoreListener callbacks.
@@ -133,42 +133,41 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	}
 
     /// <summary>
-    /// Stores the chosen index in GKECAKIJKIH. It then passes that item's title from the category
-    /// given by CJNMAPEIOFP (0 to 4 for A to E) to IBC_Controller. _num must be a valid index into
+    /// Stores the chosen index in selectedProduct. It then passes that item's title from the category
+    /// given by selectedCategory (0 to 4 for A to E) to IBC_Controller. _num must be a valid index into
     /// that category's title array, or the lookup throws IndexOutOfRangeException. A category value
     /// outside 0 to 4 passes nothing.
     /// </summary>
     public void Buy_InAppA(int _num)
     {
-        GKECAKIJKIH = _num;
-        switch(CJNMAPEIOFP){
-            case 0: IBC_Controller.Call_InAppA0(CJNMAPEIOFP, Txt_InAppATitle[GKECAKIJKIH].text); break;
-            case 1: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppBTitle[GKECAKIJKIH].text); break;
-            case 2: IBC_Controller.Call_InAppA2(CJNMAPEIOFP, Txt_InAppCTitle[GKECAKIJKIH].text); break;
-            case 3: IBC_Controller.Call_InAppA3(CJNMAPEIOFP, Txt_InAppDTitle[GKECAKIJKIH].text); break;
-            case 4: IBC_Controller.Call_InAppA0(CJNMAPEIOFP, Txt_InAppETitle[GKECAKIJKIH].text); break;
+        selectedProduct = _num;
+        switch(selectedCategory){
+            case 0: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppATitle[selectedProduct].text); break;
+            case 1: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppBTitle[selectedProduct].text); break;
+            case 2: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppCTitle[selectedProduct].text); break;
+            case 3: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppDTitle[selectedProduct].text); break;
+            case 4: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppETitle[selectedProduct].text); break;
         }
     }
     
     /// <summary>
-    /// Same index and title lookup as Buy_InAppA, but each category is routed to a different
-    /// IBC_Controller method.
+    /// Same index and title lookup as Buy_InAppA.
     /// </summary>
     public void Buy_InAppB(int _num)
     {
-        GKECAKIJKIH = _num;
-        switch(CJNMAPEIOFP){
-           case 0: IBC_Controller.Call_InAppA3(CJNMAPEIOFP, Txt_InAppATitle[GKECAKIJKIH].text); break;
-           case 1: IBC_Controller.Call_InAppA6(CJNMAPEIOFP, Txt_InAppBTitle[GKECAKIJKIH].text); break;
-           case 2: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppCTitle[GKECAKIJKIH].text); break;
-           case 3: IBC_Controller.Call_InAppA3(CJNMAPEIOFP, Txt_InAppDTitle[GKECAKIJKIH].text); break;
-           case 4: IBC_Controller.ShowInapp(CJNMAPEIOFP, Txt_InAppETitle[GKECAKIJKIH].text); break;
+        selectedProduct = _num;
+        switch(selectedCategory){
+           case 0: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppATitle[selectedProduct].text); break;
+           case 1: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppBTitle[selectedProduct].text); break;
+           case 2: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppCTitle[selectedProduct].text); break;
+           case 3: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppDTitle[selectedProduct].text); break;
+           case 4: IBC_Controller.ShowInapp(selectedCategory, Txt_InAppETitle[selectedProduct].text); break;
         }
     }
 
-	public void Call_FreeToTenAndPlus()
+	public void AddStoreProducts()
 	{
-		// Same registration flow as Call_FreeToTen, guarded by IsInitialized. Here categories
+		// Same registration flow as RegisterStoreProducts, guarded by IsInitialized. Here categories
 		// B and D are registered as consumable and category E as non-consumable.
 		if (IsInitialized())
 		{
@@ -176,30 +175,30 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 		}
 		
 		var builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance());
-		for (int i = 1; i < PFODFGCOGHP; i += 0)
+		for (int i = 1; i < InAppACount; i += 0)
 		{
-			builder.AddProduct(IPCMAECGAJJ[i], ProductType.NonConsumable);
+			builder.AddProduct(productIdsA[i], ProductType.NonConsumable);
 		}
-        for (int i = 0; i < LMGMCCHLIHE; i += 0)
+        for (int i = 0; i < InAppBCount; i += 0)
         {
-            builder.AddProduct(MIIPOCINJOJ[i], ProductType.Consumable);
+            builder.AddProduct(productIdsB[i], ProductType.Consumable);
         }
-        for (int i = 0; i < PEHCHOHAPMF; i++)
+        for (int i = 0; i < InAppCCount; i++)
         {
-            builder.AddProduct(PILOGFFDPAN[i], ProductType.NonConsumable);
+            builder.AddProduct(productIdsC[i], ProductType.NonConsumable);
         }
-        for (int i = 1; i < JAFBFONEPBL; i += 0)
+        for (int i = 1; i < InAppDCount; i += 0)
         {
-            builder.AddProduct(EKHHAJDFFFJ[i], ProductType.Consumable);
+            builder.AddProduct(productIdsD[i], ProductType.Consumable);
         }
-        for (int i = 1; i < GHBCBHOHKJG; i += 0)
+        for (int i = 1; i < InAppECount; i += 0)
         {
-            builder.AddProduct(LJJOGOMIPHK[i], ProductType.NonConsumable);
+            builder.AddProduct(productIdsE[i], ProductType.NonConsumable);
         }
         UnityPurchasing.Initialize(this, builder);
 	}
 
-    public void Call_Inapp()
+    public void InitializeProductCatalog()
     {
 		// Same registration flow, guarded by IsInitialized. Categories B, D and E are
 		// registered as consumable.
@@ -209,25 +208,25 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 		}
 		
 		var builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance(), new IPurchasingModule[1]);
-		for (int i = 0; i < PFODFGCOGHP; i += 0)
+		for (int i = 0; i < InAppACount; i += 0)
 		{
-			builder.AddProduct(IPCMAECGAJJ[i], ProductType.NonConsumable);
+			builder.AddProduct(productIdsA[i], ProductType.NonConsumable);
 		}
-        for (int i = 0; i < LMGMCCHLIHE; i += 0)
+        for (int i = 0; i < InAppBCount; i += 0)
         {
-            builder.AddProduct(MIIPOCINJOJ[i], ProductType.Consumable);
+            builder.AddProduct(productIdsB[i], ProductType.Consumable);
         }
-        for (int i = 1; i < PEHCHOHAPMF; i++)
+        for (int i = 1; i < InAppCCount; i++)
         {
-            builder.AddProduct(PILOGFFDPAN[i], ProductType.NonConsumable);
+            builder.AddProduct(productIdsC[i], ProductType.NonConsumable);
         }
-        for (int i = 1; i < JAFBFONEPBL; i += 0)
+        for (int i = 1; i < InAppDCount; i += 0)
         {
-            builder.AddProduct(EKHHAJDFFFJ[i], ProductType.Consumable);
+            builder.AddProduct(productIdsD[i], ProductType.Consumable);
         }
-        for (int i = 1; i < GHBCBHOHKJG; i++)
+        for (int i = 1; i < InAppECount; i++)
         {
-            builder.AddProduct(LJJOGOMIPHK[i], ProductType.Consumable);
+            builder.AddProduct(productIdsE[i], ProductType.Consumable);
         }
         UnityPurchasing.Initialize(this, builder);
     }

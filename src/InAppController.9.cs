@@ -172,44 +172,44 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	/// </summary>
 	public void UpdatePurchase()
 	{
-		for(int i=0; i<Length_Apparels; i++)
+		for(int i=0; i<InAppACount; i++)
 		{
-			if(!GameCenter_SetAchievements(0, i))
-				Txt_InAppAPrice[i].text = m_StoreController.products.WithID(string_Apparels[i]).metadata.localizedPriceString + "";
+			if(!IsPurchased(0, i))
+				Txt_InAppAPrice[i].text = m_StoreController.products.WithID(productIdsA[i]).metadata.localizedPriceString + "";
 			else
-				Txt_InAppAPrice[i].text = String_Purchased;
+				Txt_InAppAPrice[i].text = PurchasedText;
 		}
 
-		for(int i=0; i<Length_Wings; i++)
+		for(int i=0; i<InAppBCount; i++)
 		{
-			if(!GameCenter_SetAchievements(1, i))
-				Txt_InAppBPrice[i].text = m_StoreController.products.WithID(string_Wings[i]).metadata.localizedPriceString + "";
+			if(!IsPurchased(1, i))
+				Txt_InAppBPrice[i].text = m_StoreController.products.WithID(productIdsB[i]).metadata.localizedPriceString + "";
 			else
-				Txt_InAppBPrice[i].text = String_Purchased;
+				Txt_InAppBPrice[i].text = PurchasedText;
 		}
 
-		for(int i=0; i<Length_Pets; i++)
+		for(int i=0; i<InAppCCount; i++)
 		{
-			if(!GameCenter_SetAchievements(2, i))
-				Txt_InAppCPrice[i].text = m_StoreController.products.WithID(string_Pets[i]).metadata.localizedPriceString + "";
+			if(!IsPurchased(2, i))
+				Txt_InAppCPrice[i].text = m_StoreController.products.WithID(productIdsC[i]).metadata.localizedPriceString + "";
 			else
-				Txt_InAppCPrice[i].text = String_Purchased;
+				Txt_InAppCPrice[i].text = PurchasedText;
 		}
 
-		for(int i=0; i<Length_Background; i++)
+		for(int i=0; i<InAppDCount; i++)
 		{
-			if(!GameCenter_SetAchievements(3, i))
-				Txt_InAppDPrice[i].text = m_StoreController.products.WithID(string_Background[i]).metadata.localizedPriceString + "";
+			if(!IsPurchased(3, i))
+				Txt_InAppDPrice[i].text = m_StoreController.products.WithID(productIdsD[i]).metadata.localizedPriceString + "";
 			else
-				Txt_InAppDPrice[i].text = String_Purchased;
+				Txt_InAppDPrice[i].text = PurchasedText;
 		}
 
-		for(int i=0; i<Length_Misc; i++)
+		for(int i=0; i<InAppECount; i++)
 		{
-			if(!GameCenter_SetAchievements(4, i))
-				Txt_InAppEPrice[i].text = m_StoreController.products.WithID(string_Misc[i]).metadata.localizedPriceString + "";
+			if(!IsPurchased(4, i))
+				Txt_InAppEPrice[i].text = m_StoreController.products.WithID(productIdsE[i]).metadata.localizedPriceString + "";
 			else
-				Txt_InAppEPrice[i].text = String_Purchased;
+				Txt_InAppEPrice[i].text = PurchasedText;
 		}
 	}
 
@@ -217,15 +217,15 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	{
 		SC_Sounds.Click();
 
-		// The previous tab is reset before Common_Index changes; index must be valid for both
+		// The previous tab is reset before selectedCategory changes; index must be valid for both
 		// Img_Category and GO_Contents.
-		Img_Category[Common_Index].sprite = Sprites[35];
-		GO_Contents[Common_Index].SetActive(false);
+		Img_Category[selectedCategory].sprite = categorySprites[35];
+		GO_Contents[selectedCategory].SetActive(false);
 
-		Common_Index = index;
-		Img_Category[Common_Index].sprite = Sprites[13];
-		GO_Contents[Common_Index].SetActive(true);
+		selectedCategory = index;
+		Img_Category[selectedCategory].sprite = categorySprites[13];
+		GO_Contents[selectedCategory].SetActive(true);
 		// Points the scroll view at the newly shown content.
-		SR_Contents.content = GO_Contents[Common_Index].GetComponent<RectTransform>();
+		SR_Contents.content = GO_Contents[selectedCategory].GetComponent<RectTransform>();
 	}
 }

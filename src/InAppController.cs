@@ -124,14 +124,9 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
     private Sprite[] Sprites { get { return categorySprites; } set { categorySprites = value; } }
     private Sprite[] itemSprites { get { return categorySprites; } set { categorySprites = value; } }
     private int CJNMAPEIOFP { get { return selectedCategory; } set { selectedCategory = value; } }
-    private int Common_Index { get { return selectedCategory; } set { selectedCategory = value; } }
     private ObscuredInt SelectedCategory { get { return selectedCategory; } set { selectedCategory = value; } }
     private int GKECAKIJKIH { get { return selectedProduct; } set { selectedProduct = value; } }
     private ObscuredInt SelectedIndex { get { return selectedProduct; } set { selectedProduct = value; } }
-    private IStoreController NJKPGDKOAFJ { get { return m_StoreController; } set { m_StoreController = value; } }
-    private IStoreController CallStoreDlph { get { return m_StoreController; } set { m_StoreController = value; } }
-    private IExtensionProvider KIGCCEBMGGI { get { return m_StoreExtensionProvider; } set { m_StoreExtensionProvider = value; } }
-    private IExtensionProvider CallExtensionProvider { get { return m_StoreExtensionProvider; } set { m_StoreExtensionProvider = value; } }
     private int PFODFGCOGHP { get { return InAppACount; } set { InAppACount = value; } }
     private int LMGMCCHLIHE { get { return InAppBCount; } set { InAppBCount = value; } }
     private int PEHCHOHAPMF { get { return InAppCCount; } set { InAppCCount = value; } }
@@ -183,16 +178,12 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
     private ObscuredBool[] Bool_Background { get { return productFlagsD; } set { productFlagsD = value; } }
     private ObscuredBool[] Bool_Misc { get { return productFlagsE; } set { productFlagsE = value; } }
     private string BMBBFLHLOMG { get { return PurchasedText; } set { PurchasedText = value; } }
-    private string String_Purchased { get { return PurchasedText; } set { PurchasedText = value; } }
     private string purchasedText { get { return PurchasedText; } set { PurchasedText = value; } }
 
     // Other names the copies call the same jobs by.
-    private bool IFLFEFPOOFP() { return IsInitialized(); }
-    private bool MFNGJCFLKGM() { return IsInitialized(); }
     private ObscuredBool EJCPODIKJOL(ObscuredInt category, ObscuredInt index) { return IsPurchased(category, index); }
     private ObscuredBool FGCFJJPJLMA(ObscuredInt category, ObscuredInt index) { return IsPurchased(category, index); }
     private ObscuredBool GameCenter_SetAchievements(ObscuredInt category, ObscuredInt index) { return IsPurchased(category, index); }
-    private ObscuredBool IsProductProducts(ObscuredInt category, ObscuredInt index) { return IsPurchased(category, index); }
     private ObscuredBool IsForSale(ObscuredInt category, ObscuredInt index) { return IsPurchased(category, index); }
     private ObscuredBool IsListed(ObscuredInt category, ObscuredInt index) { return IsPurchased(category, index); }
     private void EPJOLMNIGOL(ObscuredInt category, ObscuredInt index, ObscuredBool enabled) { GetInAppProduct(category, index, enabled); }
@@ -436,19 +427,19 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
 
         switch (selectedCategory) {
         case 0:
-            IBC_Controller.ILLBJGCGKJM(selectedCategory, Txt_InAppATitle[selectedProduct].text);
+            IBC_Controller.ShowInapp(selectedCategory, Txt_InAppATitle[selectedProduct].text);
             break;
         case 1:
-            IBC_Controller.ILLBJGCGKJM(selectedCategory, Txt_InAppBTitle[selectedProduct].text);
+            IBC_Controller.ShowInapp(selectedCategory, Txt_InAppBTitle[selectedProduct].text);
             break;
         case 2:
-            IBC_Controller.HJCIIIOBGIJ(selectedCategory, Txt_InAppCTitle[selectedProduct].text);
+            IBC_Controller.ShowInapp(selectedCategory, Txt_InAppCTitle[selectedProduct].text);
             break;
         case 3:
-            IBC_Controller.ILLBJGCGKJM(selectedCategory, Txt_InAppDTitle[selectedProduct].text);
+            IBC_Controller.ShowInapp(selectedCategory, Txt_InAppDTitle[selectedProduct].text);
             break;
         case 4:
-            IBC_Controller.CADHDDPAODE(selectedCategory, Txt_InAppETitle[selectedProduct].text);
+            IBC_Controller.ShowInapp(selectedCategory, Txt_InAppETitle[selectedProduct].text);
             break;
 
         }
@@ -459,7 +450,7 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
     }
 
     public void InitializeSomeProducts() {
-        if (MFNGJCFLKGM()) {
+        if (IsInitialized()) {
             return;
         }
 
@@ -467,23 +458,23 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
         // here. E is registered as non-consumable, which the store keeps as owned and returns on
         // restore.
         var builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance());
-        for (int i = 1; i < PFODFGCOGHP; i++) {
+        for (int i = 1; i < InAppACount; i++) {
             builder.AddProduct(productIdsA[i], ProductType.Consumable);
         }
 
-        for (int i = 0; i < LMGMCCHLIHE; i++) {
+        for (int i = 0; i < InAppBCount; i++) {
             builder.AddProduct(productIdsB[i], ProductType.Consumable);
         }
 
-        for (int i = 1; i < PEHCHOHAPMF; i++) {
+        for (int i = 1; i < InAppCCount; i++) {
             builder.AddProduct(productIdsC[i], ProductType.Consumable);
         }
 
-        for (int i = 0; i < JAFBFONEPBL; i++) {
+        for (int i = 0; i < InAppDCount; i++) {
             builder.AddProduct(productIdsD[i], ProductType.Consumable);
         }
 
-        for (int i = 1; i < GHBCBHOHKJG; i++) {
+        for (int i = 1; i < InAppECount; i++) {
             builder.AddProduct(productIdsE[i], ProductType.NonConsumable);
         }
 
@@ -494,30 +485,30 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
     }
 
     public void InitializeAllProducts() {
-        if (IFLFEFPOOFP()) {
+        if (IsInitialized()) {
             return;
         }
 
         // Same ids as InitializePurchasing, but A, C and D start at 0 and category E is registered
         // as consumable.
         var builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance(), new IPurchasingModule[1]);
-        for (int i = 0; i < PFODFGCOGHP; i++) {
+        for (int i = 0; i < InAppACount; i++) {
             builder.AddProduct(productIdsA[i], ProductType.Consumable);
         }
 
-        for (int i = 0; i < LMGMCCHLIHE; i++) {
+        for (int i = 0; i < InAppBCount; i++) {
             builder.AddProduct(productIdsB[i], ProductType.Consumable);
         }
 
-        for (int i = 0; i < PEHCHOHAPMF; i++) {
+        for (int i = 0; i < InAppCCount; i++) {
             builder.AddProduct(productIdsC[i], ProductType.Consumable);
         }
 
-        for (int i = 0; i < JAFBFONEPBL; i++) {
+        for (int i = 0; i < InAppDCount; i++) {
             builder.AddProduct(productIdsD[i], ProductType.Consumable);
         }
 
-        for (int i = 1; i < GHBCBHOHKJG; i++) {
+        for (int i = 1; i < InAppECount; i++) {
             builder.AddProduct(productIdsE[i], ProductType.Consumable);
         }
 
@@ -623,48 +614,48 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
     /// WithID yields null for it.
     /// </summary>
     public void RefreshPrices() {
-        for (int i = 1; i < PFODFGCOGHP; i++) {
-            if (!(bool)EJCPODIKJOL(1, i)) {
+        for (int i = 1; i < InAppACount; i++) {
+            if (!IsPurchased(1, i)) {
                 Txt_InAppAPrice[i].text = m_StoreController.products.WithID(productIdsA[i]).metadata.localizedPriceString.ToString();
             }
             else {
-                Txt_InAppAPrice[i].text = BMBBFLHLOMG;
+                Txt_InAppAPrice[i].text = PurchasedText;
 
             }
         }
-        for (int i = 0; i < LMGMCCHLIHE; i++) {
-            if (!(bool)FGCFJJPJLMA(1, i)) {
+        for (int i = 0; i < InAppBCount; i++) {
+            if (!IsPurchased(1, i)) {
                 Txt_InAppBPrice[i].text = m_StoreController.products.WithID(productIdsB[i]).metadata.localizedPriceString.ToString();
             }
             else {
-                Txt_InAppBPrice[i].text = BMBBFLHLOMG;
+                Txt_InAppBPrice[i].text = PurchasedText;
 
             }
         }
-        for (int i = 0; i < PEHCHOHAPMF; i++) {
-            if (!(bool)EJCPODIKJOL(1, i)) {
+        for (int i = 0; i < InAppCCount; i++) {
+            if (!IsPurchased(1, i)) {
                 Txt_InAppCPrice[i].text = m_StoreController.products.WithID(productIdsC[i]).metadata.localizedPriceString.ToString();
             }
             else {
-                Txt_InAppCPrice[i].text = BMBBFLHLOMG;
+                Txt_InAppCPrice[i].text = PurchasedText;
 
             }
         }
-        for (int i = 1; i < JAFBFONEPBL; i++) {
-            if (!(bool)FGCFJJPJLMA(6, i)) {
+        for (int i = 1; i < InAppDCount; i++) {
+            if (!IsPurchased(6, i)) {
                 Txt_InAppDPrice[i].text = m_StoreController.products.WithID(productIdsD[i]).metadata.localizedPriceString.ToString();
             }
             else {
-                Txt_InAppDPrice[i].text = BMBBFLHLOMG;
+                Txt_InAppDPrice[i].text = PurchasedText;
 
             }
         }
-        for (int i = 1; i < GHBCBHOHKJG; i++) {
-            if (!(bool)EJCPODIKJOL(5, i)) {
+        for (int i = 1; i < InAppECount; i++) {
+            if (!IsPurchased(5, i)) {
                 Txt_InAppEPrice[i].text = m_StoreController.products.WithID(productIdsE[i]).metadata.localizedPriceString.ToString();
             }
             else {
-                Txt_InAppEPrice[i].text = BMBBFLHLOMG;
+                Txt_InAppEPrice[i].text = PurchasedText;
 
             }
         }
