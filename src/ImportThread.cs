@@ -1,17 +1,17 @@
 using System.Threading;
 using System.Collections.Generic;
+using TalroDor.VSGIF;
 
 internal sealed class ImportThread {
 	private Thread thread;
 	private int id;
-	internal List<MMJNMNDLHHC> items;
-	internal JCAEDLIKAKA reader;
+	internal List<AnimatedGifFrame> items;
+	internal GIFEncoder encoder;
 	internal string path;
 	internal System.Action<int, string> onComplete;
 	internal System.Action<int, float> onProgress;
 	// GIFElement's names for the same fields.
-	internal JCAEDLIKAKA encoder { get { return reader; } set { reader = value; } }
-	internal List<MMJNMNDLHHC> frames { get { return items; } set { items = value; } }
+	internal List<AnimatedGifFrame> frames { get { return items; } set { items = value; } }
 	internal string filePath { get { return path; } set { path = value; } }
 	internal System.Action<int, string> onDone { get { return onComplete; } set { onComplete = value; } }
 
@@ -19,19 +19,17 @@ internal sealed class ImportThread {
 	/// Both callbacks run on this worker thread, not on Unity's main thread.
 	/// </summary>
 	void Work() {
-		reader.PIGNFIADGHP(path);
-		reader.GHGPKLBFPBO(ref items);
+		encoder.Start(path);
+		encoder.WriteHeader(ref items);
 		for (int a = 0; a < items.Count; a++) {
-			MMJNMNDLHHC b = items[a];
-			reader.KNJBDCOACBM(b);
+			encoder.AddFrame(items[a]);
 			if (onProgress != null) {
 				// With 4 items this reports 0, 0.25, 0.5 and 0.75. It never reports 1, so
 				// completion comes only through onComplete.
-				float g = (float)a / (float)items.Count;
-				onProgress(id, g);
+				onProgress(id, (float)a / items.Count);
 			}
 		}
-		reader.LBBBDNFKOPJ();
+		encoder.Finish();
 		if (onComplete != null) {
 			onComplete(id, path);
 		}

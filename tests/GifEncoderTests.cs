@@ -22,7 +22,7 @@ namespace Tests
 			for (int y = 0; y < 4; y++)
 				for (int x = step; x < step + 4; x++)
 					pixels[y * width + x] = new Color32(255, 255, 0, 255);
-			return new AnimatedGifFrame { EJOKJPCLBJD = width, ODIKKHOLDDK = height, JBJGEPIDMNM = pixels };
+			return new AnimatedGifFrame { Width = width, Height = height, Pixels = pixels };
 		}
 
 		/// <summary>
@@ -66,11 +66,11 @@ namespace Tests
 		{
 			var encoder = new GIFEncoder(0, 1);
 			encoder.SetDelay(100);
-			encoder.PIGNFIADGHP(path);
-			encoder.GHGPKLBFPBO(ref frames);
+			encoder.Start(path);
+			encoder.WriteHeader(ref frames);
 			foreach (AnimatedGifFrame frame in frames)
-				encoder.KNJBDCOACBM(frame);
-			encoder.LBBBDNFKOPJ();
+				encoder.AddFrame(frame);
+			encoder.Finish();
 		}
 
 		[Fact]
@@ -103,7 +103,7 @@ namespace Tests
 			var pixels = new Color32[64];
 			for (int i = 0; i < pixels.Length; i++)
 				pixels[i] = new Color32(10, 20, 30, 255);
-			var frames = new List<AnimatedGifFrame> { new AnimatedGifFrame { EJOKJPCLBJD = 8, ODIKKHOLDDK = 8, JBJGEPIDMNM = pixels } };
+			var frames = new List<AnimatedGifFrame> { new AnimatedGifFrame { Width = 8, Height = 8, Pixels = pixels } };
 			Write(path, frames);
 			Assert.True(EndsWithTheEndCode(File.ReadAllBytes(path)));
 		}

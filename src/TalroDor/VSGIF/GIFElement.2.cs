@@ -498,7 +498,7 @@ namespace TalroDor.VSGIF
             StartCoroutine(GCLCJIFCGFL("file://" + fileName, callback));
         }
 
-		private MMJNMNDLHHC ReadFrameCopy(RenderTexture source, Texture2D target)
+		private AnimatedGifFrame ReadFrameCopy(RenderTexture source, Texture2D target)
 		{
 			// ReadPixels copies from whichever RenderTexture is active, so the source must be made
 			// active first.
@@ -511,15 +511,15 @@ namespace TalroDor.VSGIF
 			// Clearing the active target keeps later rendering from drawing into the frame.
 			RenderTexture.active = null;
 			
-			return new MMJNMNDLHHC
+			return new AnimatedGifFrame
 			{
-				EJOKJPCLBJD		= target.width,
-				ODIKKHOLDDK		= target.height,
-				JBJGEPIDMNM		= target.GetPixels32()
+				Width		= target.width,
+				Height		= target.height,
+				Pixels		= target.GetPixels32()
 			};
 		}
 
-		private MMJNMNDLHHC CopyFrame(RenderTexture source, Texture2D target)
+		private AnimatedGifFrame CopyFrame(RenderTexture source, Texture2D target)
 		{
 			RenderTexture.active = source;
 			target.ReadPixels(new Rect(0f, 0f, source.width, source.height), 0, 0);
@@ -527,11 +527,11 @@ namespace TalroDor.VSGIF
 			m_listText.Add(target);
 			RenderTexture.active = null;
 			
-			return new MMJNMNDLHHC
+			return new AnimatedGifFrame
 			{
-				EJOKJPCLBJD		= target.width,
-				ODIKKHOLDDK		= target.height,
-				JBJGEPIDMNM		= target.GetPixels32()
+				Width		= target.width,
+				Height		= target.height,
+				Pixels		= target.GetPixels32()
 			};
 		}
 

@@ -83,7 +83,7 @@ namespace TalroDor.VSGIF
         private void KBFJONCLLNC(RenderTexture target) { DestroyFrame(target); }
         private void ILBIOIKCMIE(RenderTexture target) { DestroyFrame(target); }
         private void ReleaseRessources(Texture2D target) { DestroyFrame(target); }
-        private MMJNMNDLHHC ProcessColors(RenderTexture source, Texture2D target) { return ReadFrame(source, target); }
+        private AnimatedGifFrame ProcessColors(RenderTexture source, Texture2D target) { return ReadFrame(source, target); }
         private System.Collections.IEnumerator KIKEFFHNDBO(string name) { return PreProcessFramesEndCoroutine(name); }
         private System.Collections.IEnumerator EFCPIDEGFCF(string name) { return PreProcessFramesEndCoroutine(name); }
         private System.Collections.IEnumerator JPLCMLIEBKN(string url, Action<string> callback) { return UploadGifFromUrl(url, callback); }
@@ -761,7 +761,7 @@ namespace TalroDor.VSGIF
             BPHMKPKGHBH();
         }
 
-        MMJNMNDLHHC ReadFrameWithOffset(RenderTexture source, Texture2D target)
+        AnimatedGifFrame ReadFrameWithOffset(RenderTexture source, Texture2D target)
         {
             // ReadPixels copies from RenderTexture.active, so the source must be made active
             // first. The target must be readable and at least as large as the source.
@@ -773,15 +773,15 @@ namespace TalroDor.VSGIF
             // Resetting active keeps later readbacks and rendering from using this render texture.
             RenderTexture.active = null;
 
-            return new MMJNMNDLHHC
+            return new AnimatedGifFrame
             {
-                EJOKJPCLBJD = target.width,
-                ODIKKHOLDDK = target.height,
-                JBJGEPIDMNM = target.GetPixels32()
+                Width = target.width,
+                Height = target.height,
+                Pixels = target.GetPixels32()
             };
         }
 
-        MMJNMNDLHHC ReadFrame(RenderTexture source, Texture2D target)
+        AnimatedGifFrame ReadFrame(RenderTexture source, Texture2D target)
         {
             RenderTexture.active = source;
             target.ReadPixels(new Rect(0f, 0f, source.width, source.height), 0, 0);
@@ -789,11 +789,11 @@ namespace TalroDor.VSGIF
             m_listText.Add(target);
             RenderTexture.active = null;
 
-            return new MMJNMNDLHHC
+            return new AnimatedGifFrame
             {
-                EJOKJPCLBJD = target.width,
-                ODIKKHOLDDK = target.height,
-                JBJGEPIDMNM = target.GetPixels32()
+                Width = target.width,
+                Height = target.height,
+                Pixels = target.GetPixels32()
             };
         }
 

@@ -1,7 +1,4 @@
-// The GIF writer and its frames. ImportThread is the worker that runs it (GIFFileSaveWorker), and files from
-// other versions name the frame MMJNMNDLHHC and the writer JCAEDLIKAKA: the same types under those names.
-global using MMJNMNDLHHC = TalroDor.VSGIF.AnimatedGifFrame;
-global using JCAEDLIKAKA = TalroDor.VSGIF.GIFEncoder;
+// The GIF writer and its frames. ImportThread is the worker that runs it (GIFFileSaveWorker).
 global using GIFFileSaveWorker = ImportThread;
 
 using System;
@@ -14,15 +11,15 @@ namespace TalroDor.VSGIF
     /// <summary>One captured frame: width, height and pixels, bottom row first as Texture2D.GetPixels32 gives them.</summary>
     public class AnimatedGifFrame
     {
-        public int EJOKJPCLBJD;
-        public int ODIKKHOLDDK;
-        public Color32[] JBJGEPIDMNM;
+        public int Width;
+        public int Height;
+        public Color32[] Pixels;
     }
 
     /// <summary>
     /// Writes a GIF89a file: one colour table (median cut over the frames' colours), the loop count, then
-    /// each frame with its delay as LZW-compressed indices. Calls, in order: PIGNFIADGHP(path),
-    /// GHGPKLBFPBO(frames), KNJBDCOACBM(frame) for each frame, LBBBDNFKOPJ().
+    /// each frame with its delay as LZW-compressed indices. Calls, in order: Start(path),
+    /// WriteHeader(frames), AddFrame(frame) for each frame, Finish().
     /// </summary>
     public class GIFEncoder
     {
@@ -60,22 +57,22 @@ namespace TalroDor.VSGIF
             watermarkHeight = texture.height;
         }
 
-        public void PIGNFIADGHP(string path)
+        public void Start(string path)
         {
             output = new FileStream(path, FileMode.Create, FileAccess.Write);
         }
 
         /// <summary>Draws the watermark into the frames, makes the colour table from them and writes the file's header.</summary>
-        public void GHGPKLBFPBO(ref List<AnimatedGifFrame> frames)
+        public void WriteHeader(ref List<AnimatedGifFrame> frames)
         {
             int[] counts = new int[32768];
             long[] sums = new long[32768 * 3];
             foreach (AnimatedGifFrame frame in frames)
             {
                 DrawWatermark(frame);
-                for (int i = 0; i < frame.JBJGEPIDMNM.Length; i += quality)
+                for (int i = 0; i < frame.Pixels.Length; i += quality)
                 {
-                    Color32 c = frame.JBJGEPIDMNM[i];
+                    Color32 c = frame.Pixels[i];
                     int key = Key(c);
                     counts[key]++;
                     sums[key * 3] += c.r;
@@ -86,8 +83,8 @@ namespace TalroDor.VSGIF
             MakePalette(counts, sums);
 
             Write("GIF89a");
-            WriteShort(frames[0].EJOKJPCLBJD);
-            WriteShort(frames[0].ODIKKHOLDDK);
+            WriteShort(frames[0].Width);
+            WriteShort(frames[0].Height);
             output.WriteByte((byte)(0xF0 | (paletteBits - 1)));
             output.WriteByte(0);
             output.WriteByte(0);
@@ -109,9 +106,9 @@ namespace TalroDor.VSGIF
         }
 
         /// <summary>Writes one frame: its delay, then its pixels top row first as indices into the colour table.</summary>
-        public void KNJBDCOACBM(AnimatedGifFrame frame)
+        public void AddFrame(AnimatedGifFrame frame)
         {
-            int width = frame.EJOKJPCLBJD, height = frame.ODIKKHOLDDK;
+            int width = frame.Width, height = frame.Height;
             output.Write(new byte[] { 0x21, 0xF9, 4, 0 }, 0, 4);
             WriteShort((int)Math.Round(delay / 10f));
             output.Write(new byte[] { 0, 0, 0x2C }, 0, 3);
@@ -124,11 +121,11 @@ namespace TalroDor.VSGIF
             byte[] indices = new byte[width * height];
             for (int y = 0; y < height; y++)
                 for (int x = 0; x < width; x++)
-                    indices[y * width + x] = Index(frame.JBJGEPIDMNM[(height - 1 - y) * width + x]);
+                    indices[y * width + x] = Index(frame.Pixels[(height - 1 - y) * width + x]);
             WriteLzw(indices, Math.Max(2, paletteBits));
         }
 
-        public void LBBBDNFKOPJ()
+        public void Finish()
         {
             output.WriteByte(0x3B);
             output.Dispose();
@@ -138,14 +135,14 @@ namespace TalroDor.VSGIF
         {
             if (watermark == null)
                 return;
-            int left = frame.EJOKJPCLBJD - watermarkWidth;
-            for (int y = 0; y < watermarkHeight && y < frame.ODIKKHOLDDK; y++)
+            int left = frame.Width - watermarkWidth;
+            for (int y = 0; y < watermarkHeight && y < frame.Height; y++)
                 for (int x = Math.Max(0, -left); x < watermarkWidth; x++)
                 {
                     Color32 w = watermark[y * watermarkWidth + x];
-                    int i = y * frame.EJOKJPCLBJD + left + x;
-                    Color32 p = frame.JBJGEPIDMNM[i];
-                    frame.JBJGEPIDMNM[i] = new Color32(Blend(p.r, w.r, w.a), Blend(p.g, w.g, w.a), Blend(p.b, w.b, w.a), p.a);
+                    int i = y * frame.Width + left + x;
+                    Color32 p = frame.Pixels[i];
+                    frame.Pixels[i] = new Color32(Blend(p.r, w.r, w.a), Blend(p.g, w.g, w.a), Blend(p.b, w.b, w.a), p.a);
                 }
         }
 
