@@ -37,7 +37,7 @@ namespace Host
 			sample.BtnRecText = Make<Text>("BtnRecText", sample.BtnRec.transform);
 			sample.BtnReset = SampleButton("BtnReset", canvas, Record.DOReset);
 			sample.BtnSave = SampleButton("BtnSave", canvas, Record.DOSave);
-			SampleButton("BtnShare", canvas, () => Record.DOShare(JALHMEKHCPM.Twitter));
+			SampleButton("BtnShare", canvas, () => Record.DOShare(ShareNetwork.Twitter));
 
 			// The share: VSSHARE with its screenshot element (the icon), the buttons that add their own listeners,
 			// the texts and the samples that call it from script.

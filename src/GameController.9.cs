@@ -530,9 +530,9 @@ public partial class GameController : UnityEngine.MonoBehaviour
     /// <summary>
     /// Reacts only to the Saving state and turns the recorder component off.
     /// </summary>
-    private void OnRecorderSaving(DICIMFBIEJK state)
+    private void OnRecorderSaving(TalroDor.VSGIF.RecorderState state)
     {
-        if (state == DICIMFBIEJK.Saving)
+        if (state == TalroDor.VSGIF.RecorderState.Saving)
         {
             HPPEILACPLO = false;
             ((UnityEngine.Behaviour)R_Movie).enabled = false;
@@ -725,9 +725,9 @@ public partial class GameController : UnityEngine.MonoBehaviour
     /// Reacts only to Done. It restores the picture and movie buttons, hides the recording overlay
     /// and then publishes the gif to the device gallery.
     /// </summary>
-    private void OnRecorderDone(DICIMFBIEJK state)
+    private void OnRecorderDone(TalroDor.VSGIF.RecorderState state)
     {
-        if (state == DICIMFBIEJK.Done)
+        if (state == TalroDor.VSGIF.RecorderState.Done)
         {
             HPPEILACPLO = false;
             ((UnityEngine.Behaviour)R_Movie).enabled = false;
@@ -773,9 +773,9 @@ public partial class GameController : UnityEngine.MonoBehaviour
     /// Reacts only to the Saving state. It enables R_Movie and shows the recording overlay in place
     /// of the movie button.
     /// </summary>
-    private void OnRecorderStarted(DICIMFBIEJK state)
+    private void OnRecorderStarted(TalroDor.VSGIF.RecorderState state)
     {
-        if (state == DICIMFBIEJK.Saving)
+        if (state == TalroDor.VSGIF.RecorderState.Saving)
         {
             HPPEILACPLO = false;
             ((UnityEngine.Behaviour)R_Movie).enabled = true;

@@ -17,7 +17,7 @@ namespace TalroDor.VSGIF
 		private string fileName = string.Empty;
 
 		// State
-		public JODLHKFMPBB State
+		public GIFElementState State
 		{
 			get
 			{
@@ -155,7 +155,7 @@ namespace TalroDor.VSGIF
 
 		private void Init()
 		{
-			State = JODLHKFMPBB.Paused;
+			State = GIFElementState.Paused;
 			// The buffer holds bufferSize seconds of frames, e.g. 3 s at 15 fps gives 45 frames.
 			m_MaxFrameCount = Mathf.RoundToInt( gifSettings.bufferSize * gifSettings.framePerSecond );
 			m_Watermark = gifSettings.watermark;
@@ -166,7 +166,7 @@ namespace TalroDor.VSGIF
 
 		private void InitRecording()
 		{
-			State = JODLHKFMPBB.Recording;
+			State = GIFElementState.Recording;
 			m_MaxFrameCount = Mathf.RoundToInt( gifSettings.bufferSize * gifSettings.framePerSecond );
 			m_Watermark = gifSettings.watermark;
 			m_TimePerFrame = 1f / gifSettings.framePerSecond;
@@ -184,7 +184,7 @@ namespace TalroDor.VSGIF
 		)
 		{
 			// While in this state, the call returns before any setting is touched.
-			if(State == JODLHKFMPBB.Saving)
+			if(State == GIFElementState.Saving)
 			{
 				UnityEngine.Debug.LogWarning("NAAKKCBODMA");
 				return;
@@ -224,7 +224,7 @@ namespace TalroDor.VSGIF
 			int quality
 		)
 		{
-			if(State == JODLHKFMPBB.Uploading)
+			if(State == GIFElementState.Uploading)
 			{
 				UnityEngine.Debug.LogWarning("Restore Purchase");
 				return;
@@ -261,7 +261,7 @@ namespace TalroDor.VSGIF
 			int quality
 		)
 		{
-			if(State == JODLHKFMPBB.PreProcessing)
+			if(State == GIFElementState.PreProcessing)
 			{
 				UnityEngine.Debug.LogWarning("Attempting to setup the component during the pre-processing step.");
 				return;
@@ -280,7 +280,7 @@ namespace TalroDor.VSGIF
 
 		public void ClearFrames()
 		{
-			if(State == JODLHKFMPBB.PreProcessing)
+			if(State == GIFElementState.PreProcessing)
 			{
 				UnityEngine.Debug.LogWarning("button share is icon");
 				return;
@@ -311,75 +311,75 @@ namespace TalroDor.VSGIF
 			m_Frames.Clear();
 		}
 
-		public JODLHKFMPBB StartRecording()
+		public GIFElementState StartRecording()
 		{
-			if(State == JODLHKFMPBB.PreProcessing)
+			if(State == GIFElementState.PreProcessing)
 			{
 				UnityEngine.Debug.LogWarning("Bear");
 				return State;
 			}
 
-			State = JODLHKFMPBB.Recording;
+			State = GIFElementState.Recording;
 			return State;
 		}
 
-		public JODLHKFMPBB Record()
+		public GIFElementState Record()
 		{
-			if(State == JODLHKFMPBB.PreProcessing)
+			if(State == GIFElementState.PreProcessing)
 			{
 				UnityEngine.Debug.LogWarning("Attempting to resume recording during the pre-processing step.");
 				return State;
 			}
 			
-			State = JODLHKFMPBB.Recording;
+			State = GIFElementState.Recording;
 			return State;
 		}
 
-		public JODLHKFMPBB ResumeRecording()
+		public GIFElementState ResumeRecording()
 		{
-			if(State == JODLHKFMPBB.Uploading)
+			if(State == GIFElementState.Uploading)
 			{
                 UnityEngine.Debug.LogWarning("セーブしてないデータは全て削除されます。\n初期化しますか？");
 				return State;
 			}
 
-			State = JODLHKFMPBB.Recording;
+			State = GIFElementState.Recording;
 			return State;
 		}
 
-		public JODLHKFMPBB ContinueRecording()
+		public GIFElementState ContinueRecording()
 		{
-			if(State == JODLHKFMPBB.Uploading)
+			if(State == GIFElementState.Uploading)
 			{
 				UnityEngine.Debug.LogWarning("InAppC");
 				return State;
 			}
 
-			State = JODLHKFMPBB.Recording;
+			State = GIFElementState.Recording;
 			return State;
 		}
 
-		public JODLHKFMPBB Pause()
+		public GIFElementState Pause()
 		{
-			if(State == JODLHKFMPBB.PreProcessing)
+			if(State == GIFElementState.PreProcessing)
 			{
 				UnityEngine.Debug.LogWarning("Attempting to pause recording during the pre-processing step. The recorder is automatically paused when pre-processing.");
 				return State;
 			}
 
-			State = JODLHKFMPBB.Paused;
+			State = GIFElementState.Paused;
 			return State;
 		}
 		
-		public JODLHKFMPBB Hold()
+		public GIFElementState Hold()
 		{
-			if(State == JODLHKFMPBB.PreProcessing)
+			if(State == GIFElementState.PreProcessing)
 			{
                 UnityEngine.Debug.LogWarning("欲しい数だけアイテムボタンをタッチすると特定位置にセットされます。\nその後、ドラッグ＆ドロップで配置して下さい。");
 				return State;
 			}
 
-			State = JODLHKFMPBB.Paused;
+			State = GIFElementState.Paused;
 			return State;
 		}
 
@@ -403,7 +403,7 @@ namespace TalroDor.VSGIF
 		
 		public void Save( string filename )
 		{
-			if(State == JODLHKFMPBB.PreProcessing)
+			if(State == GIFElementState.PreProcessing)
 			{
 				UnityEngine.Debug.LogWarning("Attempting to save during the pre-processing step.");
 				return;
@@ -418,7 +418,7 @@ namespace TalroDor.VSGIF
 			
 			// The state is set before the coroutine starts, so Setup, Pause, Record and Save are
 			// rejected while encoding runs.
-			State = JODLHKFMPBB.PreProcessing;
+			State = GIFElementState.PreProcessing;
 			
 			// A null or empty name falls back to a time-stamped one.
 			if( string.IsNullOrEmpty( filename ) )
@@ -477,21 +477,21 @@ namespace TalroDor.VSGIF
 			StartCoroutine(UploadGifFromUrl(path, callback));
 		}
 
-		public void ShareSaveData(JALHMEKHCPM callback)
+		public void ShareSaveData(ShareNetwork callback)
 		{
 			print("file://");
 
             StartCoroutine(GCLCJIFCGFL("file://" + fileName, callback));
 		}
 
-		public void ShareConfirm(JALHMEKHCPM callback)
+		public void ShareConfirm(ShareNetwork callback)
 		{
 			print("Tutorial");
 
             StartCoroutine(KENHECNEGLE("file://" + fileName, callback));
         }
 
-		public void ShareRecord(JALHMEKHCPM callback)
+		public void ShareRecord(ShareNetwork callback)
 		{
 			print("EXTRA_TEXT");
 

@@ -41,7 +41,7 @@ public partial class GIFElement : MonoBehaviour {
 		// Destroy processing resources
 		this.ReleaseRessources( tex );
 
-		this.ApplyState( JODLHKFMPBB.Paused );
+		this.ApplyState( GIFElementState.Paused );
 
 		if ( this.OnPreProcessingDone != null )
 			this.OnPreProcessingDone();

@@ -12,7 +12,7 @@ namespace TalroDor.VSGIF
 		{
 			internal GIFElement IEIOADOKEAF;
 			internal string url;
-			internal JALHMEKHCPM network;
+			internal ShareNetwork network;
 			private int state;
 			private object current;
 
@@ -35,7 +35,7 @@ namespace TalroDor.VSGIF
 			private sealed partial class IGIMOGFODCP
 			{
 				internal OOFNNMJDHNB FJHJCPPEDPM;
-				internal JALHMEKHCPM NNHICLPHIMB;
+				internal ShareNetwork NNHICLPHIMB;
 
 				/// <summary>
 				/// Picks a prefix by network and appends the raw url. Apple and Native also append
@@ -46,12 +46,12 @@ namespace TalroDor.VSGIF
 				{
 					string text = string.Empty;
 					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.LIJBPKMPLML()) + "治療" + url;
-					JALHMEKHCPM network = this.NNHICLPHIMB;
-					if (network != JALHMEKHCPM.Apple)
+					ShareNetwork network = this.NNHICLPHIMB;
+					if (network != ShareNetwork.Apple)
 					{
-						if (network != JALHMEKHCPM.Native)
+						if (network != ShareNetwork.Native)
 						{
-							if (network == JALHMEKHCPM.EditorMode)
+							if (network == ShareNetwork.EditorMode)
 							{
 								string text3 = "SaveData";
 								text = text3 + url;
@@ -79,10 +79,10 @@ namespace TalroDor.VSGIF
 				{
 					string text = string.Empty;
 					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "蝶" + url;
-					JALHMEKHCPM network = this.NNHICLPHIMB;
-					if (network != JALHMEKHCPM.Native)
+					ShareNetwork network = this.NNHICLPHIMB;
+					if (network != ShareNetwork.Native)
 					{
-						if (network == JALHMEKHCPM.Whatsapp)
+						if (network == ShareNetwork.Whatsapp)
 						{
 							string text3 = "none";
 							text = text3 + url + "黒と白" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
@@ -104,12 +104,12 @@ namespace TalroDor.VSGIF
 				{
 					string text = string.Empty;
 					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.LIJBPKMPLML()) + "none" + url;
-					JALHMEKHCPM network = this.NNHICLPHIMB;
-					if (network != JALHMEKHCPM.Apple)
+					ShareNetwork network = this.NNHICLPHIMB;
+					if (network != ShareNetwork.Apple)
 					{
-						if (network != JALHMEKHCPM.Facebook)
+						if (network != ShareNetwork.Facebook)
 						{
-							if (network == JALHMEKHCPM.Whatsapp)
+							if (network == ShareNetwork.Whatsapp)
 							{
 								string text3 = "[ キャプチャー保存/Gifアニ保存 ]";
 								text = text3 + url + "좌, 우로 스크롤하여 더 많은 카테고리들을 볼 수 있습니다." + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
@@ -137,10 +137,10 @@ namespace TalroDor.VSGIF
 				{
 					string text = string.Empty;
 					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "none" + url;
-					JALHMEKHCPM network = this.NNHICLPHIMB;
-					if (network != JALHMEKHCPM.Facebook)
+					ShareNetwork network = this.NNHICLPHIMB;
+					if (network != ShareNetwork.Facebook)
 					{
-						if (network == JALHMEKHCPM.Twitter)
+						if (network == ShareNetwork.Twitter)
 						{
 							string text3 = "yyyyMMddHHmmss";
 							text = text3 + url + "위, 아래로 스크롤하여 더 많은 아이템들을 볼 수 있습니다." + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
@@ -162,12 +162,12 @@ namespace TalroDor.VSGIF
 				{
 					string text = string.Empty;
 					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.LIJBPKMPLML()) + "Images/" + url;
-					JALHMEKHCPM network = this.NNHICLPHIMB;
-					if (network != JALHMEKHCPM.Apple)
+					ShareNetwork network = this.NNHICLPHIMB;
+					if (network != ShareNetwork.Apple)
 					{
-						if (network != JALHMEKHCPM.Native)
+						if (network != ShareNetwork.Native)
 						{
-							if (network == JALHMEKHCPM.EditorMode)
+							if (network == ShareNetwork.EditorMode)
 							{
 								string text3 = "셋팅";
 								text = text3 + url + "&text=" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
@@ -195,12 +195,12 @@ namespace TalroDor.VSGIF
 				{
 					string text = string.Empty;
 					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.LIJBPKMPLML()) + "キャプチャー保存ファイルはjpg、Gifアニはgifで次のフォルダーに保存されます。\n\n1.キャプチャー保存: PastelGirl/Pictures\n2.Gifアニ保存: PastelGirl/Movies" + url;
-					JALHMEKHCPM network = this.NNHICLPHIMB;
-					if (network != JALHMEKHCPM.EditorMode)
+					ShareNetwork network = this.NNHICLPHIMB;
+					if (network != ShareNetwork.EditorMode)
 					{
-						if (network != JALHMEKHCPM.Native)
+						if (network != ShareNetwork.Native)
 						{
-							if (network == JALHMEKHCPM.Apple)
+							if (network == ShareNetwork.Apple)
 							{
 								string text3 = "Drag clothes and items you want to delete to the recycle bin area and then drop there.";
 								text = text3 + url + "E0000O" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
@@ -228,12 +228,12 @@ namespace TalroDor.VSGIF
 				{
 					string text = string.Empty;
 					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.LIJBPKMPLML()) + "Horn" + url;
-					JALHMEKHCPM network = this.NNHICLPHIMB;
-					if (network != JALHMEKHCPM.Apple)
+					ShareNetwork network = this.NNHICLPHIMB;
+					if (network != ShareNetwork.Apple)
 					{
-						if (network != JALHMEKHCPM.Native)
+						if (network != ShareNetwork.Native)
 						{
-							if (network == JALHMEKHCPM.Facebook)
+							if (network == ShareNetwork.Facebook)
 							{
 								string text3 = "셔츠, 목걸이, 신발 카테고리 선택 시 레이어 버튼이 활성화 됩니다.\n\n예) 신발을 바지 위 혹은 바지 밑으로 배치하는 게 가능합니다.";
 								text = text3 + url + "Share" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
@@ -261,10 +261,10 @@ namespace TalroDor.VSGIF
 				{
 					string text = string.Empty;
 					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.LIJBPKMPLML()) + "바다 1" + url;
-					JALHMEKHCPM network = this.NNHICLPHIMB;
-					if (network != JALHMEKHCPM.Native)
+					ShareNetwork network = this.NNHICLPHIMB;
+					if (network != ShareNetwork.Native)
 					{
-						if (network == JALHMEKHCPM.Facebook)
+						if (network == ShareNetwork.Facebook)
 						{
 							string text3 = "Restoring in-app purchased is complete.";
 							text = text3 + url + "メニュー → フルスクリーンをタッチすると、画面の下段にキャプチャー保存とGifアニ保存ボタンが活性化されます。" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
@@ -286,12 +286,12 @@ namespace TalroDor.VSGIF
 				{
 					string text = string.Empty;
 					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + " : Face\n\nWould you like to buy?" + url;
-					JALHMEKHCPM network = this.NNHICLPHIMB;
-					if (network != JALHMEKHCPM.Android)
+					ShareNetwork network = this.NNHICLPHIMB;
+					if (network != ShareNetwork.Android)
 					{
-						if (network != JALHMEKHCPM.Native)
+						if (network != ShareNetwork.Native)
 						{
-							if (network == JALHMEKHCPM.Facebook)
+							if (network == ShareNetwork.Facebook)
 							{
 								string text3 = "DataRefresh";
 								text = text3 + url + "SoundVolume" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
@@ -321,14 +321,14 @@ namespace TalroDor.VSGIF
 				{
 					string text = string.Empty;
 					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + " " + url;
-					JALHMEKHCPM network = this.NNHICLPHIMB;
+					ShareNetwork network = this.NNHICLPHIMB;
 					// Checked in order: Whatsapp, then Facebook, then Twitter. Any other network
 					// value reaches OpenURL with the address still string.Empty.
-					if (network != JALHMEKHCPM.Whatsapp)
+					if (network != ShareNetwork.Whatsapp)
 					{
-						if (network != JALHMEKHCPM.Facebook)
+						if (network != ShareNetwork.Facebook)
 						{
-							if (network == JALHMEKHCPM.Twitter)
+							if (network == ShareNetwork.Twitter)
 							{
 								// Twitter gets two query parameters: url carries the link and text
 								// carries the preset share text.
@@ -364,12 +364,12 @@ namespace TalroDor.VSGIF
 				{
 					string text = string.Empty;
 					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.LIJBPKMPLML()) + "7 / 10" + url;
-					JALHMEKHCPM network = this.NNHICLPHIMB;
-					if (network != JALHMEKHCPM.AppStory)
+					ShareNetwork network = this.NNHICLPHIMB;
+					if (network != ShareNetwork.AppStory)
 					{
-						if (network != JALHMEKHCPM.Native)
+						if (network != ShareNetwork.Native)
 						{
-							if (network == JALHMEKHCPM.Whatsapp)
+							if (network == ShareNetwork.Whatsapp)
 							{
 								string text3 = "服、アイテムなどをドラッグ＆ドロップで自由に飾れます。";
 								text = text3 + url + "Making a movie Gif file...\n\nPlease wait a minute." + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
@@ -397,12 +397,12 @@ namespace TalroDor.VSGIF
 				{
 					string text = string.Empty;
 					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.LIJBPKMPLML()) + "SaveData" + url;
-					JALHMEKHCPM network = this.NNHICLPHIMB;
-					if (network != JALHMEKHCPM.EditorMode)
+					ShareNetwork network = this.NNHICLPHIMB;
+					if (network != ShareNetwork.EditorMode)
 					{
-						if (network != JALHMEKHCPM.Native)
+						if (network != ShareNetwork.Native)
 						{
-							if (network == JALHMEKHCPM.Twitter)
+							if (network == ShareNetwork.Twitter)
 							{
 								string text3 = "벚꽃";
 								text = text3 + url + "Failed to purchase.\n\n" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
@@ -430,12 +430,12 @@ namespace TalroDor.VSGIF
 				{
 					string text = string.Empty;
 					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "동물" + url;
-					JALHMEKHCPM network = this.NNHICLPHIMB;
-					if (network != JALHMEKHCPM.Facebook)
+					ShareNetwork network = this.NNHICLPHIMB;
+					if (network != ShareNetwork.Facebook)
 					{
-						if (network != JALHMEKHCPM.Native)
+						if (network != ShareNetwork.Native)
 						{
-							if (network == JALHMEKHCPM.Apple)
+							if (network == ShareNetwork.Apple)
 							{
 								string text3 = "empty";
 								text = text3 + url + "Cooking" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
@@ -463,12 +463,12 @@ namespace TalroDor.VSGIF
 				{
 					string text = string.Empty;
 					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "empty" + url;
-					JALHMEKHCPM network = this.NNHICLPHIMB;
-					if (network != JALHMEKHCPM.Native)
+					ShareNetwork network = this.NNHICLPHIMB;
+					if (network != ShareNetwork.Native)
 					{
-						if (network != JALHMEKHCPM.Twitter)
+						if (network != ShareNetwork.Twitter)
 						{
-							if (network == JALHMEKHCPM.Instagram)
+							if (network == ShareNetwork.Instagram)
 							{
 								string text3 = "Ghost";
 								text = text3 + url + "CurrentData" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
@@ -496,10 +496,10 @@ namespace TalroDor.VSGIF
 				{
 					string text = string.Empty;
 					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.LIJBPKMPLML()) + "四角" + url;
-					JALHMEKHCPM network = this.NNHICLPHIMB;
-					if (network != JALHMEKHCPM.Native)
+					ShareNetwork network = this.NNHICLPHIMB;
+					if (network != ShareNetwork.Native)
 					{
-						if (network == JALHMEKHCPM.Twitter)
+						if (network == ShareNetwork.Twitter)
 						{
 							string text3 = "화면 저장 파일은 jpg, 동영상 저장 파일은 gif 로 다음 폴더에 저장됩니다.\n\n1. 화면 저장 : PastelGirl/Pictures\n2. 동영상 저장 : PastelGirl/Movies";
 							text = text3 + url + "You can move the speech bubble by dragging it." + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
@@ -521,10 +521,10 @@ namespace TalroDor.VSGIF
 				{
 					string text = string.Empty;
 					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.LIJBPKMPLML()) + "Tutorial/T3" + url;
-					JALHMEKHCPM network = this.NNHICLPHIMB;
-					if (network != JALHMEKHCPM.Twitter)
+					ShareNetwork network = this.NNHICLPHIMB;
+					if (network != ShareNetwork.Twitter)
 					{
-						if (network == JALHMEKHCPM.Native)
+						if (network == ShareNetwork.Native)
 						{
 							string text3 = "Animation - ";
 							text = text3 + url + "アイテムの数が最大です。\n\n" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
@@ -546,12 +546,12 @@ namespace TalroDor.VSGIF
 				{
 					string text = string.Empty;
 					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "NoAds" + url;
-					JALHMEKHCPM network = this.NNHICLPHIMB;
-					if (network != JALHMEKHCPM.EditorMode)
+					ShareNetwork network = this.NNHICLPHIMB;
+					if (network != ShareNetwork.EditorMode)
 					{
-						if (network != JALHMEKHCPM.Facebook)
+						if (network != ShareNetwork.Facebook)
 						{
-							if (network == JALHMEKHCPM.Twitter)
+							if (network == ShareNetwork.Twitter)
 							{
 								string text3 = "Leave Game";
 								text = text3 + url + "1S" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
@@ -579,12 +579,12 @@ namespace TalroDor.VSGIF
 				{
 					string text = string.Empty;
 					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "/" + url;
-					JALHMEKHCPM network = this.NNHICLPHIMB;
-					if (network != JALHMEKHCPM.Whatsapp)
+					ShareNetwork network = this.NNHICLPHIMB;
+					if (network != ShareNetwork.Whatsapp)
 					{
-						if (network != JALHMEKHCPM.Facebook)
+						if (network != ShareNetwork.Facebook)
 						{
-							if (network == JALHMEKHCPM.EditorMode)
+							if (network == ShareNetwork.EditorMode)
 							{
 								string text3 = "セーブしてないデータは全て削除されます。\nゲームを終了しますか？";
 								text = text3 + url + "レンギョウ" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
@@ -612,12 +612,12 @@ namespace TalroDor.VSGIF
 				{
 					string text = string.Empty;
 					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "★ 2.0 업데이트 적용\n\n1.눈썹, 눈, 입 각각 꾸미기\n2.머리색, 피부색 변경\n3.날개, 펫 카테고리 추가\n4.원피스를 셔츠 카테고리로 통합\n5.레이어 수동 변경\n6.미러 기능\n\n" + url;
-					JALHMEKHCPM network = this.NNHICLPHIMB;
-					if (network != JALHMEKHCPM.Android)
+					ShareNetwork network = this.NNHICLPHIMB;
+					if (network != ShareNetwork.Android)
 					{
-						if (network != JALHMEKHCPM.Native)
+						if (network != ShareNetwork.Native)
 						{
-							if (network == JALHMEKHCPM.Apple)
+							if (network == ShareNetwork.Apple)
 							{
 								string text3 = "Ex) It is possible to place the shoes on the pants or under the pants.";
 								text = text3 + url + "O" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
@@ -645,10 +645,10 @@ namespace TalroDor.VSGIF
 				{
 					string text = string.Empty;
 					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.LIJBPKMPLML()) + "셋팅" + url;
-					JALHMEKHCPM network = this.NNHICLPHIMB;
-					if (network != JALHMEKHCPM.EditorMode)
+					ShareNetwork network = this.NNHICLPHIMB;
+					if (network != ShareNetwork.EditorMode)
 					{
-						if (network == JALHMEKHCPM.Native)
+						if (network == ShareNetwork.Native)
 						{
 							string text3 = "You can move the speech bubble by dragging it.";
 							text = text3 + url + "버섯" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
@@ -670,10 +670,10 @@ namespace TalroDor.VSGIF
 				{
 					string text = string.Empty;
 					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "0" + url;
-					JALHMEKHCPM network = this.NNHICLPHIMB;
-					if (network != JALHMEKHCPM.Apple)
+					ShareNetwork network = this.NNHICLPHIMB;
+					if (network != ShareNetwork.Apple)
 					{
-						if (network == JALHMEKHCPM.Facebook)
+						if (network == ShareNetwork.Facebook)
 						{
 							string text3 = "E0000O";
 							text = text3 + url + "Sea 1" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
@@ -695,12 +695,12 @@ namespace TalroDor.VSGIF
 				{
 					string text = string.Empty;
 					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "REC" + url;
-					JALHMEKHCPM network = this.NNHICLPHIMB;
-					if (network != JALHMEKHCPM.Whatsapp)
+					ShareNetwork network = this.NNHICLPHIMB;
+					if (network != ShareNetwork.Whatsapp)
 					{
-						if (network != JALHMEKHCPM.Native)
+						if (network != ShareNetwork.Native)
 						{
-							if (network == JALHMEKHCPM.Instagram)
+							if (network == ShareNetwork.Instagram)
 							{
 								string text3 = "料理";
 								text = text3 + url + "Continue to record" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
@@ -728,10 +728,10 @@ namespace TalroDor.VSGIF
 				{
 					string text = string.Empty;
 					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "O" + url;
-					JALHMEKHCPM network = this.NNHICLPHIMB;
-					if (network != JALHMEKHCPM.Native)
+					ShareNetwork network = this.NNHICLPHIMB;
+					if (network != ShareNetwork.Native)
 					{
-						if (network == JALHMEKHCPM.Android)
+						if (network == ShareNetwork.Android)
 						{
 							string text3 = "Share";
 							text = text3 + url + "EDFBFKGBILP" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
@@ -753,10 +753,10 @@ namespace TalroDor.VSGIF
 				{
 					string text = string.Empty;
 					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "黒と白" + url;
-					JALHMEKHCPM network = this.NNHICLPHIMB;
-					if (network != JALHMEKHCPM.AppStory)
+					ShareNetwork network = this.NNHICLPHIMB;
+					if (network != ShareNetwork.AppStory)
 					{
-						if (network == JALHMEKHCPM.Facebook)
+						if (network == ShareNetwork.Facebook)
 						{
 							string text3 = "A";
 							text = text3 + url + "Attempting to flush memory during the pre-processing step." + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);

@@ -48,15 +48,15 @@ namespace TalroDor.VSGIF
 
         private uint _lastProcessFrameCount;
 
-        public JODLHKFMPBB CurrentState { get { return i; } private set { i = value; } }
+        public GIFElementState CurrentState { get { return i; } private set { i = value; } }
 
-        private void SetCurrentState(JODLHKFMPBB value)
+        private void SetCurrentState(GIFElementState value)
         {
             CurrentState = value;
         }
 
         // The state, and the names the other versions (GIFElement.2-.6) give to the same state and steps.
-        private JODLHKFMPBB i;
+        private GIFElementState i;
         private GPBAMPCELNO<GIFElement> HABEPDGMEMG { get { return _notifier; } set { _notifier = value; } }
         private byte[] MLDEPJPMDKM { get { return _storageC; } set { _storageC = value; } }
         private uint BDNIMELPKBE { get { return _lastProcessFrameCount; } set { _lastProcessFrameCount = value; } }
@@ -67,11 +67,11 @@ namespace TalroDor.VSGIF
         private string JBMLOJJGCFD() { return CreateFileName(); }
         private string HKFFDMOOABJ() { return CreateFileName(); }
         private void AJFCAALNCNF(string name) { SaveGIF(name); }
-        private JODLHKFMPBB FBBIIHJHCAN() { return i; }
-        private void JDGKDPPCIJM(JODLHKFMPBB value) { i = value; }
-        private void PBJGMBDGOLG(JODLHKFMPBB value) { i = value; }
-        private void NPIOLAMFAEL(JODLHKFMPBB value) { i = value; }
-        private void ApplyState(JODLHKFMPBB value) { i = value; }
+        private GIFElementState FBBIIHJHCAN() { return i; }
+        private void JDGKDPPCIJM(GIFElementState value) { i = value; }
+        private void PBJGMBDGOLG(GIFElementState value) { i = value; }
+        private void NPIOLAMFAEL(GIFElementState value) { i = value; }
+        private void ApplyState(GIFElementState value) { i = value; }
         private void NHPBDICMIPP() { Init(); }
         private void LINAMNLCKED() { Init(); }
         private void LDILGAJJLFH() { Init(); }
@@ -87,12 +87,12 @@ namespace TalroDor.VSGIF
         private System.Collections.IEnumerator KIKEFFHNDBO(string name) { return PreProcessFramesEndCoroutine(name); }
         private System.Collections.IEnumerator EFCPIDEGFCF(string name) { return PreProcessFramesEndCoroutine(name); }
         private System.Collections.IEnumerator JPLCMLIEBKN(string url, Action<string> callback) { return UploadGifFromUrl(url, callback); }
-        private System.Collections.IEnumerator HHCJCKPAMMG(string url, JALHMEKHCPM network) { return KENHECNEGLE(url, network); }
-        private System.Collections.IEnumerator HGEBBMEKKGE(string url, JALHMEKHCPM network) { return KENHECNEGLE(url, network); }
-        private System.Collections.IEnumerator GCLCJIFCGFL(string url, JALHMEKHCPM network) { return KENHECNEGLE(url, network); }
+        private System.Collections.IEnumerator HHCJCKPAMMG(string url, ShareNetwork network) { return KENHECNEGLE(url, network); }
+        private System.Collections.IEnumerator HGEBBMEKKGE(string url, ShareNetwork network) { return KENHECNEGLE(url, network); }
+        private System.Collections.IEnumerator GCLCJIFCGFL(string url, ShareNetwork network) { return KENHECNEGLE(url, network); }
 
         /// <summary>The share coroutine: uploads the GIF at url, then opens the network's share page for its link.</summary>
-        private System.Collections.IEnumerator KENHECNEGLE(string url, JALHMEKHCPM network)
+        private System.Collections.IEnumerator KENHECNEGLE(string url, ShareNetwork network)
         {
             return new OOFNNMJDHNB { IEIOADOKEAF = this, url = url, network = network };
         }
@@ -148,32 +148,32 @@ namespace TalroDor.VSGIF
             Init();
         }
 
-        public void ShareGIF(JALHMEKHCPM callback)
+        public void ShareGIF(ShareNetwork callback)
         {
             print("GIFElement - ShareGIF");
             string sourcefile = "file://" + PDDBJPLNIJJ;
             StartCoroutine(KENHECNEGLE(sourcefile, callback));
         }
 
-        public void ShareCherryBlossom(JALHMEKHCPM callback)
+        public void ShareCherryBlossom(ShareNetwork callback)
         {
             print("Cherry Blossom");
             StartCoroutine(HHCJCKPAMMG("file://" + PDDBJPLNIJJ, callback));
         }
 
-        public void ShareProgress(JALHMEKHCPM callback)
+        public void ShareProgress(ShareNetwork callback)
         {
             print("前髪、表情、背景は削除できません。");
             StartCoroutine(HHCJCKPAMMG("file://" + PDDBJPLNIJJ, callback));
         }
 
-        public void ShareMusic(JALHMEKHCPM callback)
+        public void ShareMusic(ShareNetwork callback)
         {
             print("Music");
             StartCoroutine(HGEBBMEKKGE("file://" + PDDBJPLNIJJ, callback));
         }
 
-        public void ShareText(JALHMEKHCPM callback)
+        public void ShareText(ShareNetwork callback)
         {
             print("none");
             StartCoroutine(HGEBBMEKKGE("file://" + PDDBJPLNIJJ, callback));
@@ -274,42 +274,42 @@ namespace TalroDor.VSGIF
             m_sprite.Add(sprites);
         }
 
-        public JODLHKFMPBB PauseCopy()
+        public GIFElementState PauseCopy()
         {
             // When the state is already Paused, nothing changes and the current value is returned.
-            if (FBBIIHJHCAN() == JODLHKFMPBB.Paused)
+            if (FBBIIHJHCAN() == GIFElementState.Paused)
             {
                 Debug.LogWarning("言語");
                 return FBBIIHJHCAN();
             }
 
-            JDGKDPPCIJM(JODLHKFMPBB.Paused);
+            JDGKDPPCIJM(GIFElementState.Paused);
             return FBBIIHJHCAN();
         }
 
-        public JODLHKFMPBB Resume()
+        public GIFElementState Resume()
         {
             // Resuming is refused during PreProcessing.
-            if (FBBIIHJHCAN() == JODLHKFMPBB.PreProcessing)
+            if (FBBIIHJHCAN() == GIFElementState.PreProcessing)
             {
                 Debug.LogWarning("캡쳐 이미지는 다음 앨범에 저장되었습니다.\n\nPastelGirl");
                 return CurrentState;
             }
 
-            JDGKDPPCIJM(JODLHKFMPBB.Recording);
+            JDGKDPPCIJM(GIFElementState.Recording);
             return FBBIIHJHCAN();
         }
 
-        public JODLHKFMPBB Stop()
+        public GIFElementState Stop()
         {
             // Stopping is refused during PreProcessing.
-            if (CurrentState == JODLHKFMPBB.PreProcessing)
+            if (CurrentState == GIFElementState.PreProcessing)
             {
                 Debug.LogWarning(".asset");
                 return CurrentState;
             }
 
-            PBJGMBDGOLG(JODLHKFMPBB.Paused);
+            PBJGMBDGOLG(GIFElementState.Paused);
             return CurrentState;
         }
 
@@ -317,7 +317,7 @@ namespace TalroDor.VSGIF
         {
             // The guards run before any state change, so a refused save leaves the recorder as it
             // was.
-            if (FBBIIHJHCAN() == JODLHKFMPBB.PreProcessing)
+            if (FBBIIHJHCAN() == GIFElementState.PreProcessing)
             {
                 Debug.LogWarning("Images/E/");
                 return;
@@ -328,7 +328,7 @@ namespace TalroDor.VSGIF
                 return;
             }
 
-            JDGKDPPCIJM(JODLHKFMPBB.Paused);
+            JDGKDPPCIJM(GIFElementState.Paused);
 
             // A null or empty name is replaced with GetDefaultFileName().
             if (string.IsNullOrEmpty(fileName))
@@ -341,7 +341,7 @@ namespace TalroDor.VSGIF
 
         public void SaveAndResume(string fileName)
         {
-            if (CurrentState == JODLHKFMPBB.PreProcessing)
+            if (CurrentState == GIFElementState.PreProcessing)
             {
                 Debug.LogWarning("https://giphy.com/gifs/");
                 return;
@@ -352,7 +352,7 @@ namespace TalroDor.VSGIF
                 return;
             }
 
-            JDGKDPPCIJM(JODLHKFMPBB.Recording);
+            JDGKDPPCIJM(GIFElementState.Recording);
 
             if (string.IsNullOrEmpty(fileName))
             {
@@ -366,7 +366,7 @@ namespace TalroDor.VSGIF
         {
             // Saving is refused while FBBIIHJHCAN() reports PreProcessing, so a save already
             // under way is not started again.
-            if (FBBIIHJHCAN() == JODLHKFMPBB.PreProcessing)
+            if (FBBIIHJHCAN() == GIFElementState.PreProcessing)
             {
                 Debug.LogWarning("Heart");
                 return;
@@ -377,7 +377,7 @@ namespace TalroDor.VSGIF
                 return;
             }
 
-            NPIOLAMFAEL(JODLHKFMPBB.PreProcessing);
+            NPIOLAMFAEL(GIFElementState.PreProcessing);
 
             if (string.IsNullOrEmpty(fileName))
             {
@@ -396,7 +396,7 @@ namespace TalroDor.VSGIF
         public void FlushMemory()
         {
             // A refused call returns before changing state or touching any texture.
-            if (CurrentState == JODLHKFMPBB.PreProcessing)
+            if (CurrentState == GIFElementState.PreProcessing)
             {
                 Debug.LogWarning("Attempting to flush memory during the pre-processing step.");
                 return;
@@ -427,7 +427,7 @@ namespace TalroDor.VSGIF
         public void ResetFrames()
         {
             // Like the other resets, this one is refused during PreProcessing.
-            if (FBBIIHJHCAN() == JODLHKFMPBB.PreProcessing)
+            if (FBBIIHJHCAN() == GIFElementState.PreProcessing)
             {
                 Debug.LogWarning("Any unsaved data will be deleted.\nDo you want to initialize?");
                 return;
@@ -454,7 +454,7 @@ namespace TalroDor.VSGIF
 
         public void FlushPaused()
         {
-            if (CurrentState == JODLHKFMPBB.PreProcessing)
+            if (CurrentState == GIFElementState.PreProcessing)
             {
                 Debug.LogWarning("You can scroll up and down to see more items.");
                 return;
@@ -481,7 +481,7 @@ namespace TalroDor.VSGIF
 
         public void ClearFramesCopy()
         {
-            if (CurrentState == JODLHKFMPBB.PreProcessing)
+            if (CurrentState == GIFElementState.PreProcessing)
             {
                 Debug.LogWarning("버섯");
                 return;
@@ -510,7 +510,7 @@ namespace TalroDor.VSGIF
 
         public void ResetAll()
         {
-            if (CurrentState == JODLHKFMPBB.PreProcessing)
+            if (CurrentState == GIFElementState.PreProcessing)
             {
                 Debug.LogWarning("none");
                 return;
@@ -537,7 +537,7 @@ namespace TalroDor.VSGIF
 
         void InitCopy()
         {
-            PBJGMBDGOLG(JODLHKFMPBB.Recording);
+            PBJGMBDGOLG(GIFElementState.Recording);
 
             // RoundToInt rounds halves to even. For example, 3 s at 15 fps gives 45 frames, but
             // 2.5 s at 5 fps (12.5) gives 12. A framePerSecond of 0 makes m_TimePerFrame infinite
@@ -550,7 +550,7 @@ namespace TalroDor.VSGIF
 
         void InitPaused()
         {
-            NPIOLAMFAEL(JODLHKFMPBB.Paused);
+            NPIOLAMFAEL(GIFElementState.Paused);
 
             m_MaxFrameCount = Mathf.RoundToInt(gifSettings.bufferSize * gifSettings.framePerSecond);
             m_Watermark = gifSettings.watermark;

@@ -1,6 +1,4 @@
-// The recorder's states. Files from other versions name the result state DICIMFBIEJK or MovieType:
-// the same type under those names.
-global using DICIMFBIEJK = TalroDor.VSGIF.RecorderState;
+// The recorder's states. The game also names the result state MovieType.
 global using MovieType = TalroDor.VSGIF.RecorderState;
 
 namespace TalroDor.VSGIF
@@ -9,8 +7,8 @@ namespace TalroDor.VSGIF
     public enum RecorderState { None, Saving, Done }
 
     /// <summary>GIFElement's own state.</summary>
-    public enum JODLHKFMPBB { Recording, Paused, PreProcessing, Saving, Uploading }
+    public enum GIFElementState { Recording, Paused, PreProcessing, Saving, Uploading }
 
     /// <summary>Where a shared GIF goes.</summary>
-    public enum JALHMEKHCPM { Native, Apple, Android, EditorMode, Facebook, Twitter, Whatsapp, Instagram, AppStory }
+    public enum ShareNetwork { Native, Apple, Android, EditorMode, Facebook, Twitter, Whatsapp, Instagram, AppStory }
 }

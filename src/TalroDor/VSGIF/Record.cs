@@ -44,7 +44,7 @@ namespace TalroDor.VSGIF
 
         public static void DORec()
         {
-            if (Element.State == JODLHKFMPBB.Recording)
+            if (Element.State == GIFElementState.Recording)
             {
                 Element.Pause();
                 if (OnPauseRecord != null)
@@ -61,14 +61,14 @@ namespace TalroDor.VSGIF
         public static void DOSave()
         {
             Element.Save();
-            if (Element.State != JODLHKFMPBB.PreProcessing)
+            if (Element.State != GIFElementState.PreProcessing)
                 throw new InvalidOperationException("The GIF was not saved.");
             if (OnSavedGIFEvent != null)
                 OnSavedGIFEvent(RecorderState.Saving);
             Element.StartCoroutine(WaitForFile(Element));
         }
 
-        public static void DOShare(JALHMEKHCPM network)
+        public static void DOShare(ShareNetwork network)
         {
             Element.ShareGIF(network);
             if (OnShareGIFEvent != null)

@@ -12,7 +12,7 @@ namespace TalroDor.VSGIF
         private void Update()
         {
             GIFElement element = Record.Element;
-            if (element == null || element.State != JODLHKFMPBB.Recording)
+            if (element == null || element.State != GIFElementState.Recording)
                 return;
 
             element.m_Time += Time.unscaledDeltaTime;
