@@ -34,7 +34,7 @@ namespace TalroDor.VSGIF
 			get
 			{
 				float result = gifSettings.framePerSecond * gifSettings.bufferSize;
-				result *= gifSettings.m_width * gifSettings.PADAFOMCEPF() * 5;
+				result *= gifSettings.m_width * gifSettings.m_height * 5;
 				result /= 14f;
 				return result;
 			}

@@ -45,7 +45,7 @@ namespace TalroDor.VSGIF
 				internal void GNEPMFIFIMF(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.LIJBPKMPLML()) + "治療" + url;
+					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "治療" + url;
 					ShareNetwork network = this.NNHICLPHIMB;
 					if (network != ShareNetwork.Apple)
 					{
@@ -103,7 +103,7 @@ namespace TalroDor.VSGIF
 				internal void HHNGHJDGBOC(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.LIJBPKMPLML()) + "none" + url;
+					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "none" + url;
 					ShareNetwork network = this.NNHICLPHIMB;
 					if (network != ShareNetwork.Apple)
 					{
@@ -161,7 +161,7 @@ namespace TalroDor.VSGIF
 				internal void JKPGJLHGEMO(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.LIJBPKMPLML()) + "Images/" + url;
+					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "Images/" + url;
 					ShareNetwork network = this.NNHICLPHIMB;
 					if (network != ShareNetwork.Apple)
 					{
@@ -194,7 +194,7 @@ namespace TalroDor.VSGIF
 				internal void KJCMBJBAONN(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.LIJBPKMPLML()) + "キャプチャー保存ファイルはjpg、Gifアニはgifで次のフォルダーに保存されます。\n\n1.キャプチャー保存: PastelGirl/Pictures\n2.Gifアニ保存: PastelGirl/Movies" + url;
+					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "キャプチャー保存ファイルはjpg、Gifアニはgifで次のフォルダーに保存されます。\n\n1.キャプチャー保存: PastelGirl/Pictures\n2.Gifアニ保存: PastelGirl/Movies" + url;
 					ShareNetwork network = this.NNHICLPHIMB;
 					if (network != ShareNetwork.EditorMode)
 					{
@@ -227,7 +227,7 @@ namespace TalroDor.VSGIF
 				internal void IPNKCHMELAF(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.LIJBPKMPLML()) + "Horn" + url;
+					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "Horn" + url;
 					ShareNetwork network = this.NNHICLPHIMB;
 					if (network != ShareNetwork.Apple)
 					{
@@ -260,7 +260,7 @@ namespace TalroDor.VSGIF
 				internal void JGJCBFABKOA(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.LIJBPKMPLML()) + "바다 1" + url;
+					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "바다 1" + url;
 					ShareNetwork network = this.NNHICLPHIMB;
 					if (network != ShareNetwork.Native)
 					{
@@ -363,7 +363,7 @@ namespace TalroDor.VSGIF
 				internal void ENGDCMBJNLC(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.LIJBPKMPLML()) + "7 / 10" + url;
+					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "7 / 10" + url;
 					ShareNetwork network = this.NNHICLPHIMB;
 					if (network != ShareNetwork.AppStory)
 					{
@@ -396,7 +396,7 @@ namespace TalroDor.VSGIF
 				internal void PIJACOHDNII(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.LIJBPKMPLML()) + "SaveData" + url;
+					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "SaveData" + url;
 					ShareNetwork network = this.NNHICLPHIMB;
 					if (network != ShareNetwork.EditorMode)
 					{
@@ -495,7 +495,7 @@ namespace TalroDor.VSGIF
 				internal void GOODPNLJPCP(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.LIJBPKMPLML()) + "四角" + url;
+					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "四角" + url;
 					ShareNetwork network = this.NNHICLPHIMB;
 					if (network != ShareNetwork.Native)
 					{
@@ -520,7 +520,7 @@ namespace TalroDor.VSGIF
 				internal void GGHHEGFCKPM(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.LIJBPKMPLML()) + "Tutorial/T3" + url;
+					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "Tutorial/T3" + url;
 					ShareNetwork network = this.NNHICLPHIMB;
 					if (network != ShareNetwork.Twitter)
 					{
@@ -644,7 +644,7 @@ namespace TalroDor.VSGIF
 				internal void MNHLGOEJHDB(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.LIJBPKMPLML()) + "셋팅" + url;
+					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "셋팅" + url;
 					ShareNetwork network = this.NNHICLPHIMB;
 					if (network != ShareNetwork.EditorMode)
 					{

@@ -263,7 +263,7 @@ namespace TalroDor.VSGIF
 
         private void AddSpriteOffset(Texture2D source)
         {
-            Texture2D texture = new Texture2D(gifSettings.m_width, gifSettings.EJEBPPNAIGP(), TextureFormat.RGBA32, false);
+            Texture2D texture = new Texture2D(gifSettings.m_width, gifSettings.m_height, TextureFormat.RGBA32, false);
 
             texture.SetPixels32(source.GetPixels32());
             texture.Apply();
@@ -614,7 +614,7 @@ namespace TalroDor.VSGIF
             get
             {
                 float num = gifSettings.framePerSecond * gifSettings.bufferSize;
-                num *= gifSettings.m_width * gifSettings.PADAFOMCEPF() * 8;
+                num *= gifSettings.m_width * gifSettings.m_height * 8;
                 return num /= 1914f;
             }
         }
@@ -624,7 +624,7 @@ namespace TalroDor.VSGIF
             get
             {
                 float num = gifSettings.framePerSecond * gifSettings.bufferSize;
-                num *= gifSettings.m_width * gifSettings.PADAFOMCEPF() * 7;
+                num *= gifSettings.m_width * gifSettings.m_height * 7;
                 return num /= 744f;
             }
         }
@@ -634,7 +634,7 @@ namespace TalroDor.VSGIF
             get
             {
                 float num = gifSettings.framePerSecond * gifSettings.bufferSize;
-                num *= gifSettings.m_width * gifSettings.NKHBBMIDBBL() * 1;
+                num *= gifSettings.m_width * gifSettings.m_height * 1;
                 return num /= 733f;
             }
         }

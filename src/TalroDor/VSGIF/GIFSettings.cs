@@ -23,10 +23,6 @@ namespace TalroDor.VSGIF
         public string giphyKey = string.Empty;
         public string username = string.Empty;
         public ThreadPriority WorkerPriority = ThreadPriority.BelowNormal;
-
-        public int PADAFOMCEPF() { return m_height; }
-        public int NKHBBMIDBBL() { return m_height; }
-        public int EJEBPPNAIGP() { return m_height; }
     }
 
     /// <summary>The text shared with a GIF's link.</summary>
@@ -35,8 +31,6 @@ namespace TalroDor.VSGIF
     {
         public string ShareText = string.Empty;
         public string shareTextBeforeUrl = string.Empty;
-
-        public string LIJBPKMPLML() { return ShareText; }
     }
 
     /// <summary>The upload service's answer: data.id names the uploaded GIF.</summary>

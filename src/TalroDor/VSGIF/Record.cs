@@ -21,7 +21,6 @@ namespace TalroDor.VSGIF
         // The game's names for OnSavedGIFEvent.
         public static event Action<RecorderState> OnSavedGIF { add { OnSavedGIFEvent += value; } remove { OnSavedGIFEvent -= value; } }
         public static event Action<RecorderState> OnGifRecordFinished { add { OnSavedGIFEvent += value; } remove { OnSavedGIFEvent -= value; } }
-        public static event Action<RecorderState> IIHAEKEDHFA { add { OnSavedGIFEvent += value; } remove { OnSavedGIFEvent -= value; } }
 
         static GIFElement element;
 
