@@ -7,7 +7,7 @@ using System.Linq.Expressions;
 /// Wraps one target object. The setters find a non-public instance field by the name the selector
 /// points at, then bound the value using an attribute on that field.
 /// </summary>
-public class GPBAMPCELNO<T> where T : class, new() {
+public class ReflectionUtils<T> where T : class, new() {
 	private readonly T target;
 
 	public FieldInfo GetFieldExcludingInstanceStaticPublic(string name) {
@@ -15,19 +15,19 @@ public class GPBAMPCELNO<T> where T : class, new() {
 	}
 
 	public void SetClamped<U>(Expression<Func<T, U>> selector, float value) {
-		FieldInfo a = GetPrivateField(GetMemberName(selector));
-		RangeAttribute b = GetAttribute<RangeAttribute>(a);
+		FieldInfo field = GetPrivateField(GetMemberName(selector));
+		RangeAttribute range = GetAttribute<RangeAttribute>(field);
 		// For example, with Range(0, 10), a value of 12.5 stores 10. SetValue does not convert, so
 		// the field must be a float.
-		a.SetValue(target, Mathf.Clamp(value, b.min, b.max));
+		field.SetValue(target, Mathf.Clamp(value, range.min, range.max));
 	}
 
 	public void SetClamped<U>(Expression<Func<T, U>> selector, int value) {
-		FieldInfo a = GetPrivateField(GetMemberName(selector));
-		RangeAttribute b = GetAttribute<RangeAttribute>(a);
+		FieldInfo field = GetPrivateField(GetMemberName(selector));
+		RangeAttribute range = GetAttribute<RangeAttribute>(field);
 		// The clamp is done in float and the result is truncated, so Range(0, 9.5) with 20 stores
 		// 9.
-		a.SetValue(target, (int)Mathf.Clamp(value, b.min, b.max));
+		field.SetValue(target, (int)Mathf.Clamp(value, range.min, range.max));
 	}
 
 	public FieldInfo GetDeclaredInstanceFieldIgnoreCase(string name) {
@@ -54,9 +54,9 @@ public class GPBAMPCELNO<T> where T : class, new() {
 	public string GetMemberName<U>(Expression<Func<T, U>> selector) {
 		// Only a plain member access works here. A body like x => x.a + 1 is not a
 		// MemberExpression, so it throws.
-		MemberExpression a = ((LambdaExpression)selector).Body as MemberExpression;
-		if (a != null) {
-			return a.Member.Name;
+		MemberExpression member = selector.Body as MemberExpression;
+		if (member != null) {
+			return member.Member.Name;
 		}
 		else {
 			throw new InvalidOperationException("Member expression expected");
@@ -79,13 +79,10 @@ public class GPBAMPCELNO<T> where T : class, new() {
 		return typeof(T).GetField(name, (BindingFlags.IgnoreCase | BindingFlags.DeclaredOnly | BindingFlags.Static | BindingFlags.FlattenHierarchy));
 	}
 
-	public GPBAMPCELNO(T target) {
+	public ReflectionUtils(T target) {
 		this.target = target;
 	}
 
-	public void INIPANLIDHG<U>(Expression<Func<T, U>> selector, int value) { SetAtLeast(selector, value); }
-	public void INIPANLIDHG<U>(Expression<Func<T, U>> selector, float value) { SetAtLeast(selector, value); }
-	public void OGKKBBJCBIC<U>(Expression<Func<T, U>> selector, int value) { SetClamped(selector, value); }
 
 	public FieldInfo GetFieldAllFlags(string name) {
 		// ~Default sets every flag, including IgnoreCase and DeclaredOnly.
@@ -97,15 +94,15 @@ public class GPBAMPCELNO<T> where T : class, new() {
 	}
 
 	public void SetAtLeast<U>(Expression<Func<T, U>> selector, int value) {
-		FieldInfo a = GetPrivateField(GetMemberName(selector));
+		FieldInfo field = GetPrivateField(GetMemberName(selector));
 		// The int is widened to float for Max. With a Minimum of 2.5 and a value of 1, this stores
 		// 2.
-		a.SetValue(target, (int)Mathf.Max(value, GetAttribute<MinValueAttribute>(a).Minimum));
+		field.SetValue(target, (int)Mathf.Max(value, GetAttribute<MinValueAttribute>(field).Minimum));
 	}
 
 	public void SetAtLeast<U>(Expression<Func<T, U>> selector, float value) {
-		FieldInfo a = GetPrivateField(GetMemberName(selector));
-		a.SetValue(target, Mathf.Max(value, GetAttribute<MinValueAttribute>(a).Minimum));
+		FieldInfo field = GetPrivateField(GetMemberName(selector));
+		field.SetValue(target, Mathf.Max(value, GetAttribute<MinValueAttribute>(field).Minimum));
 	}
 
 	public FieldInfo GetNonPublicInstanceField(string name) {

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Gives only a lower bound. GPBAMPCELNO.SetAtLeast reads it.
+/// Gives only a lower bound. ReflectionUtils.SetAtLeast reads it.
 /// </summary>
 public sealed class MinValueAttribute : PropertyAttribute {
 	public readonly float Minimum;

@@ -191,7 +191,7 @@ namespace TalroDor.VSGIF
 			}
 			
 			IEOAHOJBGGK();
-			HABEPDGMEMG.INIPANLIDHG((GIFElement x) => x.gifSettings.m_width, width);
+			HABEPDGMEMG.SetAtLeast((GIFElement x) => x.gifSettings.m_width, width);
 		
 			// Height is written only on request; otherwise the current height is kept.
 			if( setHeight )
@@ -203,13 +203,13 @@ namespace TalroDor.VSGIF
 				Expression<System.Func<GIFElement, int>> heightSelector = Expression.Lambda<System.Func<GIFElement, int>>(
 					Expression.Property(Expression.Field(element, "gifSettings"), typeof(GIFSettings).GetMethod("PAPMNLLCMFN", new System.Type[0])),
 					element);
-				HABEPDGMEMG.INIPANLIDHG(heightSelector, height);
+				HABEPDGMEMG.SetAtLeast(heightSelector, height);
 			}
 			
-			HABEPDGMEMG.OGKKBBJCBIC((GIFElement x) => x.gifSettings.framePerSecond, framePerSecond);
-			HABEPDGMEMG.INIPANLIDHG((GIFElement x) => x.gifSettings.bufferSize, bufferSize);
-			HABEPDGMEMG.INIPANLIDHG((GIFElement x) => x.gifSettings.repeat, repeat);
-			HABEPDGMEMG.OGKKBBJCBIC((GIFElement x) => x.gifSettings.quality, quality);
+			HABEPDGMEMG.SetClamped((GIFElement x) => x.gifSettings.framePerSecond, framePerSecond);
+			HABEPDGMEMG.SetAtLeast((GIFElement x) => x.gifSettings.bufferSize, bufferSize);
+			HABEPDGMEMG.SetAtLeast((GIFElement x) => x.gifSettings.repeat, repeat);
+			HABEPDGMEMG.SetClamped((GIFElement x) => x.gifSettings.quality, quality);
 			
 			InitRecording();
 		}
@@ -232,7 +232,7 @@ namespace TalroDor.VSGIF
 			
 			// Frames captured at the old size are released before the new width is written.
 			ClearFrames();
-			HABEPDGMEMG.INIPANLIDHG((GIFElement x) => x.gifSettings.m_width, width);
+			HABEPDGMEMG.SetAtLeast((GIFElement x) => x.gifSettings.m_width, width);
 		
 			if( setHeight )
 			{
@@ -240,13 +240,13 @@ namespace TalroDor.VSGIF
 				Expression<System.Func<GIFElement, int>> heightSelector = Expression.Lambda<System.Func<GIFElement, int>>(
 					Expression.Property(Expression.Field(element, "gifSettings"), typeof(GIFSettings).GetMethod("GGMNHMJGIAJ", new System.Type[0])),
 					element);
-				HABEPDGMEMG.INIPANLIDHG(heightSelector, height);
+				HABEPDGMEMG.SetAtLeast(heightSelector, height);
 			}
 			
-			HABEPDGMEMG.OGKKBBJCBIC((GIFElement x) => x.gifSettings.framePerSecond, framePerSecond);
-			HABEPDGMEMG.INIPANLIDHG((GIFElement x) => x.gifSettings.bufferSize, bufferSize);
-			HABEPDGMEMG.INIPANLIDHG((GIFElement x) => x.gifSettings.repeat, repeat);
-			HABEPDGMEMG.OGKKBBJCBIC((GIFElement x) => x.gifSettings.quality, quality);
+			HABEPDGMEMG.SetClamped((GIFElement x) => x.gifSettings.framePerSecond, framePerSecond);
+			HABEPDGMEMG.SetAtLeast((GIFElement x) => x.gifSettings.bufferSize, bufferSize);
+			HABEPDGMEMG.SetAtLeast((GIFElement x) => x.gifSettings.repeat, repeat);
+			HABEPDGMEMG.SetClamped((GIFElement x) => x.gifSettings.quality, quality);
 			
 			LDILGAJJLFH();
 		}
@@ -268,13 +268,13 @@ namespace TalroDor.VSGIF
 			}
 			
 			FlushMemory();
-			HABEPDGMEMG.INIPANLIDHG((GIFElement x) => x.gifSettings.m_width, width);
+			HABEPDGMEMG.SetAtLeast((GIFElement x) => x.gifSettings.m_width, width);
 			if( setHeight )
-				HABEPDGMEMG.INIPANLIDHG((GIFElement x) => x.gifSettings.m_height, height);
-			HABEPDGMEMG.OGKKBBJCBIC((GIFElement x) => x.gifSettings.framePerSecond, framePerSecond);
-			HABEPDGMEMG.INIPANLIDHG((GIFElement x) => x.gifSettings.bufferSize, bufferSize);
-			HABEPDGMEMG.INIPANLIDHG((GIFElement x) => x.gifSettings.repeat, repeat);
-			HABEPDGMEMG.OGKKBBJCBIC((GIFElement x) => x.gifSettings.quality, quality);
+				HABEPDGMEMG.SetAtLeast((GIFElement x) => x.gifSettings.m_height, height);
+			HABEPDGMEMG.SetClamped((GIFElement x) => x.gifSettings.framePerSecond, framePerSecond);
+			HABEPDGMEMG.SetAtLeast((GIFElement x) => x.gifSettings.bufferSize, bufferSize);
+			HABEPDGMEMG.SetAtLeast((GIFElement x) => x.gifSettings.repeat, repeat);
+			HABEPDGMEMG.SetClamped((GIFElement x) => x.gifSettings.quality, quality);
 			Init();
 		}
 
@@ -628,7 +628,7 @@ namespace TalroDor.VSGIF
 			}
 			
 			// These are created before Init so that later setup calls find them ready.
-			HABEPDGMEMG = new GPBAMPCELNO<GIFElement>(this);
+			HABEPDGMEMG = new ReflectionUtils<GIFElement>(this);
 
 			m_Frames = new System.Collections.Generic.Queue<RenderTexture>();
 			Init();

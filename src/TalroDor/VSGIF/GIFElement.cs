@@ -42,7 +42,7 @@ namespace TalroDor.VSGIF
         [NonSerialized]
         public RenderTexture m_RecycledRenderTexture;
 
-        private GPBAMPCELNO<GIFElement> _notifier;
+        private ReflectionUtils<GIFElement> _notifier;
 
         private byte[] _storageC;
 
@@ -57,7 +57,7 @@ namespace TalroDor.VSGIF
 
         // The state, and the names the other versions (GIFElement.2-.6) give to the same state and steps.
         private GIFElementState i;
-        private GPBAMPCELNO<GIFElement> HABEPDGMEMG { get { return _notifier; } set { _notifier = value; } }
+        private ReflectionUtils<GIFElement> HABEPDGMEMG { get { return _notifier; } set { _notifier = value; } }
         private byte[] MLDEPJPMDKM { get { return _storageC; } set { _storageC = value; } }
         private uint BDNIMELPKBE { get { return _lastProcessFrameCount; } set { _lastProcessFrameCount = value; } }
         private string PDDBJPLNIJJ { get { return fileName; } set { fileName = value; } }
@@ -142,7 +142,7 @@ namespace TalroDor.VSGIF
                 // instance; the flush and reset methods check for that.
                 return;
             }
-            _notifier = new GPBAMPCELNO<GIFElement>(this);
+            _notifier = new ReflectionUtils<GIFElement>(this);
             // The queue is created before Init so that it exists before any state is set.
             m_Frames = new Queue<RenderTexture>();
             Init();
