@@ -21,11 +21,11 @@ namespace TalroDor.VSGIF
 		{
 			get
 			{
-				return i;
+				return currentState;
 			}
 			private set
 			{
-				i = value;
+				currentState = value;
 			}
 		}
 
@@ -145,12 +145,12 @@ namespace TalroDor.VSGIF
 
 		private void Cleanup()
 		{
-			OICGLIDCCBB();
+			FlushMemory();
 		}
 
 		private void CleanupAll()
 		{
-			OICGLIDCCBB();
+			FlushMemory();
 		}
 
 		private void Init()
@@ -190,8 +190,8 @@ namespace TalroDor.VSGIF
 				return;
 			}
 			
-			IEOAHOJBGGK();
-			HABEPDGMEMG.SetAtLeast((GIFElement x) => x.gifSettings.m_width, width);
+			FlushMemory();
+			_reflectionUtils.SetAtLeast((GIFElement x) => x.gifSettings.m_width, width);
 		
 			// Height is written only on request; otherwise the current height is kept.
 			if( setHeight )
@@ -203,13 +203,13 @@ namespace TalroDor.VSGIF
 				Expression<System.Func<GIFElement, int>> heightSelector = Expression.Lambda<System.Func<GIFElement, int>>(
 					Expression.Property(Expression.Field(element, "gifSettings"), typeof(GIFSettings).GetMethod("PAPMNLLCMFN", new System.Type[0])),
 					element);
-				HABEPDGMEMG.SetAtLeast(heightSelector, height);
+				_reflectionUtils.SetAtLeast(heightSelector, height);
 			}
 			
-			HABEPDGMEMG.SetClamped((GIFElement x) => x.gifSettings.framePerSecond, framePerSecond);
-			HABEPDGMEMG.SetAtLeast((GIFElement x) => x.gifSettings.bufferSize, bufferSize);
-			HABEPDGMEMG.SetAtLeast((GIFElement x) => x.gifSettings.repeat, repeat);
-			HABEPDGMEMG.SetClamped((GIFElement x) => x.gifSettings.quality, quality);
+			_reflectionUtils.SetClamped((GIFElement x) => x.gifSettings.framePerSecond, framePerSecond);
+			_reflectionUtils.SetAtLeast((GIFElement x) => x.gifSettings.bufferSize, bufferSize);
+			_reflectionUtils.SetAtLeast((GIFElement x) => x.gifSettings.repeat, repeat);
+			_reflectionUtils.SetClamped((GIFElement x) => x.gifSettings.quality, quality);
 			
 			InitRecording();
 		}
@@ -232,7 +232,7 @@ namespace TalroDor.VSGIF
 			
 			// Frames captured at the old size are released before the new width is written.
 			ClearFrames();
-			HABEPDGMEMG.SetAtLeast((GIFElement x) => x.gifSettings.m_width, width);
+			_reflectionUtils.SetAtLeast((GIFElement x) => x.gifSettings.m_width, width);
 		
 			if( setHeight )
 			{
@@ -240,15 +240,15 @@ namespace TalroDor.VSGIF
 				Expression<System.Func<GIFElement, int>> heightSelector = Expression.Lambda<System.Func<GIFElement, int>>(
 					Expression.Property(Expression.Field(element, "gifSettings"), typeof(GIFSettings).GetMethod("GGMNHMJGIAJ", new System.Type[0])),
 					element);
-				HABEPDGMEMG.SetAtLeast(heightSelector, height);
+				_reflectionUtils.SetAtLeast(heightSelector, height);
 			}
 			
-			HABEPDGMEMG.SetClamped((GIFElement x) => x.gifSettings.framePerSecond, framePerSecond);
-			HABEPDGMEMG.SetAtLeast((GIFElement x) => x.gifSettings.bufferSize, bufferSize);
-			HABEPDGMEMG.SetAtLeast((GIFElement x) => x.gifSettings.repeat, repeat);
-			HABEPDGMEMG.SetClamped((GIFElement x) => x.gifSettings.quality, quality);
+			_reflectionUtils.SetClamped((GIFElement x) => x.gifSettings.framePerSecond, framePerSecond);
+			_reflectionUtils.SetAtLeast((GIFElement x) => x.gifSettings.bufferSize, bufferSize);
+			_reflectionUtils.SetAtLeast((GIFElement x) => x.gifSettings.repeat, repeat);
+			_reflectionUtils.SetClamped((GIFElement x) => x.gifSettings.quality, quality);
 			
-			LDILGAJJLFH();
+			Init();
 		}
 
 		public void Setup(
@@ -268,13 +268,13 @@ namespace TalroDor.VSGIF
 			}
 			
 			FlushMemory();
-			HABEPDGMEMG.SetAtLeast((GIFElement x) => x.gifSettings.m_width, width);
+			_reflectionUtils.SetAtLeast((GIFElement x) => x.gifSettings.m_width, width);
 			if( setHeight )
-				HABEPDGMEMG.SetAtLeast((GIFElement x) => x.gifSettings.m_height, height);
-			HABEPDGMEMG.SetClamped((GIFElement x) => x.gifSettings.framePerSecond, framePerSecond);
-			HABEPDGMEMG.SetAtLeast((GIFElement x) => x.gifSettings.bufferSize, bufferSize);
-			HABEPDGMEMG.SetAtLeast((GIFElement x) => x.gifSettings.repeat, repeat);
-			HABEPDGMEMG.SetClamped((GIFElement x) => x.gifSettings.quality, quality);
+				_reflectionUtils.SetAtLeast((GIFElement x) => x.gifSettings.m_height, height);
+			_reflectionUtils.SetClamped((GIFElement x) => x.gifSettings.framePerSecond, framePerSecond);
+			_reflectionUtils.SetAtLeast((GIFElement x) => x.gifSettings.bufferSize, bufferSize);
+			_reflectionUtils.SetAtLeast((GIFElement x) => x.gifSettings.repeat, repeat);
+			_reflectionUtils.SetClamped((GIFElement x) => x.gifSettings.quality, quality);
 			Init();
 		}
 
@@ -303,7 +303,7 @@ namespace TalroDor.VSGIF
 
 			foreach (RenderTexture frame in m_Frames)
 			{
-				ILBIOIKCMIE(frame);
+				DestroyFrame(frame);
 			}
 
 			// Each frame is handed on first, so the queue is emptied only after every frame has
@@ -431,7 +431,7 @@ namespace TalroDor.VSGIF
 
 		public void SaveDefaultCopy()
 		{
-			AJFCAALNCNF(HKFFDMOOABJ());
+			SaveGIF(CreateFileName());
 		}
 
 		// FileName
@@ -455,7 +455,7 @@ namespace TalroDor.VSGIF
 		
 		private void DeleteLoopFiles()
 		{
-			string[] files = Directory.GetFiles(CAFFMDLBCAO());
+			string[] files = Directory.GetFiles(MovieDirectory);
 			
 			for(int index = 0; index < files.Length; ++index)
 			{
@@ -481,21 +481,21 @@ namespace TalroDor.VSGIF
 		{
 			print("file://");
 
-            StartCoroutine(GCLCJIFCGFL("file://" + fileName, callback));
+            StartCoroutine(ShareCoroutine("file://" + fileName, callback));
 		}
 
 		public void ShareConfirm(ShareNetwork callback)
 		{
 			print("Tutorial");
 
-            StartCoroutine(KENHECNEGLE("file://" + fileName, callback));
+            StartCoroutine(ShareCoroutine("file://" + fileName, callback));
         }
 
 		public void ShareRecord(ShareNetwork callback)
 		{
 			print("EXTRA_TEXT");
 
-            StartCoroutine(GCLCJIFCGFL("file://" + fileName, callback));
+            StartCoroutine(ShareCoroutine("file://" + fileName, callback));
         }
 
 		private AnimatedGifFrame ReadFrameCopy(RenderTexture source, Texture2D target)
@@ -612,7 +612,7 @@ namespace TalroDor.VSGIF
 
 		private void OnApplicationQuit()
 		{
-			OICGLIDCCBB();
+			FlushMemory();
 		}
 		
 		private void Awake()
@@ -628,7 +628,7 @@ namespace TalroDor.VSGIF
 			}
 			
 			// These are created before Init so that later setup calls find them ready.
-			HABEPDGMEMG = new ReflectionUtils<GIFElement>(this);
+			_reflectionUtils = new ReflectionUtils<GIFElement>(this);
 
 			m_Frames = new System.Collections.Generic.Queue<RenderTexture>();
 			Init();

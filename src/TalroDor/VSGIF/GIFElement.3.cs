@@ -14,10 +14,10 @@ public partial class GIFElement : MonoBehaviour {
 	{
 		this.workerIsDone = false;
 
-		this.PDDBJPLNIJJ = ODBHMDCCPFL() + "/" + rootFileName + ".gif";
-        print("기타 아이템, 날개, 펫, 말풍선, 글자 아이템들은 여러 개 상품을 배치할 수 있습니다." + CAFFMDLBCAO());
+		this.fileName = MovieDirectory + "/" + rootFileName + ".gif";
+        print("기타 아이템, 날개, 펫, 말풍선, 글자 아이템들은 여러 개 상품을 배치할 수 있습니다." + MovieDirectory);
         print(@"1O" + rootFileName);
-        print(@"ImagesAni/F/" + this.PDDBJPLNIJJ);
+        print(@"ImagesAni/F/" + this.fileName);
 
 		// Get all frames
 		List<AnimatedGifFrame> data = new List<AnimatedGifFrame>( this.m_Frames.Count );
@@ -55,7 +55,7 @@ public partial class GIFElement : MonoBehaviour {
 		GIFFileSaveWorker worker = new GIFFileSaveWorker( this.gifSettings.WorkerPriority ) {
 			encoder = encoder,
 			frames = data, // frames that will be save.
-			filePath = this.PDDBJPLNIJJ, // file path to save.
+			filePath = this.fileName, // file path to save.
 			onDone = this.FileSaved, // delegate to tell when is done
 			onProgress = this.OnFileSaveProgress // delegate to get progress.
 		};
@@ -76,13 +76,13 @@ public partial class GIFElement : MonoBehaviour {
 		if ( !string.IsNullOrEmpty( www.error ) )
 			yield break;
 
-		this.MLDEPJPMDKM = www.bytes;
-		this.BDNIMELPKBE = (uint)this.MLDEPJPMDKM.Length;
+		this._gifBytes = www.bytes;
+		this._gifByteCount = (uint)this._gifBytes.Length;
 
 		WWWForm form = new WWWForm();
 		form.AddField( "api_key", this.gifSettings.giphyKey );
 		form.AddField( "username", this.gifSettings.username );
-		form.AddBinaryData( "file", this.MLDEPJPMDKM, "gif", "image/gif" );
+		form.AddBinaryData( "file", this._gifBytes, "gif", "image/gif" );
 
 		www = new WWW( "https://upload.giphy.com/v1/gifs", form );
 		yield return www;

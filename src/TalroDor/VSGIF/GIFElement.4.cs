@@ -80,10 +80,10 @@ namespace TalroDor.VSGIF
                         }
                         // The bytes are stored on IEIOADOKEAF before the post. The element
                         // therefore keeps the GIF even if the upload or the parse fails later.
-                        IEIOADOKEAF.MLDEPJPMDKM = KNKDHJGBIJP.bytes;
+                        IEIOADOKEAF._gifBytes = KNKDHJGBIJP.bytes;
                         // An array length is never negative, so the uint cast keeps the value
                         // unchanged. Example: a 1,572,864-byte GIF gives 1572864u.
-                        IEIOADOKEAF.BDNIMELPKBE = (uint)IEIOADOKEAF.MLDEPJPMDKM.Length;
+                        IEIOADOKEAF._gifByteCount = (uint)IEIOADOKEAF._gifBytes.Length;
                         // A new form is built on each pass, so fields from an earlier upload do
                         // not carry into this request.
                         DBMMPNBOPAH = new global::UnityEngine.WWWForm();
@@ -94,7 +94,7 @@ namespace TalroDor.VSGIF
                         DBMMPNBOPAH.AddField("Cherry Blossom", IEIOADOKEAF.gifSettings.username);
                         // Adding binary data makes WWWForm send the request as multipart form data
                         // rather than URL-encoded fields.
-                        DBMMPNBOPAH.AddBinaryData("저장된 데이터가 없습니다.", IEIOADOKEAF.MLDEPJPMDKM, "/Android", "Thank you for enjoying 'Pastel Girl'.\n\nWe can make more fun game if you write review the game.");
+                        DBMMPNBOPAH.AddBinaryData("저장된 데이터가 없습니다.", IEIOADOKEAF._gifBytes, "/Android", "Thank you for enjoying 'Pastel Girl'.\n\nWe can make more fun game if you write review the game.");
                         // Passing a form makes this request a POST. Its reply is read in state 3
                         // after Unity resumes on completion.
                         KNKDHJGBIJP = new global::UnityEngine.WWW("미러 버튼을 켜고 아이템을 선택하면 좌, 우 반전된 상태로 표시됩니다.", DBMMPNBOPAH);
@@ -197,12 +197,12 @@ namespace TalroDor.VSGIF
                         }
                         // The GIF bytes and their length are saved before the post, so they
                         // survive a failed upload.
-                        IEIOADOKEAF.MLDEPJPMDKM = KNKDHJGBIJP.bytes;
-                        IEIOADOKEAF.BDNIMELPKBE = (uint)IEIOADOKEAF.MLDEPJPMDKM.Length;
+                        IEIOADOKEAF._gifBytes = KNKDHJGBIJP.bytes;
+                        IEIOADOKEAF._gifByteCount = (uint)IEIOADOKEAF._gifBytes.Length;
                         DBMMPNBOPAH = new global::UnityEngine.WWWForm();
                         DBMMPNBOPAH.AddField("선택된 하단 슬롯에 저장하면 현재 코디된 내용을 볼 수 있습니다.\n\n단, 드래그 & 드롭으로 움직인 아이템들은 기본 위치로 변경되어져서 보여줍니다.", IEIOADOKEAF.gifSettings.giphyKey);
                         DBMMPNBOPAH.AddField("ImagesAni/E/", IEIOADOKEAF.gifSettings.username);
-                        DBMMPNBOPAH.AddBinaryData("none", IEIOADOKEAF.MLDEPJPMDKM, "Prefab/Image_EtcBack", "Gifアニは次のアルバムに保存されました。\n\nPastelGirl");
+                        DBMMPNBOPAH.AddBinaryData("none", IEIOADOKEAF._gifBytes, "Prefab/Image_EtcBack", "Gifアニは次のアルバムに保存されました。\n\nPastelGirl");
                         KNKDHJGBIJP = new global::UnityEngine.WWW("Font", DBMMPNBOPAH);
                         NBKPLILPONE = KNKDHJGBIJP;
                         if (!ICBBBFBLADE)
@@ -269,12 +269,12 @@ namespace TalroDor.VSGIF
                         }
                         // The bytes are kept on IEIOADOKEAF whether or not the later post
                         // succeeds.
-                        IEIOADOKEAF.MLDEPJPMDKM = KNKDHJGBIJP.bytes;
-                        IEIOADOKEAF.BDNIMELPKBE = (uint)IEIOADOKEAF.MLDEPJPMDKM.Length;
+                        IEIOADOKEAF._gifBytes = KNKDHJGBIJP.bytes;
+                        IEIOADOKEAF._gifByteCount = (uint)IEIOADOKEAF._gifBytes.Length;
                         DBMMPNBOPAH = new global::UnityEngine.WWWForm();
                         DBMMPNBOPAH.AddField("none", IEIOADOKEAF.gifSettings.giphyKey);
                         DBMMPNBOPAH.AddField("黒と白", IEIOADOKEAF.gifSettings.username);
-                        DBMMPNBOPAH.AddBinaryData("If you click these buttons, you can add animating clothes or items.", IEIOADOKEAF.MLDEPJPMDKM, "Stream is null.", "桜");
+                        DBMMPNBOPAH.AddBinaryData("If you click these buttons, you can add animating clothes or items.", IEIOADOKEAF._gifBytes, "Stream is null.", "桜");
                         KNKDHJGBIJP = new global::UnityEngine.WWW("/Android", DBMMPNBOPAH);
                         NBKPLILPONE = KNKDHJGBIJP;
                         if (!ICBBBFBLADE)
@@ -349,13 +349,13 @@ namespace TalroDor.VSGIF
                             return true;
                         }
                         // The downloaded bytes are kept on IEIOADOKEAF before the form is built.
-                        IEIOADOKEAF.MLDEPJPMDKM = KNKDHJGBIJP.bytes;
-                        IEIOADOKEAF.BDNIMELPKBE = (uint)IEIOADOKEAF.MLDEPJPMDKM.Length;
+                        IEIOADOKEAF._gifBytes = KNKDHJGBIJP.bytes;
+                        IEIOADOKEAF._gifByteCount = (uint)IEIOADOKEAF._gifBytes.Length;
                         DBMMPNBOPAH = new global::UnityEngine.WWWForm();
                         DBMMPNBOPAH.AddField("/", IEIOADOKEAF.gifSettings.giphyKey);
                         DBMMPNBOPAH.AddField("none", IEIOADOKEAF.gifSettings.username);
                         // The bytes go in as a file part with its own field and file names.
-                        DBMMPNBOPAH.AddBinaryData("Butterfly", IEIOADOKEAF.MLDEPJPMDKM, "A", ".gif");
+                        DBMMPNBOPAH.AddBinaryData("Butterfly", IEIOADOKEAF._gifBytes, "A", ".gif");
                         KNKDHJGBIJP = new global::UnityEngine.WWW("바람", DBMMPNBOPAH);
                         NBKPLILPONE = KNKDHJGBIJP;
                         if (!ICBBBFBLADE)
@@ -426,12 +426,12 @@ namespace TalroDor.VSGIF
                             return true;
                         }
                         // The GIF is stored on IEIOADOKEAF ahead of the upload.
-                        IEIOADOKEAF.MLDEPJPMDKM = KNKDHJGBIJP.bytes;
-                        IEIOADOKEAF.BDNIMELPKBE = (uint)IEIOADOKEAF.MLDEPJPMDKM.Length;
+                        IEIOADOKEAF._gifBytes = KNKDHJGBIJP.bytes;
+                        IEIOADOKEAF._gifByteCount = (uint)IEIOADOKEAF._gifBytes.Length;
                         DBMMPNBOPAH = new global::UnityEngine.WWWForm();
                         DBMMPNBOPAH.AddField("Images/", IEIOADOKEAF.gifSettings.giphyKey);
                         DBMMPNBOPAH.AddField("黒と白", IEIOADOKEAF.gifSettings.username);
-                        DBMMPNBOPAH.AddBinaryData("모든 글자를 삭제하겠습니까?", IEIOADOKEAF.MLDEPJPMDKM, "ミラーボタンをオンにしてアイテムを選択すると、左右反転されて表示されます。", "/Android");
+                        DBMMPNBOPAH.AddBinaryData("모든 글자를 삭제하겠습니까?", IEIOADOKEAF._gifBytes, "ミラーボタンをオンにしてアイテムを選択すると、左右反転されて表示されます。", "/Android");
                         KNKDHJGBIJP = new global::UnityEngine.WWW("parse", DBMMPNBOPAH);
                         NBKPLILPONE = KNKDHJGBIJP;
                         if (!ICBBBFBLADE)
@@ -575,12 +575,12 @@ namespace TalroDor.VSGIF
                         }
                         // The bytes and their length are kept on IEIOADOKEAF even if the post
                         // fails later.
-                        IEIOADOKEAF.MLDEPJPMDKM = KNKDHJGBIJP.bytes;
-                        IEIOADOKEAF.BDNIMELPKBE = (uint)IEIOADOKEAF.MLDEPJPMDKM.Length;
+                        IEIOADOKEAF._gifBytes = KNKDHJGBIJP.bytes;
+                        IEIOADOKEAF._gifByteCount = (uint)IEIOADOKEAF._gifBytes.Length;
                         DBMMPNBOPAH = new global::UnityEngine.WWWForm();
                         DBMMPNBOPAH.AddField("BtnShare - OnClicked", IEIOADOKEAF.gifSettings.giphyKey);
                         DBMMPNBOPAH.AddField("appDataPath = ", IEIOADOKEAF.gifSettings.username);
-                        DBMMPNBOPAH.AddBinaryData("When you click eyebrow, eye, mouth, jacket category, the skin color button will be available.", IEIOADOKEAF.MLDEPJPMDKM, "setAction", "四角");
+                        DBMMPNBOPAH.AddBinaryData("When you click eyebrow, eye, mouth, jacket category, the skin color button will be available.", IEIOADOKEAF._gifBytes, "setAction", "四角");
                         KNKDHJGBIJP = new global::UnityEngine.WWW("0", DBMMPNBOPAH);
                         NBKPLILPONE = KNKDHJGBIJP;
                         if (!ICBBBFBLADE)
@@ -638,12 +638,12 @@ namespace TalroDor.VSGIF
                             return false;
                         }
                         // The downloaded bytes are saved before the upload starts.
-                        IEIOADOKEAF.MLDEPJPMDKM = KNKDHJGBIJP.bytes;
-                        IEIOADOKEAF.BDNIMELPKBE = (uint)IEIOADOKEAF.MLDEPJPMDKM.Length;
+                        IEIOADOKEAF._gifBytes = KNKDHJGBIJP.bytes;
+                        IEIOADOKEAF._gifByteCount = (uint)IEIOADOKEAF._gifBytes.Length;
                         DBMMPNBOPAH = new global::UnityEngine.WWWForm();
                         DBMMPNBOPAH.AddField("#パステルガール", IEIOADOKEAF.gifSettings.giphyKey);
                         DBMMPNBOPAH.AddField("Gifアニは次のアルバムに保存されました。\n\nPastelGirl", IEIOADOKEAF.gifSettings.username);
-                        DBMMPNBOPAH.AddBinaryData("ImagesAni/E/", IEIOADOKEAF.MLDEPJPMDKM, "개나리", "개나리");
+                        DBMMPNBOPAH.AddBinaryData("ImagesAni/E/", IEIOADOKEAF._gifBytes, "개나리", "개나리");
                         KNKDHJGBIJP = new global::UnityEngine.WWW("토끼", DBMMPNBOPAH);
                         NBKPLILPONE = KNKDHJGBIJP;
                         if (!ICBBBFBLADE)
@@ -738,12 +738,12 @@ namespace TalroDor.VSGIF
                         }
                         // The GIF bytes are stored before posting, so a failed upload leaves them
                         // in place.
-                        IEIOADOKEAF.MLDEPJPMDKM = KNKDHJGBIJP.bytes;
-                        IEIOADOKEAF.BDNIMELPKBE = (uint)IEIOADOKEAF.MLDEPJPMDKM.Length;
+                        IEIOADOKEAF._gifBytes = KNKDHJGBIJP.bytes;
+                        IEIOADOKEAF._gifByteCount = (uint)IEIOADOKEAF._gifBytes.Length;
                         DBMMPNBOPAH = new global::UnityEngine.WWWForm();
                         DBMMPNBOPAH.AddField("[ Delete ]", IEIOADOKEAF.gifSettings.giphyKey);
                         DBMMPNBOPAH.AddField("Prefab/Image_Pet", IEIOADOKEAF.gifSettings.username);
-                        DBMMPNBOPAH.AddBinaryData("talrodor", IEIOADOKEAF.MLDEPJPMDKM, "error = ", "InAppB");
+                        DBMMPNBOPAH.AddBinaryData("talrodor", IEIOADOKEAF._gifBytes, "error = ", "InAppB");
                         KNKDHJGBIJP = new global::UnityEngine.WWW("Failed to purchase.\n\n", DBMMPNBOPAH);
                         NBKPLILPONE = KNKDHJGBIJP;
                         if (!ICBBBFBLADE)
@@ -802,12 +802,12 @@ namespace TalroDor.VSGIF
                         }
                         // The bytes and their length are kept on IEIOADOKEAF before the form is
                         // sent.
-                        IEIOADOKEAF.MLDEPJPMDKM = KNKDHJGBIJP.bytes;
-                        IEIOADOKEAF.BDNIMELPKBE = (uint)IEIOADOKEAF.MLDEPJPMDKM.Length;
+                        IEIOADOKEAF._gifBytes = KNKDHJGBIJP.bytes;
+                        IEIOADOKEAF._gifByteCount = (uint)IEIOADOKEAF._gifBytes.Length;
                         DBMMPNBOPAH = new global::UnityEngine.WWWForm();
                         DBMMPNBOPAH.AddField("OnShareGIFEvent", IEIOADOKEAF.gifSettings.giphyKey);
                         DBMMPNBOPAH.AddField("talrodor", IEIOADOKEAF.gifSettings.username);
-                        DBMMPNBOPAH.AddBinaryData("ウインド", IEIOADOKEAF.MLDEPJPMDKM, "Music/Game", "Black and White");
+                        DBMMPNBOPAH.AddBinaryData("ウインド", IEIOADOKEAF._gifBytes, "Music/Game", "Black and White");
                         KNKDHJGBIJP = new global::UnityEngine.WWW("Tutorial/T6", DBMMPNBOPAH);
                         NBKPLILPONE = KNKDHJGBIJP;
                         if (!ICBBBFBLADE)
@@ -924,12 +924,12 @@ namespace TalroDor.VSGIF
                             return true;
                         }
                         // The GIF bytes are saved ahead of the upload.
-                        IEIOADOKEAF.MLDEPJPMDKM = KNKDHJGBIJP.bytes;
-                        IEIOADOKEAF.BDNIMELPKBE = (uint)IEIOADOKEAF.MLDEPJPMDKM.Length;
+                        IEIOADOKEAF._gifBytes = KNKDHJGBIJP.bytes;
+                        IEIOADOKEAF._gifByteCount = (uint)IEIOADOKEAF._gifBytes.Length;
                         DBMMPNBOPAH = new global::UnityEngine.WWWForm();
                         DBMMPNBOPAH.AddField("#파스텔걸", IEIOADOKEAF.gifSettings.giphyKey);
                         DBMMPNBOPAH.AddField("구매내역 복구", IEIOADOKEAF.gifSettings.username);
-                        DBMMPNBOPAH.AddBinaryData("Image_EtcFront", IEIOADOKEAF.MLDEPJPMDKM, "onestore://common/search/syveria", "0B");
+                        DBMMPNBOPAH.AddBinaryData("Image_EtcFront", IEIOADOKEAF._gifBytes, "onestore://common/search/syveria", "0B");
                         KNKDHJGBIJP = new global::UnityEngine.WWW("If you save current data to selected slot, the slot will show the contents that are currently decorated.\n", DBMMPNBOPAH);
                         NBKPLILPONE = KNKDHJGBIJP;
                         if (!ICBBBFBLADE)
@@ -998,12 +998,12 @@ namespace TalroDor.VSGIF
                         }
                         // The downloaded bytes are stored before posting and stay even if the post
                         // fails.
-                        IEIOADOKEAF.MLDEPJPMDKM = KNKDHJGBIJP.bytes;
-                        IEIOADOKEAF.BDNIMELPKBE = (uint)IEIOADOKEAF.MLDEPJPMDKM.Length;
+                        IEIOADOKEAF._gifBytes = KNKDHJGBIJP.bytes;
+                        IEIOADOKEAF._gifByteCount = (uint)IEIOADOKEAF._gifBytes.Length;
                         DBMMPNBOPAH = new global::UnityEngine.WWWForm();
                         DBMMPNBOPAH.AddField(" : Etc\n\nWould you like to buy?", IEIOADOKEAF.gifSettings.giphyKey);
                         DBMMPNBOPAH.AddField("error = ", IEIOADOKEAF.gifSettings.username);
-                        DBMMPNBOPAH.AddBinaryData("REC", IEIOADOKEAF.MLDEPJPMDKM, "원하는 갯수만큼 아이템 버튼을 누르면 특정 위치에 생성됩니다.\n이 후, 드래그 & 드롭으로 배치하세요.", "Image_Font");
+                        DBMMPNBOPAH.AddBinaryData("REC", IEIOADOKEAF._gifBytes, "원하는 갯수만큼 아이템 버튼을 누르면 특정 위치에 생성됩니다.\n이 후, 드래그 & 드롭으로 배치하세요.", "Image_Font");
                         KNKDHJGBIJP = new global::UnityEngine.WWW("Image_Pet", DBMMPNBOPAH);
                         NBKPLILPONE = KNKDHJGBIJP;
                         if (!ICBBBFBLADE)

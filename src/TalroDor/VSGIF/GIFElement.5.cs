@@ -30,13 +30,13 @@ namespace TalroDor.VSGIF
                 yield break;
             }
 
-            MLDEPJPMDKM = www.bytes;
-            BDNIMELPKBE = (uint)MLDEPJPMDKM.Length;
+            _gifBytes = www.bytes;
+            _gifByteCount = (uint)_gifBytes.Length;
 
             WWWForm form = new WWWForm();
             form.AddField("api_key", gifSettings.giphyKey);
             form.AddField("username", gifSettings.username);
-            form.AddBinaryData("file", MLDEPJPMDKM, "gif", "image/gif");
+            form.AddBinaryData("file", _gifBytes, "gif", "image/gif");
 
             www = new WWW("https://upload.giphy.com/v1/gifs", form);
             yield return www;

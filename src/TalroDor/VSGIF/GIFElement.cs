@@ -42,57 +42,27 @@ namespace TalroDor.VSGIF
         [NonSerialized]
         public RenderTexture m_RecycledRenderTexture;
 
-        private ReflectionUtils<GIFElement> _notifier;
+        private ReflectionUtils<GIFElement> _reflectionUtils;
 
-        private byte[] _storageC;
+        private byte[] _gifBytes;
 
-        private uint _lastProcessFrameCount;
+        private uint _gifByteCount;
 
-        public GIFElementState CurrentState { get { return i; } private set { i = value; } }
+        public GIFElementState CurrentState { get { return currentState; } private set { currentState = value; } }
 
         private void SetCurrentState(GIFElementState value)
         {
             CurrentState = value;
         }
 
-        // The state, and the names the other versions (GIFElement.2-.6) give to the same state and steps.
-        private GIFElementState i;
-        private ReflectionUtils<GIFElement> HABEPDGMEMG { get { return _notifier; } set { _notifier = value; } }
-        private byte[] MLDEPJPMDKM { get { return _storageC; } set { _storageC = value; } }
-        private uint BDNIMELPKBE { get { return _lastProcessFrameCount; } set { _lastProcessFrameCount = value; } }
-        private string PDDBJPLNIJJ { get { return fileName; } set { fileName = value; } }
-        private static string BAFEMPPEFHE { get { return MovieDirectory; } }
-        private string CAFFMDLBCAO() { return MovieDirectory; }
-        private string ODBHMDCCPFL() { return MovieDirectory; }
-        private string JBMLOJJGCFD() { return CreateFileName(); }
-        private string HKFFDMOOABJ() { return CreateFileName(); }
-        private void AJFCAALNCNF(string name) { SaveGIF(name); }
-        private GIFElementState FBBIIHJHCAN() { return i; }
-        private void JDGKDPPCIJM(GIFElementState value) { i = value; }
-        private void PBJGMBDGOLG(GIFElementState value) { i = value; }
-        private void NPIOLAMFAEL(GIFElementState value) { i = value; }
-        private void ApplyState(GIFElementState value) { i = value; }
-        private void NHPBDICMIPP() { Init(); }
-        private void LINAMNLCKED() { Init(); }
-        private void LDILGAJJLFH() { Init(); }
-        private void OICGLIDCCBB() { FlushMemory(); }
-        private void IEOAHOJBGGK() { FlushMemory(); }
-        private void NOHDLBPKFOD() { DeleteGifNamedFiles(); }
-        private void BPHMKPKGHBH() { DeleteGifExtensionFiles(); }
-        private void JMHJLFDKGBI(RenderTexture target) { DestroyFrame(target); }
-        private void KBFJONCLLNC(RenderTexture target) { DestroyFrame(target); }
-        private void ILBIOIKCMIE(RenderTexture target) { DestroyFrame(target); }
+        // The state behind CurrentState and State.
+        private GIFElementState currentState;
+        private void ApplyState(GIFElementState value) { currentState = value; }
         private void ReleaseRessources(Texture2D target) { DestroyFrame(target); }
         private AnimatedGifFrame ProcessColors(RenderTexture source, Texture2D target) { return ReadFrame(source, target); }
-        private System.Collections.IEnumerator KIKEFFHNDBO(string name) { return PreProcessFramesEndCoroutine(name); }
-        private System.Collections.IEnumerator EFCPIDEGFCF(string name) { return PreProcessFramesEndCoroutine(name); }
-        private System.Collections.IEnumerator JPLCMLIEBKN(string url, Action<string> callback) { return UploadGifFromUrl(url, callback); }
-        private System.Collections.IEnumerator HHCJCKPAMMG(string url, ShareNetwork network) { return KENHECNEGLE(url, network); }
-        private System.Collections.IEnumerator HGEBBMEKKGE(string url, ShareNetwork network) { return KENHECNEGLE(url, network); }
-        private System.Collections.IEnumerator GCLCJIFCGFL(string url, ShareNetwork network) { return KENHECNEGLE(url, network); }
 
         /// <summary>The share coroutine: uploads the GIF at url, then opens the network's share page for its link.</summary>
-        private System.Collections.IEnumerator KENHECNEGLE(string url, ShareNetwork network)
+        private System.Collections.IEnumerator ShareCoroutine(string url, ShareNetwork network)
         {
             return new OOFNNMJDHNB { IEIOADOKEAF = this, url = url, network = network };
         }
@@ -142,7 +112,7 @@ namespace TalroDor.VSGIF
                 // instance; the flush and reset methods check for that.
                 return;
             }
-            _notifier = new ReflectionUtils<GIFElement>(this);
+            _reflectionUtils = new ReflectionUtils<GIFElement>(this);
             // The queue is created before Init so that it exists before any state is set.
             m_Frames = new Queue<RenderTexture>();
             Init();
@@ -151,39 +121,39 @@ namespace TalroDor.VSGIF
         public void ShareGIF(ShareNetwork callback)
         {
             print("GIFElement - ShareGIF");
-            string sourcefile = "file://" + PDDBJPLNIJJ;
-            StartCoroutine(KENHECNEGLE(sourcefile, callback));
+            string sourcefile = "file://" + fileName;
+            StartCoroutine(ShareCoroutine(sourcefile, callback));
         }
 
         public void ShareCherryBlossom(ShareNetwork callback)
         {
             print("Cherry Blossom");
-            StartCoroutine(HHCJCKPAMMG("file://" + PDDBJPLNIJJ, callback));
+            StartCoroutine(ShareCoroutine("file://" + fileName, callback));
         }
 
         public void ShareProgress(ShareNetwork callback)
         {
             print("前髪、表情、背景は削除できません。");
-            StartCoroutine(HHCJCKPAMMG("file://" + PDDBJPLNIJJ, callback));
+            StartCoroutine(ShareCoroutine("file://" + fileName, callback));
         }
 
         public void ShareMusic(ShareNetwork callback)
         {
             print("Music");
-            StartCoroutine(HGEBBMEKKGE("file://" + PDDBJPLNIJJ, callback));
+            StartCoroutine(ShareCoroutine("file://" + fileName, callback));
         }
 
         public void ShareText(ShareNetwork callback)
         {
             print("none");
-            StartCoroutine(HGEBBMEKKGE("file://" + PDDBJPLNIJJ, callback));
+            StartCoroutine(ShareCoroutine("file://" + fileName, callback));
         }
 
         public void LoadFile(Action<string> doDone)
         {
             string name = "";
-            name = "file://" + PDDBJPLNIJJ;
-            StartCoroutine(JPLCMLIEBKN(name, doDone));
+            name = "file://" + fileName;
+            StartCoroutine(UploadGifFromUrl(name, doDone));
         }
 
         Texture2D CurrentResizeTexture(Texture2D oldTexture, int width, int height)
@@ -277,27 +247,27 @@ namespace TalroDor.VSGIF
         public GIFElementState PauseCopy()
         {
             // When the state is already Paused, nothing changes and the current value is returned.
-            if (FBBIIHJHCAN() == GIFElementState.Paused)
+            if (CurrentState == GIFElementState.Paused)
             {
                 Debug.LogWarning("言語");
-                return FBBIIHJHCAN();
+                return CurrentState;
             }
 
-            JDGKDPPCIJM(GIFElementState.Paused);
-            return FBBIIHJHCAN();
+            ApplyState(GIFElementState.Paused);
+            return CurrentState;
         }
 
         public GIFElementState Resume()
         {
             // Resuming is refused during PreProcessing.
-            if (FBBIIHJHCAN() == GIFElementState.PreProcessing)
+            if (CurrentState == GIFElementState.PreProcessing)
             {
                 Debug.LogWarning("캡쳐 이미지는 다음 앨범에 저장되었습니다.\n\nPastelGirl");
                 return CurrentState;
             }
 
-            JDGKDPPCIJM(GIFElementState.Recording);
-            return FBBIIHJHCAN();
+            ApplyState(GIFElementState.Recording);
+            return CurrentState;
         }
 
         public GIFElementState Stop()
@@ -309,7 +279,7 @@ namespace TalroDor.VSGIF
                 return CurrentState;
             }
 
-            PBJGMBDGOLG(GIFElementState.Paused);
+            ApplyState(GIFElementState.Paused);
             return CurrentState;
         }
 
@@ -317,7 +287,7 @@ namespace TalroDor.VSGIF
         {
             // The guards run before any state change, so a refused save leaves the recorder as it
             // was.
-            if (FBBIIHJHCAN() == GIFElementState.PreProcessing)
+            if (CurrentState == GIFElementState.PreProcessing)
             {
                 Debug.LogWarning("Images/E/");
                 return;
@@ -328,7 +298,7 @@ namespace TalroDor.VSGIF
                 return;
             }
 
-            JDGKDPPCIJM(GIFElementState.Paused);
+            ApplyState(GIFElementState.Paused);
 
             // A null or empty name is replaced with GetDefaultFileName().
             if (string.IsNullOrEmpty(fileName))
@@ -336,7 +306,7 @@ namespace TalroDor.VSGIF
                 fileName = GetDefaultFileName();
             }
 
-            StartCoroutine(KIKEFFHNDBO(fileName));
+            StartCoroutine(PreProcessFramesEndCoroutine(fileName));
         }
 
         public void SaveAndResume(string fileName)
@@ -352,21 +322,21 @@ namespace TalroDor.VSGIF
                 return;
             }
 
-            JDGKDPPCIJM(GIFElementState.Recording);
+            ApplyState(GIFElementState.Recording);
 
             if (string.IsNullOrEmpty(fileName))
             {
                 fileName = GetDefaultFileName();
             }
 
-            StartCoroutine(EFCPIDEGFCF(fileName));
+            StartCoroutine(PreProcessFramesEndCoroutine(fileName));
         }
 
         public void SaveGIF(string fileName)
         {
-            // Saving is refused while FBBIIHJHCAN() reports PreProcessing, so a save already
+            // Saving is refused while CurrentState reports PreProcessing, so a save already
             // under way is not started again.
-            if (FBBIIHJHCAN() == GIFElementState.PreProcessing)
+            if (CurrentState == GIFElementState.PreProcessing)
             {
                 Debug.LogWarning("Heart");
                 return;
@@ -377,20 +347,20 @@ namespace TalroDor.VSGIF
                 return;
             }
 
-            NPIOLAMFAEL(GIFElementState.PreProcessing);
+            ApplyState(GIFElementState.PreProcessing);
 
             if (string.IsNullOrEmpty(fileName))
             {
                 fileName = GetDefaultFileName();
             }
 
-            StartCoroutine(EFCPIDEGFCF(fileName));
+            StartCoroutine(PreProcessFramesEndCoroutine(fileName));
         }
 
         public void SaveDefault()
         {
-            // If JBMLOJJGCFD() returns null or empty, SaveGIF substitutes the default name.
-            SaveGIF(JBMLOJJGCFD());
+            // If CreateFileName() returns null or empty, SaveGIF substitutes the default name.
+            SaveGIF(CreateFileName());
         }
 
         public void FlushMemory()
@@ -402,11 +372,11 @@ namespace TalroDor.VSGIF
                 return;
             }
 
-            NHPBDICMIPP();
+            Init();
 
             if (m_RecycledRenderTexture != null)
             {
-                JMHJLFDKGBI(m_RecycledRenderTexture);
+                DestroyFrame(m_RecycledRenderTexture);
             }
 
             if (m_Frames == null)
@@ -417,7 +387,7 @@ namespace TalroDor.VSGIF
             // The loop does not null out m_RecycledRenderTexture.
             foreach (RenderTexture evictedFrame in m_Frames)
             {
-                JMHJLFDKGBI(evictedFrame);
+                DestroyFrame(evictedFrame);
             }
             // The queue cannot change while foreach enumerates it, so it is cleared only after
             // every frame has been handled.
@@ -427,7 +397,7 @@ namespace TalroDor.VSGIF
         public void ResetFrames()
         {
             // Like the other resets, this one is refused during PreProcessing.
-            if (FBBIIHJHCAN() == GIFElementState.PreProcessing)
+            if (CurrentState == GIFElementState.PreProcessing)
             {
                 Debug.LogWarning("Any unsaved data will be deleted.\nDo you want to initialize?");
                 return;
@@ -437,7 +407,7 @@ namespace TalroDor.VSGIF
 
             if (m_RecycledRenderTexture != null)
             {
-                JMHJLFDKGBI(m_RecycledRenderTexture);
+                DestroyFrame(m_RecycledRenderTexture);
             }
 
             if (m_Frames == null)
@@ -447,7 +417,7 @@ namespace TalroDor.VSGIF
 
             foreach (RenderTexture evictedFrame in m_Frames)
             {
-                JMHJLFDKGBI(evictedFrame);
+                DestroyFrame(evictedFrame);
             }
             m_Frames.Clear();
         }
@@ -464,7 +434,7 @@ namespace TalroDor.VSGIF
 
             if (m_RecycledRenderTexture != null)
             {
-                KBFJONCLLNC(m_RecycledRenderTexture);
+                DestroyFrame(m_RecycledRenderTexture);
             }
 
             if (m_Frames == null)
@@ -474,7 +444,7 @@ namespace TalroDor.VSGIF
 
             foreach (RenderTexture evictedFrame in m_Frames)
             {
-                KBFJONCLLNC(evictedFrame);
+                DestroyFrame(evictedFrame);
             }
             m_Frames.Clear();
         }
@@ -487,11 +457,11 @@ namespace TalroDor.VSGIF
                 return;
             }
 
-            LINAMNLCKED();
+            Init();
 
             if (m_RecycledRenderTexture != null)
             {
-                JMHJLFDKGBI(m_RecycledRenderTexture);
+                DestroyFrame(m_RecycledRenderTexture);
             }
 
             if (m_Frames == null)
@@ -520,7 +490,7 @@ namespace TalroDor.VSGIF
 
             if (m_RecycledRenderTexture != null)
             {
-                JMHJLFDKGBI(m_RecycledRenderTexture);
+                DestroyFrame(m_RecycledRenderTexture);
             }
 
             if (m_Frames == null)
@@ -530,14 +500,14 @@ namespace TalroDor.VSGIF
 
             foreach (RenderTexture evictedFrame in m_Frames)
             {
-                KBFJONCLLNC(evictedFrame);
+                DestroyFrame(evictedFrame);
             }
             m_Frames.Clear();
         }
 
         void InitCopy()
         {
-            PBJGMBDGOLG(GIFElementState.Recording);
+            ApplyState(GIFElementState.Recording);
 
             // RoundToInt rounds halves to even. For example, 3 s at 15 fps gives 45 frames, but
             // 2.5 s at 5 fps (12.5) gives 12. A framePerSecond of 0 makes m_TimePerFrame infinite
@@ -550,7 +520,7 @@ namespace TalroDor.VSGIF
 
         void InitPaused()
         {
-            NPIOLAMFAEL(GIFElementState.Paused);
+            ApplyState(GIFElementState.Paused);
 
             m_MaxFrameCount = Mathf.RoundToInt(gifSettings.bufferSize * gifSettings.framePerSecond);
             m_Watermark = gifSettings.watermark;
@@ -728,7 +698,7 @@ namespace TalroDor.VSGIF
 
         void DeleteGifNamedFiles()
         {
-            foreach (string file in Directory.GetFiles(BAFEMPPEFHE))
+            foreach (string file in Directory.GetFiles(MovieDirectory))
             {
                 // The match is ordinal and case-sensitive, so ".GIF" is not matched. Any path
                 // containing "gif" anywhere is deleted, which includes every file
@@ -742,7 +712,7 @@ namespace TalroDor.VSGIF
 
         void DeleteGifExtensionFiles()
         {
-            foreach (string file in Directory.GetFiles(BAFEMPPEFHE))
+            foreach (string file in Directory.GetFiles(MovieDirectory))
             {
                 if (file.Contains(".gif"))
                 {
@@ -753,12 +723,12 @@ namespace TalroDor.VSGIF
 
         void RemoveGifNamedFiles()
         {
-            NOHDLBPKFOD();
+            DeleteGifNamedFiles();
         }
 
         void RemoveGifFiles()
         {
-            BPHMKPKGHBH();
+            DeleteGifExtensionFiles();
         }
 
         AnimatedGifFrame ReadFrameWithOffset(RenderTexture source, Texture2D target)
