@@ -8,9 +8,9 @@ namespace TalroDor.VSGIF
 {
 	public partial class GIFElement : MonoBehaviour
 	{
-		private sealed partial class OOFNNMJDHNB : IEnumerator, IDisposable, IEnumerator<object>
+		private sealed partial class ShareEnumerator : IEnumerator, IDisposable, IEnumerator<object>
 		{
-			internal GIFElement IEIOADOKEAF;
+			internal GIFElement element;
 			internal string url;
 			internal ShareNetwork network;
 			private int state;
@@ -18,13 +18,13 @@ namespace TalroDor.VSGIF
 
 			public object Current { get { return current; } }
 
-			/// <summary>One step: yields the upload of the GIF at url, whose link goes to IPJCCFMDIFO for the network.</summary>
+			/// <summary>One step: yields the upload of the GIF at url, whose link goes to OpenShareLink for the network.</summary>
 			public bool MoveNext()
 			{
 				if (state++ > 0)
 					return false;
-				IGIMOGFODCP share = new IGIMOGFODCP { FJHJCPPEDPM = this, NNHICLPHIMB = network };
-				current = IEIOADOKEAF.UploadGifFromUrl(url, share.IPJCCFMDIFO);
+				ShareLinkOpener share = new ShareLinkOpener { routine = this, network = network };
+				current = element.UploadGifFromUrl(url, share.OpenShareLink);
 				return true;
 			}
 
@@ -32,10 +32,10 @@ namespace TalroDor.VSGIF
 
 			public void Reset() { throw new NotSupportedException(); }
 
-			private sealed partial class IGIMOGFODCP
+			private sealed partial class ShareLinkOpener
 			{
-				internal OOFNNMJDHNB FJHJCPPEDPM;
-				internal ShareNetwork NNHICLPHIMB;
+				internal ShareEnumerator routine;
+				internal ShareNetwork network;
 
 				/// <summary>
 				/// Picks a prefix by network and appends the raw url. Apple and Native also append
@@ -45,8 +45,8 @@ namespace TalroDor.VSGIF
 				internal void GNEPMFIFIMF(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "治療" + url;
-					ShareNetwork network = this.NNHICLPHIMB;
+					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "治療" + url;
+					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Apple)
 					{
 						if (network != ShareNetwork.Native)
@@ -60,13 +60,13 @@ namespace TalroDor.VSGIF
 						else
 						{
 							string text3 = "Image_EtcBack";
-							text = text3 + url + "파스텔 걸을 즐겨 주셔서 감사합니다.\n\n게임 리뷰를 해 주시면 더욱 재미있는 게임을 만들 수 있습니다." + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+							text = text3 + url + "파스텔 걸을 즐겨 주셔서 감사합니다.\n\n게임 리뷰를 해 주시면 더욱 재미있는 게임을 만들 수 있습니다." + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
 					{
 						string text3 = "0.63";
-						text = text3 + url + "ウサギ" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+						text = text3 + url + "ウサギ" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 					}
 					Application.OpenURL(text);
 				}
@@ -78,14 +78,14 @@ namespace TalroDor.VSGIF
 				internal void CONJBDMKJAD(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "蝶" + url;
-					ShareNetwork network = this.NNHICLPHIMB;
+					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "蝶" + url;
+					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Native)
 					{
 						if (network == ShareNetwork.Whatsapp)
 						{
 							string text3 = "none";
-							text = text3 + url + "黒と白" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+							text = text3 + url + "黒と白" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
@@ -103,8 +103,8 @@ namespace TalroDor.VSGIF
 				internal void HHNGHJDGBOC(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "none" + url;
-					ShareNetwork network = this.NNHICLPHIMB;
+					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "none" + url;
+					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Apple)
 					{
 						if (network != ShareNetwork.Facebook)
@@ -112,13 +112,13 @@ namespace TalroDor.VSGIF
 							if (network == ShareNetwork.Whatsapp)
 							{
 								string text3 = "[ キャプチャー保存/Gifアニ保存 ]";
-								text = text3 + url + "좌, 우로 스크롤하여 더 많은 카테고리들을 볼 수 있습니다." + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+								text = text3 + url + "좌, 우로 스크롤하여 더 많은 카테고리들을 볼 수 있습니다." + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 							}
 						}
 						else
 						{
 							string text3 = "none";
-							text = text3 + url + "Images/X/" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+							text = text3 + url + "Images/X/" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
@@ -136,14 +136,14 @@ namespace TalroDor.VSGIF
 				internal void CFIFHCCBEJG(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "none" + url;
-					ShareNetwork network = this.NNHICLPHIMB;
+					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "none" + url;
+					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Facebook)
 					{
 						if (network == ShareNetwork.Twitter)
 						{
 							string text3 = "yyyyMMddHHmmss";
-							text = text3 + url + "위, 아래로 스크롤하여 더 많은 아이템들을 볼 수 있습니다." + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+							text = text3 + url + "위, 아래로 스크롤하여 더 많은 아이템들을 볼 수 있습니다." + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
@@ -161,8 +161,8 @@ namespace TalroDor.VSGIF
 				internal void JKPGJLHGEMO(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "Images/" + url;
-					ShareNetwork network = this.NNHICLPHIMB;
+					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "Images/" + url;
+					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Apple)
 					{
 						if (network != ShareNetwork.Native)
@@ -170,13 +170,13 @@ namespace TalroDor.VSGIF
 							if (network == ShareNetwork.EditorMode)
 							{
 								string text3 = "셋팅";
-								text = text3 + url + "&text=" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+								text = text3 + url + "&text=" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 							}
 						}
 						else
 						{
 							string text3 = "0";
-							text = text3 + url + "If you select an item with the mirror button on, it will be displayed in left and right reversed state." + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+							text = text3 + url + "If you select an item with the mirror button on, it will be displayed in left and right reversed state." + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
@@ -194,8 +194,8 @@ namespace TalroDor.VSGIF
 				internal void KJCMBJBAONN(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "キャプチャー保存ファイルはjpg、Gifアニはgifで次のフォルダーに保存されます。\n\n1.キャプチャー保存: PastelGirl/Pictures\n2.Gifアニ保存: PastelGirl/Movies" + url;
-					ShareNetwork network = this.NNHICLPHIMB;
+					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "キャプチャー保存ファイルはjpg、Gifアニはgifで次のフォルダーに保存されます。\n\n1.キャプチャー保存: PastelGirl/Pictures\n2.Gifアニ保存: PastelGirl/Movies" + url;
+					ShareNetwork network = this.network;
 					if (network != ShareNetwork.EditorMode)
 					{
 						if (network != ShareNetwork.Native)
@@ -203,13 +203,13 @@ namespace TalroDor.VSGIF
 							if (network == ShareNetwork.Apple)
 							{
 								string text3 = "Drag clothes and items you want to delete to the recycle bin area and then drop there.";
-								text = text3 + url + "E0000O" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+								text = text3 + url + "E0000O" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 							}
 						}
 						else
 						{
 							string text3 = "화면 저장 파일은 jpg, 동영상 저장 파일은 gif 로 다음 폴더에 저장됩니다.\n\n1. 화면 저장 : PastelGirl/Pictures\n2. 동영상 저장 : PastelGirl/Movies";
-							text = text3 + url + "currentActivity" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+							text = text3 + url + "currentActivity" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
@@ -227,8 +227,8 @@ namespace TalroDor.VSGIF
 				internal void IPNKCHMELAF(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "Horn" + url;
-					ShareNetwork network = this.NNHICLPHIMB;
+					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "Horn" + url;
+					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Apple)
 					{
 						if (network != ShareNetwork.Native)
@@ -236,13 +236,13 @@ namespace TalroDor.VSGIF
 							if (network == ShareNetwork.Facebook)
 							{
 								string text3 = "셔츠, 목걸이, 신발 카테고리 선택 시 레이어 버튼이 활성화 됩니다.\n\n예) 신발을 바지 위 혹은 바지 밑으로 배치하는 게 가능합니다.";
-								text = text3 + url + "Share" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+								text = text3 + url + "Share" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 							}
 						}
 						else
 						{
 							string text3 = "Any unsaved data will be deleted.\nDo you want to initialize?";
-							text = text3 + url + "[ ミラー／レイヤー機能 ]" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+							text = text3 + url + "[ ミラー／レイヤー機能 ]" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
@@ -260,14 +260,14 @@ namespace TalroDor.VSGIF
 				internal void JGJCBFABKOA(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "바다 1" + url;
-					ShareNetwork network = this.NNHICLPHIMB;
+					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "바다 1" + url;
+					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Native)
 					{
 						if (network == ShareNetwork.Facebook)
 						{
 							string text3 = "Restoring in-app purchased is complete.";
-							text = text3 + url + "メニュー → フルスクリーンをタッチすると、画面の下段にキャプチャー保存とGifアニ保存ボタンが活性化されます。" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+							text = text3 + url + "メニュー → フルスクリーンをタッチすると、画面の下段にキャプチャー保存とGifアニ保存ボタンが活性化されます。" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
@@ -285,8 +285,8 @@ namespace TalroDor.VSGIF
 				internal void FGJNOMEPBGM(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + " : Face\n\nWould you like to buy?" + url;
-					ShareNetwork network = this.NNHICLPHIMB;
+					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + " : Face\n\nWould you like to buy?" + url;
+					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Android)
 					{
 						if (network != ShareNetwork.Native)
@@ -294,13 +294,13 @@ namespace TalroDor.VSGIF
 							if (network == ShareNetwork.Facebook)
 							{
 								string text3 = "DataRefresh";
-								text = text3 + url + "SoundVolume" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+								text = text3 + url + "SoundVolume" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 							}
 						}
 						else
 						{
 							string text3 = "NEIMBHEIBDI";
-							text = text3 + url + "SaveData" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+							text = text3 + url + "SaveData" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
@@ -312,16 +312,16 @@ namespace TalroDor.VSGIF
 				}
 
 				/// <summary>
-				/// Builds the share address for the network held in NNHICLPHIMB and opens it. The
+				/// Builds the share address for the network held in network and opens it. The
 				/// escaped text shareTextBeforeUrl is added only for Twitter and Facebook. The url
 				/// is appended exactly as passed in, so it must already be valid inside a query
 				/// value. A raw '&amp;' or '#' in it would cut the parameter short.
 				/// </summary>
-				internal void IPJCCFMDIFO(string url)
+				internal void OpenShareLink(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + " " + url;
-					ShareNetwork network = this.NNHICLPHIMB;
+					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + " " + url;
+					ShareNetwork network = this.network;
 					// Checked in order: Whatsapp, then Facebook, then Twitter. Any other network
 					// value reaches OpenURL with the address still string.Empty.
 					if (network != ShareNetwork.Whatsapp)
@@ -333,7 +333,7 @@ namespace TalroDor.VSGIF
 								// Twitter gets two query parameters: url carries the link and text
 								// carries the preset share text.
 								string text3 = "https://twitter.com/intent/tweet?url=";
-								text = text3 + url + "&text=" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+								text = text3 + url + "&text=" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 							}
 						}
 						else
@@ -341,7 +341,7 @@ namespace TalroDor.VSGIF
 							// Facebook gets the preset text through the quote parameter rather
 							// than text.
 							string text3 = "https://www.facebook.com/sharer/sharer.php?u=";
-							text = text3 + url + "&quote=" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+							text = text3 + url + "&quote=" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
@@ -363,8 +363,8 @@ namespace TalroDor.VSGIF
 				internal void ENGDCMBJNLC(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "7 / 10" + url;
-					ShareNetwork network = this.NNHICLPHIMB;
+					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "7 / 10" + url;
+					ShareNetwork network = this.network;
 					if (network != ShareNetwork.AppStory)
 					{
 						if (network != ShareNetwork.Native)
@@ -372,13 +372,13 @@ namespace TalroDor.VSGIF
 							if (network == ShareNetwork.Whatsapp)
 							{
 								string text3 = "服、アイテムなどをドラッグ＆ドロップで自由に飾れます。";
-								text = text3 + url + "Making a movie Gif file...\n\nPlease wait a minute." + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+								text = text3 + url + "Making a movie Gif file...\n\nPlease wait a minute." + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 							}
 						}
 						else
 						{
 							string text3 = "F2";
-							text = text3 + url + "username" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+							text = text3 + url + "username" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
@@ -396,8 +396,8 @@ namespace TalroDor.VSGIF
 				internal void PIJACOHDNII(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "SaveData" + url;
-					ShareNetwork network = this.NNHICLPHIMB;
+					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "SaveData" + url;
+					ShareNetwork network = this.network;
 					if (network != ShareNetwork.EditorMode)
 					{
 						if (network != ShareNetwork.Native)
@@ -405,13 +405,13 @@ namespace TalroDor.VSGIF
 							if (network == ShareNetwork.Twitter)
 							{
 								string text3 = "벚꽃";
-								text = text3 + url + "Failed to purchase.\n\n" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+								text = text3 + url + "Failed to purchase.\n\n" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 							}
 						}
 						else
 						{
 							string text3 = "ウサギ";
-							text = text3 + url + "F2" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+							text = text3 + url + "F2" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
@@ -429,8 +429,8 @@ namespace TalroDor.VSGIF
 				internal void JNBOBHLEDEE(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "동물" + url;
-					ShareNetwork network = this.NNHICLPHIMB;
+					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "동물" + url;
+					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Facebook)
 					{
 						if (network != ShareNetwork.Native)
@@ -438,13 +438,13 @@ namespace TalroDor.VSGIF
 							if (network == ShareNetwork.Apple)
 							{
 								string text3 = "empty";
-								text = text3 + url + "Cooking" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+								text = text3 + url + "Cooking" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 							}
 						}
 						else
 						{
 							string text3 = "0";
-							text = text3 + url + "Progress Report : " + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+							text = text3 + url + "Progress Report : " + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
@@ -462,8 +462,8 @@ namespace TalroDor.VSGIF
 				internal void JOPFDDGGDBG(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "empty" + url;
-					ShareNetwork network = this.NNHICLPHIMB;
+					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "empty" + url;
+					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Native)
 					{
 						if (network != ShareNetwork.Twitter)
@@ -471,7 +471,7 @@ namespace TalroDor.VSGIF
 							if (network == ShareNetwork.Instagram)
 							{
 								string text3 = "Ghost";
-								text = text3 + url + "CurrentData" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+								text = text3 + url + "CurrentData" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 							}
 						}
 						else
@@ -483,7 +483,7 @@ namespace TalroDor.VSGIF
 					else
 					{
 						string text3 = "none";
-						text = text3 + url + "04.Game" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+						text = text3 + url + "04.Game" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 					}
 					Application.OpenURL(text);
 				}
@@ -495,14 +495,14 @@ namespace TalroDor.VSGIF
 				internal void GOODPNLJPCP(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "四角" + url;
-					ShareNetwork network = this.NNHICLPHIMB;
+					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "四角" + url;
+					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Native)
 					{
 						if (network == ShareNetwork.Twitter)
 						{
 							string text3 = "화면 저장 파일은 jpg, 동영상 저장 파일은 gif 로 다음 폴더에 저장됩니다.\n\n1. 화면 저장 : PastelGirl/Pictures\n2. 동영상 저장 : PastelGirl/Movies";
-							text = text3 + url + "You can move the speech bubble by dragging it." + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+							text = text3 + url + "You can move the speech bubble by dragging it." + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
@@ -520,14 +520,14 @@ namespace TalroDor.VSGIF
 				internal void GGHHEGFCKPM(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "Tutorial/T3" + url;
-					ShareNetwork network = this.NNHICLPHIMB;
+					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "Tutorial/T3" + url;
+					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Twitter)
 					{
 						if (network == ShareNetwork.Native)
 						{
 							string text3 = "Animation - ";
-							text = text3 + url + "アイテムの数が最大です。\n\n" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+							text = text3 + url + "アイテムの数が最大です。\n\n" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
@@ -545,8 +545,8 @@ namespace TalroDor.VSGIF
 				internal void HKPFEDLMCCB(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "NoAds" + url;
-					ShareNetwork network = this.NNHICLPHIMB;
+					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "NoAds" + url;
+					ShareNetwork network = this.network;
 					if (network != ShareNetwork.EditorMode)
 					{
 						if (network != ShareNetwork.Facebook)
@@ -554,13 +554,13 @@ namespace TalroDor.VSGIF
 							if (network == ShareNetwork.Twitter)
 							{
 								string text3 = "Leave Game";
-								text = text3 + url + "1S" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+								text = text3 + url + "1S" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 							}
 						}
 						else
 						{
 							string text3 = "none";
-							text = text3 + url + "キャプチャー保存ファイルはjpg、GifアニはgifでPastelGirlのアルバムに保存されます。" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+							text = text3 + url + "キャプチャー保存ファイルはjpg、GifアニはgifでPastelGirlのアルバムに保存されます。" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
@@ -578,8 +578,8 @@ namespace TalroDor.VSGIF
 				internal void EAPDCHIMGIH(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "/" + url;
-					ShareNetwork network = this.NNHICLPHIMB;
+					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "/" + url;
+					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Whatsapp)
 					{
 						if (network != ShareNetwork.Facebook)
@@ -587,13 +587,13 @@ namespace TalroDor.VSGIF
 							if (network == ShareNetwork.EditorMode)
 							{
 								string text3 = "セーブしてないデータは全て削除されます。\nゲームを終了しますか？";
-								text = text3 + url + "レンギョウ" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+								text = text3 + url + "レンギョウ" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 							}
 						}
 						else
 						{
 							string text3 = "Press [SPACE] to export the buffered frames to a gif file.";
-							text = text3 + url + "C0000" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+							text = text3 + url + "C0000" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
@@ -611,8 +611,8 @@ namespace TalroDor.VSGIF
 				internal void AFGKEOKOCME(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "★ 2.0 업데이트 적용\n\n1.눈썹, 눈, 입 각각 꾸미기\n2.머리색, 피부색 변경\n3.날개, 펫 카테고리 추가\n4.원피스를 셔츠 카테고리로 통합\n5.레이어 수동 변경\n6.미러 기능\n\n" + url;
-					ShareNetwork network = this.NNHICLPHIMB;
+					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "★ 2.0 업데이트 적용\n\n1.눈썹, 눈, 입 각각 꾸미기\n2.머리색, 피부색 변경\n3.날개, 펫 카테고리 추가\n4.원피스를 셔츠 카테고리로 통합\n5.레이어 수동 변경\n6.미러 기능\n\n" + url;
+					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Android)
 					{
 						if (network != ShareNetwork.Native)
@@ -620,13 +620,13 @@ namespace TalroDor.VSGIF
 							if (network == ShareNetwork.Apple)
 							{
 								string text3 = "Ex) It is possible to place the shoes on the pants or under the pants.";
-								text = text3 + url + "O" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+								text = text3 + url + "O" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 							}
 						}
 						else
 						{
 							string text3 = "Press [SPACE] to export the buffered frames to a gif file.";
-							text = text3 + url + "SpeechBubble" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+							text = text3 + url + "SpeechBubble" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
@@ -644,14 +644,14 @@ namespace TalroDor.VSGIF
 				internal void MNHLGOEJHDB(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "셋팅" + url;
-					ShareNetwork network = this.NNHICLPHIMB;
+					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "셋팅" + url;
+					ShareNetwork network = this.network;
 					if (network != ShareNetwork.EditorMode)
 					{
 						if (network == ShareNetwork.Native)
 						{
 							string text3 = "You can move the speech bubble by dragging it.";
-							text = text3 + url + "버섯" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+							text = text3 + url + "버섯" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
@@ -669,14 +669,14 @@ namespace TalroDor.VSGIF
 				internal void BJDJKELFKGA(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "0" + url;
-					ShareNetwork network = this.NNHICLPHIMB;
+					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "0" + url;
+					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Apple)
 					{
 						if (network == ShareNetwork.Facebook)
 						{
 							string text3 = "E0000O";
-							text = text3 + url + "Sea 1" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+							text = text3 + url + "Sea 1" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
@@ -694,8 +694,8 @@ namespace TalroDor.VSGIF
 				internal void NHJHPCLBKHK(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "REC" + url;
-					ShareNetwork network = this.NNHICLPHIMB;
+					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "REC" + url;
+					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Whatsapp)
 					{
 						if (network != ShareNetwork.Native)
@@ -703,13 +703,13 @@ namespace TalroDor.VSGIF
 							if (network == ShareNetwork.Instagram)
 							{
 								string text3 = "料理";
-								text = text3 + url + "Continue to record" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+								text = text3 + url + "Continue to record" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 							}
 						}
 						else
 						{
 							string text3 = "empty";
-							text = text3 + url + "C" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+							text = text3 + url + "C" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
@@ -727,14 +727,14 @@ namespace TalroDor.VSGIF
 				internal void MFKGHBOAHCO(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "O" + url;
-					ShareNetwork network = this.NNHICLPHIMB;
+					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "O" + url;
+					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Native)
 					{
 						if (network == ShareNetwork.Android)
 						{
 							string text3 = "Share";
-							text = text3 + url + "EDFBFKGBILP" + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+							text = text3 + url + "EDFBFKGBILP" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
@@ -752,14 +752,14 @@ namespace TalroDor.VSGIF
 				internal void CIGODMGFNOH(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.ShareText) + "黒と白" + url;
-					ShareNetwork network = this.NNHICLPHIMB;
+					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "黒と白" + url;
+					ShareNetwork network = this.network;
 					if (network != ShareNetwork.AppStory)
 					{
 						if (network == ShareNetwork.Facebook)
 						{
 							string text3 = "A";
-							text = text3 + url + "Attempting to flush memory during the pre-processing step." + WWW.EscapeURL(this.FJHJCPPEDPM.IEIOADOKEAF.commonAppSettings.shareTextBeforeUrl);
+							text = text3 + url + "Attempting to flush memory during the pre-processing step." + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else

@@ -64,7 +64,7 @@ namespace TalroDor.VSGIF
         /// <summary>The share coroutine: uploads the GIF at url, then opens the network's share page for its link.</summary>
         private System.Collections.IEnumerator ShareCoroutine(string url, ShareNetwork network)
         {
-            return new OOFNNMJDHNB { IEIOADOKEAF = this, url = url, network = network };
+            return new ShareEnumerator { element = this, url = url, network = network };
         }
 
         /// <summary>Told by the save worker, on its thread, once the GIF file is written.</summary>
