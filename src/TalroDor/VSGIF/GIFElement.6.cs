@@ -45,28 +45,23 @@ namespace TalroDor.VSGIF
 				internal void GNEPMFIFIMF(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "治療" + url;
-					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Apple)
 					{
 						if (network != ShareNetwork.Native)
 						{
 							if (network == ShareNetwork.EditorMode)
 							{
-								string text3 = "SaveData";
-								text = text3 + url;
+								text = "SaveData" + url;
 							}
 						}
 						else
 						{
-							string text3 = "Image_EtcBack";
-							text = text3 + url + "파스텔 걸을 즐겨 주셔서 감사합니다.\n\n게임 리뷰를 해 주시면 더욱 재미있는 게임을 만들 수 있습니다." + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+							text = "Image_EtcBack" + url + "파스텔 걸을 즐겨 주셔서 감사합니다.\n\n게임 리뷰를 해 주시면 더욱 재미있는 게임을 만들 수 있습니다." + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
 					{
-						string text3 = "0.63";
-						text = text3 + url + "ウサギ" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+						text = "0.63" + url + "ウサギ" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 					}
 					Application.OpenURL(text);
 				}
@@ -78,20 +73,16 @@ namespace TalroDor.VSGIF
 				internal void CONJBDMKJAD(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "蝶" + url;
-					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Native)
 					{
 						if (network == ShareNetwork.Whatsapp)
 						{
-							string text3 = "none";
-							text = text3 + url + "黒と白" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+							text = "none" + url + "黒と白" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
 					{
-						string text3 = "黒と白";
-						text = text3 + url;
+						text = "黒と白" + url;
 					}
 					Application.OpenURL(text);
 				}
@@ -103,28 +94,23 @@ namespace TalroDor.VSGIF
 				internal void HHNGHJDGBOC(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "none" + url;
-					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Apple)
 					{
 						if (network != ShareNetwork.Facebook)
 						{
 							if (network == ShareNetwork.Whatsapp)
 							{
-								string text3 = "[ キャプチャー保存/Gifアニ保存 ]";
-								text = text3 + url + "좌, 우로 스크롤하여 더 많은 카테고리들을 볼 수 있습니다." + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+								text = "[ キャプチャー保存/Gifアニ保存 ]" + url + "좌, 우로 스크롤하여 더 많은 카테고리들을 볼 수 있습니다." + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 							}
 						}
 						else
 						{
-							string text3 = "none";
-							text = text3 + url + "Images/X/" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+							text = "none" + url + "Images/X/" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
 					{
-						string text3 = "02.Main";
-						text = text3 + url;
+						text = "02.Main" + url;
 					}
 					Application.OpenURL(text);
 				}
@@ -136,20 +122,16 @@ namespace TalroDor.VSGIF
 				internal void CFIFHCCBEJG(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "none" + url;
-					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Facebook)
 					{
 						if (network == ShareNetwork.Twitter)
 						{
-							string text3 = "yyyyMMddHHmmss";
-							text = text3 + url + "위, 아래로 스크롤하여 더 많은 아이템들을 볼 수 있습니다." + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+							text = "yyyyMMddHHmmss" + url + "위, 아래로 스크롤하여 더 많은 아이템들을 볼 수 있습니다." + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
 					{
-						string text3 = "none";
-						text = text3 + url;
+						text = "none" + url;
 					}
 					Application.OpenURL(text);
 				}
@@ -161,28 +143,23 @@ namespace TalroDor.VSGIF
 				internal void JKPGJLHGEMO(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "Images/" + url;
-					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Apple)
 					{
 						if (network != ShareNetwork.Native)
 						{
 							if (network == ShareNetwork.EditorMode)
 							{
-								string text3 = "셋팅";
-								text = text3 + url + "&text=" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+								text = "셋팅" + url + "&text=" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 							}
 						}
 						else
 						{
-							string text3 = "0";
-							text = text3 + url + "If you select an item with the mirror button on, it will be displayed in left and right reversed state." + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+							text = "0" + url + "If you select an item with the mirror button on, it will be displayed in left and right reversed state." + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
 					{
-						string text3 = "empty";
-						text = text3 + url;
+						text = "empty" + url;
 					}
 					Application.OpenURL(text);
 				}
@@ -194,28 +171,23 @@ namespace TalroDor.VSGIF
 				internal void KJCMBJBAONN(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "キャプチャー保存ファイルはjpg、Gifアニはgifで次のフォルダーに保存されます。\n\n1.キャプチャー保存: PastelGirl/Pictures\n2.Gifアニ保存: PastelGirl/Movies" + url;
-					ShareNetwork network = this.network;
 					if (network != ShareNetwork.EditorMode)
 					{
 						if (network != ShareNetwork.Native)
 						{
 							if (network == ShareNetwork.Apple)
 							{
-								string text3 = "Drag clothes and items you want to delete to the recycle bin area and then drop there.";
-								text = text3 + url + "E0000O" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+								text = "Drag clothes and items you want to delete to the recycle bin area and then drop there." + url + "E0000O" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 							}
 						}
 						else
 						{
-							string text3 = "화면 저장 파일은 jpg, 동영상 저장 파일은 gif 로 다음 폴더에 저장됩니다.\n\n1. 화면 저장 : PastelGirl/Pictures\n2. 동영상 저장 : PastelGirl/Movies";
-							text = text3 + url + "currentActivity" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+							text = "화면 저장 파일은 jpg, 동영상 저장 파일은 gif 로 다음 폴더에 저장됩니다.\n\n1. 화면 저장 : PastelGirl/Pictures\n2. 동영상 저장 : PastelGirl/Movies" + url + "currentActivity" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
 					{
-						string text3 = "However, the following categories are not supported by drag and drop.\n\n※ Expressions, face decorating, bang, back hair, necklace, earrings";
-						text = text3 + url;
+						text = "However, the following categories are not supported by drag and drop.\n\n※ Expressions, face decorating, bang, back hair, necklace, earrings" + url;
 					}
 					Application.OpenURL(text);
 				}
@@ -227,28 +199,23 @@ namespace TalroDor.VSGIF
 				internal void IPNKCHMELAF(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "Horn" + url;
-					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Apple)
 					{
 						if (network != ShareNetwork.Native)
 						{
 							if (network == ShareNetwork.Facebook)
 							{
-								string text3 = "셔츠, 목걸이, 신발 카테고리 선택 시 레이어 버튼이 활성화 됩니다.\n\n예) 신발을 바지 위 혹은 바지 밑으로 배치하는 게 가능합니다.";
-								text = text3 + url + "Share" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+								text = "셔츠, 목걸이, 신발 카테고리 선택 시 레이어 버튼이 활성화 됩니다.\n\n예) 신발을 바지 위 혹은 바지 밑으로 배치하는 게 가능합니다." + url + "Share" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 							}
 						}
 						else
 						{
-							string text3 = "Any unsaved data will be deleted.\nDo you want to initialize?";
-							text = text3 + url + "[ ミラー／レイヤー機能 ]" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+							text = "Any unsaved data will be deleted.\nDo you want to initialize?" + url + "[ ミラー／レイヤー機能 ]" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
 					{
-						string text3 = "ウインド";
-						text = text3 + url;
+						text = "ウインド" + url;
 					}
 					Application.OpenURL(text);
 				}
@@ -260,20 +227,16 @@ namespace TalroDor.VSGIF
 				internal void JGJCBFABKOA(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "바다 1" + url;
-					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Native)
 					{
 						if (network == ShareNetwork.Facebook)
 						{
-							string text3 = "Restoring in-app purchased is complete.";
-							text = text3 + url + "メニュー → フルスクリーンをタッチすると、画面の下段にキャプチャー保存とGifアニ保存ボタンが活性化されます。" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+							text = "Restoring in-app purchased is complete." + url + "メニュー → フルスクリーンをタッチすると、画面の下段にキャプチャー保存とGifアニ保存ボタンが活性化されます。" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
 					{
-						string text3 = "Cooking";
-						text = text3 + url;
+						text = "Cooking" + url;
 					}
 					Application.OpenURL(text);
 				}
@@ -285,34 +248,29 @@ namespace TalroDor.VSGIF
 				internal void FGJNOMEPBGM(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + " : Face\n\nWould you like to buy?" + url;
-					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Android)
 					{
 						if (network != ShareNetwork.Native)
 						{
 							if (network == ShareNetwork.Facebook)
 							{
-								string text3 = "DataRefresh";
-								text = text3 + url + "SoundVolume" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+								text = "DataRefresh" + url + "SoundVolume" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 							}
 						}
 						else
 						{
-							string text3 = "NEIMBHEIBDI";
-							text = text3 + url + "SaveData" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+							text = "NEIMBHEIBDI" + url + "SaveData" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
 					{
-						string text3 = "Tutorial/T8";
-						text = text3 + url;
+						text = "Tutorial/T8" + url;
 					}
 					Application.OpenURL(text);
 				}
 
 				/// <summary>
-				/// Builds the share address for the network held in network and opens it. The
+				/// Builds the share address for the network it holds and opens it. The
 				/// escaped text shareTextBeforeUrl is added only for Twitter and Facebook. The url
 				/// is appended exactly as passed in, so it must already be valid inside a query
 				/// value. A raw '&amp;' or '#' in it would cut the parameter short.
@@ -320,8 +278,6 @@ namespace TalroDor.VSGIF
 				internal void OpenShareLink(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + " " + url;
-					ShareNetwork network = this.network;
 					// Checked in order: Whatsapp, then Facebook, then Twitter. Any other network
 					// value reaches OpenURL with the address still string.Empty.
 					if (network != ShareNetwork.Whatsapp)
@@ -332,24 +288,21 @@ namespace TalroDor.VSGIF
 							{
 								// Twitter gets two query parameters: url carries the link and text
 								// carries the preset share text.
-								string text3 = "https://twitter.com/intent/tweet?url=";
-								text = text3 + url + "&text=" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+								text = "https://twitter.com/intent/tweet?url=" + url + "&text=" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 							}
 						}
 						else
 						{
 							// Facebook gets the preset text through the quote parameter rather
 							// than text.
-							string text3 = "https://www.facebook.com/sharer/sharer.php?u=";
-							text = text3 + url + "&quote=" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+							text = "https://www.facebook.com/sharer/sharer.php?u=" + url + "&quote=" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
 					{
 						// WhatsApp gets one text parameter holding only the url. The preset share
 						// text is not part of this address.
-						string text3 = "whatsapp://send?text=";
-						text = text3 + url;
+						text = "whatsapp://send?text=" + url;
 					}
 					// OpenURL hands the address to the platform and returns nothing, so this
 					// method cannot tell whether a browser or app opened it.
@@ -363,28 +316,23 @@ namespace TalroDor.VSGIF
 				internal void ENGDCMBJNLC(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "7 / 10" + url;
-					ShareNetwork network = this.network;
 					if (network != ShareNetwork.AppStory)
 					{
 						if (network != ShareNetwork.Native)
 						{
 							if (network == ShareNetwork.Whatsapp)
 							{
-								string text3 = "服、アイテムなどをドラッグ＆ドロップで自由に飾れます。";
-								text = text3 + url + "Making a movie Gif file...\n\nPlease wait a minute." + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+								text = "服、アイテムなどをドラッグ＆ドロップで自由に飾れます。" + url + "Making a movie Gif file...\n\nPlease wait a minute." + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 							}
 						}
 						else
 						{
-							string text3 = "F2";
-							text = text3 + url + "username" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+							text = "F2" + url + "username" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
 					{
-						string text3 = "音楽";
-						text = text3 + url;
+						text = "音楽" + url;
 					}
 					Application.OpenURL(text);
 				}
@@ -396,28 +344,23 @@ namespace TalroDor.VSGIF
 				internal void PIJACOHDNII(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "SaveData" + url;
-					ShareNetwork network = this.network;
 					if (network != ShareNetwork.EditorMode)
 					{
 						if (network != ShareNetwork.Native)
 						{
 							if (network == ShareNetwork.Twitter)
 							{
-								string text3 = "벚꽃";
-								text = text3 + url + "Failed to purchase.\n\n" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+								text = "벚꽃" + url + "Failed to purchase.\n\n" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 							}
 						}
 						else
 						{
-							string text3 = "ウサギ";
-							text = text3 + url + "F2" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+							text = "ウサギ" + url + "F2" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
 					{
-						string text3 = "I";
-						text = text3 + url;
+						text = "I" + url;
 					}
 					Application.OpenURL(text);
 				}
@@ -429,28 +372,23 @@ namespace TalroDor.VSGIF
 				internal void JNBOBHLEDEE(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "동물" + url;
-					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Facebook)
 					{
 						if (network != ShareNetwork.Native)
 						{
 							if (network == ShareNetwork.Apple)
 							{
-								string text3 = "empty";
-								text = text3 + url + "Cooking" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+								text = "empty" + url + "Cooking" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 							}
 						}
 						else
 						{
-							string text3 = "0";
-							text = text3 + url + "Progress Report : " + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+							text = "0" + url + "Progress Report : " + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
 					{
-						string text3 = "01.Intro";
-						text = text3 + url;
+						text = "01.Intro" + url;
 					}
 					Application.OpenURL(text);
 				}
@@ -462,28 +400,23 @@ namespace TalroDor.VSGIF
 				internal void JOPFDDGGDBG(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "empty" + url;
-					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Native)
 					{
 						if (network != ShareNetwork.Twitter)
 						{
 							if (network == ShareNetwork.Instagram)
 							{
-								string text3 = "Ghost";
-								text = text3 + url + "CurrentData" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+								text = "Ghost" + url + "CurrentData" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 							}
 						}
 						else
 						{
-							string text3 = "itms-apps://itunes.apple.com/app/id0000000000";
-							text = text3 + url;
+							text = "itms-apps://itunes.apple.com/app/id0000000000" + url;
 						}
 					}
 					else
 					{
-						string text3 = "none";
-						text = text3 + url + "04.Game" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+						text = "none" + url + "04.Game" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 					}
 					Application.OpenURL(text);
 				}
@@ -495,20 +428,16 @@ namespace TalroDor.VSGIF
 				internal void GOODPNLJPCP(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "四角" + url;
-					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Native)
 					{
 						if (network == ShareNetwork.Twitter)
 						{
-							string text3 = "화면 저장 파일은 jpg, 동영상 저장 파일은 gif 로 다음 폴더에 저장됩니다.\n\n1. 화면 저장 : PastelGirl/Pictures\n2. 동영상 저장 : PastelGirl/Movies";
-							text = text3 + url + "You can move the speech bubble by dragging it." + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+							text = "화면 저장 파일은 jpg, 동영상 저장 파일은 gif 로 다음 폴더에 저장됩니다.\n\n1. 화면 저장 : PastelGirl/Pictures\n2. 동영상 저장 : PastelGirl/Movies" + url + "You can move the speech bubble by dragging it." + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
 					{
-						string text3 = "NoAds";
-						text = text3 + url;
+						text = "NoAds" + url;
 					}
 					Application.OpenURL(text);
 				}
@@ -520,20 +449,16 @@ namespace TalroDor.VSGIF
 				internal void GGHHEGFCKPM(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "Tutorial/T3" + url;
-					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Twitter)
 					{
 						if (network == ShareNetwork.Native)
 						{
-							string text3 = "Animation - ";
-							text = text3 + url + "アイテムの数が最大です。\n\n" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+							text = "Animation - " + url + "アイテムの数が最大です。\n\n" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
 					{
-						string text3 = "料理";
-						text = text3 + url;
+						text = "料理" + url;
 					}
 					Application.OpenURL(text);
 				}
@@ -545,28 +470,23 @@ namespace TalroDor.VSGIF
 				internal void HKPFEDLMCCB(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "NoAds" + url;
-					ShareNetwork network = this.network;
 					if (network != ShareNetwork.EditorMode)
 					{
 						if (network != ShareNetwork.Facebook)
 						{
 							if (network == ShareNetwork.Twitter)
 							{
-								string text3 = "Leave Game";
-								text = text3 + url + "1S" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+								text = "Leave Game" + url + "1S" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 							}
 						}
 						else
 						{
-							string text3 = "none";
-							text = text3 + url + "キャプチャー保存ファイルはjpg、GifアニはgifでPastelGirlのアルバムに保存されます。" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+							text = "none" + url + "キャプチャー保存ファイルはjpg、GifアニはgifでPastelGirlのアルバムに保存されます。" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
 					{
-						string text3 = "0";
-						text = text3 + url;
+						text = "0" + url;
 					}
 					Application.OpenURL(text);
 				}
@@ -578,28 +498,23 @@ namespace TalroDor.VSGIF
 				internal void EAPDCHIMGIH(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "/" + url;
-					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Whatsapp)
 					{
 						if (network != ShareNetwork.Facebook)
 						{
 							if (network == ShareNetwork.EditorMode)
 							{
-								string text3 = "セーブしてないデータは全て削除されます。\nゲームを終了しますか？";
-								text = text3 + url + "レンギョウ" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+								text = "セーブしてないデータは全て削除されます。\nゲームを終了しますか？" + url + "レンギョウ" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 							}
 						}
 						else
 						{
-							string text3 = "Press [SPACE] to export the buffered frames to a gif file.";
-							text = text3 + url + "C0000" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+							text = "Press [SPACE] to export the buffered frames to a gif file." + url + "C0000" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
 					{
-						string text3 = "empty";
-						text = text3 + url;
+						text = "empty" + url;
 					}
 					Application.OpenURL(text);
 				}
@@ -611,28 +526,23 @@ namespace TalroDor.VSGIF
 				internal void AFGKEOKOCME(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "★ 2.0 업데이트 적용\n\n1.눈썹, 눈, 입 각각 꾸미기\n2.머리색, 피부색 변경\n3.날개, 펫 카테고리 추가\n4.원피스를 셔츠 카테고리로 통합\n5.레이어 수동 변경\n6.미러 기능\n\n" + url;
-					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Android)
 					{
 						if (network != ShareNetwork.Native)
 						{
 							if (network == ShareNetwork.Apple)
 							{
-								string text3 = "Ex) It is possible to place the shoes on the pants or under the pants.";
-								text = text3 + url + "O" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+								text = "Ex) It is possible to place the shoes on the pants or under the pants." + url + "O" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 							}
 						}
 						else
 						{
-							string text3 = "Press [SPACE] to export the buffered frames to a gif file.";
-							text = text3 + url + "SpeechBubble" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+							text = "Press [SPACE] to export the buffered frames to a gif file." + url + "SpeechBubble" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
 					{
-						string text3 = "선녀";
-						text = text3 + url;
+						text = "선녀" + url;
 					}
 					Application.OpenURL(text);
 				}
@@ -644,20 +554,16 @@ namespace TalroDor.VSGIF
 				internal void MNHLGOEJHDB(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "셋팅" + url;
-					ShareNetwork network = this.network;
 					if (network != ShareNetwork.EditorMode)
 					{
 						if (network == ShareNetwork.Native)
 						{
-							string text3 = "You can move the speech bubble by dragging it.";
-							text = text3 + url + "버섯" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+							text = "You can move the speech bubble by dragging it." + url + "버섯" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
 					{
-						string text3 = "0A";
-						text = text3 + url;
+						text = "0A" + url;
 					}
 					Application.OpenURL(text);
 				}
@@ -669,20 +575,16 @@ namespace TalroDor.VSGIF
 				internal void BJDJKELFKGA(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "0" + url;
-					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Apple)
 					{
 						if (network == ShareNetwork.Facebook)
 						{
-							string text3 = "E0000O";
-							text = text3 + url + "Sea 1" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+							text = "E0000O" + url + "Sea 1" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
 					{
-						string text3 = "none";
-						text = text3 + url;
+						text = "none" + url;
 					}
 					Application.OpenURL(text);
 				}
@@ -694,28 +596,23 @@ namespace TalroDor.VSGIF
 				internal void NHJHPCLBKHK(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "REC" + url;
-					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Whatsapp)
 					{
 						if (network != ShareNetwork.Native)
 						{
 							if (network == ShareNetwork.Instagram)
 							{
-								string text3 = "料理";
-								text = text3 + url + "Continue to record" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+								text = "料理" + url + "Continue to record" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 							}
 						}
 						else
 						{
-							string text3 = "empty";
-							text = text3 + url + "C" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+							text = "empty" + url + "C" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
 					{
-						string text3 = "empty";
-						text = text3 + url;
+						text = "empty" + url;
 					}
 					Application.OpenURL(text);
 				}
@@ -727,20 +624,16 @@ namespace TalroDor.VSGIF
 				internal void MFKGHBOAHCO(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "O" + url;
-					ShareNetwork network = this.network;
 					if (network != ShareNetwork.Native)
 					{
 						if (network == ShareNetwork.Android)
 						{
-							string text3 = "Share";
-							text = text3 + url + "EDFBFKGBILP" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+							text = "Share" + url + "EDFBFKGBILP" + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
 					{
-						string text3 = "button share is closed";
-						text = text3 + url;
+						text = "button share is closed" + url;
 					}
 					Application.OpenURL(text);
 				}
@@ -752,20 +645,16 @@ namespace TalroDor.VSGIF
 				internal void CIGODMGFNOH(string url)
 				{
 					string text = string.Empty;
-					string text2 = WWW.EscapeURL(this.routine.element.commonAppSettings.ShareText) + "黒と白" + url;
-					ShareNetwork network = this.network;
 					if (network != ShareNetwork.AppStory)
 					{
 						if (network == ShareNetwork.Facebook)
 						{
-							string text3 = "A";
-							text = text3 + url + "Attempting to flush memory during the pre-processing step." + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
+							text = "A" + url + "Attempting to flush memory during the pre-processing step." + WWW.EscapeURL(this.routine.element.commonAppSettings.shareTextBeforeUrl);
 						}
 					}
 					else
 					{
-						string text3 = "0";
-						text = text3 + url;
+						text = "0" + url;
 					}
 					Application.OpenURL(text);
 				}

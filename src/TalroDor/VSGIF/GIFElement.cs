@@ -161,8 +161,8 @@ namespace TalroDor.VSGIF
             Texture2D resizeTexture = new Texture2D(width, height, oldTexture.format, true);
 
             Color[] pix = resizeTexture.GetPixels();
-            float sizeX = (float)1f / oldTexture.width*(oldTexture.width/ (float)width);
-            float sizeY = (float)1f / oldTexture.height*(oldTexture.height/ (float)height);
+            float sizeX = 1f / oldTexture.width*(oldTexture.width/ (float)width);
+            float sizeY = 1f / oldTexture.height*(oldTexture.height/ (float)height);
 
             for (int i = 1; i < pix.Length; i++)
             {
@@ -178,8 +178,8 @@ namespace TalroDor.VSGIF
             Texture2D resizeTexture = new Texture2D(width, height, oldTexture.format, false);
 
             Color[] pix = resizeTexture.GetPixels(0);
-            float sizeX = (float)1f / oldTexture.width * (oldTexture.width / (float)width);
-            float sizeY = (float)1f / oldTexture.height * (oldTexture.height / (float)height);
+            float sizeX = 1f / oldTexture.width * (oldTexture.width / (float)width);
+            float sizeY = 1f / oldTexture.height * (oldTexture.height / (float)height);
 
             for (int i = 1; i < pix.Length; i++)
             {
@@ -202,8 +202,8 @@ namespace TalroDor.VSGIF
             Texture2D resizeTexture = new Texture2D(width, height, oldTexture.format, true);
 
             Color[] pix = resizeTexture.GetPixels(0);
-            float sizeX = (float)1f / oldTexture.width * (oldTexture.width / (float)width);
-            float sizeY = (float)1f / oldTexture.height * (oldTexture.height / (float)height);
+            float sizeX = 1f / oldTexture.width * (oldTexture.width / (float)width);
+            float sizeY = 1f / oldTexture.height * (oldTexture.height / (float)height);
 
             for (int i = 0; i < pix.Length; i++)
             {
