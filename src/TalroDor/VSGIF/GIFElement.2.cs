@@ -17,15 +17,15 @@ namespace TalroDor.VSGIF
 		private string fileName = string.Empty;
 
 		// State
-		public JODLHKFMPBB State
+		public GIFElementState State
 		{
 			get
 			{
-				return i;
+				return currentState;
 			}
 			private set
 			{
-				i = value;
+				currentState = value;
 			}
 		}
 
@@ -34,7 +34,7 @@ namespace TalroDor.VSGIF
 			get
 			{
 				float result = gifSettings.framePerSecond * gifSettings.bufferSize;
-				result *= gifSettings.m_width * gifSettings.PADAFOMCEPF() * 5;
+				result *= gifSettings.m_width * gifSettings.m_height * 5;
 				result /= 14f;
 				return result;
 			}
@@ -145,17 +145,17 @@ namespace TalroDor.VSGIF
 
 		private void Cleanup()
 		{
-			OICGLIDCCBB();
+			FlushMemory();
 		}
 
 		private void CleanupAll()
 		{
-			OICGLIDCCBB();
+			FlushMemory();
 		}
 
 		private void Init()
 		{
-			State = JODLHKFMPBB.Paused;
+			State = GIFElementState.Paused;
 			// The buffer holds bufferSize seconds of frames, e.g. 3 s at 15 fps gives 45 frames.
 			m_MaxFrameCount = Mathf.RoundToInt( gifSettings.bufferSize * gifSettings.framePerSecond );
 			m_Watermark = gifSettings.watermark;
@@ -166,7 +166,7 @@ namespace TalroDor.VSGIF
 
 		private void InitRecording()
 		{
-			State = JODLHKFMPBB.Recording;
+			State = GIFElementState.Recording;
 			m_MaxFrameCount = Mathf.RoundToInt( gifSettings.bufferSize * gifSettings.framePerSecond );
 			m_Watermark = gifSettings.watermark;
 			m_TimePerFrame = 1f / gifSettings.framePerSecond;
@@ -184,14 +184,14 @@ namespace TalroDor.VSGIF
 		)
 		{
 			// While in this state, the call returns before any setting is touched.
-			if(State == JODLHKFMPBB.Saving)
+			if(State == GIFElementState.Saving)
 			{
 				UnityEngine.Debug.LogWarning("NAAKKCBODMA");
 				return;
 			}
 			
-			IEOAHOJBGGK();
-			HABEPDGMEMG.INIPANLIDHG((GIFElement x) => x.gifSettings.m_width, width);
+			FlushMemory();
+			_reflectionUtils.SetAtLeast((GIFElement x) => x.gifSettings.m_width, width);
 		
 			// Height is written only on request; otherwise the current height is kept.
 			if( setHeight )
@@ -203,13 +203,13 @@ namespace TalroDor.VSGIF
 				Expression<System.Func<GIFElement, int>> heightSelector = Expression.Lambda<System.Func<GIFElement, int>>(
 					Expression.Property(Expression.Field(element, "gifSettings"), typeof(GIFSettings).GetMethod("PAPMNLLCMFN", new System.Type[0])),
 					element);
-				HABEPDGMEMG.INIPANLIDHG(heightSelector, height);
+				_reflectionUtils.SetAtLeast(heightSelector, height);
 			}
 			
-			HABEPDGMEMG.OGKKBBJCBIC((GIFElement x) => x.gifSettings.framePerSecond, framePerSecond);
-			HABEPDGMEMG.INIPANLIDHG((GIFElement x) => x.gifSettings.bufferSize, bufferSize);
-			HABEPDGMEMG.INIPANLIDHG((GIFElement x) => x.gifSettings.repeat, repeat);
-			HABEPDGMEMG.OGKKBBJCBIC((GIFElement x) => x.gifSettings.quality, quality);
+			_reflectionUtils.SetClamped((GIFElement x) => x.gifSettings.framePerSecond, framePerSecond);
+			_reflectionUtils.SetAtLeast((GIFElement x) => x.gifSettings.bufferSize, bufferSize);
+			_reflectionUtils.SetAtLeast((GIFElement x) => x.gifSettings.repeat, repeat);
+			_reflectionUtils.SetClamped((GIFElement x) => x.gifSettings.quality, quality);
 			
 			InitRecording();
 		}
@@ -224,7 +224,7 @@ namespace TalroDor.VSGIF
 			int quality
 		)
 		{
-			if(State == JODLHKFMPBB.Uploading)
+			if(State == GIFElementState.Uploading)
 			{
 				UnityEngine.Debug.LogWarning("Restore Purchase");
 				return;
@@ -232,7 +232,7 @@ namespace TalroDor.VSGIF
 			
 			// Frames captured at the old size are released before the new width is written.
 			ClearFrames();
-			HABEPDGMEMG.INIPANLIDHG((GIFElement x) => x.gifSettings.m_width, width);
+			_reflectionUtils.SetAtLeast((GIFElement x) => x.gifSettings.m_width, width);
 		
 			if( setHeight )
 			{
@@ -240,15 +240,15 @@ namespace TalroDor.VSGIF
 				Expression<System.Func<GIFElement, int>> heightSelector = Expression.Lambda<System.Func<GIFElement, int>>(
 					Expression.Property(Expression.Field(element, "gifSettings"), typeof(GIFSettings).GetMethod("GGMNHMJGIAJ", new System.Type[0])),
 					element);
-				HABEPDGMEMG.INIPANLIDHG(heightSelector, height);
+				_reflectionUtils.SetAtLeast(heightSelector, height);
 			}
 			
-			HABEPDGMEMG.OGKKBBJCBIC((GIFElement x) => x.gifSettings.framePerSecond, framePerSecond);
-			HABEPDGMEMG.INIPANLIDHG((GIFElement x) => x.gifSettings.bufferSize, bufferSize);
-			HABEPDGMEMG.INIPANLIDHG((GIFElement x) => x.gifSettings.repeat, repeat);
-			HABEPDGMEMG.OGKKBBJCBIC((GIFElement x) => x.gifSettings.quality, quality);
+			_reflectionUtils.SetClamped((GIFElement x) => x.gifSettings.framePerSecond, framePerSecond);
+			_reflectionUtils.SetAtLeast((GIFElement x) => x.gifSettings.bufferSize, bufferSize);
+			_reflectionUtils.SetAtLeast((GIFElement x) => x.gifSettings.repeat, repeat);
+			_reflectionUtils.SetClamped((GIFElement x) => x.gifSettings.quality, quality);
 			
-			LDILGAJJLFH();
+			Init();
 		}
 
 		public void Setup(
@@ -261,26 +261,26 @@ namespace TalroDor.VSGIF
 			int quality
 		)
 		{
-			if(State == JODLHKFMPBB.PreProcessing)
+			if(State == GIFElementState.PreProcessing)
 			{
 				UnityEngine.Debug.LogWarning("Attempting to setup the component during the pre-processing step.");
 				return;
 			}
 			
 			FlushMemory();
-			HABEPDGMEMG.INIPANLIDHG((GIFElement x) => x.gifSettings.m_width, width);
+			_reflectionUtils.SetAtLeast((GIFElement x) => x.gifSettings.m_width, width);
 			if( setHeight )
-				HABEPDGMEMG.INIPANLIDHG((GIFElement x) => x.gifSettings.m_height, height);
-			HABEPDGMEMG.OGKKBBJCBIC((GIFElement x) => x.gifSettings.framePerSecond, framePerSecond);
-			HABEPDGMEMG.INIPANLIDHG((GIFElement x) => x.gifSettings.bufferSize, bufferSize);
-			HABEPDGMEMG.INIPANLIDHG((GIFElement x) => x.gifSettings.repeat, repeat);
-			HABEPDGMEMG.OGKKBBJCBIC((GIFElement x) => x.gifSettings.quality, quality);
+				_reflectionUtils.SetAtLeast((GIFElement x) => x.gifSettings.m_height, height);
+			_reflectionUtils.SetClamped((GIFElement x) => x.gifSettings.framePerSecond, framePerSecond);
+			_reflectionUtils.SetAtLeast((GIFElement x) => x.gifSettings.bufferSize, bufferSize);
+			_reflectionUtils.SetAtLeast((GIFElement x) => x.gifSettings.repeat, repeat);
+			_reflectionUtils.SetClamped((GIFElement x) => x.gifSettings.quality, quality);
 			Init();
 		}
 
 		public void ClearFrames()
 		{
-			if(State == JODLHKFMPBB.PreProcessing)
+			if(State == GIFElementState.PreProcessing)
 			{
 				UnityEngine.Debug.LogWarning("button share is icon");
 				return;
@@ -303,7 +303,7 @@ namespace TalroDor.VSGIF
 
 			foreach (RenderTexture frame in m_Frames)
 			{
-				ILBIOIKCMIE(frame);
+				DestroyFrame(frame);
 			}
 
 			// Each frame is handed on first, so the queue is emptied only after every frame has
@@ -311,75 +311,75 @@ namespace TalroDor.VSGIF
 			m_Frames.Clear();
 		}
 
-		public JODLHKFMPBB StartRecording()
+		public GIFElementState StartRecording()
 		{
-			if(State == JODLHKFMPBB.PreProcessing)
+			if(State == GIFElementState.PreProcessing)
 			{
 				UnityEngine.Debug.LogWarning("Bear");
 				return State;
 			}
 
-			State = JODLHKFMPBB.Recording;
+			State = GIFElementState.Recording;
 			return State;
 		}
 
-		public JODLHKFMPBB Record()
+		public GIFElementState Record()
 		{
-			if(State == JODLHKFMPBB.PreProcessing)
+			if(State == GIFElementState.PreProcessing)
 			{
 				UnityEngine.Debug.LogWarning("Attempting to resume recording during the pre-processing step.");
 				return State;
 			}
 			
-			State = JODLHKFMPBB.Recording;
+			State = GIFElementState.Recording;
 			return State;
 		}
 
-		public JODLHKFMPBB ResumeRecording()
+		public GIFElementState ResumeRecording()
 		{
-			if(State == JODLHKFMPBB.Uploading)
+			if(State == GIFElementState.Uploading)
 			{
                 UnityEngine.Debug.LogWarning("セーブしてないデータは全て削除されます。\n初期化しますか？");
 				return State;
 			}
 
-			State = JODLHKFMPBB.Recording;
+			State = GIFElementState.Recording;
 			return State;
 		}
 
-		public JODLHKFMPBB ContinueRecording()
+		public GIFElementState ContinueRecording()
 		{
-			if(State == JODLHKFMPBB.Uploading)
+			if(State == GIFElementState.Uploading)
 			{
 				UnityEngine.Debug.LogWarning("InAppC");
 				return State;
 			}
 
-			State = JODLHKFMPBB.Recording;
+			State = GIFElementState.Recording;
 			return State;
 		}
 
-		public JODLHKFMPBB Pause()
+		public GIFElementState Pause()
 		{
-			if(State == JODLHKFMPBB.PreProcessing)
+			if(State == GIFElementState.PreProcessing)
 			{
 				UnityEngine.Debug.LogWarning("Attempting to pause recording during the pre-processing step. The recorder is automatically paused when pre-processing.");
 				return State;
 			}
 
-			State = JODLHKFMPBB.Paused;
+			State = GIFElementState.Paused;
 			return State;
 		}
 		
-		public JODLHKFMPBB Hold()
+		public GIFElementState Hold()
 		{
-			if(State == JODLHKFMPBB.PreProcessing)
+			if(State == GIFElementState.PreProcessing)
 			{
                 UnityEngine.Debug.LogWarning("欲しい数だけアイテムボタンをタッチすると特定位置にセットされます。\nその後、ドラッグ＆ドロップで配置して下さい。");
 				return State;
 			}
 
-			State = JODLHKFMPBB.Paused;
+			State = GIFElementState.Paused;
 			return State;
 		}
 
@@ -403,7 +403,7 @@ namespace TalroDor.VSGIF
 		
 		public void Save( string filename )
 		{
-			if(State == JODLHKFMPBB.PreProcessing)
+			if(State == GIFElementState.PreProcessing)
 			{
 				UnityEngine.Debug.LogWarning("Attempting to save during the pre-processing step.");
 				return;
@@ -418,7 +418,7 @@ namespace TalroDor.VSGIF
 			
 			// The state is set before the coroutine starts, so Setup, Pause, Record and Save are
 			// rejected while encoding runs.
-			State = JODLHKFMPBB.PreProcessing;
+			State = GIFElementState.PreProcessing;
 			
 			// A null or empty name falls back to a time-stamped one.
 			if( string.IsNullOrEmpty( filename ) )
@@ -431,7 +431,7 @@ namespace TalroDor.VSGIF
 
 		public void SaveDefaultCopy()
 		{
-			AJFCAALNCNF(HKFFDMOOABJ());
+			SaveGIF(CreateFileName());
 		}
 
 		// FileName
@@ -455,7 +455,7 @@ namespace TalroDor.VSGIF
 		
 		private void DeleteLoopFiles()
 		{
-			string[] files = Directory.GetFiles(CAFFMDLBCAO());
+			string[] files = Directory.GetFiles(MovieDirectory);
 			
 			for(int index = 0; index < files.Length; ++index)
 			{
@@ -477,28 +477,28 @@ namespace TalroDor.VSGIF
 			StartCoroutine(UploadGifFromUrl(path, callback));
 		}
 
-		public void ShareSaveData(JALHMEKHCPM callback)
+		public void ShareSaveData(ShareNetwork callback)
 		{
 			print("file://");
 
-            StartCoroutine(GCLCJIFCGFL("file://" + fileName, callback));
+            StartCoroutine(ShareCoroutine("file://" + fileName, callback));
 		}
 
-		public void ShareConfirm(JALHMEKHCPM callback)
+		public void ShareConfirm(ShareNetwork callback)
 		{
 			print("Tutorial");
 
-            StartCoroutine(KENHECNEGLE("file://" + fileName, callback));
+            StartCoroutine(ShareCoroutine("file://" + fileName, callback));
         }
 
-		public void ShareRecord(JALHMEKHCPM callback)
+		public void ShareRecord(ShareNetwork callback)
 		{
 			print("EXTRA_TEXT");
 
-            StartCoroutine(GCLCJIFCGFL("file://" + fileName, callback));
+            StartCoroutine(ShareCoroutine("file://" + fileName, callback));
         }
 
-		private MMJNMNDLHHC ReadFrameCopy(RenderTexture source, Texture2D target)
+		private AnimatedGifFrame ReadFrameCopy(RenderTexture source, Texture2D target)
 		{
 			// ReadPixels copies from whichever RenderTexture is active, so the source must be made
 			// active first.
@@ -511,15 +511,15 @@ namespace TalroDor.VSGIF
 			// Clearing the active target keeps later rendering from drawing into the frame.
 			RenderTexture.active = null;
 			
-			return new MMJNMNDLHHC
+			return new AnimatedGifFrame
 			{
-				EJOKJPCLBJD		= target.width,
-				ODIKKHOLDDK		= target.height,
-				JBJGEPIDMNM		= target.GetPixels32()
+				Width		= target.width,
+				Height		= target.height,
+				Pixels		= target.GetPixels32()
 			};
 		}
 
-		private MMJNMNDLHHC CopyFrame(RenderTexture source, Texture2D target)
+		private AnimatedGifFrame CopyFrame(RenderTexture source, Texture2D target)
 		{
 			RenderTexture.active = source;
 			target.ReadPixels(new Rect(0f, 0f, source.width, source.height), 0, 0);
@@ -527,11 +527,11 @@ namespace TalroDor.VSGIF
 			m_listText.Add(target);
 			RenderTexture.active = null;
 			
-			return new MMJNMNDLHHC
+			return new AnimatedGifFrame
 			{
-				EJOKJPCLBJD		= target.width,
-				ODIKKHOLDDK		= target.height,
-				JBJGEPIDMNM		= target.GetPixels32()
+				Width		= target.width,
+				Height		= target.height,
+				Pixels		= target.GetPixels32()
 			};
 		}
 
@@ -612,7 +612,7 @@ namespace TalroDor.VSGIF
 
 		private void OnApplicationQuit()
 		{
-			OICGLIDCCBB();
+			FlushMemory();
 		}
 		
 		private void Awake()
@@ -628,7 +628,7 @@ namespace TalroDor.VSGIF
 			}
 			
 			// These are created before Init so that later setup calls find them ready.
-			HABEPDGMEMG = new GPBAMPCELNO<GIFElement>(this);
+			_reflectionUtils = new ReflectionUtils<GIFElement>(this);
 
 			m_Frames = new System.Collections.Generic.Queue<RenderTexture>();
 			Init();

@@ -42,59 +42,29 @@ namespace TalroDor.VSGIF
         [NonSerialized]
         public RenderTexture m_RecycledRenderTexture;
 
-        private GPBAMPCELNO<GIFElement> _notifier;
+        private ReflectionUtils<GIFElement> _reflectionUtils;
 
-        private byte[] _storageC;
+        private byte[] _gifBytes;
 
-        private uint _lastProcessFrameCount;
+        private uint _gifByteCount;
 
-        public JODLHKFMPBB CurrentState { get { return i; } private set { i = value; } }
+        public GIFElementState CurrentState { get { return currentState; } private set { currentState = value; } }
 
-        private void SetCurrentState(JODLHKFMPBB value)
+        private void SetCurrentState(GIFElementState value)
         {
             CurrentState = value;
         }
 
-        // The state, and the names the other versions (GIFElement.2-.6) give to the same state and steps.
-        private JODLHKFMPBB i;
-        private GPBAMPCELNO<GIFElement> HABEPDGMEMG { get { return _notifier; } set { _notifier = value; } }
-        private byte[] MLDEPJPMDKM { get { return _storageC; } set { _storageC = value; } }
-        private uint BDNIMELPKBE { get { return _lastProcessFrameCount; } set { _lastProcessFrameCount = value; } }
-        private string PDDBJPLNIJJ { get { return fileName; } set { fileName = value; } }
-        private static string BAFEMPPEFHE { get { return MovieDirectory; } }
-        private string CAFFMDLBCAO() { return MovieDirectory; }
-        private string ODBHMDCCPFL() { return MovieDirectory; }
-        private string JBMLOJJGCFD() { return CreateFileName(); }
-        private string HKFFDMOOABJ() { return CreateFileName(); }
-        private void AJFCAALNCNF(string name) { SaveGIF(name); }
-        private JODLHKFMPBB FBBIIHJHCAN() { return i; }
-        private void JDGKDPPCIJM(JODLHKFMPBB value) { i = value; }
-        private void PBJGMBDGOLG(JODLHKFMPBB value) { i = value; }
-        private void NPIOLAMFAEL(JODLHKFMPBB value) { i = value; }
-        private void ApplyState(JODLHKFMPBB value) { i = value; }
-        private void NHPBDICMIPP() { Init(); }
-        private void LINAMNLCKED() { Init(); }
-        private void LDILGAJJLFH() { Init(); }
-        private void OICGLIDCCBB() { FlushMemory(); }
-        private void IEOAHOJBGGK() { FlushMemory(); }
-        private void NOHDLBPKFOD() { DeleteGifNamedFiles(); }
-        private void BPHMKPKGHBH() { DeleteGifExtensionFiles(); }
-        private void JMHJLFDKGBI(RenderTexture target) { DestroyFrame(target); }
-        private void KBFJONCLLNC(RenderTexture target) { DestroyFrame(target); }
-        private void ILBIOIKCMIE(RenderTexture target) { DestroyFrame(target); }
+        // The state behind CurrentState and State.
+        private GIFElementState currentState;
+        private void ApplyState(GIFElementState value) { currentState = value; }
         private void ReleaseRessources(Texture2D target) { DestroyFrame(target); }
-        private MMJNMNDLHHC ProcessColors(RenderTexture source, Texture2D target) { return ReadFrame(source, target); }
-        private System.Collections.IEnumerator KIKEFFHNDBO(string name) { return PreProcessFramesEndCoroutine(name); }
-        private System.Collections.IEnumerator EFCPIDEGFCF(string name) { return PreProcessFramesEndCoroutine(name); }
-        private System.Collections.IEnumerator JPLCMLIEBKN(string url, Action<string> callback) { return UploadGifFromUrl(url, callback); }
-        private System.Collections.IEnumerator HHCJCKPAMMG(string url, JALHMEKHCPM network) { return KENHECNEGLE(url, network); }
-        private System.Collections.IEnumerator HGEBBMEKKGE(string url, JALHMEKHCPM network) { return KENHECNEGLE(url, network); }
-        private System.Collections.IEnumerator GCLCJIFCGFL(string url, JALHMEKHCPM network) { return KENHECNEGLE(url, network); }
+        private AnimatedGifFrame ProcessColors(RenderTexture source, Texture2D target) { return ReadFrame(source, target); }
 
         /// <summary>The share coroutine: uploads the GIF at url, then opens the network's share page for its link.</summary>
-        private System.Collections.IEnumerator KENHECNEGLE(string url, JALHMEKHCPM network)
+        private System.Collections.IEnumerator ShareCoroutine(string url, ShareNetwork network)
         {
-            return new OOFNNMJDHNB { IEIOADOKEAF = this, url = url, network = network };
+            return new ShareEnumerator { element = this, url = url, network = network };
         }
 
         /// <summary>Told by the save worker, on its thread, once the GIF file is written.</summary>
@@ -142,48 +112,48 @@ namespace TalroDor.VSGIF
                 // instance; the flush and reset methods check for that.
                 return;
             }
-            _notifier = new GPBAMPCELNO<GIFElement>(this);
+            _reflectionUtils = new ReflectionUtils<GIFElement>(this);
             // The queue is created before Init so that it exists before any state is set.
             m_Frames = new Queue<RenderTexture>();
             Init();
         }
 
-        public void ShareGIF(JALHMEKHCPM callback)
+        public void ShareGIF(ShareNetwork callback)
         {
             print("GIFElement - ShareGIF");
-            string sourcefile = "file://" + PDDBJPLNIJJ;
-            StartCoroutine(KENHECNEGLE(sourcefile, callback));
+            string sourcefile = "file://" + fileName;
+            StartCoroutine(ShareCoroutine(sourcefile, callback));
         }
 
-        public void ShareCherryBlossom(JALHMEKHCPM callback)
+        public void ShareCherryBlossom(ShareNetwork callback)
         {
             print("Cherry Blossom");
-            StartCoroutine(HHCJCKPAMMG("file://" + PDDBJPLNIJJ, callback));
+            StartCoroutine(ShareCoroutine("file://" + fileName, callback));
         }
 
-        public void ShareProgress(JALHMEKHCPM callback)
+        public void ShareProgress(ShareNetwork callback)
         {
             print("前髪、表情、背景は削除できません。");
-            StartCoroutine(HHCJCKPAMMG("file://" + PDDBJPLNIJJ, callback));
+            StartCoroutine(ShareCoroutine("file://" + fileName, callback));
         }
 
-        public void ShareMusic(JALHMEKHCPM callback)
+        public void ShareMusic(ShareNetwork callback)
         {
             print("Music");
-            StartCoroutine(HGEBBMEKKGE("file://" + PDDBJPLNIJJ, callback));
+            StartCoroutine(ShareCoroutine("file://" + fileName, callback));
         }
 
-        public void ShareText(JALHMEKHCPM callback)
+        public void ShareText(ShareNetwork callback)
         {
             print("none");
-            StartCoroutine(HGEBBMEKKGE("file://" + PDDBJPLNIJJ, callback));
+            StartCoroutine(ShareCoroutine("file://" + fileName, callback));
         }
 
         public void LoadFile(Action<string> doDone)
         {
             string name = "";
-            name = "file://" + PDDBJPLNIJJ;
-            StartCoroutine(JPLCMLIEBKN(name, doDone));
+            name = "file://" + fileName;
+            StartCoroutine(UploadGifFromUrl(name, doDone));
         }
 
         Texture2D CurrentResizeTexture(Texture2D oldTexture, int width, int height)
@@ -191,8 +161,8 @@ namespace TalroDor.VSGIF
             Texture2D resizeTexture = new Texture2D(width, height, oldTexture.format, true);
 
             Color[] pix = resizeTexture.GetPixels();
-            float sizeX = (float)1f / oldTexture.width*(oldTexture.width/ (float)width);
-            float sizeY = (float)1f / oldTexture.height*(oldTexture.height/ (float)height);
+            float sizeX = 1f / oldTexture.width*(oldTexture.width/ (float)width);
+            float sizeY = 1f / oldTexture.height*(oldTexture.height/ (float)height);
 
             for (int i = 1; i < pix.Length; i++)
             {
@@ -208,8 +178,8 @@ namespace TalroDor.VSGIF
             Texture2D resizeTexture = new Texture2D(width, height, oldTexture.format, false);
 
             Color[] pix = resizeTexture.GetPixels(0);
-            float sizeX = (float)1f / oldTexture.width * (oldTexture.width / (float)width);
-            float sizeY = (float)1f / oldTexture.height * (oldTexture.height / (float)height);
+            float sizeX = 1f / oldTexture.width * (oldTexture.width / (float)width);
+            float sizeY = 1f / oldTexture.height * (oldTexture.height / (float)height);
 
             for (int i = 1; i < pix.Length; i++)
             {
@@ -232,8 +202,8 @@ namespace TalroDor.VSGIF
             Texture2D resizeTexture = new Texture2D(width, height, oldTexture.format, true);
 
             Color[] pix = resizeTexture.GetPixels(0);
-            float sizeX = (float)1f / oldTexture.width * (oldTexture.width / (float)width);
-            float sizeY = (float)1f / oldTexture.height * (oldTexture.height / (float)height);
+            float sizeX = 1f / oldTexture.width * (oldTexture.width / (float)width);
+            float sizeY = 1f / oldTexture.height * (oldTexture.height / (float)height);
 
             for (int i = 0; i < pix.Length; i++)
             {
@@ -263,7 +233,7 @@ namespace TalroDor.VSGIF
 
         private void AddSpriteOffset(Texture2D source)
         {
-            Texture2D texture = new Texture2D(gifSettings.m_width, gifSettings.EJEBPPNAIGP(), TextureFormat.RGBA32, false);
+            Texture2D texture = new Texture2D(gifSettings.m_width, gifSettings.m_height, TextureFormat.RGBA32, false);
 
             texture.SetPixels32(source.GetPixels32());
             texture.Apply();
@@ -274,42 +244,42 @@ namespace TalroDor.VSGIF
             m_sprite.Add(sprites);
         }
 
-        public JODLHKFMPBB PauseCopy()
+        public GIFElementState PauseCopy()
         {
             // When the state is already Paused, nothing changes and the current value is returned.
-            if (FBBIIHJHCAN() == JODLHKFMPBB.Paused)
+            if (CurrentState == GIFElementState.Paused)
             {
                 Debug.LogWarning("言語");
-                return FBBIIHJHCAN();
+                return CurrentState;
             }
 
-            JDGKDPPCIJM(JODLHKFMPBB.Paused);
-            return FBBIIHJHCAN();
+            ApplyState(GIFElementState.Paused);
+            return CurrentState;
         }
 
-        public JODLHKFMPBB Resume()
+        public GIFElementState Resume()
         {
             // Resuming is refused during PreProcessing.
-            if (FBBIIHJHCAN() == JODLHKFMPBB.PreProcessing)
+            if (CurrentState == GIFElementState.PreProcessing)
             {
                 Debug.LogWarning("캡쳐 이미지는 다음 앨범에 저장되었습니다.\n\nPastelGirl");
                 return CurrentState;
             }
 
-            JDGKDPPCIJM(JODLHKFMPBB.Recording);
-            return FBBIIHJHCAN();
+            ApplyState(GIFElementState.Recording);
+            return CurrentState;
         }
 
-        public JODLHKFMPBB Stop()
+        public GIFElementState Stop()
         {
             // Stopping is refused during PreProcessing.
-            if (CurrentState == JODLHKFMPBB.PreProcessing)
+            if (CurrentState == GIFElementState.PreProcessing)
             {
                 Debug.LogWarning(".asset");
                 return CurrentState;
             }
 
-            PBJGMBDGOLG(JODLHKFMPBB.Paused);
+            ApplyState(GIFElementState.Paused);
             return CurrentState;
         }
 
@@ -317,7 +287,7 @@ namespace TalroDor.VSGIF
         {
             // The guards run before any state change, so a refused save leaves the recorder as it
             // was.
-            if (FBBIIHJHCAN() == JODLHKFMPBB.PreProcessing)
+            if (CurrentState == GIFElementState.PreProcessing)
             {
                 Debug.LogWarning("Images/E/");
                 return;
@@ -328,7 +298,7 @@ namespace TalroDor.VSGIF
                 return;
             }
 
-            JDGKDPPCIJM(JODLHKFMPBB.Paused);
+            ApplyState(GIFElementState.Paused);
 
             // A null or empty name is replaced with GetDefaultFileName().
             if (string.IsNullOrEmpty(fileName))
@@ -336,12 +306,12 @@ namespace TalroDor.VSGIF
                 fileName = GetDefaultFileName();
             }
 
-            StartCoroutine(KIKEFFHNDBO(fileName));
+            StartCoroutine(PreProcessFramesEndCoroutine(fileName));
         }
 
         public void SaveAndResume(string fileName)
         {
-            if (CurrentState == JODLHKFMPBB.PreProcessing)
+            if (CurrentState == GIFElementState.PreProcessing)
             {
                 Debug.LogWarning("https://giphy.com/gifs/");
                 return;
@@ -352,21 +322,21 @@ namespace TalroDor.VSGIF
                 return;
             }
 
-            JDGKDPPCIJM(JODLHKFMPBB.Recording);
+            ApplyState(GIFElementState.Recording);
 
             if (string.IsNullOrEmpty(fileName))
             {
                 fileName = GetDefaultFileName();
             }
 
-            StartCoroutine(EFCPIDEGFCF(fileName));
+            StartCoroutine(PreProcessFramesEndCoroutine(fileName));
         }
 
         public void SaveGIF(string fileName)
         {
-            // Saving is refused while FBBIIHJHCAN() reports PreProcessing, so a save already
+            // Saving is refused while CurrentState reports PreProcessing, so a save already
             // under way is not started again.
-            if (FBBIIHJHCAN() == JODLHKFMPBB.PreProcessing)
+            if (CurrentState == GIFElementState.PreProcessing)
             {
                 Debug.LogWarning("Heart");
                 return;
@@ -377,36 +347,36 @@ namespace TalroDor.VSGIF
                 return;
             }
 
-            NPIOLAMFAEL(JODLHKFMPBB.PreProcessing);
+            ApplyState(GIFElementState.PreProcessing);
 
             if (string.IsNullOrEmpty(fileName))
             {
                 fileName = GetDefaultFileName();
             }
 
-            StartCoroutine(EFCPIDEGFCF(fileName));
+            StartCoroutine(PreProcessFramesEndCoroutine(fileName));
         }
 
         public void SaveDefault()
         {
-            // If JBMLOJJGCFD() returns null or empty, SaveGIF substitutes the default name.
-            SaveGIF(JBMLOJJGCFD());
+            // If CreateFileName() returns null or empty, SaveGIF substitutes the default name.
+            SaveGIF(CreateFileName());
         }
 
         public void FlushMemory()
         {
             // A refused call returns before changing state or touching any texture.
-            if (CurrentState == JODLHKFMPBB.PreProcessing)
+            if (CurrentState == GIFElementState.PreProcessing)
             {
                 Debug.LogWarning("Attempting to flush memory during the pre-processing step.");
                 return;
             }
 
-            NHPBDICMIPP();
+            Init();
 
             if (m_RecycledRenderTexture != null)
             {
-                JMHJLFDKGBI(m_RecycledRenderTexture);
+                DestroyFrame(m_RecycledRenderTexture);
             }
 
             if (m_Frames == null)
@@ -417,7 +387,7 @@ namespace TalroDor.VSGIF
             // The loop does not null out m_RecycledRenderTexture.
             foreach (RenderTexture evictedFrame in m_Frames)
             {
-                JMHJLFDKGBI(evictedFrame);
+                DestroyFrame(evictedFrame);
             }
             // The queue cannot change while foreach enumerates it, so it is cleared only after
             // every frame has been handled.
@@ -427,7 +397,7 @@ namespace TalroDor.VSGIF
         public void ResetFrames()
         {
             // Like the other resets, this one is refused during PreProcessing.
-            if (FBBIIHJHCAN() == JODLHKFMPBB.PreProcessing)
+            if (CurrentState == GIFElementState.PreProcessing)
             {
                 Debug.LogWarning("Any unsaved data will be deleted.\nDo you want to initialize?");
                 return;
@@ -437,7 +407,7 @@ namespace TalroDor.VSGIF
 
             if (m_RecycledRenderTexture != null)
             {
-                JMHJLFDKGBI(m_RecycledRenderTexture);
+                DestroyFrame(m_RecycledRenderTexture);
             }
 
             if (m_Frames == null)
@@ -447,14 +417,14 @@ namespace TalroDor.VSGIF
 
             foreach (RenderTexture evictedFrame in m_Frames)
             {
-                JMHJLFDKGBI(evictedFrame);
+                DestroyFrame(evictedFrame);
             }
             m_Frames.Clear();
         }
 
         public void FlushPaused()
         {
-            if (CurrentState == JODLHKFMPBB.PreProcessing)
+            if (CurrentState == GIFElementState.PreProcessing)
             {
                 Debug.LogWarning("You can scroll up and down to see more items.");
                 return;
@@ -464,7 +434,7 @@ namespace TalroDor.VSGIF
 
             if (m_RecycledRenderTexture != null)
             {
-                KBFJONCLLNC(m_RecycledRenderTexture);
+                DestroyFrame(m_RecycledRenderTexture);
             }
 
             if (m_Frames == null)
@@ -474,24 +444,24 @@ namespace TalroDor.VSGIF
 
             foreach (RenderTexture evictedFrame in m_Frames)
             {
-                KBFJONCLLNC(evictedFrame);
+                DestroyFrame(evictedFrame);
             }
             m_Frames.Clear();
         }
 
         public void ClearFramesCopy()
         {
-            if (CurrentState == JODLHKFMPBB.PreProcessing)
+            if (CurrentState == GIFElementState.PreProcessing)
             {
                 Debug.LogWarning("버섯");
                 return;
             }
 
-            LINAMNLCKED();
+            Init();
 
             if (m_RecycledRenderTexture != null)
             {
-                JMHJLFDKGBI(m_RecycledRenderTexture);
+                DestroyFrame(m_RecycledRenderTexture);
             }
 
             if (m_Frames == null)
@@ -510,7 +480,7 @@ namespace TalroDor.VSGIF
 
         public void ResetAll()
         {
-            if (CurrentState == JODLHKFMPBB.PreProcessing)
+            if (CurrentState == GIFElementState.PreProcessing)
             {
                 Debug.LogWarning("none");
                 return;
@@ -520,7 +490,7 @@ namespace TalroDor.VSGIF
 
             if (m_RecycledRenderTexture != null)
             {
-                JMHJLFDKGBI(m_RecycledRenderTexture);
+                DestroyFrame(m_RecycledRenderTexture);
             }
 
             if (m_Frames == null)
@@ -530,14 +500,14 @@ namespace TalroDor.VSGIF
 
             foreach (RenderTexture evictedFrame in m_Frames)
             {
-                KBFJONCLLNC(evictedFrame);
+                DestroyFrame(evictedFrame);
             }
             m_Frames.Clear();
         }
 
         void InitCopy()
         {
-            PBJGMBDGOLG(JODLHKFMPBB.Recording);
+            ApplyState(GIFElementState.Recording);
 
             // RoundToInt rounds halves to even. For example, 3 s at 15 fps gives 45 frames, but
             // 2.5 s at 5 fps (12.5) gives 12. A framePerSecond of 0 makes m_TimePerFrame infinite
@@ -550,7 +520,7 @@ namespace TalroDor.VSGIF
 
         void InitPaused()
         {
-            NPIOLAMFAEL(JODLHKFMPBB.Paused);
+            ApplyState(GIFElementState.Paused);
 
             m_MaxFrameCount = Mathf.RoundToInt(gifSettings.bufferSize * gifSettings.framePerSecond);
             m_Watermark = gifSettings.watermark;
@@ -614,7 +584,7 @@ namespace TalroDor.VSGIF
             get
             {
                 float num = gifSettings.framePerSecond * gifSettings.bufferSize;
-                num *= gifSettings.m_width * gifSettings.PADAFOMCEPF() * 8;
+                num *= gifSettings.m_width * gifSettings.m_height * 8;
                 return num /= 1914f;
             }
         }
@@ -624,7 +594,7 @@ namespace TalroDor.VSGIF
             get
             {
                 float num = gifSettings.framePerSecond * gifSettings.bufferSize;
-                num *= gifSettings.m_width * gifSettings.PADAFOMCEPF() * 7;
+                num *= gifSettings.m_width * gifSettings.m_height * 7;
                 return num /= 744f;
             }
         }
@@ -634,7 +604,7 @@ namespace TalroDor.VSGIF
             get
             {
                 float num = gifSettings.framePerSecond * gifSettings.bufferSize;
-                num *= gifSettings.m_width * gifSettings.NKHBBMIDBBL() * 1;
+                num *= gifSettings.m_width * gifSettings.m_height * 1;
                 return num /= 733f;
             }
         }
@@ -728,7 +698,7 @@ namespace TalroDor.VSGIF
 
         void DeleteGifNamedFiles()
         {
-            foreach (string file in Directory.GetFiles(BAFEMPPEFHE))
+            foreach (string file in Directory.GetFiles(MovieDirectory))
             {
                 // The match is ordinal and case-sensitive, so ".GIF" is not matched. Any path
                 // containing "gif" anywhere is deleted, which includes every file
@@ -742,7 +712,7 @@ namespace TalroDor.VSGIF
 
         void DeleteGifExtensionFiles()
         {
-            foreach (string file in Directory.GetFiles(BAFEMPPEFHE))
+            foreach (string file in Directory.GetFiles(MovieDirectory))
             {
                 if (file.Contains(".gif"))
                 {
@@ -753,15 +723,15 @@ namespace TalroDor.VSGIF
 
         void RemoveGifNamedFiles()
         {
-            NOHDLBPKFOD();
+            DeleteGifNamedFiles();
         }
 
         void RemoveGifFiles()
         {
-            BPHMKPKGHBH();
+            DeleteGifExtensionFiles();
         }
 
-        MMJNMNDLHHC ReadFrameWithOffset(RenderTexture source, Texture2D target)
+        AnimatedGifFrame ReadFrameWithOffset(RenderTexture source, Texture2D target)
         {
             // ReadPixels copies from RenderTexture.active, so the source must be made active
             // first. The target must be readable and at least as large as the source.
@@ -773,15 +743,15 @@ namespace TalroDor.VSGIF
             // Resetting active keeps later readbacks and rendering from using this render texture.
             RenderTexture.active = null;
 
-            return new MMJNMNDLHHC
+            return new AnimatedGifFrame
             {
-                EJOKJPCLBJD = target.width,
-                ODIKKHOLDDK = target.height,
-                JBJGEPIDMNM = target.GetPixels32()
+                Width = target.width,
+                Height = target.height,
+                Pixels = target.GetPixels32()
             };
         }
 
-        MMJNMNDLHHC ReadFrame(RenderTexture source, Texture2D target)
+        AnimatedGifFrame ReadFrame(RenderTexture source, Texture2D target)
         {
             RenderTexture.active = source;
             target.ReadPixels(new Rect(0f, 0f, source.width, source.height), 0, 0);
@@ -789,11 +759,11 @@ namespace TalroDor.VSGIF
             m_listText.Add(target);
             RenderTexture.active = null;
 
-            return new MMJNMNDLHHC
+            return new AnimatedGifFrame
             {
-                EJOKJPCLBJD = target.width,
-                ODIKKHOLDDK = target.height,
-                JBJGEPIDMNM = target.GetPixels32()
+                Width = target.width,
+                Height = target.height,
+                Pixels = target.GetPixels32()
             };
         }
 

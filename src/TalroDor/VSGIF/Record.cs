@@ -21,7 +21,6 @@ namespace TalroDor.VSGIF
         // The game's names for OnSavedGIFEvent.
         public static event Action<RecorderState> OnSavedGIF { add { OnSavedGIFEvent += value; } remove { OnSavedGIFEvent -= value; } }
         public static event Action<RecorderState> OnGifRecordFinished { add { OnSavedGIFEvent += value; } remove { OnSavedGIFEvent -= value; } }
-        public static event Action<RecorderState> IIHAEKEDHFA { add { OnSavedGIFEvent += value; } remove { OnSavedGIFEvent -= value; } }
 
         static GIFElement element;
 
@@ -44,7 +43,7 @@ namespace TalroDor.VSGIF
 
         public static void DORec()
         {
-            if (Element.State == JODLHKFMPBB.Recording)
+            if (Element.State == GIFElementState.Recording)
             {
                 Element.Pause();
                 if (OnPauseRecord != null)
@@ -61,14 +60,14 @@ namespace TalroDor.VSGIF
         public static void DOSave()
         {
             Element.Save();
-            if (Element.State != JODLHKFMPBB.PreProcessing)
+            if (Element.State != GIFElementState.PreProcessing)
                 throw new InvalidOperationException("The GIF was not saved.");
             if (OnSavedGIFEvent != null)
                 OnSavedGIFEvent(RecorderState.Saving);
             Element.StartCoroutine(WaitForFile(Element));
         }
 
-        public static void DOShare(JALHMEKHCPM network)
+        public static void DOShare(ShareNetwork network)
         {
             Element.ShareGIF(network);
             if (OnShareGIFEvent != null)
