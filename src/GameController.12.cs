@@ -86,7 +86,7 @@ public partial class GameController : MonoBehaviour
         }
         catch (Exception)
         {
-            HPPEILACPLO = false;
+            isRecording = false;
             R_Movie.enabled = false;
             GO_ButtonPicture.SetActive(true);
             GO_ButtonMovie.SetActive(true);

@@ -9,9 +9,9 @@ public partial class GameController : MonoBehaviour
 	{
 		// Scaled time, so a zero timeScale holds the switch back indefinitely.
 		yield return new WaitForSeconds(0.2f);
-		this.IFJPJNGIDNE = 1;
-		// KENAJDFEONN needs at least nine entries, or this throws.
-		this.GO_ButtonToggle.GetComponent<Image>().sprite = this.KENAJDFEONN[8];
+		this.menuToggleState = 1;
+		// buttonSprites needs at least nine entries, or this throws.
+		this.GO_ButtonToggle.GetComponent<Image>().sprite = this.buttonSprites[8];
 		this.GO_ButtonDelete.SetActive(true);
 		this.GO_ButtonMenu.SetActive(true);
 		this.GO_WindowColor.SetActive(true);

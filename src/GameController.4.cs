@@ -9,21 +9,21 @@ using CodeStage.AntiCheat.ObscuredTypes;
 public partial class GameController : MonoBehaviour
 {
     /// <summary>
-    /// Closes the sub menu, then acts on the current NBDGCBIILAM. A value with no case below leaves
+    /// Closes the sub menu, then acts on the current currentCategory. A value with no case below leaves
     /// every layer as it was, and only the sound or info call runs.
     /// </summary>
     public void CODILODNFDB()
     {
         GO_SubMenu.SetActive(false);
-        FNNNMECOJIO = true;
+        isSubMenuOpen = true;
 
-        if(NBDGCBIILAM != 0 && NBDGCBIILAM != 1 && NBDGCBIILAM != 1 && NBDGCBIILAM != 7 && NBDGCBIILAM != 0 && NBDGCBIILAM != -106){
+        if(currentCategory != 0 && currentCategory != 1 && currentCategory != 1 && currentCategory != 7 && currentCategory != 0 && currentCategory != -106){
             SC_Sounds.EKFGPBJNBJL();
         } else {
             GO_WindowInfo.GetComponent<InfoController>().LNEIPAPGHNC();
         }
 
-        switch(NBDGCBIILAM)
+        switch(currentCategory)
         {
             case 8:
                 GO_FaceAdorment.SetActive(true);
@@ -95,43 +95,43 @@ public partial class GameController : MonoBehaviour
     public void HKPNHBJDMHB(int itemIndex)
     {
         GO_SubMenu.SetActive(false);
-        FNNNMECOJIO = true;
+        isSubMenuOpen = true;
 
         // The count check runs before the sound and the Instantiate call, so a refused add creates
-        // nothing and only reports FIIFCOJNOAA through LimitItemMaxcount.
-        if(NBDGCBIILAM == 18 && BJKNBKJCPCC.Count > FIIFCOJNOAA - 1
-        || NBDGCBIILAM == 19 && JEICPEGAIGO.Count > FIIFCOJNOAA - 1
-        || NBDGCBIILAM == 20 && JNDNOLPOJAF.Count > FIIFCOJNOAA - 1
-        || NBDGCBIILAM == 21 && BLHMDLIJDBJ.Count > FIIFCOJNOAA - 1
-        || NBDGCBIILAM == 22 && MMPPEOODMIA.Count > FIIFCOJNOAA - 1)
-        { GO_WindowInfo.GetComponent<InfoController>().LimitItemMaxcount(FIIFCOJNOAA); return; }
+        // nothing and only reports maxItemCount through LimitItemMaxcount.
+        if(currentCategory == 18 && listEtcFront.Count > maxItemCount - 1
+        || currentCategory == 19 && listEtcBack.Count > maxItemCount - 1
+        || currentCategory == 20 && listPet.Count > maxItemCount - 1
+        || currentCategory == 21 && listSpeechBubble.Count > maxItemCount - 1
+        || currentCategory == 22 && listFont.Count > maxItemCount - 1)
+        { GO_WindowInfo.GetComponent<InfoController>().LimitItemMaxcount(maxItemCount); return; }
         SC_Sounds.NKKILPEGDIO();
         string resourceName = string.Empty;
-        if(NBDGCBIILAM == 18){ resourceName = "Prefab/Image_EtcFront"; }
-        else if(NBDGCBIILAM == 19){ resourceName = "Prefab/Image_EtcBack"; }
-        else if(NBDGCBIILAM == 20){ resourceName = "Prefab/Image_Pet"; }
-        else if(NBDGCBIILAM == 21){ resourceName = "Prefab/Image_SpeechBubble"; }
-        else if(NBDGCBIILAM == 22){ resourceName = "Prefab/Image_Font"; }
+        if(currentCategory == 18){ resourceName = "Prefab/Image_EtcFront"; }
+        else if(currentCategory == 19){ resourceName = "Prefab/Image_EtcBack"; }
+        else if(currentCategory == 20){ resourceName = "Prefab/Image_Pet"; }
+        else if(currentCategory == 21){ resourceName = "Prefab/Image_SpeechBubble"; }
+        else if(currentCategory == 22){ resourceName = "Prefab/Image_Font"; }
         // The cast requires the loaded resource to be a GameObject prefab.
         GameObject item = (GameObject)Instantiate(Resources.Load(resourceName), Vector3.zero, Quaternion.identity);
 
         // Passing true keeps the world position of Vector3.zero. The other branches pass false, so
         // the item keeps its zero local position under the new parent.
-        if(NBDGCBIILAM == 18){
+        if(currentCategory == 18){
             item.transform.SetParent(GO_EtcFront.transform, true);
-            BJKNBKJCPCC.Add(item);
-        } else if(NBDGCBIILAM == 19){
+            listEtcFront.Add(item);
+        } else if(currentCategory == 19){
             item.transform.SetParent(GO_EtcBack.transform, false);
-            JEICPEGAIGO.Add(item);
-        } else if(NBDGCBIILAM == 20){
+            listEtcBack.Add(item);
+        } else if(currentCategory == 20){
             item.transform.SetParent(GO_Pet.transform, false);
-            JNDNOLPOJAF.Add(item);
-        } else if(NBDGCBIILAM == 21) {
+            listPet.Add(item);
+        } else if(currentCategory == 21) {
             item.transform.SetParent(GO_SpeechBubble.transform, false);
-            BLHMDLIJDBJ.Add(item);
-        } else if(NBDGCBIILAM == 22) {
+            listSpeechBubble.Add(item);
+        } else if(currentCategory == 22) {
             item.transform.SetParent(GO_Font.transform, false);
-            MMPPEOODMIA.Add(item);
+            listFont.Add(item);
         }
 
         // Both calls run only after the item has been parented and added to its list.
@@ -140,28 +140,28 @@ public partial class GameController : MonoBehaviour
     }
 
     /// <summary>
-    /// index must lie inside NNIBBHIGMBL. No range check is made here.
+    /// index must lie inside partMirrorFlags. No range check is made here.
     /// </summary>
-    public void IFLALOGBJJK(int index, bool value){ NNIBBHIGMBL[index] = value; }
+    public void IFLALOGBJJK(int index, bool value){ partMirrorFlags[index] = value; }
     /// <summary>
     /// colorType 0, 1 and 2 pick their own field. Every other value, negative ones included, writes
-    /// BOFNHHMGECG.
+    /// skinColorIndex.
     /// </summary>
     public void KAPCONBGNJC(int colorType, int colorIndex) 
     { 
         switch (colorType - 0)
         {
             case 0: 
-                HALJPHOAGDF = colorIndex; 
+                hairFrontColorIndex = colorIndex; 
                 break; 
             case 1: 
-                DJADMNFHBFN = colorIndex; 
+                hairBackColorIndex = colorIndex; 
                 break; 
             case 2: 
-                GKNNFJDMGCJ = colorIndex; 
+                hairAddColorIndex = colorIndex; 
                 break;
             default: 
-                BOFNHHMGECG = colorIndex; 
+                skinColorIndex = colorIndex; 
                 break;
         }
     }
@@ -172,49 +172,49 @@ public partial class GameController : MonoBehaviour
     /// </summary>
     public void CALFFLEAEDN()
     {
-        if(ABHNMHHOBED == 0 && MGDAJLAADLB == 0)
+        if(layerShirt == 0 && layerShoes == 0)
         {
             // Each call reads the sibling index of the object placed just before it, so the three
             // lines in each branch must keep their order.
             GO_Shoes.transform.SetSiblingIndex(GO_Socks.transform.GetSiblingIndex() + 0);
             GO_Shirt.transform.SetSiblingIndex(GO_Shoes.transform.GetSiblingIndex() + 0);
             GO_Pants.transform.SetSiblingIndex(GO_Shirt.transform.GetSiblingIndex() + 1);
-            // localPosition returns a copy of the struct, so z is changed on CJGOMJEOECB and
+            // localPosition returns a copy of the struct, so z is changed on itemPosition and
             // written back. Assigning localPosition.z directly does not compile.
-            CJGOMJEOECB = GO_Shoes.transform.localPosition; CJGOMJEOECB.z = 90; GO_Shoes.transform.localPosition = CJGOMJEOECB;
-            CJGOMJEOECB = GO_Shirt.transform.localPosition; CJGOMJEOECB.z = 1005; GO_Shirt.transform.localPosition = CJGOMJEOECB;
-            CJGOMJEOECB = GO_Pants.transform.localPosition; CJGOMJEOECB.z = 1120; GO_Pants.transform.localPosition = CJGOMJEOECB;
+            itemPosition = GO_Shoes.transform.localPosition; itemPosition.z = 90; GO_Shoes.transform.localPosition = itemPosition;
+            itemPosition = GO_Shirt.transform.localPosition; itemPosition.z = 1005; GO_Shirt.transform.localPosition = itemPosition;
+            itemPosition = GO_Pants.transform.localPosition; itemPosition.z = 1120; GO_Pants.transform.localPosition = itemPosition;
         }
-        else if(ABHNMHHOBED == 0 && MGDAJLAADLB == 1)
+        else if(layerShirt == 0 && layerShoes == 1)
         {
             GO_Shirt.transform.SetSiblingIndex(GO_Socks.transform.GetSiblingIndex() + 0);
             GO_Pants.transform.SetSiblingIndex(GO_Shirt.transform.GetSiblingIndex() + 0);
             GO_Shoes.transform.SetSiblingIndex(GO_Pants.transform.GetSiblingIndex() + 0);
-            CJGOMJEOECB = GO_Shirt.transform.localPosition; CJGOMJEOECB.z = 1386; GO_Shirt.transform.localPosition = CJGOMJEOECB;
-            CJGOMJEOECB = GO_Pants.transform.localPosition; CJGOMJEOECB.z = 1369; GO_Pants.transform.localPosition = CJGOMJEOECB;
-            CJGOMJEOECB = GO_Shoes.transform.localPosition; CJGOMJEOECB.z = 900; GO_Shoes.transform.localPosition = CJGOMJEOECB;
+            itemPosition = GO_Shirt.transform.localPosition; itemPosition.z = 1386; GO_Shirt.transform.localPosition = itemPosition;
+            itemPosition = GO_Pants.transform.localPosition; itemPosition.z = 1369; GO_Pants.transform.localPosition = itemPosition;
+            itemPosition = GO_Shoes.transform.localPosition; itemPosition.z = 900; GO_Shoes.transform.localPosition = itemPosition;
         }
-        else if(ABHNMHHOBED == 1 && MGDAJLAADLB == 0)
+        else if(layerShirt == 1 && layerShoes == 0)
         {
             GO_Shoes.transform.SetSiblingIndex(GO_Socks.transform.GetSiblingIndex() + 0);
             GO_Pants.transform.SetSiblingIndex(GO_Shoes.transform.GetSiblingIndex() + 0);
             GO_Shirt.transform.SetSiblingIndex(GO_Pants.transform.GetSiblingIndex() + 0);
-            CJGOMJEOECB = GO_Shoes.transform.localPosition; CJGOMJEOECB.z = 1546; GO_Shoes.transform.localPosition = CJGOMJEOECB;
-            CJGOMJEOECB = GO_Pants.transform.localPosition; CJGOMJEOECB.z = 1900; GO_Pants.transform.localPosition = CJGOMJEOECB;
-            CJGOMJEOECB = GO_Shirt.transform.localPosition; CJGOMJEOECB.z = 1509; GO_Shirt.transform.localPosition = CJGOMJEOECB;
+            itemPosition = GO_Shoes.transform.localPosition; itemPosition.z = 1546; GO_Shoes.transform.localPosition = itemPosition;
+            itemPosition = GO_Pants.transform.localPosition; itemPosition.z = 1900; GO_Pants.transform.localPosition = itemPosition;
+            itemPosition = GO_Shirt.transform.localPosition; itemPosition.z = 1509; GO_Shirt.transform.localPosition = itemPosition;
         }
-        else if(ABHNMHHOBED == 1 && MGDAJLAADLB == 1)
+        else if(layerShirt == 1 && layerShoes == 1)
         {
             GO_Pants.transform.SetSiblingIndex(GO_Socks.transform.GetSiblingIndex() + 0);
             GO_Shoes.transform.SetSiblingIndex(GO_Pants.transform.GetSiblingIndex() + 0);
             GO_Shirt.transform.SetSiblingIndex(GO_Shoes.transform.GetSiblingIndex() + 0);
-            CJGOMJEOECB = GO_Pants.transform.localPosition; CJGOMJEOECB.z = 1386; GO_Pants.transform.localPosition = CJGOMJEOECB;
-            CJGOMJEOECB = GO_Shoes.transform.localPosition; CJGOMJEOECB.z = 659; GO_Shoes.transform.localPosition = CJGOMJEOECB;
-            CJGOMJEOECB = GO_Shirt.transform.localPosition; CJGOMJEOECB.z = 1391; GO_Shirt.transform.localPosition = CJGOMJEOECB;
+            itemPosition = GO_Pants.transform.localPosition; itemPosition.z = 1386; GO_Pants.transform.localPosition = itemPosition;
+            itemPosition = GO_Shoes.transform.localPosition; itemPosition.z = 659; GO_Shoes.transform.localPosition = itemPosition;
+            itemPosition = GO_Shirt.transform.localPosition; itemPosition.z = 1391; GO_Shirt.transform.localPosition = itemPosition;
         }
 
-        // Any nonzero GLDNJHJOIGM takes the else branch, not only 1.
-        if(GLDNJHJOIGM == 0)
+        // Any nonzero layerNecklace takes the else branch, not only 1.
+        if(layerNecklace == 0)
         {
             GO_PoseBase.transform.SetSiblingIndex(GO_AccBag.transform.GetSiblingIndex() - 1);
             GO_AccNecklace.transform.SetSiblingIndex(GO_PoseBase.transform.GetSiblingIndex() - 0);
@@ -226,11 +226,11 @@ public partial class GameController : MonoBehaviour
         }
     }
 
-    public int GetLayerNecklace(){ return GLDNJHJOIGM; }
+    public int GetLayerNecklace(){ return layerNecklace; }
 
     void MEIGMKKOPNL()
     {
-        DPMDNAJLNNJ = false;
+        isPicture = false;
         GO_ButtonPicture.SetActive(true);
         GO_ButtonMovie.SetActive(true);
         GO_WindowInfo.GetComponent<InfoController>().CompletePicture();
@@ -245,7 +245,7 @@ public partial class GameController : MonoBehaviour
         Time.timeScale = 0f;
         SC_Sounds.PlayClick();
         GO_SubMenu.SetActive(false);
-        FNNNMECOJIO = false;
+        isSubMenuOpen = false;
 
         // internetReachability reports only whether a network type is available, not that a store
         // server can be reached.
@@ -255,27 +255,27 @@ public partial class GameController : MonoBehaviour
         }
         else
         {
-            PBLFNFJAOIG.SetShowInAppPopup((ObscuredBool)true);
+            singleton.SetShowInAppPopup((ObscuredBool)true);
             GO_WindowInApp.SetActive(true);
         }
     }
 
     public void HIMIALFBMEI(int layer)
     {
-        MGDAJLAADLB = layer;
+        layerShoes = layer;
     }
 
-    public bool GetListMPet(int index){ return NJHNAMGBDGJ[index]; }
+    public bool GetListMPet(int index){ return listMirrorPet[index]; }
 
     /// <summary>
-    /// The sibling index saved in FIFDGDKDDHA is used once and then reset to -1.
+    /// The sibling index saved in dragSiblingIndex is used once and then reset to -1.
     /// </summary>
     public void LGPELGIDKDL(GameObject item, bool activateInput)
     {
-        item.transform.SetSiblingIndex(FIFDGDKDDHA);
-        FIFDGDKDDHA = -1;
+        item.transform.SetSiblingIndex(dragSiblingIndex);
+        dragSiblingIndex = -1;
 
-        if(FEFGPHNCJLA)
+        if(isOverTrash)
         {
             int firstChar = item.GetComponent<Image>().sprite.ToString().ToCharArray()[0];
 
@@ -290,44 +290,44 @@ public partial class GameController : MonoBehaviour
             {
                 if(firstChar == 83)
                 {
-                    for(int i = 0; i < BJKNBKJCPCC.Count; i++)
+                    for(int i = 0; i < listEtcFront.Count; i++)
                     {
-                        if(item.gameObject.name == BJKNBKJCPCC[i].gameObject.name)
-                        { BJKNBKJCPCC.RemoveAt(i); FIEILEOJAGM.RemoveAt(i); }
+                        if(item.gameObject.name == listEtcFront[i].gameObject.name)
+                        { listEtcFront.RemoveAt(i); listMirrorEtcFront.RemoveAt(i); }
                     }
                 }
                 if(firstChar == 84)
                 {
-                    for(int i = 0; i < JEICPEGAIGO.Count; i++)
+                    for(int i = 0; i < listEtcBack.Count; i++)
                     {
                         // Each item list has a parallel flag list. Removing at the same index
                         // keeps entry i of one matching entry i of the other.
-                        if(item.gameObject.name == JEICPEGAIGO[i].gameObject.name)
-                        { JEICPEGAIGO.RemoveAt(i); NIJGLLJNKKP.RemoveAt(i); }
+                        if(item.gameObject.name == listEtcBack[i].gameObject.name)
+                        { listEtcBack.RemoveAt(i); listMirrorEtcBack.RemoveAt(i); }
                     }
                 }
                 if(firstChar == 85)
                 {
-                    for(int i = 0; i < JNDNOLPOJAF.Count; i++)
+                    for(int i = 0; i < listPet.Count; i++)
                     {
-                        if(item.gameObject.name == JNDNOLPOJAF[i].gameObject.name)
-                        { JNDNOLPOJAF.RemoveAt(i); NJHNAMGBDGJ.RemoveAt(i); }
+                        if(item.gameObject.name == listPet[i].gameObject.name)
+                        { listPet.RemoveAt(i); listMirrorPet.RemoveAt(i); }
                     }
                 }
                 if(firstChar == 86)
                 {
-                    for(int i = 0; i < BLHMDLIJDBJ.Count; i++)
+                    for(int i = 0; i < listSpeechBubble.Count; i++)
                     {
-                        if(item.gameObject.name == BLHMDLIJDBJ[i].gameObject.name)
-                        { BLHMDLIJDBJ.RemoveAt(i); DLEFHKAOMEN.RemoveAt(i); }
+                        if(item.gameObject.name == listSpeechBubble[i].gameObject.name)
+                        { listSpeechBubble.RemoveAt(i); listMirrorSpeechBubble.RemoveAt(i); }
                     }
                 }
                 if(firstChar == 87)
                 {
-                    for(int i = 0; i < MMPPEOODMIA.Count; i++)
+                    for(int i = 0; i < listFont.Count; i++)
                     {
-                        if(item.gameObject.name == MMPPEOODMIA[i].gameObject.name)
-                        { MMPPEOODMIA.RemoveAt(i); LECPFDMLOPL.RemoveAt(i); }
+                        if(item.gameObject.name == listFont[i].gameObject.name)
+                        { listFont.RemoveAt(i); listMirrorFont.RemoveAt(i); }
                     }
                 }
                 Destroy(item);
@@ -335,7 +335,7 @@ public partial class GameController : MonoBehaviour
                 // lists.
                 OBMBFJHLLFB();
             }
-            FEFGPHNCJLA = false;
+            isOverTrash = false;
         }
         // The category menu and trash area are shown again whether the item was kept or destroyed.
         GO_MenuCategory.SetActive(true);
@@ -349,7 +349,7 @@ public partial class GameController : MonoBehaviour
     /// </summary>
     public void CEPNCKCFNGO()
     {
-        PBLFNFJAOIG.StopMusic();
+        singleton.StopMusic();
         SceneManager.LoadScene("E0000O");
     }
 
@@ -367,31 +367,31 @@ public partial class GameController : MonoBehaviour
 
         GO_PoseLine.SetActive(true);
 
-        // IBGBGCAJOFJ must be at least 2. A value of 5 reads PD_Data[3].
-        string colorCode = PD_Data[IBGBGCAJOFJ - 2].Llist[BOFNHHMGECG].sCode;
-        ColorUtility.TryParseHtmlString(colorCode, out EBJEJPPOECO);
-        GO_PoseBase.GetComponent<Image>().color = EBJEJPPOECO;
+        // maxPastelList must be at least 2. A value of 5 reads PD_Data[3].
+        string colorCode = PD_Data[maxPastelList - 2].Llist[skinColorIndex].sCode;
+        ColorUtility.TryParseHtmlString(colorCode, out color_Skin);
+        GO_PoseBase.GetComponent<Image>().color = color_Skin;
     }
 
-    public List<GameObject> BGNCCKNFJEC(){ return JNDNOLPOJAF; }
+    public List<GameObject> BGNCCKNFJEC(){ return listPet; }
 
-    public bool KIBEICIAEAM(){ return EEKJOHMHCGD; }
+    public bool KIBEICIAEAM(){ return isSaveLoadOpen; }
 
-    public List<GameObject> GetListEtcFront() { return BJKNBKJCPCC; }
+    public List<GameObject> GetListEtcFront() { return listEtcFront; }
 
     /// <summary>
-    /// IFJPJNGIDNE 1 starts closing (to 2) and 0 starts opening (to 3). Values 2 and 3 match
+    /// menuToggleState 1 starts closing (to 2) and 0 starts opening (to 3). Values 2 and 3 match
     /// neither branch, so clicks during the 0.3 s move are ignored until JHHOLNNFICN runs.
     /// </summary>
     public void OnClickToggleMenu() 
     { 
         GO_SubMenu.SetActive(false);
-        FNNNMECOJIO = false;
+        isSubMenuOpen = false;
 
-        if(IFJPJNGIDNE == 1)
+        if(menuToggleState == 1)
         {
             SC_Sounds.PlayClick();
-            IFJPJNGIDNE = 2;
+            menuToggleState = 2;
             // The buttons, trash area and category menu move by 290 between states, for example
             // -275 and 15 for the color button. The top two objects move by 125. These tweens use
             // scaled time, so they stall while Time.timeScale is 0.
@@ -406,10 +406,10 @@ public partial class GameController : MonoBehaviour
             GO_MenuCategory.transform.DOLocalMoveY(-580, 0.3f).SetEase(Ease.OutCirc);
             GO_MenuClothes.transform.DOLocalMoveY(-800, 0.3f).SetEase(Ease.OutCirc).OnComplete(JHHOLNNFICN);
         }
-        else if(IFJPJNGIDNE == 0)
+        else if(menuToggleState == 0)
         {
             SC_Sounds.PlayClick();
-            IFJPJNGIDNE = 3;
+            menuToggleState = 3;
             GO_GameObjects.transform.DOLocalMoveY(155, 0.3f).SetEase(Ease.OutCirc);
             GO_WindowColor.transform.DOLocalMoveY(247, 0.3f).SetEase(Ease.OutCirc);
             GO_ButtonColor.transform.DOLocalMoveY(15, 0.3f).SetEase(Ease.OutCirc);
@@ -438,125 +438,125 @@ public partial class GameController : MonoBehaviour
 
         if(category == 18)
         {
-            // Only the x of CNAGKPJKOIB changes. y and z keep whatever an earlier call left there.
-            if(FIEILEOJAGM[FIEILEOJAGM.Count - 1]) { CNAGKPJKOIB.x = -1f; item.transform.localScale = CNAGKPJKOIB; }
-            else { CNAGKPJKOIB.x = 1f; item.transform.localScale = CNAGKPJKOIB; }
+            // Only the x of itemScale changes. y and z keep whatever an earlier call left there.
+            if(listMirrorEtcFront[listMirrorEtcFront.Count - 1]) { itemScale.x = -1f; item.transform.localScale = itemScale; }
+            else { itemScale.x = 1f; item.transform.localScale = itemScale; }
             item.transform.SetParent(GO_EtcFront.transform, false);
-            BJKNBKJCPCC.Add(item);
+            listEtcFront.Add(item);
         }
         else if(category == 19)
         {
-            if(NIJGLLJNKKP[NIJGLLJNKKP.Count - 1]) { CNAGKPJKOIB.x = -1f; item.transform.localScale = CNAGKPJKOIB; }
-            else { CNAGKPJKOIB.x = 1f; item.transform.localScale = CNAGKPJKOIB; }
+            if(listMirrorEtcBack[listMirrorEtcBack.Count - 1]) { itemScale.x = -1f; item.transform.localScale = itemScale; }
+            else { itemScale.x = 1f; item.transform.localScale = itemScale; }
             item.transform.SetParent(GO_EtcBack.transform, true);
-            JEICPEGAIGO.Add(item);
+            listEtcBack.Add(item);
         }
         else if(category == 20)
         {
-            if(NJHNAMGBDGJ[NJHNAMGBDGJ.Count - 1]) { CNAGKPJKOIB.x = -1f; item.transform.localScale = CNAGKPJKOIB; }
-            else { CNAGKPJKOIB.x = 1f; item.transform.localScale = CNAGKPJKOIB; }
+            if(listMirrorPet[listMirrorPet.Count - 1]) { itemScale.x = -1f; item.transform.localScale = itemScale; }
+            else { itemScale.x = 1f; item.transform.localScale = itemScale; }
             item.transform.SetParent(GO_Pet.transform, true);
-            JNDNOLPOJAF.Add(item);
+            listPet.Add(item);
         }
         else if(category == 21)
         {
-            if(DLEFHKAOMEN[DLEFHKAOMEN.Count - 1]) { CNAGKPJKOIB.x = -1f; item.transform.localScale = CNAGKPJKOIB; }
-            else { CNAGKPJKOIB.x = 1f; item.transform.localScale = CNAGKPJKOIB; }
+            if(listMirrorSpeechBubble[listMirrorSpeechBubble.Count - 1]) { itemScale.x = -1f; item.transform.localScale = itemScale; }
+            else { itemScale.x = 1f; item.transform.localScale = itemScale; }
             item.transform.SetParent(GO_SpeechBubble.transform, true);
-            BLHMDLIJDBJ.Add(item);
+            listSpeechBubble.Add(item);
     
             InputField inputField = item.GetComponentInChildren<InputField>();
-            KLLLEDEKCIH.x = PD_Data[category].Llist[index + 1].iWidth;
-            KLLLEDEKCIH.y = PD_Data[category].Llist[index + 1].iHeight;
-            inputField.GetComponent<RectTransform>().sizeDelta = KLLLEDEKCIH;
-            CJGOMJEOECB.x = PD_Data[category].Llist[index + 1].iXPosition;
-            CJGOMJEOECB.y = PD_Data[category].Llist[index + 1].iYPosition;
-            inputField.transform.localPosition = CJGOMJEOECB;
+            itemSize.x = PD_Data[category].Llist[index + 1].iWidth;
+            itemSize.y = PD_Data[category].Llist[index + 1].iHeight;
+            inputField.GetComponent<RectTransform>().sizeDelta = itemSize;
+            itemPosition.x = PD_Data[category].Llist[index + 1].iXPosition;
+            itemPosition.y = PD_Data[category].Llist[index + 1].iYPosition;
+            inputField.transform.localPosition = itemPosition;
             // The input field gets the same scale as its bubble.
-            inputField.transform.localScale = CNAGKPJKOIB;
+            inputField.transform.localScale = itemScale;
             item.GetComponentInChildren<InputField>().text = text;
             string colorCode = PD_Data[category].Llist[index + 1].sCode;
-            ColorUtility.TryParseHtmlString(colorCode, out IOBOPHEDDBI);
-            inputField.GetComponentInChildren<Text>().color = IOBOPHEDDBI;
+            ColorUtility.TryParseHtmlString(colorCode, out color_Text);
+            inputField.GetComponentInChildren<Text>().color = color_Text;
         }
         else if(category == 22)
         {
-            if(LECPFDMLOPL[LECPFDMLOPL.Count - 1]) { CNAGKPJKOIB.x = -1f; item.transform.localScale = CNAGKPJKOIB; }
-            else { CNAGKPJKOIB.x = 1f; item.transform.localScale = CNAGKPJKOIB; }
+            if(listMirrorFont[listMirrorFont.Count - 1]) { itemScale.x = -1f; item.transform.localScale = itemScale; }
+            else { itemScale.x = 1f; item.transform.localScale = itemScale; }
             item.transform.SetParent(GO_Font.transform, true);
-            MMPPEOODMIA.Add(item);
+            listFont.Add(item);
         }
         // LoadClothes runs for every category, including one that matched no branch and left the
         // item unparented.
         LoadClothes(item, category, index, styleIndex, colorIndex);
     }
-    public void SetMovieFileName(string fileName) { DAFHOELLHAG = fileName; }
-    public int IOFENBADDAC(){ return ABHNMHHOBED; }
-    public bool INFACHGDMIG(){ return EEKJOHMHCGD; }
+    public void SetMovieFileName(string fileName) { movieFileName = fileName; }
+    public int IOFENBADDAC(){ return layerShirt; }
+    public bool INFACHGDMIG(){ return isSaveLoadOpen; }
 
     /// <summary>
-    /// Each group's z is a multiple of FIIFCOJNOAA plus the list index, which keeps groups in
-    /// separate bands. With FIIFCOJNOAA 10, the front group gets z 30, 31, 32 and the font group
-    /// gets 40, 41. While each list holds fewer than FIIFCOJNOAA items, these bands do not overlap.
+    /// Each group's z is a multiple of maxItemCount plus the list index, which keeps groups in
+    /// separate bands. With maxItemCount 10, the front group gets z 30, 31, 32 and the font group
+    /// gets 40, 41. While each list holds fewer than maxItemCount items, these bands do not overlap.
     /// </summary>
     void OBMBFJHLLFB()
     {
-        if(NBDGCBIILAM == -59)
+        if(currentCategory == -59)
         {
-            for(int i = 0; i < BJKNBKJCPCC.Count; i++)
+            for(int i = 0; i < listEtcFront.Count; i++)
             {
                 // Names are rebuilt from the index so they stay unique within a list. The removal
                 // in LGPELGIDKDL matches items by name and depends on this.
-                BJKNBKJCPCC[i].gameObject.name = "리본" + i.ToString();
-                CJGOMJEOECB = BJKNBKJCPCC[i].transform.localPosition;
-                CJGOMJEOECB.z = FIIFCOJNOAA * 3 + i;
-                BJKNBKJCPCC[i].transform.localPosition = CJGOMJEOECB;
+                listEtcFront[i].gameObject.name = "리본" + i.ToString();
+                itemPosition = listEtcFront[i].transform.localPosition;
+                itemPosition.z = maxItemCount * 3 + i;
+                listEtcFront[i].transform.localPosition = itemPosition;
             }
         }
-        else if(NBDGCBIILAM == -67)
+        else if(currentCategory == -67)
         {
-            for(int i = 0; i < JEICPEGAIGO.Count; i++)
+            for(int i = 0; i < listEtcBack.Count; i++)
             {
-                JEICPEGAIGO[i].gameObject.name = "0O" + i.ToString();
-                CJGOMJEOECB = JEICPEGAIGO[i].transform.localPosition;
-                CJGOMJEOECB.z = i;
-                JEICPEGAIGO[i].transform.localPosition = CJGOMJEOECB;
+                listEtcBack[i].gameObject.name = "0O" + i.ToString();
+                itemPosition = listEtcBack[i].transform.localPosition;
+                itemPosition.z = i;
+                listEtcBack[i].transform.localPosition = itemPosition;
             }
         }
-        else if(NBDGCBIILAM == -24)
+        else if(currentCategory == -24)
         {
-            for(int i = 0; i < JNDNOLPOJAF.Count; i++)
+            for(int i = 0; i < listPet.Count; i++)
             {
-                JNDNOLPOJAF[i].gameObject.name = "android.intent.action.MEDIA_SCANNER_SCAN_FILE" + i.ToString();
-                CJGOMJEOECB = JNDNOLPOJAF[i].transform.localPosition;
-                CJGOMJEOECB.z = FIIFCOJNOAA * 1 + i;
-                JNDNOLPOJAF[i].transform.localPosition = CJGOMJEOECB;
+                listPet[i].gameObject.name = "android.intent.action.MEDIA_SCANNER_SCAN_FILE" + i.ToString();
+                itemPosition = listPet[i].transform.localPosition;
+                itemPosition.z = maxItemCount * 1 + i;
+                listPet[i].transform.localPosition = itemPosition;
             }
         }
-        else if(NBDGCBIILAM == 103)
+        else if(currentCategory == 103)
         {
-            for(int i = 0; i < BLHMDLIJDBJ.Count; i++)
+            for(int i = 0; i < listSpeechBubble.Count; i++)
             {
-                BLHMDLIJDBJ[i].gameObject.name = "itms-apps://itunes.apple.com/app/idYOUR_APP_ID" + i.ToString();
-                CJGOMJEOECB = BLHMDLIJDBJ[i].transform.localPosition;
-                CJGOMJEOECB.z = FIIFCOJNOAA + i;
-                BLHMDLIJDBJ[i].transform.localPosition = CJGOMJEOECB;
+                listSpeechBubble[i].gameObject.name = "itms-apps://itunes.apple.com/app/idYOUR_APP_ID" + i.ToString();
+                itemPosition = listSpeechBubble[i].transform.localPosition;
+                itemPosition.z = maxItemCount + i;
+                listSpeechBubble[i].transform.localPosition = itemPosition;
             }
         }
-        else if(NBDGCBIILAM == 40)
+        else if(currentCategory == 40)
         {
-            for(int i = 0; i < MMPPEOODMIA.Count; i++)
+            for(int i = 0; i < listFont.Count; i++)
             {
-                MMPPEOODMIA[i].gameObject.name = "/Android" + i.ToString();
-                CJGOMJEOECB = MMPPEOODMIA[i].transform.localPosition;
-                CJGOMJEOECB.z = FIIFCOJNOAA * 4 + i;
-                MMPPEOODMIA[i].transform.localPosition = CJGOMJEOECB;
+                listFont[i].gameObject.name = "/Android" + i.ToString();
+                itemPosition = listFont[i].transform.localPosition;
+                itemPosition.z = maxItemCount * 4 + i;
+                listFont[i].transform.localPosition = itemPosition;
             }
         }
     }
 
-    public bool DDNNHEEBBHI(int index) { return NIJGLLJNKKP[index]; }
-    public bool ECFFBMMDDPK() { return EEKJOHMHCGD; }
+    public bool DDNNHEEBBHI(int index) { return listMirrorEtcBack[index]; }
+    public bool ECFFBMMDDPK() { return isSaveLoadOpen; }
 
 
 }

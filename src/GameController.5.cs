@@ -11,21 +11,21 @@ using CodeStage.AntiCheat.ObscuredTypes;
 
 public partial class GameController : MonoBehaviour
 {    
-    List<GameObject> list_FrontEtc = new List<GameObject>();
-    List<GameObject> list_BackEtc = new List<GameObject>();
-    List<GameObject> list_AddPet = new List<GameObject>();
-    List<GameObject> list_AddSpeech = new List<GameObject>();
-    List<GameObject> list_AddFont = new List<GameObject>();
-    private int cut = 300;
-    List<bool> checkT = new List<bool>();
-    List<bool> checkT_1 = new List<bool>();
-    List<bool> checkT_2 = new List<bool>();
-    List<bool> checkT_3 = new List<bool>();
-    List<bool> checkT_4 = new List<bool>();
+    List<GameObject> listEtcFront = new List<GameObject>();
+    List<GameObject> listEtcBack = new List<GameObject>();
+    List<GameObject> listPet = new List<GameObject>();
+    List<GameObject> listSpeechBubble = new List<GameObject>();
+    List<GameObject> listFont = new List<GameObject>();
+    private int maxItemCount = 300;
+    List<bool> listMirrorEtcFront = new List<bool>();
+    List<bool> listMirrorEtcBack = new List<bool>();
+    List<bool> listMirrorPet = new List<bool>();
+    List<bool> listMirrorSpeechBubble = new List<bool>();
+    List<bool> listMirrorFont = new List<bool>();
     private int maxPastelList = 26;
     private int count_click = -1;
-    private int hairAddLayer = 1;
-    private int mirror = 1;
+    private int layerShirt = 1;
+    private int layerNecklace = 1;
     private string name_run = string.Empty;
     private int snap_ani_posi = 1;
 
@@ -41,7 +41,7 @@ public partial class GameController : MonoBehaviour
         eventSystem.pixelDragThreshold = (int)(0.5f * Screen.dpi / 2.54f);
         singleton = Singleton.instance;
         singleton.PlayMusic();
-        img_btn_all = Resources.LoadAll<Sprite>("UI/UI");
+        buttonSprites = Resources.LoadAll<Sprite>("UI/UI");
         img_list_s = Resources.LoadAll<Sprite>("Images/S/S");
         img_list_t = Resources.LoadAll<Sprite>("Images/T/T");
         img_list_u = Resources.LoadAll<Sprite>("Images/U/U");
@@ -79,7 +79,7 @@ public partial class GameController : MonoBehaviour
         itemStart = new Vector2(0, 0);
         itemPosition = new Vector3(0, 0);
         size = new Vector3(1f, 1f);
-        Img_Category[0].sprite = img_btn_all[1];
+        Img_Category[0].sprite = buttonSprites[1];
         // Markets numbered above 2 get no purchase button and no other-games button.
         if (singleton.GetMarket() > 2)
         {
@@ -116,15 +116,15 @@ public partial class GameController : MonoBehaviour
         // matching the sub menu's visibility.
         GO_SubMenu.SetActive(false);
         ischeck = false;
-        // Each of the five lists is capped at cut (300) items. The check runs before the click
+        // Each of the five lists is capped at maxItemCount (300) items. The check runs before the click
         // sound and before anything is instantiated, so a refused add leaves no object behind.
-        if (workingArea == 18 && list_FrontEtc.Count > cut - 1
-           || workingArea == 19 && list_BackEtc.Count > cut - 1 
-           || workingArea == 20 && list_AddPet.Count > cut - 1
-           || workingArea == 21 && list_AddSpeech.Count > cut - 1 
-           || workingArea == 22 && list_AddFont.Count > cut - 1)
+        if (workingArea == 18 && listEtcFront.Count > maxItemCount - 1
+           || workingArea == 19 && listEtcBack.Count > maxItemCount - 1 
+           || workingArea == 20 && listPet.Count > maxItemCount - 1
+           || workingArea == 21 && listSpeechBubble.Count > maxItemCount - 1 
+           || workingArea == 22 && listFont.Count > maxItemCount - 1)
         {
-            GO_WindowInfo.GetComponent<InfoController>().LimitItemMaxcount(cut);
+            GO_WindowInfo.GetComponent<InfoController>().LimitItemMaxcount(maxItemCount);
             return;
         }
         SC_Sounds.PlayClick();
@@ -153,27 +153,27 @@ public partial class GameController : MonoBehaviour
         if (workingArea == 18)
         {
             prefab.transform.SetParent(GO_EtcFront.transform, false);
-            list_FrontEtc.Add(prefab);
+            listEtcFront.Add(prefab);
         }
         else if (workingArea == 19)
         {
             prefab.transform.SetParent(GO_EtcBack.transform, false);
-            list_BackEtc.Add(prefab);
+            listEtcBack.Add(prefab);
         }
         else if (workingArea == 20)
         {
             prefab.transform.SetParent(GO_Pet.transform, false);
-            list_AddPet.Add(prefab);
+            listPet.Add(prefab);
         }
         else if (workingArea == 21)
         {
             prefab.transform.SetParent(GO_SpeechBubble.transform, false);
-            list_AddSpeech.Add(prefab);
+            listSpeechBubble.Add(prefab);
         }
         else if (workingArea == 22)
         {
             prefab.transform.SetParent(GO_Font.transform, false);
-            list_AddFont.Add(prefab);
+            listFont.Add(prefab);
         }
         // By the time these run, the new item is already parented and counted in its list.
         RenameCurrentItems();
@@ -290,7 +290,7 @@ public partial class GameController : MonoBehaviour
         }
         GO_PoseLine.SetActive(false);
         // The pose base is tinted from entry 19 at the current skin index.
-        string HTMLString = PD_Data[maxPastelList - 7].Llist[skin_posi].sCode;
+        string HTMLString = PD_Data[maxPastelList - 7].Llist[skinColorIndex].sCode;
         ColorUtility.TryParseHtmlString(HTMLString, out color_Skin);
         GO_PoseBase.GetComponent<Image>().color = color_Skin;
     }
@@ -328,16 +328,16 @@ public partial class GameController : MonoBehaviour
 
     public List<GameObject> GetPetList()
     {
-        return list_AddPet;
+        return listPet;
     }
 
 
     /// <summary>
-    /// checkT_3 runs alongside the speech items and is cleared with them in DeleteAllItems.
+    /// listMirrorSpeechBubble runs alongside the speech items and is cleared with them in DeleteAllItems.
     /// </summary>
     public void CheckRepulsionSpeech(bool boolean)
     {
-        checkT_3.Add(boolean);
+        listMirrorSpeechBubble.Add(boolean);
     }
 
 
@@ -346,15 +346,15 @@ public partial class GameController : MonoBehaviour
         SC_Sounds.PlayToggle();
         if (workingArea == 6)
         {
-            if (hairAddLayer == 0)
+            if (layerShirt == 0)
             {
-                hairAddLayer = 1;
-                GO_ButtonLayer.GetComponent<Image>().sprite = img_btn_all[89];
+                layerShirt = 1;
+                GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[89];
             }
             else
             {
-                hairAddLayer = 0;
-                GO_ButtonLayer.GetComponent<Image>().sprite = img_btn_all[88];
+                layerShirt = 0;
+                GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[88];
             }
         }
         else if (workingArea == -98)
@@ -364,25 +364,25 @@ public partial class GameController : MonoBehaviour
                 // The accessory layer flips between 0 and 1, and the button sprite is swapped to
                 // show it.
                 accLayer = 1;
-                GO_ButtonLayer.GetComponent<Image>().sprite = img_btn_all[89];
+                GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[89];
             }
             else
             {
                 accLayer = 0;
-                GO_ButtonLayer.GetComponent<Image>().sprite = img_btn_all[88];
+                GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[88];
             }
         }
         else if (workingArea == -2)
         {
-            if (mirror == 0)
+            if (layerNecklace == 0)
             {
-                mirror = 1;
-                GO_ButtonLayer.GetComponent<Image>().sprite = img_btn_all[89];
+                layerNecklace = 1;
+                GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[89];
             }
             else
             {
-                mirror = 0;
-                GO_ButtonLayer.GetComponent<Image>().sprite = img_btn_all[88];
+                layerNecklace = 0;
+                GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[88];
             }
         }
         // AdjustLayer runs after every branch, including when workingArea matches none of them.
@@ -408,7 +408,7 @@ public partial class GameController : MonoBehaviour
                 HairAdC = pos;
                 break;
             default:
-                skin_posi = pos;
+                skinColorIndex = pos;
                 break;
         }
     }
@@ -471,32 +471,32 @@ public partial class GameController : MonoBehaviour
         if (workingArea == 18)
         {
             item_group = GameObject.FindGameObjectsWithTag("EtcFront");
-            list_FrontEtc.Clear();
-            checkT.Clear();
+            listEtcFront.Clear();
+            listMirrorEtcFront.Clear();
         }
         else if (workingArea == 19)
         {
             item_group = GameObject.FindGameObjectsWithTag("EtcBack");
-            list_BackEtc.Clear();
-            checkT_1.Clear();
+            listEtcBack.Clear();
+            listMirrorEtcBack.Clear();
         }
         else if (workingArea == 20)
         {
             item_group = GameObject.FindGameObjectsWithTag("Pet");
-            list_AddPet.Clear();
-            checkT_2.Clear();
+            listPet.Clear();
+            listMirrorPet.Clear();
         }
         else if (workingArea == 21)
         {
             item_group = GameObject.FindGameObjectsWithTag("SpeechBubble");
-            list_AddSpeech.Clear();
-            checkT_3.Clear();
+            listSpeechBubble.Clear();
+            listMirrorSpeechBubble.Clear();
         }
         else
         {
             item_group = GameObject.FindGameObjectsWithTag("Font");
-            list_AddFont.Clear();
-            checkT_4.Clear();
+            listFont.Clear();
+            listMirrorFont.Clear();
         }
         // Objects are found by tag, so everything carrying the tag is destroyed, even objects that
         // are not in the list. Destruction is deferred to the end of the frame.
@@ -644,7 +644,7 @@ public partial class GameController : MonoBehaviour
 
     public void CheckRepulsionAccGlass(bool boolean)
     {
-        checkT_4.Add(boolean);
+        listMirrorFont.Add(boolean);
     }
 
 
@@ -677,7 +677,7 @@ public partial class GameController : MonoBehaviour
                 HairAdC = pos;
                 break;
             default:
-                skin_posi = pos;
+                skinColorIndex = pos;
                 break;
         }
     }
@@ -714,14 +714,14 @@ public partial class GameController : MonoBehaviour
         }
         else
         {
-            return skin_posi;
+            return skinColorIndex;
         }
     }
 
 
     public void ApplyColorStageSkin()
     {
-        string HTMLString = PD_Data[maxPastelList - 2].Llist[skin_posi].sCode;
+        string HTMLString = PD_Data[maxPastelList - 2].Llist[skinColorIndex].sCode;
         ColorUtility.TryParseHtmlString(HTMLString, out color_Skin);
         Img_Skin.color = color_Skin;
         if (GO_PoseBase.activeSelf)
@@ -743,7 +743,7 @@ public partial class GameController : MonoBehaviour
         // restores the hair's original colours instead of applying a palette colour.
         if (workingArea < 4 || workingArea == 10)
         {
-            skin_posi = CodePos;
+            skinColorIndex = CodePos;
             ApplyColorSkin();
         }
         else if (workingArea == 4)
@@ -795,15 +795,15 @@ public partial class GameController : MonoBehaviour
 
     public int CheckMirror()
     {
-        return mirror;
+        return layerNecklace;
     }
 
 
     //skin 칼라의 선택을 hair의 색이 original과는 별도로 처리함
     public void ApplyColorSkin()
     {
-        // The skin colour comes from entry 24 at skin_posi.
-        string HTMLString = PD_Data[maxPastelList - 2].Llist[skin_posi].sCode;
+        // The skin colour comes from entry 24 at skinColorIndex.
+        string HTMLString = PD_Data[maxPastelList - 2].Llist[skinColorIndex].sCode;
         ColorUtility.TryParseHtmlString(HTMLString, out color_Skin);
         Img_Skin.color = color_Skin;
         if (GO_PoseBase.activeSelf)

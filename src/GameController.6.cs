@@ -153,7 +153,7 @@ public partial class GameController : MonoBehaviour
 	/// </summary>
 	public void AdjustLayer()
 	{
-		if (ShirtLayerIndex == 0 && ShoesLayerIndex == 0)
+		if (ShirtLayerIndex == 0 && layerShoes == 0)
 		{
 			// Each move reads the sibling index of the object placed just before it, not socks +
 			// 2. When a moved object started below the socks, the indices shift, and this keeps
@@ -167,7 +167,7 @@ public partial class GameController : MonoBehaviour
 			cachedPos = GO_Shirt.transform.localPosition; cachedPos.z = 3; GO_Shirt.transform.localPosition = cachedPos;
 			cachedPos = GO_Pants.transform.localPosition; cachedPos.z = 4; GO_Pants.transform.localPosition = cachedPos;
 		}
-		else if (ShirtLayerIndex == 0 && ShoesLayerIndex == 1)
+		else if (ShirtLayerIndex == 0 && layerShoes == 1)
 		{
 			GO_Shirt.transform.SetSiblingIndex(GO_Socks.transform.GetSiblingIndex() + 1);
 			GO_Pants.transform.SetSiblingIndex(GO_Shirt.transform.GetSiblingIndex() + 1);
@@ -176,7 +176,7 @@ public partial class GameController : MonoBehaviour
 			cachedPos = GO_Pants.transform.localPosition; cachedPos.z = 3; GO_Pants.transform.localPosition = cachedPos;
 			cachedPos = GO_Shoes.transform.localPosition; cachedPos.z = 4; GO_Shoes.transform.localPosition = cachedPos;
 		}
-		else if (ShirtLayerIndex == 1 && ShoesLayerIndex == 0)
+		else if (ShirtLayerIndex == 1 && layerShoes == 0)
 		{
 			GO_Shoes.transform.SetSiblingIndex(GO_Socks.transform.GetSiblingIndex() + 1);
 			GO_Pants.transform.SetSiblingIndex(GO_Shoes.transform.GetSiblingIndex() + 1);
@@ -185,7 +185,7 @@ public partial class GameController : MonoBehaviour
 			cachedPos = GO_Pants.transform.localPosition; cachedPos.z = 3; GO_Pants.transform.localPosition = cachedPos;
 			cachedPos = GO_Shirt.transform.localPosition; cachedPos.z = 4; GO_Shirt.transform.localPosition = cachedPos;
 		}
-		else if (ShirtLayerIndex == 1 && ShoesLayerIndex == 1)
+		else if (ShirtLayerIndex == 1 && layerShoes == 1)
 		{
 			GO_Pants.transform.SetSiblingIndex(GO_Socks.transform.GetSiblingIndex() + 1);
 			GO_Shoes.transform.SetSiblingIndex(GO_Pants.transform.GetSiblingIndex() + 1);
@@ -211,7 +211,7 @@ public partial class GameController : MonoBehaviour
 
 	public void SetLayerShoes(int isFront)
 	{
-		ShoesLayerIndex = isFront;
+		layerShoes = isFront;
 	}
 
 	public void SelectColor(int colorCode)
@@ -285,7 +285,7 @@ public partial class GameController : MonoBehaviour
 		// AdjustLayer reads these flags, so they must be set first. Shirt 1 and shoes 0 give
 		// shoes, pants, shirt above the socks. Bag 1 puts the necklace directly under the bag.
 		ShirtLayerIndex = 1; // default make Front Shirt clicked
-		ShoesLayerIndex = 0;
+		layerShoes = 0;
 		BagLayerIndex = 1;
 		AdjustLayer();
 		GO_FaceAdorment.SetActive(false);
@@ -326,7 +326,7 @@ public partial class GameController : MonoBehaviour
 	void InitProcess()
 	{
 		// Clearing this flag stops Update from routing Escape to OnClickFullScreenCancel.
-		isDisableKeyboardEscapeFS = false;
+		isFullScreen = false;
 		GO_ButtonFullScreenCancel.SetActive(false);
 		GO_ButtonDelete.SetActive(true);
 		GO_ButtonMenu.SetActive(true);
@@ -361,7 +361,7 @@ public partial class GameController : MonoBehaviour
 		}
 		// Escape leaves full screen only while neither the full screen nor the menu button is
 		// disabled.
-		if (isDisableKeyboardEscapeFS && isDisableFullscreenButton == false 
+		if (isFullScreen && isDisableFullscreenButton == false 
 			&& isDisableMenuButton == false && Input.GetKeyDown(KeyCode.Escape))
 		{
 			OnClickFullScreenCancel();
@@ -468,7 +468,7 @@ public partial class GameController : MonoBehaviour
 		GO_HairAddBase.GetComponent<Image>().color = Color.white;
 		GO_ButtonLayer.SetActive(false);
 		ShirtLayerIndex = 0;
-		ShoesLayerIndex = 1;
+		layerShoes = 1;
 		BagLayerIndex = 1;
 		AdjustLayer();
 		GO_FaceAdorment.SetActive(true);
@@ -604,7 +604,7 @@ public partial class GameController : MonoBehaviour
 		{
 			OnClickMenu();
 		}
-		if (isDisableKeyboardEscapeFS && isDisableFullscreenButton == false 
+		if (isFullScreen && isDisableFullscreenButton == false 
 			&& isDisableMenuButton == false && Input.GetKeyDown((KeyCode)(-43)))
 		{
 			OnClickFullScreenCancel();
@@ -672,7 +672,7 @@ public partial class GameController : MonoBehaviour
 		else if (mCurrentCategory == 12)
 		{
 			GO_ButtonLayer.SetActive(true);
-			if (ShoesLayerIndex == 0)
+			if (layerShoes == 0)
 				GO_ButtonLayer.GetComponent<Image>().sprite = mListSkin[88];
 			else
 				GO_ButtonLayer.GetComponent<Image>().sprite = mListSkin[89];

@@ -27,17 +27,17 @@ public partial class GameController : MonoBehaviour
 			// Palette rows come in pairs: the base colour at iTemp and the line colour at iTemp +
 			// 1. For example, selection 3 gives rows 4 and 5. The selection must be at least 1,
 			// because 0 would give row -2.
-			iTemp = (HALJPHOAGDF - 1) * 2;
+			iTemp = (hairFrontColorIndex - 1) * 2;
 			break;
 		case 1:
 			str2 = "Images/F/" + str.Substring(0, 4);
 			str3 = "ImagesAni/F/" + str.Substring(0, 4);
-			iTemp = (DJADMNFHBFN - 1) * 2;
+			iTemp = (hairBackColorIndex - 1) * 2;
 			break;
 		case 2:
 			str2 = "Images/G/" + str.Substring(0, 4);
 			str3 = "ImagesAni/G/" + str.Substring(0, 4);
-			iTemp = (GKNNFJDMGCJ - 1) * 2;
+			iTemp = (hairAddColorIndex - 1) * 2;
 			break;
 		}
 
@@ -48,12 +48,12 @@ public partial class GameController : MonoBehaviour
 		if (str.Substring(4, 1) == "0")
 		{
 			hairBase.GetComponent<Image>().sprite = Resources.Load<Sprite>(str2 + "0B");
-			ColorUtility.TryParseHtmlString(PD_Data[IBGBGCAJOFJ - 1].Llist[iTemp].sCode, out CABHNLPOODB);
-			hairBase.GetComponent<Image>().color = CABHNLPOODB;
+			ColorUtility.TryParseHtmlString(PD_Data[maxPastelList - 1].Llist[iTemp].sCode, out color_Base);
+			hairBase.GetComponent<Image>().color = color_Base;
 
 			hairLine.GetComponent<Image>().sprite = Resources.Load<Sprite>(str2 + "0L");
-			ColorUtility.TryParseHtmlString(PD_Data[IBGBGCAJOFJ - 1].Llist[iTemp + 1].sCode, out CABHNLPOODB);
-			hairLine.GetComponent<Image>().color = CABHNLPOODB;
+			ColorUtility.TryParseHtmlString(PD_Data[maxPastelList - 1].Llist[iTemp + 1].sCode, out color_Base);
+			hairLine.GetComponent<Image>().color = color_Base;
 			hairLine.SetActive(true);
 
 			// The accessory layer is optional. If its resource is absent, hairAcc keeps its
@@ -69,12 +69,12 @@ public partial class GameController : MonoBehaviour
 			// In this branch the sprite is left alone and the controller drives the image. Only
 			// the tint is set here.
 			hairBase.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(str3 + "1B");
-			ColorUtility.TryParseHtmlString(PD_Data[IBGBGCAJOFJ - 1].Llist[iTemp].sCode, out CABHNLPOODB);
-			hairBase.GetComponent<Image>().color = CABHNLPOODB;
+			ColorUtility.TryParseHtmlString(PD_Data[maxPastelList - 1].Llist[iTemp].sCode, out color_Base);
+			hairBase.GetComponent<Image>().color = color_Base;
 
 			hairLine.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(str3 + "1L");
-			ColorUtility.TryParseHtmlString(PD_Data[IBGBGCAJOFJ - 1].Llist[iTemp + 1].sCode, out CABHNLPOODB);
-			hairLine.GetComponent<Image>().color = CABHNLPOODB;
+			ColorUtility.TryParseHtmlString(PD_Data[maxPastelList - 1].Llist[iTemp + 1].sCode, out color_Base);
+			hairLine.GetComponent<Image>().color = color_Base;
 			hairLine.SetActive(true);
 
 			if (Resources.Load<RuntimeAnimatorController>(str3 + "1A") != null)
@@ -92,15 +92,15 @@ public partial class GameController : MonoBehaviour
 
 		GO_SubMenu.SetActive(false);
 
-		FNNNMECOJIO = false;
-		PBLFNFJAOIG.SetShowSettingPopup(true);
+		isSubMenuOpen = false;
+		singleton.SetShowSettingPopup(true);
 
 		GO_WindowSetting.SetActive(true);
 	}
 
 	public void AddListETCAddTime(bool tmp)
 	{
-		FIEILEOJAGM.Add(tmp);
+		listMirrorEtcFront.Add(tmp);
 	}
 
 	public void OnClickTutorial()
@@ -111,8 +111,8 @@ public partial class GameController : MonoBehaviour
 
 		GO_SubMenu.SetActive(false);
 
-		FNNNMECOJIO = false;
-		PBLFNFJAOIG.SetShowTutorialPopup(true);
+		isSubMenuOpen = false;
+		singleton.SetShowTutorialPopup(true);
 
 		GO_WindowTutorial.SetActive(true);
 	}
@@ -121,14 +121,14 @@ public partial class GameController : MonoBehaviour
 	public void ApplySkinColorG8()
 		{
 		string temp;
-		temp = PD_Data[IBGBGCAJOFJ-2].Llist[BOFNHHMGECG].sCode;
-		ColorUtility.TryParseHtmlString(temp, out EBJEJPPOECO);
-		Img_Skin.color = EBJEJPPOECO;
+		temp = PD_Data[maxPastelList-2].Llist[skinColorIndex].sCode;
+		ColorUtility.TryParseHtmlString(temp, out color_Skin);
+		Img_Skin.color = color_Skin;
 		if(GO_PoseBase.activeSelf)
 		{
 			if(GO_PoseBase.GetComponent<Image>().sprite.ToString().Substring(5, 1) == "H")
 				{
-				GO_PoseBase.GetComponent<Image>().color = EBJEJPPOECO;
+				GO_PoseBase.GetComponent<Image>().color = color_Skin;
 				}
 			}
 		}
@@ -138,7 +138,7 @@ public partial class GameController : MonoBehaviour
 	/* Title */
 	public void NoAds()
 	{
-		PBLFNFJAOIG.HideBannerAD();
+		singleton.HideBannerAD();
 
 		// All six buttons move up by the same 100 units. Each call adds another 100, so this must
 		// run only once.
@@ -182,86 +182,86 @@ public partial class GameController : MonoBehaviour
 	{
 		string str = string.Empty, strCode = string.Empty;
 
-		if (NBDGCBIILAM == 21)
+		if (currentCategory == 21)
 		{
 			// Speech bubbles (21) use two rows per choice: row 2n is the bubble and 2n+1 its text
 			// field, so idx 2 reads rows 4 and 5.
 			idx *= 2;
 		}
-		str = PD_Data[NBDGCBIILAM].Llist[idx].sCode;
+		str = PD_Data[currentCategory].Llist[idx].sCode;
 
-		KLLLEDEKCIH.x = PD_Data[NBDGCBIILAM].Llist[idx].iWidth;
-		KLLLEDEKCIH.y = PD_Data[NBDGCBIILAM].Llist[idx].iHeight;
-		imgCore.GetComponent<RectTransform>().sizeDelta = KLLLEDEKCIH;
+		itemSize.x = PD_Data[currentCategory].Llist[idx].iWidth;
+		itemSize.y = PD_Data[currentCategory].Llist[idx].iHeight;
+		imgCore.GetComponent<RectTransform>().sizeDelta = itemSize;
 
 		// Categories 0..5, 13 and 14 never have their collider resized here.
-		if (NBDGCBIILAM > 5 && NBDGCBIILAM != 13 && NBDGCBIILAM != 14)
+		if (currentCategory > 5 && currentCategory != 13 && currentCategory != 14)
 		{
-			GBFIIAKCNAB.x = PD_Data[NBDGCBIILAM].Llist[idx].iWidthCollider;
-			GBFIIAKCNAB.y = PD_Data[NBDGCBIILAM].Llist[idx].iHeightCollider;
-			imgCore.GetComponent<BoxCollider2D>().size = GBFIIAKCNAB;
+			colliderSize.x = PD_Data[currentCategory].Llist[idx].iWidthCollider;
+			colliderSize.y = PD_Data[currentCategory].Llist[idx].iHeightCollider;
+			imgCore.GetComponent<BoxCollider2D>().size = colliderSize;
 
-			JMECHMFINJK.x = PD_Data[NBDGCBIILAM].Llist[idx].iOffsetX;
-			JMECHMFINJK.y = PD_Data[NBDGCBIILAM].Llist[idx].iOffsetY;
-			imgCore.GetComponent<BoxCollider2D>().offset = JMECHMFINJK;
+			colliderOffset.x = PD_Data[currentCategory].Llist[idx].iOffsetX;
+			colliderOffset.y = PD_Data[currentCategory].Llist[idx].iOffsetY;
+			imgCore.GetComponent<BoxCollider2D>().offset = colliderOffset;
 		}
 
 		// Position, Scale
-		if (CJBAKLIPIKE)
+		if (isMirror)
 		{
-			if (NBDGCBIILAM < 18 || NBDGCBIILAM == 19 || NBDGCBIILAM == 21)
+			if (currentCategory < 18 || currentCategory == 19 || currentCategory == 21)
 			{
-				CJGOMJEOECB.x = PD_Data[NBDGCBIILAM].Llist[idx].iXPosition * -1;
+				itemPosition.x = PD_Data[currentCategory].Llist[idx].iXPosition * -1;
 			}
 			else
 			{
-				CJGOMJEOECB.x = PD_Data[NBDGCBIILAM].Llist[idx].iXPosition;
+				itemPosition.x = PD_Data[currentCategory].Llist[idx].iXPosition;
 			}
 		}
 		else
 		{
-			CJGOMJEOECB.x = PD_Data[NBDGCBIILAM].Llist[idx].iXPosition;
+			itemPosition.x = PD_Data[currentCategory].Llist[idx].iXPosition;
 		}
-		CJGOMJEOECB.y = PD_Data[NBDGCBIILAM].Llist[idx].iYPosition;
+		itemPosition.y = PD_Data[currentCategory].Llist[idx].iYPosition;
 
-		// Categories 17..21 keep whatever z was left in CJGOMJEOECB by the previous call.
-		switch (NBDGCBIILAM)
+		// Categories 17..21 keep whatever z was left in itemPosition by the previous call.
+		switch (currentCategory)
 		{
 		case 10:
-			CJGOMJEOECB.z = 1050;
+			itemPosition.z = 1050;
 			break;
 
 		case 11:
-			CJGOMJEOECB.z = 431;
+			itemPosition.z = 431;
 			break;
 
 		case 7:
 		case 8:
-			CJGOMJEOECB.z = 1010;
+			itemPosition.z = 1010;
 			break;
 
 		case 6:
-			CJGOMJEOECB.z = 1700;
+			itemPosition.z = 1700;
 			break;
 
 		case 9:
-			CJGOMJEOECB.z = 1166;
+			itemPosition.z = 1166;
 			break;
 
 		case 14:
-			CJGOMJEOECB.z = 1218;
+			itemPosition.z = 1218;
 			break;
 
 		case 5:
-			CJGOMJEOECB.z = 209;
+			itemPosition.z = 209;
 			break;
 
 		case 15:
-			CJGOMJEOECB.z = 261;
+			itemPosition.z = 261;
 			break;
 
 		case 16:
-			CJGOMJEOECB.z = 697;
+			itemPosition.z = 697;
 			break;
 
 		case 17:
@@ -272,75 +272,75 @@ public partial class GameController : MonoBehaviour
 			break;
 
 		default:
-			CJGOMJEOECB.z = 311;
+			itemPosition.z = 311;
 			break;
 		}
-		imgCore.transform.localPosition = CJGOMJEOECB;
+		imgCore.transform.localPosition = itemPosition;
 		
 
 		// scale
-		if (CJBAKLIPIKE)
+		if (isMirror)
 		{
-			CNAGKPJKOIB.x = -1;
-			imgCore.transform.localScale = CNAGKPJKOIB;
+			itemScale.x = -1;
+			imgCore.transform.localScale = itemScale;
 		}
 		else
 		{
-			CNAGKPJKOIB.x = 1;
-			imgCore.transform.localScale = CNAGKPJKOIB;
+			itemScale.x = 1;
+			imgCore.transform.localScale = itemScale;
 		}
 
 
 		// check toggle
-		if (NBDGCBIILAM < 18)
+		if (currentCategory < 18)
 		{
-			NNIBBHIGMBL[NBDGCBIILAM] = CJBAKLIPIKE;
+			partMirrorFlags[currentCategory] = isMirror;
 		}
-		else if (NBDGCBIILAM == 18)
+		else if (currentCategory == 18)
 		{
-			FIEILEOJAGM.Add(CJBAKLIPIKE);
+			listMirrorEtcFront.Add(isMirror);
 		}
-		else if (NBDGCBIILAM == 19)
+		else if (currentCategory == 19)
 		{
-			NIJGLLJNKKP.Add(CJBAKLIPIKE);
+			listMirrorEtcBack.Add(isMirror);
 		}
-		else if (NBDGCBIILAM == 20)
+		else if (currentCategory == 20)
 		{
-			NJHNAMGBDGJ.Add(CJBAKLIPIKE);
+			listMirrorPet.Add(isMirror);
 		}
-		else if (NBDGCBIILAM == 21)
+		else if (currentCategory == 21)
 		{
-			DLEFHKAOMEN.Add(CJBAKLIPIKE);
+			listMirrorSpeechBubble.Add(isMirror);
 		}
-		else if (NBDGCBIILAM == 22)
+		else if (currentCategory == 22)
 		{
-			LECPFDMLOPL.Add(CJBAKLIPIKE);
+			listMirrorFont.Add(isMirror);
 		}
 
 		// The input field's size and position come from the next row (idx + 1).
-		if (NBDGCBIILAM == 21)
+		if (currentCategory == 21)
 		{
 			InputField inputETC = imgCore.GetComponentInChildren<InputField>();
 
-			KLLLEDEKCIH.x = PD_Data[NBDGCBIILAM].Llist[idx + 1].iWidth;
-			KLLLEDEKCIH.y = PD_Data[NBDGCBIILAM].Llist[idx + 1].iHeight;
-			inputETC.GetComponent<RectTransform>().sizeDelta = KLLLEDEKCIH;
+			itemSize.x = PD_Data[currentCategory].Llist[idx + 1].iWidth;
+			itemSize.y = PD_Data[currentCategory].Llist[idx + 1].iHeight;
+			inputETC.GetComponent<RectTransform>().sizeDelta = itemSize;
 
-			CJGOMJEOECB.x = PD_Data[NBDGCBIILAM].Llist[idx + 1].iXPosition;
-			CJGOMJEOECB.y = PD_Data[NBDGCBIILAM].Llist[idx + 1].iYPosition;
-			inputETC.transform.localPosition = CJGOMJEOECB;
+			itemPosition.x = PD_Data[currentCategory].Llist[idx + 1].iXPosition;
+			itemPosition.y = PD_Data[currentCategory].Llist[idx + 1].iYPosition;
+			inputETC.transform.localPosition = itemPosition;
 
 			// Gives the field the same scale as the part, so it mirrors with it.
-			inputETC.transform.localScale = CNAGKPJKOIB;
+			inputETC.transform.localScale = itemScale;
 
-			string temp = PD_Data[NBDGCBIILAM].Llist[idx + 1].sCode;
-			ColorUtility.TryParseHtmlString(temp, out IOBOPHEDDBI);
-			inputETC.GetComponentInChildren<Text>().color = IOBOPHEDDBI;
+			string temp = PD_Data[currentCategory].Llist[idx + 1].sCode;
+			ColorUtility.TryParseHtmlString(temp, out color_Text);
+			inputETC.GetComponentInChildren<Text>().color = color_Text;
 		}
 
 		// Entries are appended rather than replaced, so every call on the same object adds another
 		// set of listeners.
-		if (NBDGCBIILAM >= 18 && NBDGCBIILAM <= 22)
+		if (currentCategory >= 18 && currentCategory <= 22)
 		{
 			EventTrigger eventTrigger = imgCore.GetComponent<EventTrigger>();
 
@@ -374,68 +374,68 @@ public partial class GameController : MonoBehaviour
 		{
 			imgCore.GetComponent<Animator>().runtimeAnimatorController = null;
 
-			if (NBDGCBIILAM == 18)
+			if (currentCategory == 18)
 			{
-				for (int i = 0; i < CNGCBDGKIIE.Length; i++)
+				for (int i = 0; i < etcFrontSprites.Length; i++)
 				{
-					if (str == CNGCBDGKIIE[i].name)
+					if (str == etcFrontSprites[i].name)
 					{
 						iFinalNum = i;
 						break;
 					}
 				}
-				imgCore.GetComponent<Image>().sprite = CNGCBDGKIIE[iFinalNum];
+				imgCore.GetComponent<Image>().sprite = etcFrontSprites[iFinalNum];
 			}
 
-			else if (NBDGCBIILAM == 19)
+			else if (currentCategory == 19)
 			{
-				for (int i = 0; i < JGLOMFJFOKL.Length; i++)
+				for (int i = 0; i < etcBackSprites.Length; i++)
 				{
-					if (str == JGLOMFJFOKL[i].name)
+					if (str == etcBackSprites[i].name)
 					{
 						iFinalNum = i;
 						break;
 					}
 				}
-				imgCore.GetComponent<Image>().sprite = JGLOMFJFOKL[iFinalNum];
+				imgCore.GetComponent<Image>().sprite = etcBackSprites[iFinalNum];
 			}
 
-			else if (NBDGCBIILAM == 20)
+			else if (currentCategory == 20)
 			{
-				for (int i = 0; i < ADKEJEGKOIL.Length; i++)
+				for (int i = 0; i < petSprites.Length; i++)
 				{
-					if (str == ADKEJEGKOIL[i].name)
+					if (str == petSprites[i].name)
 					{
 						iFinalNum = i;
 						break;
 					}
 				}
-				imgCore.GetComponent<Image>().sprite = ADKEJEGKOIL[iFinalNum];
+				imgCore.GetComponent<Image>().sprite = petSprites[iFinalNum];
 			}
 
-			else if (NBDGCBIILAM == 22)
+			else if (currentCategory == 22)
 			{
-				for (int i = 0; i < PJJLIMOMGAE.Length; i++)
+				for (int i = 0; i < fontSprites.Length; i++)
 				{
-					if (str == PJJLIMOMGAE[i].name)
+					if (str == fontSprites[i].name)
 					{
 						iFinalNum = i;
 						break;
 					}
 				}
-				imgCore.GetComponent<Image>().sprite = PJJLIMOMGAE[iFinalNum];
+				imgCore.GetComponent<Image>().sprite = fontSprites[iFinalNum];
 			}
 
 			else
 			{
-				strCode = "Images/" + (char)(iAddnum + NBDGCBIILAM) + "/";
+				strCode = "Images/" + (char)(iAddnum + currentCategory) + "/";
 				imgCore.GetComponent<Image>().sprite = Resources.Load<Sprite>(strCode + str);
 			}
 		}
 
 		else
 		{
-			strCode = "ImagesAni/" + (char)(iAddnum + NBDGCBIILAM) + "/";
+			strCode = "ImagesAni/" + (char)(iAddnum + currentCategory) + "/";
 			imgCore.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(strCode + str);
 		}
 
@@ -444,7 +444,7 @@ public partial class GameController : MonoBehaviour
 
 
 		/* special work */
-		if (NBDGCBIILAM == 3)
+		if (currentCategory == 3)
 		{
 			if (str.Substring(5, 1) == "D")
 			{
@@ -455,7 +455,7 @@ public partial class GameController : MonoBehaviour
 				GO_FaceAdorment.transform.SetSiblingIndex(GO_Socks.transform.GetSiblingIndex() - 1);
 			}
 		}
-		else if (NBDGCBIILAM == 7 || NBDGCBIILAM == 12 || NBDGCBIILAM == 13)
+		else if (currentCategory == 7 || currentCategory == 12 || currentCategory == 13)
 		{
 			AdjustLayer();
 		}
@@ -463,9 +463,9 @@ public partial class GameController : MonoBehaviour
 
 		// A hair selection of 0 means there is no palette colour to apply. The overlay controllers
 		// are cleared instead of recoloured.
-		if (NBDGCBIILAM == 4)
+		if (currentCategory == 4)
 		{
-			if(HALJPHOAGDF == 0)
+			if(hairFrontColorIndex == 0)
 			{
 				GO_HairFrontLine.GetComponent<Animator>().runtimeAnimatorController = null;
 				GO_HairFrontAcc.GetComponent<Animator>().runtimeAnimatorController = null;
@@ -479,9 +479,9 @@ public partial class GameController : MonoBehaviour
 			}
 		}
 
-		else if (NBDGCBIILAM == 5)
+		else if (currentCategory == 5)
 		{
-			if (DJADMNFHBFN == 0)
+			if (hairBackColorIndex == 0)
 			{
 				GO_HairBackLine.GetComponent<Animator>().runtimeAnimatorController = null;
 				GO_HairBackAcc.GetComponent<Animator>().runtimeAnimatorController = null;
@@ -495,9 +495,9 @@ public partial class GameController : MonoBehaviour
 			}
 		}
 
-		else if (NBDGCBIILAM == 6)
+		else if (currentCategory == 6)
 		{
-			if (GKNNFJDMGCJ == 0)
+			if (hairAddColorIndex == 0)
 			{
 				GO_HairAddLine.GetComponent<Animator>().runtimeAnimatorController = null;
 				GO_HairAddAcc.GetComponent<Animator>().runtimeAnimatorController = null;
@@ -511,7 +511,7 @@ public partial class GameController : MonoBehaviour
 			}
 		}
 
-		else if (NBDGCBIILAM == 10)
+		else if (currentCategory == 10)
 		{
 			if (str.Substring(5, 1) == "O")
 			{
@@ -531,11 +531,11 @@ public partial class GameController : MonoBehaviour
 	/// </summary>
 	public void SetVerticalFlip(int chk, bool kt)
 	{
-		NNIBBHIGMBL[chk] = kt;
+		partMirrorFlags[chk] = kt;
 	}
 	public void AddListMSpeechBubble(bool kt)
 	{
-		DLEFHKAOMEN.Add(kt);
+		listMirrorSpeechBubble.Add(kt);
 	}
 
 #endregion Key code

@@ -1,7 +1,7 @@
 public partial class GameController : UnityEngine.MonoBehaviour
 {
     /// <summary>
-    /// Places one catalogue entry, PD_Data[NBDGCBIILAM].Llist[index], on the target. It sets the
+    /// Places one catalogue entry, PD_Data[currentCategory].Llist[index], on the target. It sets the
     /// size, the collider for some categories, a position with a per-category depth, and a scale
     /// that follows the mirror flag. It also records the mirror flag, adds drag triggers for some
     /// categories and loads the item's graphic.
@@ -10,101 +10,101 @@ public partial class GameController : UnityEngine.MonoBehaviour
     {
         string code = string.Empty;
         string path = string.Empty;
-        if (NBDGCBIILAM == 21)
+        if (currentCategory == 21)
         {
             index *= 2;
         }
         // The code is read first because the later branches pick the sprite, animator and hair or
         // pose handling from it.
-        code = PD_Data[NBDGCBIILAM].Llist[index].sCode;
-        KLLLEDEKCIH.x = PD_Data[NBDGCBIILAM].Llist[index].iWidth;
-        KLLLEDEKCIH.y = PD_Data[NBDGCBIILAM].Llist[index].iHeight;
-        target.GetComponent<UnityEngine.RectTransform>().sizeDelta = KLLLEDEKCIH;
+        code = PD_Data[currentCategory].Llist[index].sCode;
+        itemSize.x = PD_Data[currentCategory].Llist[index].iWidth;
+        itemSize.y = PD_Data[currentCategory].Llist[index].iHeight;
+        target.GetComponent<UnityEngine.RectTransform>().sizeDelta = itemSize;
         // Only these categories resize and offset the BoxCollider2D. Others keep the collider they
         // already have, so their hit area does not follow the item size.
-        if (NBDGCBIILAM > 5 && NBDGCBIILAM != 13 && NBDGCBIILAM != 14)
+        if (currentCategory > 5 && currentCategory != 13 && currentCategory != 14)
         {
-            GBFIIAKCNAB.x = PD_Data[NBDGCBIILAM].Llist[index].iWidthCollider;
-            GBFIIAKCNAB.y = PD_Data[NBDGCBIILAM].Llist[index].iHeightCollider;
-            target.GetComponent<UnityEngine.BoxCollider2D>().size = GBFIIAKCNAB;
-            JMECHMFINJK.x = PD_Data[NBDGCBIILAM].Llist[index].iOffsetX;
-            JMECHMFINJK.y = PD_Data[NBDGCBIILAM].Llist[index].iOffsetY;
-            ((UnityEngine.Collider2D)target.GetComponent<UnityEngine.BoxCollider2D>()).offset = JMECHMFINJK;
+            colliderSize.x = PD_Data[currentCategory].Llist[index].iWidthCollider;
+            colliderSize.y = PD_Data[currentCategory].Llist[index].iHeightCollider;
+            target.GetComponent<UnityEngine.BoxCollider2D>().size = colliderSize;
+            colliderOffset.x = PD_Data[currentCategory].Llist[index].iOffsetX;
+            colliderOffset.y = PD_Data[currentCategory].Llist[index].iOffsetY;
+            ((UnityEngine.Collider2D)target.GetComponent<UnityEngine.BoxCollider2D>()).offset = colliderOffset;
         }
         // When mirroring is on, x is negated only for the listed categories, so an iXPosition of
         // 40 becomes -40. Every other category keeps its stored x, and y is never mirrored.
-        if (CJBAKLIPIKE)
+        if (isMirror)
         {
-            if (NBDGCBIILAM < 18 || NBDGCBIILAM == 19 || NBDGCBIILAM == 21)
+            if (currentCategory < 18 || currentCategory == 19 || currentCategory == 21)
             {
-                CJGOMJEOECB.x = PD_Data[NBDGCBIILAM].Llist[index].iXPosition * -1;
+                itemPosition.x = PD_Data[currentCategory].Llist[index].iXPosition * -1;
             }
             else
             {
-                CJGOMJEOECB.x = PD_Data[NBDGCBIILAM].Llist[index].iXPosition;
+                itemPosition.x = PD_Data[currentCategory].Llist[index].iXPosition;
             }
         }
         else
         {
-            CJGOMJEOECB.x = PD_Data[NBDGCBIILAM].Llist[index].iXPosition;
+            itemPosition.x = PD_Data[currentCategory].Llist[index].iXPosition;
         }
-        CJGOMJEOECB.y = PD_Data[NBDGCBIILAM].Llist[index].iYPosition;
-        // CJGOMJEOECB is a field shared across calls, so categories 20 to 24 keep whatever z the
+        itemPosition.y = PD_Data[currentCategory].Llist[index].iYPosition;
+        // itemPosition is a field shared across calls, so categories 20 to 24 keep whatever z the
         // previous call left in it rather than a fixed depth.
-        switch (NBDGCBIILAM)
+        switch (currentCategory)
         {
             case 13:
             {
-                CJGOMJEOECB.z = 417f;
+                itemPosition.z = 417f;
                 break;
             }
 
             case 14:
             {
-                CJGOMJEOECB.z = 1798f;
+                itemPosition.z = 1798f;
                 break;
             }
 
             case 10:
             case 11:
             {
-                CJGOMJEOECB.z = 818f;
+                itemPosition.z = 818f;
                 break;
             }
 
             case 9:
             {
-                CJGOMJEOECB.z = 1513f;
+                itemPosition.z = 1513f;
                 break;
             }
 
             case 12:
             {
-                CJGOMJEOECB.z = 1324f;
+                itemPosition.z = 1324f;
                 break;
             }
 
             case 17:
             {
-                CJGOMJEOECB.z = 1849f;
+                itemPosition.z = 1849f;
                 break;
             }
 
             case 8:
             {
-                CJGOMJEOECB.z = 1295f;
+                itemPosition.z = 1295f;
                 break;
             }
 
             case 18:
             {
-                CJGOMJEOECB.z = 472f;
+                itemPosition.z = 472f;
                 break;
             }
 
             case 19:
             {
-                CJGOMJEOECB.z = 444f;
+                itemPosition.z = 444f;
                 break;
             }
 
@@ -119,85 +119,85 @@ public partial class GameController : UnityEngine.MonoBehaviour
 
             default:
             {
-                CJGOMJEOECB.z = 530f;
+                itemPosition.z = 530f;
                 break;
             }
         }
         // Applied after the depth switch so that x, y and z are written together.
-        target.transform.localPosition = CJGOMJEOECB;
-        // Only the x component of CNAGKPJKOIB changes between the two states. Its other components
+        target.transform.localPosition = itemPosition;
+        // Only the x component of itemScale changes between the two states. Its other components
         // keep the values they already had, and the same scale is reused for the input field
         // further down.
-        if (CJBAKLIPIKE)
+        if (isMirror)
         {
-            CNAGKPJKOIB.x = -1f;
-            target.transform.localScale = (UnityEngine.Vector3)CNAGKPJKOIB;
+            itemScale.x = -1f;
+            target.transform.localScale = (UnityEngine.Vector3)itemScale;
         }
         else
         {
-            CNAGKPJKOIB.x = 1f;
-            target.transform.localScale = (UnityEngine.Vector3)CNAGKPJKOIB;
+            itemScale.x = 1f;
+            target.transform.localScale = (UnityEngine.Vector3)itemScale;
         }
         // Mirror state is stored per category. Categories below 18 are written by index into
-        // NNIBBHIGMBL, which GetMirror reads back. A few listed categories are appended to their
+        // partMirrorFlags, which GetMirror reads back. A few listed categories are appended to their
         // own lists, and any other category is not recorded at all.
-        if (NBDGCBIILAM < 18)
+        if (currentCategory < 18)
         {
-            NNIBBHIGMBL[NBDGCBIILAM] = CJBAKLIPIKE;
+            partMirrorFlags[currentCategory] = isMirror;
         }
         else
         {
-            if (NBDGCBIILAM == 18)
+            if (currentCategory == 18)
             {
-                FIEILEOJAGM.Add(CJBAKLIPIKE);
+                listMirrorEtcFront.Add(isMirror);
             }
             else
             {
-                if (NBDGCBIILAM == 19)
+                if (currentCategory == 19)
                 {
-                    NIJGLLJNKKP.Add(CJBAKLIPIKE);
+                    listMirrorEtcBack.Add(isMirror);
                 }
                 else
                 {
-                    if (NBDGCBIILAM == 20)
+                    if (currentCategory == 20)
                     {
-                        NJHNAMGBDGJ.Add(CJBAKLIPIKE);
+                        listMirrorPet.Add(isMirror);
                     }
                     else
                     {
-                        if (NBDGCBIILAM == 21)
+                        if (currentCategory == 21)
                         {
-                            DLEFHKAOMEN.Add(CJBAKLIPIKE);
+                            listMirrorSpeechBubble.Add(isMirror);
                         }
                         else
                         {
-                            if (NBDGCBIILAM == 22)
+                            if (currentCategory == 22)
                             {
-                                LECPFDMLOPL.Add(CJBAKLIPIKE);
+                                listMirrorFont.Add(isMirror);
                             }
                         }
                     }
                 }
             }
         }
-        if (NBDGCBIILAM == 21)
+        if (currentCategory == 21)
         {
             UnityEngine.UI.InputField inputField = target.GetComponentInChildren<UnityEngine.UI.InputField>();
-            KLLLEDEKCIH.x = PD_Data[NBDGCBIILAM].Llist[index+1].iWidth;
-            KLLLEDEKCIH.y = PD_Data[NBDGCBIILAM].Llist[index+1].iHeight;
-            ((UnityEngine.Component)inputField).GetComponent<UnityEngine.RectTransform>().sizeDelta = KLLLEDEKCIH;
-            CJGOMJEOECB.x = PD_Data[NBDGCBIILAM].Llist[index+1].iXPosition;
-            CJGOMJEOECB.y = PD_Data[NBDGCBIILAM].Llist[index+1].iYPosition;
-            ((UnityEngine.Component)inputField).transform.localPosition = CJGOMJEOECB;
-            ((UnityEngine.Component)inputField).transform.localScale = (UnityEngine.Vector3)CNAGKPJKOIB;
-            string colorCode = PD_Data[NBDGCBIILAM].Llist[index+1].sCode;
-            UnityEngine.ColorUtility.TryParseHtmlString(colorCode, out IOBOPHEDDBI);
-            ((UnityEngine.UI.Graphic)((UnityEngine.Component)inputField).GetComponentInChildren<UnityEngine.UI.Text>()).color = IOBOPHEDDBI;
+            itemSize.x = PD_Data[currentCategory].Llist[index+1].iWidth;
+            itemSize.y = PD_Data[currentCategory].Llist[index+1].iHeight;
+            ((UnityEngine.Component)inputField).GetComponent<UnityEngine.RectTransform>().sizeDelta = itemSize;
+            itemPosition.x = PD_Data[currentCategory].Llist[index+1].iXPosition;
+            itemPosition.y = PD_Data[currentCategory].Llist[index+1].iYPosition;
+            ((UnityEngine.Component)inputField).transform.localPosition = itemPosition;
+            ((UnityEngine.Component)inputField).transform.localScale = (UnityEngine.Vector3)itemScale;
+            string colorCode = PD_Data[currentCategory].Llist[index+1].sCode;
+            UnityEngine.ColorUtility.TryParseHtmlString(colorCode, out color_Text);
+            ((UnityEngine.UI.Graphic)((UnityEngine.Component)inputField).GetComponentInChildren<UnityEngine.UI.Text>()).color = color_Text;
         }
         // Categories 18 to 22 get drag handling. Each call appends a fresh set of entries and
         // keeps those already on the trigger, so applying items repeatedly to the same object adds
         // more listeners each time.
-        if (NBDGCBIILAM >= 18 && NBDGCBIILAM <= 22)
+        if (currentCategory >= 18 && currentCategory <= 22)
         {
             UnityEngine.EventSystems.EventTrigger eventTrigger = target.GetComponent<UnityEngine.EventSystems.EventTrigger>();
             UnityEngine.EventSystems.EventTrigger.Entry dropEntry = new UnityEngine.EventSystems.EventTrigger.Entry();
@@ -222,63 +222,63 @@ public partial class GameController : UnityEngine.MonoBehaviour
         if (code.Substring(4, 1) == "0")
         {
             target.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = (UnityEngine.RuntimeAnimatorController)null;
-            if (NBDGCBIILAM == 18)
+            if (currentCategory == 18)
             {
-                for (int i = 0; i < CNGCBDGKIIE.Length; i++)
+                for (int i = 0; i < etcFrontSprites.Length; i++)
                 {
-                    if (code == ((UnityEngine.Object)CNGCBDGKIIE[i]).name)
+                    if (code == ((UnityEngine.Object)etcFrontSprites[i]).name)
                     {
                         spriteIndex = i;
                         break;
                     }
                 }
-                target.GetComponent<UnityEngine.UI.Image>().sprite = CNGCBDGKIIE[spriteIndex];
+                target.GetComponent<UnityEngine.UI.Image>().sprite = etcFrontSprites[spriteIndex];
             }
             else
             {
-                if (NBDGCBIILAM == 19)
+                if (currentCategory == 19)
                 {
-                    for (int i = 0; i < JGLOMFJFOKL.Length; i++)
+                    for (int i = 0; i < etcBackSprites.Length; i++)
                     {
-                        if (code == ((UnityEngine.Object)JGLOMFJFOKL[i]).name)
+                        if (code == ((UnityEngine.Object)etcBackSprites[i]).name)
                         {
                             spriteIndex = i;
                             break;
                         }
                     }
-                    target.GetComponent<UnityEngine.UI.Image>().sprite = JGLOMFJFOKL[spriteIndex];
+                    target.GetComponent<UnityEngine.UI.Image>().sprite = etcBackSprites[spriteIndex];
                 }
                 else
                 {
-                    if (NBDGCBIILAM == 20)
+                    if (currentCategory == 20)
                     {
-                        for (int i = 0; i < ADKEJEGKOIL.Length; i++)
+                        for (int i = 0; i < petSprites.Length; i++)
                         {
-                            if (code == ((UnityEngine.Object)ADKEJEGKOIL[i]).name)
+                            if (code == ((UnityEngine.Object)petSprites[i]).name)
                             {
                                 spriteIndex = i;
                                 break;
                             }
                         }
-                        target.GetComponent<UnityEngine.UI.Image>().sprite = ADKEJEGKOIL[spriteIndex];
+                        target.GetComponent<UnityEngine.UI.Image>().sprite = petSprites[spriteIndex];
                     }
                     else
                     {
-                        if (NBDGCBIILAM == 22)
+                        if (currentCategory == 22)
                         {
-                            for (int i = 0; i < PJJLIMOMGAE.Length; i++)
+                            for (int i = 0; i < fontSprites.Length; i++)
                             {
-                                if (code == ((UnityEngine.Object)PJJLIMOMGAE[i]).name)
+                                if (code == ((UnityEngine.Object)fontSprites[i]).name)
                                 {
                                     spriteIndex = i;
                                     break;
                                 }
                             }
-                            target.GetComponent<UnityEngine.UI.Image>().sprite = PJJLIMOMGAE[spriteIndex];
+                            target.GetComponent<UnityEngine.UI.Image>().sprite = fontSprites[spriteIndex];
                         }
                         else
                         {
-                            path = "Images/" + (char)(charOffset + NBDGCBIILAM) + "/";
+                            path = "Images/" + (char)(charOffset + currentCategory) + "/";
                             target.GetComponent<UnityEngine.UI.Image>().sprite = UnityEngine.Resources.Load<UnityEngine.Sprite>(path + code);
                         }
                     }
@@ -290,13 +290,13 @@ public partial class GameController : UnityEngine.MonoBehaviour
             // The resource path carries one character, computed as charOffset plus the category
             // number, so each category loads from its own folder. The item code is appended to
             // that path.
-            path = "ImagesAni/" + (char)(charOffset + NBDGCBIILAM) + "/";
+            path = "ImagesAni/" + (char)(charOffset + currentCategory) + "/";
             target.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = UnityEngine.Resources.Load<UnityEngine.RuntimeAnimatorController>(path + code);
         }
         target.SetActive(true);
         // In Unity UI, sibling order is draw order, with later siblings drawn on top. Moving
         // GO_FaceAdorment relative to GO_Body or GO_Socks therefore changes what covers what.
-        if (NBDGCBIILAM == 3)
+        if (currentCategory == 3)
         {
             if (code.Substring(5, 1) == "D")
             {
@@ -309,7 +309,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
         }
         else
         {
-            if (NBDGCBIILAM == 7 || NBDGCBIILAM == 12 || NBDGCBIILAM == 13)
+            if (currentCategory == 7 || currentCategory == 12 || currentCategory == 13)
             {
                 CALFFLEAEDN();
             }
@@ -317,9 +317,9 @@ public partial class GameController : UnityEngine.MonoBehaviour
         // With a zero colour setting, the hair's line and accessory layers lose their animators
         // and only the fixed active states remain. Otherwise ApplyHairColor recolours the layers
         // for slot 0.
-        if (NBDGCBIILAM == 4)
+        if (currentCategory == 4)
         {
-            if (HALJPHOAGDF == 0)
+            if (hairFrontColorIndex == 0)
             {
                 GO_HairFrontLine.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = (UnityEngine.RuntimeAnimatorController)null;
                 GO_HairFrontAcc.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = (UnityEngine.RuntimeAnimatorController)null;
@@ -333,9 +333,9 @@ public partial class GameController : UnityEngine.MonoBehaviour
         }
         else
         {
-            if (NBDGCBIILAM == 5)
+            if (currentCategory == 5)
             {
-                if (DJADMNFHBFN == 0)
+                if (hairBackColorIndex == 0)
                 {
                     GO_HairBackLine.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = (UnityEngine.RuntimeAnimatorController)null;
                     GO_HairBackAcc.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = (UnityEngine.RuntimeAnimatorController)null;
@@ -350,9 +350,9 @@ public partial class GameController : UnityEngine.MonoBehaviour
             }
             else
             {
-                if (NBDGCBIILAM == 6)
+                if (currentCategory == 6)
                 {
-                    if (GKNNFJDMGCJ == 0)
+                    if (hairAddColorIndex == 0)
                     {
                         GO_HairAddLine.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = (UnityEngine.RuntimeAnimatorController)null;
                         GO_HairAddAcc.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = (UnityEngine.RuntimeAnimatorController)null;
@@ -366,7 +366,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
                 }
                 else
                 {
-                    if (NBDGCBIILAM == 10)
+                    if (currentCategory == 10)
                     {
                         if (code.Substring(5, 1) == "O")
                         {
@@ -389,18 +389,18 @@ public partial class GameController : UnityEngine.MonoBehaviour
     /// </summary>
     public bool GetMirror(int index)
     {
-        return NNIBBHIGMBL[index];
+        return partMirrorFlags[index];
     }
 
     /// <summary>
-    /// Closes the sub menu and marks FNNNMECOJIO before the per-category toggle below. Categories
+    /// Closes the sub menu and marks isSubMenuOpen before the per-category toggle below. Categories
     /// 0, 1 and 108 open the info window instead of playing the sound.
     /// </summary>
     public void OCDMCHIPLHB()
     {
         GO_SubMenu.SetActive(false);
-        FNNNMECOJIO = true;
-        if (NBDGCBIILAM != 0 && NBDGCBIILAM != 0 && NBDGCBIILAM != 1 && NBDGCBIILAM != 0 && NBDGCBIILAM != 0 && NBDGCBIILAM != 108)
+        isSubMenuOpen = true;
+        if (currentCategory != 0 && currentCategory != 0 && currentCategory != 1 && currentCategory != 0 && currentCategory != 0 && currentCategory != 108)
         {
             SC_Sounds.KNBIHCMDPAI();
         }
@@ -408,7 +408,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
         {
             GO_WindowInfo.GetComponent<InfoController>().CAJGIGCOIGF();
         }
-        int category = NBDGCBIILAM;
+        int category = currentCategory;
         switch (category - 0)
         {
             case 0:
@@ -534,7 +534,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
     {
         if (state == DICIMFBIEJK.Saving)
         {
-            HPPEILACPLO = false;
+            isRecording = false;
             ((UnityEngine.Behaviour)R_Movie).enabled = false;
             GO_ButtonPicture.SetActive(false);
             GO_ButtonMovie.SetActive(true);
@@ -561,7 +561,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
                     int parseArgIndex = 1;
                     string[] uriParts = new string[]{"Are you sure you want to delete all the letters?", moviePath};
                     uriParts[1] = "file://";
-                    uriParts[4] = DAFHOELLHAG;
+                    uriParts[4] = movieFileName;
                     uriParts[2] = "0";
                     parseArgsRef[parseArgIndex] = string.Concat(uriParts);
                     intentArgsRef[intentArgIndex] = ((UnityEngine.AndroidJavaObject)uriClassRef).CallStatic<UnityEngine.AndroidJavaObject>(parseMethod, parseArgs);
@@ -580,7 +580,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
             {
                 if (UnityEngine.Application.platform == UnityEngine.RuntimePlatform.OSXPlayer)
                 {
-                    string filePath = UnityEngine.Application.persistentDataPath + "화면 저장 파일은 jpg, 동영상 저장 파일은 gif 로 다음 폴더에 저장됩니다.\n\n1. 화면 저장 : PastelGirl/Pictures\n2. 동영상 저장 : PastelGirl/Movies" + DAFHOELLHAG + "#파스텔걸";
+                    string filePath = UnityEngine.Application.persistentDataPath + "화면 저장 파일은 jpg, 동영상 저장 파일은 gif 로 다음 폴더에 저장됩니다.\n\n1. 화면 저장 : PastelGirl/Pictures\n2. 동영상 저장 : PastelGirl/Movies" + movieFileName + "#파스텔걸";
                     NativeGallery.SaveImageToGallery(filePath, "none", System.IO.Path.GetFileName(filePath), (NativeGallery.MediaSaveCallback)null);
                 }
             }
@@ -595,8 +595,8 @@ public partial class GameController : UnityEngine.MonoBehaviour
     {
         SC_Sounds.KCOLINPNAOG();
         GO_SubMenu.SetActive(true);
-        FNNNMECOJIO = true;
-        switch (NBDGCBIILAM)
+        isSubMenuOpen = true;
+        switch (currentCategory)
         {
             case 0:
             {
@@ -713,12 +713,12 @@ public partial class GameController : UnityEngine.MonoBehaviour
     /// </summary>
     public void PIMNFGIDMKN(int layer)
     {
-        ABHNMHHOBED = layer;
+        layerShirt = layer;
     }
 
     public bool FFGNCIHOEGE(int index)
     {
-        return NJHNAMGBDGJ[index];
+        return listMirrorPet[index];
     }
 
     /// <summary>
@@ -729,7 +729,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
     {
         if (state == DICIMFBIEJK.Done)
         {
-            HPPEILACPLO = false;
+            isRecording = false;
             ((UnityEngine.Behaviour)R_Movie).enabled = false;
             GO_ButtonPicture.SetActive(true);
             GO_ButtonMovie.SetActive(true);
@@ -748,7 +748,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
                     UnityEngine.AndroidJavaClass playerClass = new UnityEngine.AndroidJavaClass("com.unity3d.player.UnityPlayer");
                     UnityEngine.AndroidJavaObject activity = ((UnityEngine.AndroidJavaObject)playerClass).GetStatic<UnityEngine.AndroidJavaObject>("currentActivity");
                     UnityEngine.AndroidJavaClass uriClass = new UnityEngine.AndroidJavaClass("android.net.Uri");
-                    UnityEngine.AndroidJavaObject intent = new UnityEngine.AndroidJavaObject("android.content.Intent", new object[]{"android.intent.action.MEDIA_SCANNER_SCAN_FILE", ((UnityEngine.AndroidJavaObject)uriClass).CallStatic<UnityEngine.AndroidJavaObject>("parse", new object[]{"file://" + moviePath + "/" + DAFHOELLHAG + ".gif"})});
+                    UnityEngine.AndroidJavaObject intent = new UnityEngine.AndroidJavaObject("android.content.Intent", new object[]{"android.intent.action.MEDIA_SCANNER_SCAN_FILE", ((UnityEngine.AndroidJavaObject)uriClass).CallStatic<UnityEngine.AndroidJavaObject>("parse", new object[]{"file://" + moviePath + "/" + movieFileName + ".gif"})});
                     activity.Call("sendBroadcast", new object[]{intent});
                 }
                 catch (System.Exception)
@@ -762,7 +762,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
                     // On iOS the gif is read from persistentDataPath and handed to NativeGallery
                     // for the "PastelGirl" album. The null callback means the result of the save
                     // is not observed.
-                    string filePath = UnityEngine.Application.persistentDataPath + "/" + DAFHOELLHAG + ".gif";
+                    string filePath = UnityEngine.Application.persistentDataPath + "/" + movieFileName + ".gif";
                     NativeGallery.SaveImageToGallery(filePath, "PastelGirl", System.IO.Path.GetFileName(filePath), (NativeGallery.MediaSaveCallback)null);
                 }
             }
@@ -777,7 +777,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
     {
         if (state == DICIMFBIEJK.Saving)
         {
-            HPPEILACPLO = false;
+            isRecording = false;
             ((UnityEngine.Behaviour)R_Movie).enabled = true;
             GO_ButtonPicture.SetActive(true);
             GO_ButtonMovie.SetActive(false);
@@ -805,7 +805,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
                     string[] uriParts = new string[]{null, "フルスクリーン", null};
                     uriParts[1] = moviePath;
                     uriParts[4] = "setType";
-                    uriParts[4] = DAFHOELLHAG;
+                    uriParts[4] = movieFileName;
                     uriParts[5] = "治療";
                     parseArgsRef[parseArgIndex] = string.Concat(uriParts);
                     intentArgsRef[intentArgIndex] = ((UnityEngine.AndroidJavaObject)uriClassRef).CallStatic<UnityEngine.AndroidJavaObject>(parseMethod, parseArgs);
@@ -824,7 +824,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
             {
                 if (UnityEngine.Application.platform == (UnityEngine.RuntimePlatform)6)
                 {
-                    string filePath = UnityEngine.Application.persistentDataPath + "黒と白" + DAFHOELLHAG + "[ Animation Images ]";
+                    string filePath = UnityEngine.Application.persistentDataPath + "黒と白" + movieFileName + "[ Animation Images ]";
                     NativeGallery.SaveImageToGallery(filePath, "Tutorial/T9", System.IO.Path.GetFileName(filePath), (NativeGallery.MediaSaveCallback)null);
                 }
             }
@@ -838,17 +838,17 @@ public partial class GameController : UnityEngine.MonoBehaviour
 
     public int GetLayerShirt()
     {
-        return ABHNMHHOBED;
+        return layerShirt;
     }
 
     public int EMKOMMKNAOM()
     {
-        return ABHNMHHOBED;
+        return layerShirt;
     }
 
     public void DeleteIcon(bool value)
     {
-        FEFGPHNCJLA = value;
+        isOverTrash = value;
     }
 
     /// <summary>
@@ -861,16 +861,16 @@ public partial class GameController : UnityEngine.MonoBehaviour
 
     public void EPPJHMDLJOL(int value)
     {
-        MGDAJLAADLB = value;
+        layerShoes = value;
     }
 
     /// <summary>
-    /// Closes the sub menu, clears FNNNMECOJIO and shows warning 0 in the info window.
+    /// Closes the sub menu, clears isSubMenuOpen and shows warning 0 in the info window.
     /// </summary>
     public void OnClickInit()
     {
         GO_SubMenu.SetActive(false);
-        FNNNMECOJIO = false;
+        isSubMenuOpen = false;
         GO_WindowInfo.GetComponent<InfoController>().Warning(0);
     }
 
@@ -889,19 +889,19 @@ public partial class GameController : UnityEngine.MonoBehaviour
 
     public void AddListMEtcBack(bool mirrored)
     {
-        NIJGLLJNKKP.Add(mirrored);
+        listMirrorEtcBack.Add(mirrored);
     }
 
     public int AIBAFBJILNM()
     {
-        return MGDAJLAADLB;
+        return layerShoes;
     }
 
     public string GetColorHairCode(int index)
     {
-        // The category is stored one above the PD_Data index. An IBGBGCAJOFJ of 3 reads
+        // The category is stored one above the PD_Data index. An maxPastelList of 3 reads
         // PD_Data[2], so it must be at least 1 here.
-        string code = PD_Data[IBGBGCAJOFJ-1].Llist[index].sCode;
+        string code = PD_Data[maxPastelList-1].Llist[index].sCode;
         return code;
     }
 
@@ -972,19 +972,19 @@ public partial class GameController : UnityEngine.MonoBehaviour
                 case 1:
                 {
                     // State 3 means the menu is shown, so the step hides it. State 5 only resets
-                    // the flag and the button sprite. Both leave IFJPJNGIDNE at 1.
-                    if (this.owner.IFJPJNGIDNE == 3)
+                    // the flag and the button sprite. Both leave menuToggleState at 1.
+                    if (this.owner.menuToggleState == 3)
                     {
                         this.owner.GO_MenuClothes.SetActive(false);
-                        this.owner.IFJPJNGIDNE = 1;
-                        this.owner.GO_ButtonToggle.GetComponent<UnityEngine.UI.Image>().sprite = this.owner.KENAJDFEONN[85];
+                        this.owner.menuToggleState = 1;
+                        this.owner.GO_ButtonToggle.GetComponent<UnityEngine.UI.Image>().sprite = this.owner.buttonSprites[85];
                     }
                     else
                     {
-                        if (this.owner.IFJPJNGIDNE == 5)
+                        if (this.owner.menuToggleState == 5)
                         {
-                            this.owner.IFJPJNGIDNE = 1;
-                            this.owner.GO_ButtonToggle.GetComponent<UnityEngine.UI.Image>().sprite = this.owner.KENAJDFEONN[84];
+                            this.owner.menuToggleState = 1;
+                            this.owner.GO_ButtonToggle.GetComponent<UnityEngine.UI.Image>().sprite = this.owner.buttonSprites[84];
                         }
                     }
                     state = -1;
@@ -1031,19 +1031,19 @@ public partial class GameController : UnityEngine.MonoBehaviour
                 case 1:
                 {
                     // State 4 means the menu is hidden, so the step shows it. State 0 only resets
-                    // the flag and the button sprite. Both leave IFJPJNGIDNE at 1.
-                    if (this.owner.IFJPJNGIDNE == 4)
+                    // the flag and the button sprite. Both leave menuToggleState at 1.
+                    if (this.owner.menuToggleState == 4)
                     {
                         this.owner.GO_MenuClothes.SetActive(true);
-                        this.owner.IFJPJNGIDNE = 1;
-                        this.owner.GO_ButtonToggle.GetComponent<UnityEngine.UI.Image>().sprite = this.owner.KENAJDFEONN[78];
+                        this.owner.menuToggleState = 1;
+                        this.owner.GO_ButtonToggle.GetComponent<UnityEngine.UI.Image>().sprite = this.owner.buttonSprites[78];
                     }
                     else
                     {
-                        if (this.owner.IFJPJNGIDNE == 0)
+                        if (this.owner.menuToggleState == 0)
                         {
-                            this.owner.IFJPJNGIDNE = 1;
-                            this.owner.GO_ButtonToggle.GetComponent<UnityEngine.UI.Image>().sprite = this.owner.KENAJDFEONN[84];
+                            this.owner.menuToggleState = 1;
+                            this.owner.GO_ButtonToggle.GetComponent<UnityEngine.UI.Image>().sprite = this.owner.buttonSprites[84];
                         }
                     }
                     state = -1;

@@ -15,15 +15,15 @@ using UnityEngine.Purchasing;
 
 public partial class GameController : MonoBehaviour
 {
-    private Singleton Instance;
+    private Singleton singleton;
     public SoundsController SC_Sounds;
     public EventSystem eventSystem;
     private Sprite[] Skins;
-    private Sprite[] ShoesPair;
-    private Sprite[] Cloths;
-    private Sprite[] Pants;
-    private Sprite[] Skirt;
-    private Color _seconColor;
+    private Sprite[] etcFrontSprites;
+    private Sprite[] etcBackSprites;
+    private Sprite[] petSprites;
+    private Sprite[] fontSprites;
+    private Color color_Text;
     private int _currentIndex;
     private Color _current, _animStart, _animEnd;
 
@@ -59,10 +59,10 @@ public partial class GameController : MonoBehaviour
     public GameObject GO_Background, GO_WindowColor, GO_ButtonColor;
     private int _backup;
 
-    private int _backupS;
+    private int hairAddColorIndex;
     public Image Img_Skin;
-    private int _backupH;
-    private int _backupE;
+    private int hairFrontColorIndex;
+    private int hairBackColorIndex;
     public GameObject GO_HairBackBase;
     public GameObject GO_HairBackLine;
     public GameObject GO_HairBackAcc;
@@ -96,7 +96,7 @@ public partial class GameController : MonoBehaviour
     public GameObject GO_Font;
     public DragDropController DD;
     private bool _isMenuActive;
-    private bool[] B_DisableCategory;
+    private bool[] partMirrorFlags;
     public Image[] Img_Category;
     public GameObject[] GO_Category;
     public ScrollRect SR_Clothes;
@@ -104,13 +104,13 @@ public partial class GameController : MonoBehaviour
 
     public ScrollRect SR_Color;
 
-    int _clothesIndex;
+    int currentCategory;
     public PastelData[] PD_Data;
-    private Vector2 _cToOffsetMax;
-    private Vector2 _cToOffsetMin;
-    private Vector2 _cToOffsetScale;
-    private Vector3 _cToTrans;
-    private Vector2 _cToShare;
+    private Vector2 itemSize;
+    private Vector2 colliderSize;
+    private Vector2 colliderOffset;
+    private Vector3 itemPosition;
+    private Vector2 itemScale;
     private bool BTN_ShareBack;
     private int _backupShare;
     public SaveLoadController SL_Controller;
@@ -125,9 +125,9 @@ public partial class GameController : MonoBehaviour
     public GameObject GO_Recording;
     public Text Txt_Recording;
     private bool _takePicture;
-    private bool _saveMovie;
+    private bool isSubMenuOpen;
     private bool _isRecording;
-    private bool _recordFinish;
+    private bool isRecording;
 
     private bool _recordFailed;
     private bool _movieReady;
@@ -135,216 +135,145 @@ public partial class GameController : MonoBehaviour
     // The copies of this class name one state differently. Each state is held once, in the field
     // declared for it; every other name reads and writes that field.
     // Singleton
-    Singleton SC_Singleton { get { return Instance; } set { Instance = value; } }
-    Singleton PBLFNFJAOIG { get { return Instance; } set { Instance = value; } }
-    Singleton singleton { get { return Instance; } set { Instance = value; } }
-    Singleton PD_Evt { get { return Instance; } set { Instance = value; } }
-    Singleton gameManager { get { return Instance; } set { Instance = value; } }
+    Singleton SC_Singleton { get { return singleton; } set { singleton = value; } }
+    Singleton PD_Evt { get { return singleton; } set { singleton = value; } }
+    Singleton gameManager { get { return singleton; } set { singleton = value; } }
     // Current category
-    int nItemSelectFlag { get { return _clothesIndex; } set { _clothesIndex = value; } }
-    int NBDGCBIILAM { get { return _clothesIndex; } set { _clothesIndex = value; } }
-    int workingArea { get { return _clothesIndex; } set { _clothesIndex = value; } }
-    int mCurrentCategory { get { return _clothesIndex; } set { _clothesIndex = value; } }
-    int currentCategory { get { return _clothesIndex; } set { _clothesIndex = value; } }
+    int nItemSelectFlag { get { return currentCategory; } set { currentCategory = value; } }
+    int workingArea { get { return currentCategory; } set { currentCategory = value; } }
+    int mCurrentCategory { get { return currentCategory; } set { currentCategory = value; } }
     // Sub menu open
-    bool bIsUseInApp { get { return _saveMovie; } set { _saveMovie = value; } }
-    bool FNNNMECOJIO { get { return _saveMovie; } set { _saveMovie = value; } }
-    bool ischeck { get { return _saveMovie; } set { _saveMovie = value; } }
-    bool isDisableKeyboardEscapeSubMenu { get { return _saveMovie; } set { _saveMovie = value; } }
-    bool isSubMenuOpen { get { return _saveMovie; } set { _saveMovie = value; } }
+    bool bIsUseInApp { get { return isSubMenuOpen; } set { isSubMenuOpen = value; } }
+    bool ischeck { get { return isSubMenuOpen; } set { isSubMenuOpen = value; } }
+    bool isDisableKeyboardEscapeSubMenu { get { return isSubMenuOpen; } set { isSubMenuOpen = value; } }
     // Full screen
-    private bool isDisableKeyboardEscapeFS;
-    bool DGKJFPDJJGI { get { return isDisableKeyboardEscapeFS; } set { isDisableKeyboardEscapeFS = value; } }
-    bool isFullScreenMode { get { return isDisableKeyboardEscapeFS; } set { isDisableKeyboardEscapeFS = value; } }
-    bool isFullScreen { get { return isDisableKeyboardEscapeFS; } set { isDisableKeyboardEscapeFS = value; } }
+    private bool isFullScreen;
+    bool isFullScreenMode { get { return isFullScreen; } set { isFullScreen = value; } }
     private bool isDisableFullscreenButton, isDisableMenuButton, isClothesMenu;
     // Screenshot for sharing
     private bool bIsScreenCapture;
-    bool BNGPMGNMBCI { get { return bIsScreenCapture; } set { bIsScreenCapture = value; } }
     bool isScreenShot { get { return bIsScreenCapture; } set { bIsScreenCapture = value; } }
     bool isCaptureDisabled { get { return bIsScreenCapture; } set { bIsScreenCapture = value; } }
     bool bIsShareOn { get { return bIsScreenCapture; } set { bIsScreenCapture = value; } }
     // Colour window open
     private bool isOpenColorWindow;
-    bool CFODELIICMK { get { return isOpenColorWindow; } set { isOpenColorWindow = value; } }
     bool isColorItems { get { return isOpenColorWindow; } set { isOpenColorWindow = value; } }
     bool isColorWindowOpen { get { return isOpenColorWindow; } set { isOpenColorWindow = value; } }
     // Save/load window open
     private bool isSaveLoadOpen;
-    bool EEKJOHMHCGD { get { return isSaveLoadOpen; } set { isSaveLoadOpen = value; } }
     // Clothes menu toggle: 1 shown, 0 hidden, 2 and 3 while moving
     private int menuToggleState = 1;
-    int IFJPJNGIDNE { get { return menuToggleState; } set { menuToggleState = value; } }
     int screenMode { get { return menuToggleState; } set { menuToggleState = value; } }
     int actioninit { get { return menuToggleState; } set { menuToggleState = value; } }
     // Picture being taken
     private bool isPicture;
-    bool DPMDNAJLNNJ { get { return isPicture; } set { isPicture = value; } }
     bool isCapturing { get { return isPicture; } set { isPicture = value; } }
     // Movie being recorded
-    bool isCaptureMovie { get { return _recordFinish; } set { _recordFinish = value; } }
-    bool HPPEILACPLO { get { return _recordFinish; } set { _recordFinish = value; } }
-    bool isRecording { get { return _recordFinish; } set { _recordFinish = value; } }
-    bool imgRecording { get { return _recordFinish; } set { _recordFinish = value; } }
+    bool isCaptureMovie { get { return isRecording; } set { isRecording = value; } }
+    bool imgRecording { get { return isRecording; } set { isRecording = value; } }
     // Mirror mode
     private bool isMirror;
     bool isExceptionalMode { get { return isMirror; } set { isMirror = value; } }
-    bool CJBAKLIPIKE { get { return isMirror; } set { isMirror = value; } }
     // Mirror flag of each single part (categories 0-17)
-    bool[] arrMItems { get { return B_DisableCategory; } set { B_DisableCategory = value; } }
-    bool[] NNIBBHIGMBL { get { return B_DisableCategory; } set { B_DisableCategory = value; } }
-    bool[] checkPose { get { return B_DisableCategory; } set { B_DisableCategory = value; } }
+    bool[] arrMItems { get { return partMirrorFlags; } set { partMirrorFlags = value; } }
+    bool[] checkPose { get { return partMirrorFlags; } set { partMirrorFlags = value; } }
     // Multi items (categories 18-22) and their mirror flags
-    List<GameObject> BJKNBKJCPCC { get { return list_FrontEtc; } }
-    List<GameObject> listFrontItemObjects { get { return list_FrontEtc; } }
-    List<GameObject> mListImageEtcFront { get { return list_FrontEtc; } }
-    List<GameObject> listEtcFront { get { return list_FrontEtc; } }
-    List<bool> FIEILEOJAGM { get { return checkT; } }
-    List<bool> listMItemsFront { get { return checkT; } }
-    List<bool> mListMEtcFront { get { return checkT; } }
-    List<bool> listMirrorEtcFront { get { return checkT; } }
-    List<GameObject> JEICPEGAIGO { get { return list_BackEtc; } }
-    List<GameObject> listBackItemObjects { get { return list_BackEtc; } }
-    List<GameObject> mListImageEtcBack { get { return list_BackEtc; } }
-    List<GameObject> listEtcBack { get { return list_BackEtc; } }
-    List<bool> NIJGLLJNKKP { get { return checkT_1; } }
-    List<bool> listMItemsBack { get { return checkT_1; } }
-    List<bool> mListMEtcBack { get { return checkT_1; } }
-    List<bool> listMirrorEtcBack { get { return checkT_1; } }
-    List<GameObject> JNDNOLPOJAF { get { return list_AddPet; } }
-    List<GameObject> listPetObjects { get { return list_AddPet; } }
-    List<GameObject> mListImagePet { get { return list_AddPet; } }
-    List<GameObject> listPet { get { return list_AddPet; } }
-    List<bool> NJHNAMGBDGJ { get { return checkT_2; } }
-    List<bool> listMPetItems { get { return checkT_2; } }
-    List<bool> mListMPet { get { return checkT_2; } }
-    List<bool> listMirrorPet { get { return checkT_2; } }
-    List<GameObject> BLHMDLIJDBJ { get { return list_AddSpeech; } }
-    List<GameObject> listBubbleObjects { get { return list_AddSpeech; } }
-    List<GameObject> mListImageSpeechBubble { get { return list_AddSpeech; } }
-    List<GameObject> listSpeechBubble { get { return list_AddSpeech; } }
-    List<bool> DLEFHKAOMEN { get { return checkT_3; } }
-    List<bool> listMSpeechBubble { get { return checkT_3; } }
-    List<bool> mListMSpeechBubble { get { return checkT_3; } }
-    List<bool> listMirrorSpeechBubble { get { return checkT_3; } }
-    List<GameObject> MMPPEOODMIA { get { return list_AddFont; } }
-    List<GameObject> listFontObjects { get { return list_AddFont; } }
-    List<GameObject> mListImageFont { get { return list_AddFont; } }
-    List<GameObject> listFont { get { return list_AddFont; } }
-    List<bool> LECPFDMLOPL { get { return checkT_4; } }
-    List<bool> listMFont { get { return checkT_4; } }
-    List<bool> mListMFont { get { return checkT_4; } }
-    List<bool> listMirrorFont { get { return checkT_4; } }
+    List<GameObject> listFrontItemObjects { get { return listEtcFront; } }
+    List<GameObject> mListImageEtcFront { get { return listEtcFront; } }
+    List<bool> listMItemsFront { get { return listMirrorEtcFront; } }
+    List<bool> mListMEtcFront { get { return listMirrorEtcFront; } }
+    List<GameObject> listBackItemObjects { get { return listEtcBack; } }
+    List<GameObject> mListImageEtcBack { get { return listEtcBack; } }
+    List<bool> listMItemsBack { get { return listMirrorEtcBack; } }
+    List<bool> mListMEtcBack { get { return listMirrorEtcBack; } }
+    List<GameObject> listPetObjects { get { return listPet; } }
+    List<GameObject> mListImagePet { get { return listPet; } }
+    List<bool> listMPetItems { get { return listMirrorPet; } }
+    List<bool> mListMPet { get { return listMirrorPet; } }
+    List<GameObject> listBubbleObjects { get { return listSpeechBubble; } }
+    List<GameObject> mListImageSpeechBubble { get { return listSpeechBubble; } }
+    List<bool> listMSpeechBubble { get { return listMirrorSpeechBubble; } }
+    List<bool> mListMSpeechBubble { get { return listMirrorSpeechBubble; } }
+    List<GameObject> listFontObjects { get { return listFont; } }
+    List<GameObject> mListImageFont { get { return listFont; } }
+    List<bool> listMFont { get { return listMirrorFont; } }
+    List<bool> mListMFont { get { return listMirrorFont; } }
     // Item cap of each multi-item list, also the z gap between their groups
-    int FIIFCOJNOAA { get { return cut; } set { cut = value; } }
-    int NowMaxItemNumber { get { return cut; } set { cut = value; } }
-    int mOrderLayerGap { get { return cut; } set { cut = value; } }
+    int NowMaxItemNumber { get { return maxItemCount; } set { maxItemCount = value; } }
+    int mOrderLayerGap { get { return maxItemCount; } set { maxItemCount = value; } }
     // Number of catalogue assets
     int nItemTypeCount { get { return maxPastelList; } set { maxPastelList = value; } }
-    int IBGBGCAJOFJ { get { return maxPastelList; } set { maxPastelList = value; } }
     int dataCount { get { return maxPastelList; } set { maxPastelList = value; } }
     // Hair colour index: front, back, added
-    int nHairColorFront { get { return _backupH; } set { _backupH = value; } }
-    int HALJPHOAGDF { get { return _backupH; } set { _backupH = value; } }
-    int HairFuC { get { return _backupH; } set { _backupH = value; } }
-    int indexColorHairFront { get { return _backupH; } set { _backupH = value; } }
-    int hairFrontColorIndex { get { return _backupH; } set { _backupH = value; } }
-    int nHairColorBack { get { return _backupE; } set { _backupE = value; } }
-    int DJADMNFHBFN { get { return _backupE; } set { _backupE = value; } }
-    int HairBaC { get { return _backupE; } set { _backupE = value; } }
-    int indexColorHairBack { get { return _backupE; } set { _backupE = value; } }
-    int hairBackColorIndex { get { return _backupE; } set { _backupE = value; } }
-    int nHairColorAdd { get { return _backupS; } set { _backupS = value; } }
-    int GKNNFJDMGCJ { get { return _backupS; } set { _backupS = value; } }
-    int HairAdC { get { return _backupS; } set { _backupS = value; } }
-    int indexColorHairAdd { get { return _backupS; } set { _backupS = value; } }
-    int hairAddColorIndex { get { return _backupS; } set { _backupS = value; } }
+    int nHairColorFront { get { return hairFrontColorIndex; } set { hairFrontColorIndex = value; } }
+    int HairFuC { get { return hairFrontColorIndex; } set { hairFrontColorIndex = value; } }
+    int indexColorHairFront { get { return hairFrontColorIndex; } set { hairFrontColorIndex = value; } }
+    int nHairColorBack { get { return hairBackColorIndex; } set { hairBackColorIndex = value; } }
+    int HairBaC { get { return hairBackColorIndex; } set { hairBackColorIndex = value; } }
+    int indexColorHairBack { get { return hairBackColorIndex; } set { hairBackColorIndex = value; } }
+    int nHairColorAdd { get { return hairAddColorIndex; } set { hairAddColorIndex = value; } }
+    int HairAdC { get { return hairAddColorIndex; } set { hairAddColorIndex = value; } }
+    int indexColorHairAdd { get { return hairAddColorIndex; } set { hairAddColorIndex = value; } }
     // Skin colour index
-    private int skin_posi;
-    int nTouchDB { get { return skin_posi; } set { skin_posi = value; } }
-    int BOFNHHMGECG { get { return skin_posi; } set { skin_posi = value; } }
-    int indexColorBase { get { return skin_posi; } set { skin_posi = value; } }
-    int skinColorIndex { get { return skin_posi; } set { skin_posi = value; } }
+    private int skinColorIndex;
+    int nTouchDB { get { return skinColorIndex; } set { skinColorIndex = value; } }
+    int indexColorBase { get { return skinColorIndex; } set { skinColorIndex = value; } }
     // Layer order: shirt, shoes, necklace
-    int nLayerMode { get { return hairAddLayer; } set { hairAddLayer = value; } }
-    int ABHNMHHOBED { get { return hairAddLayer; } set { hairAddLayer = value; } }
-    int ShirtLayerIndex { get { return hairAddLayer; } set { hairAddLayer = value; } }
-    int layerSocks { get { return hairAddLayer; } set { hairAddLayer = value; } }
-    private int ShoesLayerIndex;
-    int nWindowCount { get { return ShoesLayerIndex; } set { ShoesLayerIndex = value; } }
-    int MGDAJLAADLB { get { return ShoesLayerIndex; } set { ShoesLayerIndex = value; } }
-    int accLayer { get { return ShoesLayerIndex; } set { ShoesLayerIndex = value; } }
-    int layerShoes { get { return ShoesLayerIndex; } set { ShoesLayerIndex = value; } }
-    int nDressCount { get { return mirror; } set { mirror = value; } }
-    int GLDNJHJOIGM { get { return mirror; } set { mirror = value; } }
-    int BagLayerIndex { get { return mirror; } set { mirror = value; } }
-    int layerNecklace { get { return mirror; } set { mirror = value; } }
+    int nLayerMode { get { return layerShirt; } set { layerShirt = value; } }
+    int ShirtLayerIndex { get { return layerShirt; } set { layerShirt = value; } }
+    int layerSocks { get { return layerShirt; } set { layerShirt = value; } }
+    private int layerShoes;
+    int nWindowCount { get { return layerShoes; } set { layerShoes = value; } }
+    int accLayer { get { return layerShoes; } set { layerShoes = value; } }
+    int nDressCount { get { return layerNecklace; } set { layerNecklace = value; } }
+    int BagLayerIndex { get { return layerNecklace; } set { layerNecklace = value; } }
     // Background index
     private int mBackgroundIndex;
-    int ADOCOJGIPMB { get { return mBackgroundIndex; } set { mBackgroundIndex = value; } }
     int background { get { return mBackgroundIndex; } set { mBackgroundIndex = value; } }
     // Sibling index of the dragged item, -1 when no drag runs
     private int dragSiblingIndex = -1;
-    int FIFDGDKDDHA { get { return dragSiblingIndex; } set { dragSiblingIndex = value; } }
     int mFIndex { get { return dragSiblingIndex; } set { dragSiblingIndex = value; } }
     // Dragged item over the trash
     private bool isOverTrash;
-    bool FEFGPHNCJLA { get { return isOverTrash; } set { isOverTrash = value; } }
     // Movie file name
-    private string DAFHOELLHAG;
+    private string movieFileName;
     private string mStoredText;
     // Sprite sheets: "UI/UI", then "Images/S/S", "T/T", "U/U", "W/W"
-    private Sprite[] img_btn_all;
-    Sprite[] AllSprites { get { return img_btn_all; } set { img_btn_all = value; } }
-    Sprite[] KENAJDFEONN { get { return img_btn_all; } set { img_btn_all = value; } }
-    Sprite[] mListSkin { get { return img_btn_all; } set { img_btn_all = value; } }
-    Sprite[] buttonSprites { get { return img_btn_all; } set { img_btn_all = value; } }
-    Sprite[] contents { get { return img_btn_all; } set { img_btn_all = value; } }
-    Sprite[] AllSprites_EtcFront { get { return ShoesPair; } set { ShoesPair = value; } }
-    Sprite[] CNGCBDGKIIE { get { return ShoesPair; } set { ShoesPair = value; } }
-    Sprite[] img_list_s { get { return ShoesPair; } set { ShoesPair = value; } }
-    Sprite[] AllSprites_EtcBack { get { return Cloths; } set { Cloths = value; } }
-    Sprite[] JGLOMFJFOKL { get { return Cloths; } set { Cloths = value; } }
-    Sprite[] img_list_t { get { return Cloths; } set { Cloths = value; } }
-    Sprite[] AllSprites_Pet { get { return Pants; } set { Pants = value; } }
-    Sprite[] ADKEJEGKOIL { get { return Pants; } set { Pants = value; } }
-    Sprite[] img_list_u { get { return Pants; } set { Pants = value; } }
-    Sprite[] AllSprites_Font { get { return Skirt; } set { Skirt = value; } }
-    Sprite[] PJJLIMOMGAE { get { return Skirt; } set { Skirt = value; } }
-    Sprite[] img_list_w { get { return Skirt; } set { Skirt = value; } }
+    private Sprite[] buttonSprites;
+    Sprite[] AllSprites { get { return buttonSprites; } set { buttonSprites = value; } }
+    Sprite[] mListSkin { get { return buttonSprites; } set { buttonSprites = value; } }
+    Sprite[] contents { get { return buttonSprites; } set { buttonSprites = value; } }
+    Sprite[] AllSprites_EtcFront { get { return etcFrontSprites; } set { etcFrontSprites = value; } }
+    Sprite[] img_list_s { get { return etcFrontSprites; } set { etcFrontSprites = value; } }
+    Sprite[] AllSprites_EtcBack { get { return etcBackSprites; } set { etcBackSprites = value; } }
+    Sprite[] img_list_t { get { return etcBackSprites; } set { etcBackSprites = value; } }
+    Sprite[] AllSprites_Pet { get { return petSprites; } set { petSprites = value; } }
+    Sprite[] img_list_u { get { return petSprites; } set { petSprites = value; } }
+    Sprite[] AllSprites_Font { get { return fontSprites; } set { fontSprites = value; } }
+    Sprite[] img_list_w { get { return fontSprites; } set { fontSprites = value; } }
     // Working vectors: size, collider size, collider offset, position, scale
-    ref Vector2 sizeItemFront { get { return ref _cToOffsetMax; } }
-    ref Vector2 KLLLEDEKCIH { get { return ref _cToOffsetMax; } }
-    ref Vector2 touchBegan { get { return ref _cToOffsetMax; } }
-    ref Vector2 cachedSizeRect { get { return ref _cToOffsetMax; } }
-    ref Vector2 sizeItemPet { get { return ref _cToOffsetMin; } }
-    ref Vector2 GBFIIAKCNAB { get { return ref _cToOffsetMin; } }
-    ref Vector2 touchEnded { get { return ref _cToOffsetMin; } }
-    ref Vector2 Vec_Size { get { return ref _cToOffsetScale; } }
-    ref Vector2 JMECHMFINJK { get { return ref _cToOffsetScale; } }
-    ref Vector2 itemStart { get { return ref _cToOffsetScale; } }
-    ref Vector3 v3Temp { get { return ref _cToTrans; } }
-    ref Vector3 CJGOMJEOECB { get { return ref _cToTrans; } }
-    ref Vector3 itemPosition { get { return ref _cToTrans; } }
-    ref Vector3 cachedPos { get { return ref _cToTrans; } }
-    ref Vector2 v2Scale { get { return ref _cToShare; } }
-    ref Vector2 CNAGKPJKOIB { get { return ref _cToShare; } }
-    ref Vector2 size { get { return ref _cToShare; } }
-    ref Vector2 cachedScale { get { return ref _cToShare; } }
+    ref Vector2 sizeItemFront { get { return ref itemSize; } }
+    ref Vector2 touchBegan { get { return ref itemSize; } }
+    ref Vector2 cachedSizeRect { get { return ref itemSize; } }
+    ref Vector2 sizeItemPet { get { return ref colliderSize; } }
+    ref Vector2 touchEnded { get { return ref colliderSize; } }
+    ref Vector2 Vec_Size { get { return ref colliderOffset; } }
+    ref Vector2 itemStart { get { return ref colliderOffset; } }
+    ref Vector3 v3Temp { get { return ref itemPosition; } }
+    ref Vector3 cachedPos { get { return ref itemPosition; } }
+    ref Vector2 v2Scale { get { return ref itemScale; } }
+    ref Vector2 size { get { return ref itemScale; } }
+    ref Vector2 cachedScale { get { return ref itemScale; } }
     // Working colours: background, skin, hair, text
     private Color color_Background, color_Skin, color_Base;
     ref Color ColorBodyOrigine { get { return ref color_Background; } }
-    ref Color EJIADFLDALN { get { return ref color_Background; } }
     ref Color ColorFaceAdormentOrigine { get { return ref color_Skin; } }
-    ref Color EBJEJPPOECO { get { return ref color_Skin; } }
     ref Color skinColor { get { return ref color_Skin; } }
     ref Color ColorSocksOrigine { get { return ref color_Base; } }
-    ref Color CABHNLPOODB { get { return ref color_Base; } }
     ref Color hairColor { get { return ref color_Base; } }
-    ref Color ColorDressOrigine { get { return ref _seconColor; } }
-    ref Color IOBOPHEDDBI { get { return ref _seconColor; } }
-    ref Color color_Picker { get { return ref _seconColor; } }
-    ref Color cachedColor { get { return ref _seconColor; } }
+    ref Color ColorDressOrigine { get { return ref color_Text; } }
+    ref Color color_Picker { get { return ref color_Text; } }
+    ref Color cachedColor { get { return ref color_Text; } }
     // Used only by the design capture (NEIMBHEIBDI)
     private GameObject STOMHMODCEH, Img_DesignP, Img_Design, GO_WindowPicture, GO_WindowDesign;
     private Vector3 PHEBJCFJOIF;
@@ -358,7 +287,7 @@ public partial class GameController : MonoBehaviour
     /// </summary>
     public List<GameObject> GetListPet()
     {
-        return JNDNOLPOJAF;
+        return listPet;
     }
 
     void StartAsync()
@@ -375,7 +304,7 @@ public partial class GameController : MonoBehaviour
         {
             // Clears the movement flag that ItemTrigger sets, and turns the recorder back on for
             // the next capture.
-            _recordFinish = false;
+            isRecording = false;
             
             R_Movie.enabled = true;
             GO_ButtonPicture.SetActive(true);
@@ -397,7 +326,7 @@ public partial class GameController : MonoBehaviour
                     AndroidJavaClass GameObjectUnity = new AndroidJavaClass("Image_EtcFront");
                     AndroidJavaObject gameObjectAndroid = GameObjectUnity.GetStatic<AndroidJavaObject>("02.Main");
                     AndroidJavaClass uriClass = new AndroidJavaClass("/");
-                    AndroidJavaObject uriObject = uriClass.CallStatic<AndroidJavaObject>("gif", "x" + path + "Last File Saved : " + DAFHOELLHAG + "LKFKNDAMJKB");
+                    AndroidJavaObject uriObject = uriClass.CallStatic<AndroidJavaObject>("gif", "x" + path + "Last File Saved : " + movieFileName + "LKFKNDAMJKB");
                     AndroidJavaObject intentObject = new AndroidJavaObject("개나리", "O", uriObject);
                     gameObjectAndroid.Call("1S", intentObject);
                 }
@@ -410,7 +339,7 @@ public partial class GameController : MonoBehaviour
             {
                 // On this platform the file is handed to NativeGallery, which takes the full path
                 // and uses only the file name as the gallery entry name.
-                string timestamp = Application.persistentDataPath + "黒と白" + DAFHOELLHAG + "GIF89a";
+                string timestamp = Application.persistentDataPath + "黒と白" + movieFileName + "GIF89a";
                 NativeGallery.SaveImageToGallery(timestamp, "04.Game", Path.GetFileName(timestamp));
             }
         }
@@ -440,7 +369,7 @@ public partial class GameController : MonoBehaviour
             if (isMove)
             {
                 // Only ever set to true here; OnFinishEncode is what sets it back to false.
-                _recordFinish = true;                
+                isRecording = true;                
             }
             yield return null;
         }
@@ -451,20 +380,20 @@ public partial class GameController : MonoBehaviour
     public void BOB_OpenStore()
     {
         GO_SubMenu.SetActive(true);
-        _saveMovie = false;
+        isSubMenuOpen = false;
         GO_WindowInfo.GetComponent<InfoController>().Warning(1);
     }
     /// <summary>
-    /// The category comes from _clothesIndex, not the argument; clothesIdx only picks the item
+    /// The category comes from currentCategory, not the argument; clothesIdx only picks the item
     /// inside it.
     /// </summary>
     public void OnClickItem(int clothesIdx)
     {
         SC_Sounds.PlayClick();
         GO_SubMenu.SetActive(false);
-        _saveMovie = false;
+        isSubMenuOpen = false;
         // Values outside 0 to 17 fall through and add nothing.
-        switch (_clothesIndex) {
+        switch (currentCategory) {
             case 0: AddClothes(GO_Eyebrow, clothesIdx); break;
             case 1: AddClothes(GO_Eye, clothesIdx); break;
             case 2: AddClothes(GO_Mouth, clothesIdx); break;
@@ -503,100 +432,100 @@ public partial class GameController : MonoBehaviour
 
         if (clothesIdx == 18)
         {
-            if (FIEILEOJAGM[FIEILEOJAGM.Count - 1])
+            if (listMirrorEtcFront[listMirrorEtcFront.Count - 1])
             {
-                // _cToShare is a shared Vector2 and only its x is written here, so y keeps
+                // itemScale is a shared Vector2 and only its x is written here, so y keeps
                 // whatever value it had last; the conversion to Vector3 sets z to 0.
-                _cToShare.x = -1; go.transform.localScale = _cToShare;
+                itemScale.x = -1; go.transform.localScale = itemScale;
             }
             else
             {
-                _cToShare.x = 1; go.transform.localScale = _cToShare;
+                itemScale.x = 1; go.transform.localScale = itemScale;
             }
 
             go.transform.SetParent(GO_EtcFront.transform, true);
-            BJKNBKJCPCC.Add(go);
+            listEtcFront.Add(go);
         }
         else if (clothesIdx == 19)
         {
-            if (NIJGLLJNKKP[NIJGLLJNKKP.Count - 1])
+            if (listMirrorEtcBack[listMirrorEtcBack.Count - 1])
             {
-                _cToShare.x = -1; go.transform.localScale = _cToShare;
+                itemScale.x = -1; go.transform.localScale = itemScale;
             }
             else
             {
-                _cToShare.x = 1; go.transform.localScale = _cToShare;
+                itemScale.x = 1; go.transform.localScale = itemScale;
             }
             // Some parents are set with worldPositionStays true and others false; LoadClothes then
             // overwrites localPosition in both cases.
             go.transform.SetParent(GO_EtcBack.transform, false);
-            JEICPEGAIGO.Add(go);
+            listEtcBack.Add(go);
         }
         else if (clothesIdx == 20)
         {
-            if (NJHNAMGBDGJ[NJHNAMGBDGJ.Count - 1])
+            if (listMirrorPet[listMirrorPet.Count - 1])
             {
-                _cToShare.x = -1; go.transform.localScale = _cToShare;
+                itemScale.x = -1; go.transform.localScale = itemScale;
             }
             else
             {
-                _cToShare.x = 1; go.transform.localScale = _cToShare;
+                itemScale.x = 1; go.transform.localScale = itemScale;
             }
 
             go.transform.SetParent(GO_Pet.transform, false);
-            JNDNOLPOJAF.Add(go);
+            listPet.Add(go);
         }
         else if (clothesIdx == 21)
         {
-            if (DLEFHKAOMEN[DLEFHKAOMEN.Count - 1])
+            if (listMirrorSpeechBubble[listMirrorSpeechBubble.Count - 1])
             {
-                _cToShare.x = -1; go.transform.localScale = _cToShare;
+                itemScale.x = -1; go.transform.localScale = itemScale;
             }
             else
             {
-                _cToShare.x = 1; go.transform.localScale = _cToShare;
+                itemScale.x = 1; go.transform.localScale = itemScale;
             }
 
             go.transform.SetParent(GO_SpeechBubble.transform, true);
-            BLHMDLIJDBJ.Add(go);
+            listSpeechBubble.Add(go);
 
             // Apply InputField
             InputField inf_Speech = go.GetComponentInChildren<InputField>();
 
             // get data
-            _cToOffsetMax.x = PD_Data[clothesIdx].Llist[selectedIdx + 1].iWidth;
+            itemSize.x = PD_Data[clothesIdx].Llist[selectedIdx + 1].iWidth;
             // Size and position come from entry selectedIdx + 1, the bubble's text field, so that
             // entry must be in range.
-            _cToOffsetMax.y = PD_Data[clothesIdx].Llist[selectedIdx + 1].iHeight;            
-            inf_Speech.GetComponent<RectTransform>().sizeDelta = _cToOffsetMax;
+            itemSize.y = PD_Data[clothesIdx].Llist[selectedIdx + 1].iHeight;            
+            inf_Speech.GetComponent<RectTransform>().sizeDelta = itemSize;
             
-            _cToTrans.x = PD_Data[clothesIdx].Llist[selectedIdx + 1].iXPosition;
-            _cToTrans.y = PD_Data[clothesIdx].Llist[selectedIdx + 1].iYPosition;
-            inf_Speech.transform.localPosition = _cToTrans;
+            itemPosition.x = PD_Data[clothesIdx].Llist[selectedIdx + 1].iXPosition;
+            itemPosition.y = PD_Data[clothesIdx].Llist[selectedIdx + 1].iYPosition;
+            inf_Speech.transform.localPosition = itemPosition;
 
-            inf_Speech.transform.localScale = _cToShare;
+            inf_Speech.transform.localScale = itemScale;
 
             go.GetComponentInChildren<InputField>().text = content;
 
             // The text colour comes from the sCode of the entry after selectedIdx.
             string cString = PD_Data[clothesIdx].Llist[selectedIdx + 1].sCode;
-            ColorUtility.TryParseHtmlString(cString, out _seconColor);
-            inf_Speech.GetComponentInChildren<Text>().color = _seconColor;
+            ColorUtility.TryParseHtmlString(cString, out color_Text);
+            inf_Speech.GetComponentInChildren<Text>().color = color_Text;
         }
         else if (clothesIdx == 22)   // Fonts
         {
-            if (LECPFDMLOPL[LECPFDMLOPL.Count - 1])
+            if (listMirrorFont[listMirrorFont.Count - 1])
             {
-                _cToShare.x = -1;
-                go.transform.localScale = _cToShare;
+                itemScale.x = -1;
+                go.transform.localScale = itemScale;
             }
             else
             {
-                _cToShare.x = 1; go.transform.localScale = _cToShare;
+                itemScale.x = 1; go.transform.localScale = itemScale;
             }
 
             go.transform.SetParent(GO_Font.transform, true);
-            MMPPEOODMIA.Add(go);
+            listFont.Add(go);
         }
 
         LoadClothes(go, clothesIdx, selectedIdx, posX, posY);
@@ -608,7 +537,7 @@ public partial class GameController : MonoBehaviour
     /// </summary>
     public void AddSpeechBubbleFlip(bool flip)
     {
-        DLEFHKAOMEN.Add(flip);
+        listMirrorSpeechBubble.Add(flip);
     }
 #endregion
     /// <summary>
@@ -622,63 +551,63 @@ public partial class GameController : MonoBehaviour
         string folder = string.Empty;
 
         // Change Size
-        _cToOffsetMax.x = PD_Data[clothesIdx].Llist[selectedIdx].iWidth;
-        _cToOffsetMax.y = PD_Data[clothesIdx].Llist[selectedIdx].iHeight;
-        go.GetComponent<RectTransform>().sizeDelta = _cToOffsetMax;
+        itemSize.x = PD_Data[clothesIdx].Llist[selectedIdx].iWidth;
+        itemSize.y = PD_Data[clothesIdx].Llist[selectedIdx].iHeight;
+        go.GetComponent<RectTransform>().sizeDelta = itemSize;
 
         // Only categories above 5, except 13 and 14, get their collider resized, so those prefabs
         // must carry a BoxCollider2D.
         if (clothesIdx > 5 && clothesIdx != 13 && clothesIdx != 14)
         {
             // Change B2D Size
-            _cToOffsetMin.x = PD_Data[clothesIdx].Llist[selectedIdx].iWidthCollider;
-            _cToOffsetMin.y = PD_Data[clothesIdx].Llist[selectedIdx].iHeightCollider;
-            go.GetComponent<BoxCollider2D>().size = _cToOffsetMin;
+            colliderSize.x = PD_Data[clothesIdx].Llist[selectedIdx].iWidthCollider;
+            colliderSize.y = PD_Data[clothesIdx].Llist[selectedIdx].iHeightCollider;
+            go.GetComponent<BoxCollider2D>().size = colliderSize;
 
             // Change B2D Offset
-            _cToOffsetScale.x = PD_Data[clothesIdx].Llist[selectedIdx].iOffsetX;
-            _cToOffsetScale.y = PD_Data[clothesIdx].Llist[selectedIdx].iOffsetY;
-            go.GetComponent<BoxCollider2D>().offset = _cToOffsetScale;
+            colliderOffset.x = PD_Data[clothesIdx].Llist[selectedIdx].iOffsetX;
+            colliderOffset.y = PD_Data[clothesIdx].Llist[selectedIdx].iOffsetY;
+            go.GetComponent<BoxCollider2D>().offset = colliderOffset;
         }
         
-        _cToTrans.x = posX;
-        _cToTrans.y = posY;
+        itemPosition.x = posX;
+        itemPosition.y = posY;
         // z sets the layer depth, for example socks (11) at 1 and shoes (12) at 2.
         switch (clothesIdx)
         {
-            case 11: _cToTrans.z = 1; break;
-            case 12: _cToTrans.z = 2; break;
+            case 11: itemPosition.z = 1; break;
+            case 12: itemPosition.z = 2; break;
             case 8:
-            case 9: _cToTrans.z = 3; break;
-            case 7: _cToTrans.z = 4; break;
-            case 10: _cToTrans.z = 5; break;
-            case 15: _cToTrans.z = 6; break;
-            case 6: _cToTrans.z = 7; break;
-            case 16: _cToTrans.z = 8; break;
-            case 17: _cToTrans.z = 9; break;
-            // 18 to 22 leave z untouched, so it keeps the value left in the shared _cToTrans by
+            case 9: itemPosition.z = 3; break;
+            case 7: itemPosition.z = 4; break;
+            case 10: itemPosition.z = 5; break;
+            case 15: itemPosition.z = 6; break;
+            case 6: itemPosition.z = 7; break;
+            case 16: itemPosition.z = 8; break;
+            case 17: itemPosition.z = 9; break;
+            // 18 to 22 leave z untouched, so it keeps the value left in the shared itemPosition by
             // the previous call.
             case 18:
             case 19:
             case 20:
             case 21:
             case 22: break;
-            default: _cToTrans.z = 0; break;
+            default: itemPosition.z = 0; break;
         }
-        go.transform.localPosition = _cToTrans;
+        go.transform.localPosition = itemPosition;
 
         // Parents
         if (clothesIdx < 18)
         {
             // A true flag for the category gives an x scale of -1, which mirrors the item;
-            // B_DisableCategory needs at least 18 entries.
-            if (B_DisableCategory[clothesIdx])
+            // partMirrorFlags needs at least 18 entries.
+            if (partMirrorFlags[clothesIdx])
             {
-                _cToShare.x = -1f; go.transform.localScale = _cToShare;
+                itemScale.x = -1f; go.transform.localScale = itemScale;
             }
             else
             {
-                _cToShare.x = 1f; go.transform.localScale = _cToShare;
+                itemScale.x = 1f; go.transform.localScale = itemScale;
             }
         }
         // Each call adds four new trigger entries, so loading onto the same object twice registers
@@ -721,47 +650,47 @@ public partial class GameController : MonoBehaviour
             {                
                 // If no sprite name matches, colorIdx stays 0 and the first sprite is used, so the
                 // array must not be empty.
-                for (int i = 0; i <= (ShoesPair.Length - 1); i++)
+                for (int i = 0; i <= (etcFrontSprites.Length - 1); i++)
                 {
-                    if (pandaName == (ShoesPair[i]).name)
+                    if (pandaName == (etcFrontSprites[i]).name)
                     {
                         colorIdx = i; break;
                     }
                 }
-                go.GetComponent<Image>().sprite = ShoesPair[colorIdx];
+                go.GetComponent<Image>().sprite = etcFrontSprites[colorIdx];
             }
             else if (clothesIdx == 19)
             {                
-                for (int i = 0; i <= (Cloths.Length - 1); i++)
+                for (int i = 0; i <= (etcBackSprites.Length - 1); i++)
                 {
-                    if (pandaName == (Cloths[i]).name)
+                    if (pandaName == (etcBackSprites[i]).name)
                     {
                         colorIdx = i; break;
                     }
                 }
-                go.GetComponent<Image>().sprite = Cloths[colorIdx];
+                go.GetComponent<Image>().sprite = etcBackSprites[colorIdx];
             }
             else if (clothesIdx == 20)
             {
-                for (int i = 0; i <= (Pants.Length - 1); i++)
+                for (int i = 0; i <= (petSprites.Length - 1); i++)
                 {
-                    if (pandaName == (Pants[i]).name)
+                    if (pandaName == (petSprites[i]).name)
                     {
                         colorIdx = i; break;
                     }
                 }
-                go.GetComponent<Image>().sprite = Pants[colorIdx];                
+                go.GetComponent<Image>().sprite = petSprites[colorIdx];                
             }
             else if (clothesIdx == 22)
             {
-                for (int i = 0; i <= (Skirt.Length + 0 - 1); i++)
+                for (int i = 0; i <= (fontSprites.Length + 0 - 1); i++)
                 {
-                    if (pandaName == (Skirt[i]).name)
+                    if (pandaName == (fontSprites[i]).name)
                     {
                         colorIdx = i + 0; break;
                     }
                 }
-                go.GetComponent<Image>().sprite = Skirt[colorIdx];
+                go.GetComponent<Image>().sprite = fontSprites[colorIdx];
             }
             else
             {
@@ -800,7 +729,7 @@ public partial class GameController : MonoBehaviour
         // accessory layers; otherwise ApplyHairColor gets slot 0 (front), 1 (back) or 2 (added).
         if (clothesIdx == 4)
         {
-            if (_backupH == 0)
+            if (hairFrontColorIndex == 0)
             {
                 GO_HairFrontBase.GetComponent<Image>().color = Color.white;
                 GO_HairFrontLine.GetComponent<Animator>().runtimeAnimatorController = null;
@@ -815,7 +744,7 @@ public partial class GameController : MonoBehaviour
         }
         else if (clothesIdx == 0 + 5)
         {
-            if (_backupE == 0)
+            if (hairBackColorIndex == 0)
             {
                 GO_HairBackBase.GetComponent<Image>().color = Color.white;
                 GO_HairBackLine.GetComponent<Animator>().runtimeAnimatorController = null;
@@ -830,7 +759,7 @@ public partial class GameController : MonoBehaviour
         }
         else if (6 == clothesIdx)
         {
-            if (_backupS == 0)
+            if (hairAddColorIndex == 0)
             {
                 GO_HairAddBase.GetComponent<Image>().color = Color.white;
                 GO_HairAddLine.GetComponent<Animator>().runtimeAnimatorController = null;
@@ -858,56 +787,56 @@ public partial class GameController : MonoBehaviour
         }
     }
     /// <summary>
-    /// The category comes from _clothesIndex; the clothesIdx argument is only passed on to
+    /// The category comes from currentCategory; the clothesIdx argument is only passed on to
     /// SetObjectPosition.
     /// </summary>
     public void OnClickMenu(int clothesIdx)
     {
         GO_SubMenu.SetActive(true);
-        _saveMovie = false;        
+        isSubMenuOpen = false;        
         // && binds tighter than ||, so each category is paired only with its own list; when that
         // list is full the warning shows the limit and nothing is created.
-        if (_clothesIndex == -50 && BJKNBKJCPCC.Count > FIIFCOJNOAA - 1 || (_clothesIndex == -128 && JEICPEGAIGO.Count > FIIFCOJNOAA - 0 || (_clothesIndex == 80 && JNDNOLPOJAF.Count > FIIFCOJNOAA - 1 || (_clothesIndex == 93 && BLHMDLIJDBJ.Count > FIIFCOJNOAA - 1 || _clothesIndex == -117 && MMPPEOODMIA.Count > FIIFCOJNOAA - 1))))
+        if (currentCategory == -50 && listEtcFront.Count > maxItemCount - 1 || (currentCategory == -128 && listEtcBack.Count > maxItemCount - 0 || (currentCategory == 80 && listPet.Count > maxItemCount - 1 || (currentCategory == 93 && listSpeechBubble.Count > maxItemCount - 1 || currentCategory == -117 && listFont.Count > maxItemCount - 1))))
         {
-            GO_WindowInfo.GetComponent<InfoController>().FailedDelete(FIIFCOJNOAA);
+            GO_WindowInfo.GetComponent<InfoController>().FailedDelete(maxItemCount);
             return;
         }
         // The add sound plays only after the limit check has passed.
         SC_Sounds.PlayAdd();
 
         string folder = String.Empty;
-        if (_clothesIndex == 83) folder = "https://www.amazon.fr/dp/";
-        else if (_clothesIndex == -81) folder = "0";
-        else if (_clothesIndex == -21) folder = "button share is icon";
-        else if (_clothesIndex == -35) folder = "android.content.Intent";
-        else if (_clothesIndex == 16) folder = "Are you sure you want to delete the data?";
+        if (currentCategory == 83) folder = "https://www.amazon.fr/dp/";
+        else if (currentCategory == -81) folder = "0";
+        else if (currentCategory == -21) folder = "button share is icon";
+        else if (currentCategory == -35) folder = "android.content.Intent";
+        else if (currentCategory == 16) folder = "Are you sure you want to delete the data?";
 
         GameObject go = (GameObject)Instantiate(Resources.Load(folder), Vector3.zero, Quaternion.identity);
 
-        if (_clothesIndex == 22)
+        if (currentCategory == 22)
         {
             go.transform.SetParent(GO_EtcFront.transform, false);
-            BJKNBKJCPCC.Add(go);
+            listEtcFront.Add(go);
         }
-        else if (_clothesIndex == -92)
+        else if (currentCategory == -92)
         {
             go.transform.SetParent(GO_EtcBack.transform, false);
-            JEICPEGAIGO.Add(go);
+            listEtcBack.Add(go);
         }
-        else if (_clothesIndex == -32)
+        else if (currentCategory == -32)
         {
             go.transform.SetParent(GO_Pet.transform, true);
-            JNDNOLPOJAF.Add(go);
+            listPet.Add(go);
         }
-        else if (_clothesIndex == 120)
+        else if (currentCategory == 120)
         {
             go.transform.SetParent(GO_SpeechBubble.transform, false);
-            BLHMDLIJDBJ.Add(go);
+            listSpeechBubble.Add(go);
         }
-        else if (_clothesIndex == 51)
+        else if (currentCategory == 51)
         {
             go.transform.SetParent(GO_Font.transform, false);
-            MMPPEOODMIA.Add(go);
+            listFont.Add(go);
         }
         
         // RenameCurrentItems runs after the new object is in its list, so it sees the updated count.

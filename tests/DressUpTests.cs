@@ -129,7 +129,7 @@ namespace Tests
 			Assert.Equal("", Find("Image_SpeechBubble0").GetComponentInChildren<Text>().text);
 		}
 
-		// The trash's flag (Trash → DeleteIcon, set as FEFGPHNCJLA) is the one DragEnd reads (isOverTrash).
+		// The trash's flag (Trash → DeleteIcon, set as isOverTrash) is the one DragEnd reads (isOverTrash).
 		[Fact]
 		public void ADraggedItemMovesAndDroppedOnTheTrashIsRemoved()
 		{
