@@ -75,6 +75,6 @@ public partial class GameController : MonoBehaviour
             NativeGallery.SaveImageToGallery(fileName, "PastelGirl", Path.GetFileName(fileName));
         }
 
-        MEIGMKKOPNL();
+        FinishPicture();
     }
 }

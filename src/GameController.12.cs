@@ -45,7 +45,7 @@ public partial class GameController : MonoBehaviour
         if (Application.platform == RuntimePlatform.Android)
         {
             // Any failure in the Java calls is ignored, so the coroutine still reaches
-            // MEIGMKKOPNL.
+            // FinishPicture.
             try
             {
                 AndroidJavaClass javaClass = new AndroidJavaClass("Font");
@@ -68,7 +68,7 @@ public partial class GameController : MonoBehaviour
             NativeGallery.SaveImageToGallery(fileName, "ウサギ", Path.GetFileName(fileName));
         }
 
-        MEIGMKKOPNL();
+        FinishPicture();
     }
 
     private IEnumerator RecordMovieG12()

@@ -278,7 +278,7 @@ public partial class GameController : MonoBehaviour
 
             {
                 entry.eventID = EventTriggerType.PointerDown;
-                entry.callback.AddListener((eventData) => { NKGNEJDHKAG((BaseEventData)eventData); });
+                entry.callback.AddListener((eventData) => { ForwardPointerDown((BaseEventData)eventData); });
                 trigger.triggers.Add(entry);
                 entry2.eventID = EventTriggerType.PointerUp;
                 entry2.callback.AddListener((eventData) => { OnItemPointerUp((BaseEventData)eventData); });
@@ -445,7 +445,7 @@ public partial class GameController : MonoBehaviour
             }
             else
             {
-                PDOFLAEMFFD(strCode);
+                ApplyPoseLine(strCode);
             }
         }
     }

@@ -12,7 +12,7 @@ public partial class GameController : MonoBehaviour
     /// Closes the sub menu, then acts on the current currentCategory. A value with no case below leaves
     /// every layer as it was, and only the sound or info call runs.
     /// </summary>
-    public void CODILODNFDB()
+    public void DeleteCurrentCategory()
     {
         GO_SubMenu.SetActive(false);
         isSubMenuOpen = true;
@@ -87,12 +87,12 @@ public partial class GameController : MonoBehaviour
         }
     }
 
-    void OAAABOENJLE(UnityEngine.EventSystems.BaseEventData eventData)
+    void ForwardPointerUp(UnityEngine.EventSystems.BaseEventData eventData)
     {
         DD.OnPointerUp();
     }
 
-    public void HKPNHBJDMHB(int itemIndex)
+    public void AddMultiItem(int itemIndex)
     {
         GO_SubMenu.SetActive(false);
         isSubMenuOpen = true;
@@ -136,18 +136,18 @@ public partial class GameController : MonoBehaviour
 
         // Both calls run only after the item has been parented and added to its list.
         RenameCurrentItems();
-        OHNEOGHCEBF(item, itemIndex);
+        SetObjectPosition(item, itemIndex);
     }
 
     /// <summary>
     /// index must lie inside partMirrorFlags. No range check is made here.
     /// </summary>
-    public void IFLALOGBJJK(int index, bool value){ partMirrorFlags[index] = value; }
+    public void SetPartMirrorFlag(int index, bool value){ partMirrorFlags[index] = value; }
     /// <summary>
     /// colorType 0, 1 and 2 pick their own field. Every other value, negative ones included, writes
     /// skinColorIndex.
     /// </summary>
-    public void KAPCONBGNJC(int colorType, int colorIndex) 
+    public void SetColorIndexByType(int colorType, int colorIndex) 
     { 
         switch (colorType - 0)
         {
@@ -170,7 +170,7 @@ public partial class GameController : MonoBehaviour
     /// Only the four 0/1 combinations reorder shoes, shirt and pants. Any other value leaves their
     /// order and z untouched, while the necklace block below still runs.
     /// </summary>
-    public void CALFFLEAEDN()
+    public void AdjustLayerOrder()
     {
         if(layerShirt == 0 && layerShoes == 0)
         {
@@ -228,7 +228,7 @@ public partial class GameController : MonoBehaviour
 
     public int GetLayerNecklace(){ return layerNecklace; }
 
-    void MEIGMKKOPNL()
+    void FinishPicture()
     {
         isPicture = false;
         GO_ButtonPicture.SetActive(true);
@@ -260,7 +260,7 @@ public partial class GameController : MonoBehaviour
         }
     }
 
-    public void HIMIALFBMEI(int layer)
+    public void SetShoesLayer(int layer)
     {
         layerShoes = layer;
     }
@@ -270,7 +270,7 @@ public partial class GameController : MonoBehaviour
     /// <summary>
     /// The sibling index saved in dragSiblingIndex is used once and then reset to -1.
     /// </summary>
-    public void LGPELGIDKDL(GameObject item, bool activateInput)
+    public void DropDraggedItem(GameObject item, bool activateInput)
     {
         item.transform.SetSiblingIndex(dragSiblingIndex);
         dragSiblingIndex = -1;
@@ -333,7 +333,7 @@ public partial class GameController : MonoBehaviour
                 Destroy(item);
                 // Runs after the removal, so names and z values are rebuilt from the shortened
                 // lists.
-                OBMBFJHLLFB();
+                RenumberCurrentItems();
             }
             isOverTrash = false;
         }
@@ -347,13 +347,13 @@ public partial class GameController : MonoBehaviour
     /// Music is stopped first. LoadScene in its default single mode unloads this scene and this
     /// controller with it.
     /// </summary>
-    public void CEPNCKCFNGO()
+    public void StopMusicAndLeave()
     {
         singleton.StopMusic();
         SceneManager.LoadScene("E0000O");
     }
 
-    void PDOFLAEMFFD(string poseName)
+    void ApplyPoseLine(string poseName)
     {
         // The line layer copies the base size so both images cover the same area.
         GO_PoseLine.GetComponent<RectTransform>().sizeDelta = GO_PoseBase.GetComponent<RectTransform>().sizeDelta;
@@ -373,15 +373,15 @@ public partial class GameController : MonoBehaviour
         GO_PoseBase.GetComponent<Image>().color = color_Skin;
     }
 
-    public List<GameObject> BGNCCKNFJEC(){ return listPet; }
+    public List<GameObject> GetPetObjects(){ return listPet; }
 
-    public bool KIBEICIAEAM(){ return isSaveLoadOpen; }
+    public bool IsSaveLoadOpen(){ return isSaveLoadOpen; }
 
     public List<GameObject> GetListEtcFront() { return listEtcFront; }
 
     /// <summary>
     /// menuToggleState 1 starts closing (to 2) and 0 starts opening (to 3). Values 2 and 3 match
-    /// neither branch, so clicks during the 0.3 s move are ignored until JHHOLNNFICN runs.
+    /// neither branch, so clicks during the 0.3 s move are ignored until OnToggleMenuMoveComplete runs.
     /// </summary>
     public void OnClickToggleMenu() 
     { 
@@ -404,7 +404,7 @@ public partial class GameController : MonoBehaviour
             GO_ButtonDelete.transform.DOLocalMoveY(-475, 0.3f).SetEase(Ease.OutCirc);
             GO_TrashArea.transform.DOLocalMoveY(-580, 0.3f).SetEase(Ease.OutCirc);
             GO_MenuCategory.transform.DOLocalMoveY(-580, 0.3f).SetEase(Ease.OutCirc);
-            GO_MenuClothes.transform.DOLocalMoveY(-800, 0.3f).SetEase(Ease.OutCirc).OnComplete(JHHOLNNFICN);
+            GO_MenuClothes.transform.DOLocalMoveY(-800, 0.3f).SetEase(Ease.OutCirc).OnComplete(OnToggleMenuMoveComplete);
         }
         else if(menuToggleState == 0)
         {
@@ -422,11 +422,11 @@ public partial class GameController : MonoBehaviour
             // The clothes menu is activated before its tween so it is visible while moving in. The
             // closing branch does not deactivate it.
             GO_MenuClothes.SetActive(true);
-            GO_MenuClothes.transform.DOLocalMoveY(-495, 0.3f).SetEase(Ease.OutCirc).OnComplete(JHHOLNNFICN);
+            GO_MenuClothes.transform.DOLocalMoveY(-495, 0.3f).SetEase(Ease.OutCirc).OnComplete(OnToggleMenuMoveComplete);
         }
     }
 
-    public void GGKIHCDFGND(int category, int index, int styleIndex, int colorIndex, string text)
+    public void LoadMultiItem(int category, int index, int styleIndex, int colorIndex, string text)
     {
         string resourceName = string.Empty;
         if(category == 18){ resourceName = "Prefab/Image_EtcFront"; }
@@ -491,22 +491,22 @@ public partial class GameController : MonoBehaviour
         LoadClothes(item, category, index, styleIndex, colorIndex);
     }
     public void SetMovieFileName(string fileName) { movieFileName = fileName; }
-    public int IOFENBADDAC(){ return layerShirt; }
-    public bool INFACHGDMIG(){ return isSaveLoadOpen; }
+    public int GetShirtLayer(){ return layerShirt; }
+    public bool IsSaveLoadShown(){ return isSaveLoadOpen; }
 
     /// <summary>
     /// Each group's z is a multiple of maxItemCount plus the list index, which keeps groups in
     /// separate bands. With maxItemCount 10, the front group gets z 30, 31, 32 and the font group
     /// gets 40, 41. While each list holds fewer than maxItemCount items, these bands do not overlap.
     /// </summary>
-    void OBMBFJHLLFB()
+    void RenumberCurrentItems()
     {
         if(currentCategory == -59)
         {
             for(int i = 0; i < listEtcFront.Count; i++)
             {
                 // Names are rebuilt from the index so they stay unique within a list. The removal
-                // in LGPELGIDKDL matches items by name and depends on this.
+                // in DropDraggedItem matches items by name and depends on this.
                 listEtcFront[i].gameObject.name = "리본" + i.ToString();
                 itemPosition = listEtcFront[i].transform.localPosition;
                 itemPosition.z = maxItemCount * 3 + i;
@@ -555,8 +555,8 @@ public partial class GameController : MonoBehaviour
         }
     }
 
-    public bool DDNNHEEBBHI(int index) { return listMirrorEtcBack[index]; }
-    public bool ECFFBMMDDPK() { return isSaveLoadOpen; }
+    public bool IsEtcBackMirrored(int index) { return listMirrorEtcBack[index]; }
+    public bool GetSaveLoadState() { return isSaveLoadOpen; }
 
 
 }

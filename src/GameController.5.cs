@@ -821,6 +821,6 @@ public partial class GameController : MonoBehaviour
     private void StartDelayedProcess()
     {
         // Started by name with no argument.
-        StartCoroutine("NEIMBHEIBDI");
+        StartCoroutine("CaptureDesign");
     }
 }

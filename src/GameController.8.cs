@@ -350,11 +350,11 @@ public partial class GameController : MonoBehaviour
 			EventTrigger.Entry entryExit = new EventTrigger.Entry();
 
 			entryEnter.eventID = EventTriggerType.PointerDown;
-			entryEnter.callback.AddListener(NKGNEJDHKAG);
+			entryEnter.callback.AddListener(ForwardPointerDown);
 			eventTrigger.triggers.Add(entryEnter);
 
 			entryDown.eventID = EventTriggerType.PointerUp;
-			entryDown.callback.AddListener(OAAABOENJLE);
+			entryDown.callback.AddListener(ForwardPointerUp);
 			eventTrigger.triggers.Add(entryDown);
 
 			entryB.eventID = EventTriggerType.BeginDrag;
@@ -475,7 +475,7 @@ public partial class GameController : MonoBehaviour
 			}
 			else
 			{
-				KOMIOAHNLBI(0, str, GO_HairFrontBase, GO_HairFrontLine, GO_HairFrontAcc);
+				ApplyHairColor(0, str, GO_HairFrontBase, GO_HairFrontLine, GO_HairFrontAcc);
 			}
 		}
 
@@ -507,7 +507,7 @@ public partial class GameController : MonoBehaviour
 			}
 			else
 			{
-				KOMIOAHNLBI(2, str, GO_HairAddBase, GO_HairAddLine, GO_HairAddAcc);
+				ApplyHairColor(2, str, GO_HairAddBase, GO_HairAddLine, GO_HairAddAcc);
 			}
 		}
 
@@ -520,7 +520,7 @@ public partial class GameController : MonoBehaviour
 			}
 			else
 			{
-				HOILCJCDDDK(str);
+				ApplyPoseLine(str);
 			}
 		}
 	}

@@ -205,10 +205,10 @@ public partial class GameController : UnityEngine.MonoBehaviour
             UnityEngine.EventSystems.EventTrigger.Entry beginEntry = new UnityEngine.EventSystems.EventTrigger.Entry();
             UnityEngine.EventSystems.EventTrigger.Entry dragEntry = new UnityEngine.EventSystems.EventTrigger.Entry();
             dropEntry.eventID = UnityEngine.EventSystems.EventTriggerType.PointerDown;
-            ((UnityEngine.Events.UnityEvent<UnityEngine.EventSystems.BaseEventData>)dropEntry.callback).AddListener(new UnityEngine.Events.UnityAction<UnityEngine.EventSystems.BaseEventData>(NKGNEJDHKAG));
+            ((UnityEngine.Events.UnityEvent<UnityEngine.EventSystems.BaseEventData>)dropEntry.callback).AddListener(new UnityEngine.Events.UnityAction<UnityEngine.EventSystems.BaseEventData>(ForwardPointerDown));
             eventTrigger.triggers.Add(dropEntry);
             updateEntry.eventID = UnityEngine.EventSystems.EventTriggerType.PointerUp;
-            ((UnityEngine.Events.UnityEvent<UnityEngine.EventSystems.BaseEventData>)updateEntry.callback).AddListener(new UnityEngine.Events.UnityAction<UnityEngine.EventSystems.BaseEventData>(OAAABOENJLE));
+            ((UnityEngine.Events.UnityEvent<UnityEngine.EventSystems.BaseEventData>)updateEntry.callback).AddListener(new UnityEngine.Events.UnityAction<UnityEngine.EventSystems.BaseEventData>(ForwardPointerUp));
             eventTrigger.triggers.Add(updateEntry);
             beginEntry.eventID = UnityEngine.EventSystems.EventTriggerType.BeginDrag;
             ((UnityEngine.Events.UnityEvent<UnityEngine.EventSystems.BaseEventData>)beginEntry.callback).AddListener(new UnityEngine.Events.UnityAction<UnityEngine.EventSystems.BaseEventData>(OnItemDragBegin));
@@ -311,7 +311,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
         {
             if (currentCategory == 7 || currentCategory == 12 || currentCategory == 13)
             {
-                CALFFLEAEDN();
+                AdjustLayerOrder();
             }
         }
         // With a zero colour setting, the hair's line and accessory layers lose their animators
@@ -375,7 +375,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
                         }
                         else
                         {
-                            HOILCJCDDDK(code);
+                            ApplyPoseLine(code);
                         }
                     }
                 }
@@ -396,7 +396,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
     /// Closes the sub menu and marks isSubMenuOpen before the per-category toggle below. Categories
     /// 0, 1 and 108 open the info window instead of playing the sound.
     /// </summary>
-    public void OCDMCHIPLHB()
+    public void RemoveCurrentCategory()
     {
         GO_SubMenu.SetActive(false);
         isSubMenuOpen = true;
@@ -591,7 +591,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
     /// Opens the sub menu and sends the item to one of three appliers according to the current
     /// category.
     /// </summary>
-    public void DNMOCMNLJGH(int index)
+    public void SelectCategoryItem(int index)
     {
         SC_Sounds.KCOLINPNAOG();
         GO_SubMenu.SetActive(true);
@@ -600,13 +600,13 @@ public partial class GameController : UnityEngine.MonoBehaviour
         {
             case 0:
             {
-                OHNEOGHCEBF(GO_Eyebrow, index);
+                SetObjectPosition(GO_Eyebrow, index);
                 break;
             }
 
             case 1:
             {
-                OHNEOGHCEBF(GO_Eye, index);
+                SetObjectPosition(GO_Eye, index);
                 break;
             }
 
@@ -636,7 +636,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
 
             case 6:
             {
-                LNPCGINIHFJ(GO_HairAddBase, index);
+                SetObjectPosition(GO_HairAddBase, index);
                 break;
             }
 
@@ -648,13 +648,13 @@ public partial class GameController : UnityEngine.MonoBehaviour
 
             case 8:
             {
-                OHNEOGHCEBF(GO_Pants, index);
+                SetObjectPosition(GO_Pants, index);
                 break;
             }
 
             case 9:
             {
-                LNPCGINIHFJ(GO_Pants, index);
+                SetObjectPosition(GO_Pants, index);
                 break;
             }
 
@@ -666,7 +666,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
 
             case 11:
             {
-                LNPCGINIHFJ(GO_Socks, index);
+                SetObjectPosition(GO_Socks, index);
                 break;
             }
 
@@ -678,45 +678,45 @@ public partial class GameController : UnityEngine.MonoBehaviour
 
             case 13:
             {
-                OHNEOGHCEBF(GO_AccNecklace, index);
+                SetObjectPosition(GO_AccNecklace, index);
                 break;
             }
 
             case 14:
             {
-                LNPCGINIHFJ(GO_AccEarring, index);
+                SetObjectPosition(GO_AccEarring, index);
                 break;
             }
 
             case 15:
             {
-                OHNEOGHCEBF(GO_AccBag, index);
+                SetObjectPosition(GO_AccBag, index);
                 break;
             }
 
             case 16:
             {
-                OHNEOGHCEBF(GO_AccHairband, index);
+                SetObjectPosition(GO_AccHairband, index);
                 break;
             }
 
             case 17:
             {
-                OHNEOGHCEBF(GO_AccGlass, index);
+                SetObjectPosition(GO_AccGlass, index);
                 break;
             }
         }
     }
 
     /// <summary>
-    /// GetLayerShirt and EMKOMMKNAOM both return this value.
+    /// GetLayerShirt and GetShirtLayerIndex both return this value.
     /// </summary>
-    public void PIMNFGIDMKN(int layer)
+    public void SetShirtLayer(int layer)
     {
         layerShirt = layer;
     }
 
-    public bool FFGNCIHOEGE(int index)
+    public bool IsPetMirrored(int index)
     {
         return listMirrorPet[index];
     }
@@ -841,7 +841,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
         return layerShirt;
     }
 
-    public int EMKOMMKNAOM()
+    public int GetShirtLayerIndex()
     {
         return layerShirt;
     }
@@ -859,7 +859,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
         DD.OnDrag();
     }
 
-    public void EPPJHMDLJOL(int value)
+    public void SetShoesLayerIndex(int value)
     {
         layerShoes = value;
     }
@@ -892,7 +892,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
         listMirrorEtcBack.Add(mirrored);
     }
 
-    public int AIBAFBJILNM()
+    public int GetShoesLayer()
     {
         return layerShoes;
     }

@@ -274,12 +274,12 @@ public partial class GameController : MonoBehaviour
     ref Color ColorDressOrigine { get { return ref color_Text; } }
     ref Color color_Picker { get { return ref color_Text; } }
     ref Color cachedColor { get { return ref color_Text; } }
-    // Used only by the design capture (NEIMBHEIBDI)
-    private GameObject STOMHMODCEH, Img_DesignP, Img_Design, GO_WindowPicture, GO_WindowDesign;
-    private Vector3 PHEBJCFJOIF;
-    private Vector3[] BGABBJCOGKJ;
-    private float PPHJEIMHMGH;
-    private int PBMMFKFJBIL, MJFNLOBBKMP;
+    // Used only by the design capture (CaptureDesign)
+    private GameObject designPreview, Img_DesignP, Img_Design, GO_WindowPicture, GO_WindowDesign;
+    private Vector3 designPreviewTarget;
+    private Vector3[] designPreviewPositions;
+    private float designPreviewScale;
+    private int captureHalfHeight, captureHalfWidth;
 
     /// <summary>
     /// Returns the live pet list rather than a copy, so callers that add or remove entries change
@@ -622,7 +622,7 @@ public partial class GameController : MonoBehaviour
             EventTrigger.Entry entry3 = new EventTrigger.Entry();
 
             entry0.eventID = EventTriggerType.PointerDown;
-            entry0.callback.AddListener(NKGNEJDHKAG);
+            entry0.callback.AddListener(ForwardPointerDown);
             et.triggers.Add(entry0);
 
             entry1.eventID = EventTriggerType.PointerUp;
@@ -782,7 +782,7 @@ public partial class GameController : MonoBehaviour
             }
             else
             {
-                PDOFLAEMFFD(pandaName);
+                ApplyPoseLine(pandaName);
             }            
         }
     }
@@ -845,27 +845,22 @@ public partial class GameController : MonoBehaviour
     }
 
     // Names the other copies call for the same jobs
-    void OHNEOGHCEBF(GameObject item, int index) { SetObjectPosition(item, index); }
     void ProcessWearingItem(GameObject item, int index) { SetObjectPosition(item, index); }
     void SearchMyChildLoadColor(GameObject item, int index) { SetObjectPosition(item, index); }
     void LoadColorAndLine(GameObject item, int index) { SetObjectPosition(item, index); }
     void SwitchingItem(GameObject item, int index) { SetObjectPosition(item, index); }
     void SwitchingSingleItem(GameObject item, int index) { SetObjectPosition(item, index); }
     void SwitchingMultiItem(GameObject item, int index) { SetObjectPosition(item, index); }
-    void LNPCGINIHFJ(GameObject item, int index) { SetObjectPosition(item, index); }
     void AddClothes(GameObject item, int index) { SetObjectPosition(item, index); }
-    void HOILCJCDDDK(string poseName) { PDOFLAEMFFD(poseName); }
-    void KOMIOAHNLBI(int hairType, string code, GameObject baseObject, GameObject lineObject, GameObject accObject) { ApplyHairColor(hairType, code, baseObject, lineObject, accObject); }
     void ChangeHairColor(int type, GameObject hairBase, GameObject hairLine, GameObject hairAcc) { ApplyColorHair(type, hairBase, hairLine, hairAcc); }
     void ApplyColorHairLayer(int type, GameObject hairBase, GameObject hairLine, GameObject hairAcc) { ApplyColorHair(type, hairBase, hairLine, hairAcc); }
     void ChangeColorSkin() { ApplyColorSkin(); }
 
     // Tween callbacks
     void OnFullScreenMoveComplete() { InitProcess(); }
-    void MHKODBJJLIF() { StartCoroutine(CaptureScreen()); }
     void OnPhotoModeMoveComplete() { StartCoroutine(CaptureScreen()); }
-    void BDDOLMJCCIK() { StartCoroutine(InitMenuAfterDelay()); }
-    void JHHOLNNFICN() { StartCoroutine(ToggleMenuClothesDelayed()); }
+    void OnSaveLoadMoveComplete() { StartCoroutine(InitMenuAfterDelay()); }
+    void OnToggleMenuMoveComplete() { StartCoroutine(ToggleMenuClothesDelayed()); }
 
     // Asked only by AutoMoveLoop, which nothing starts; no animation state is kept to answer it from.
     bool IsAnimationReady(string stateName) { throw new NotSupportedException(); }
