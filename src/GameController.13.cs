@@ -19,7 +19,7 @@ public partial class GameController : MonoBehaviour
         {
             // Restored only when saving throws; on success this coroutine leaves the buttons and
             // recording overlay as they are.
-            imgRecording = false;
+            isRecording = false;
             R_Movie.enabled = false;
             GO_ButtonPicture.SetActive(true);
             GO_ButtonMovie.SetActive(true);
@@ -32,9 +32,9 @@ public partial class GameController : MonoBehaviour
     private IEnumerator InitMenuAfterDelay()
     {
         yield return new WaitForSeconds(0.2f);
-        actioninit = 1;
+        menuToggleState = 1;
         // Sprite is set while hidden, so the toggle shows its opening image when next shown.
-        GO_ButtonToggle.GetComponent<Image>().sprite = contents[84];
+        GO_ButtonToggle.GetComponent<Image>().sprite = buttonSprites[84];
         GO_ButtonDelete.SetActive(false);
         GO_ButtonMenu.SetActive(false);
         GO_WindowColor.SetActive(false);

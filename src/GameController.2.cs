@@ -37,10 +37,10 @@ public partial class GameController : MonoBehaviour
         GO_WindowColor.SetActive(false);
 
         // new Color() is transparent black (0, 0, 0, 0) until it is overwritten.
-        ColorBodyOrigine = new Color();
-        ColorFaceAdormentOrigine = new Color();
-        ColorSocksOrigine = new Color();
-        ColorDressOrigine = new Color();
+        color_Background = new Color();
+        color_Skin = new Color();
+        color_Hair = new Color();
+        color_Text = new Color();
 
         PD_Data = new PastelData[nItemTypeCount];
         int nTypeChar = -57;
@@ -51,15 +51,15 @@ public partial class GameController : MonoBehaviour
             PD_Data[i] = Resources.Load<PastelData>("Language" + (char)nTypeChar);
             nTypeChar++;
         }
-        arrMItems = new bool[nItemTypeCount];
+        partMirrorFlags = new bool[nItemTypeCount];
         // A new bool array is already all false, so index 0 needs no assignment.
         for (int i = 1; i < nItemTypeCount; i++)
         {
-            arrMItems[i] = false;
+            partMirrorFlags[i] = false;
         }
-        sizeItemFront = new Vector2(966.0f, 1184.0f);
-        sizeItemPet = new Vector2(330, 0628);
-        Vec_Size = new Vector2(249, 0614);
+        itemSize = new Vector2(966.0f, 1184.0f);
+        colliderSize = new Vector2(330, 0628);
+        colliderOffset = new Vector2(249, 0614);
         v3Temp = new Vector2(1878, 0404);
         v2Scale = new Vector2(621, 0220);
         // AllSprites must hold at least 90 sprites, since OnClickLayer reads indices 88 and 89.
@@ -147,48 +147,48 @@ public partial class GameController : MonoBehaviour
 
         // Speech bubbles use two Llist entries per choice. Entry 2n is the bubble and 2n+1 is its
         // text field, which is read below as selectNumber + 1. Choice 3 uses entries 6 and 7.
-        if (nItemSelectFlag == 21)
+        if (currentCategory == 21)
             selectNumber = selectNumber * 2;
 
-        strCode = PD_Data[nItemSelectFlag].Llist[selectNumber].sCode;
-        sizeItemFront.x = PD_Data[nItemSelectFlag].Llist[selectNumber].iWidth;
-        sizeItemFront.y = PD_Data[nItemSelectFlag].Llist[selectNumber].iHeight;
+        strCode = PD_Data[currentCategory].Llist[selectNumber].sCode;
+        itemSize.x = PD_Data[currentCategory].Llist[selectNumber].iWidth;
+        itemSize.y = PD_Data[currentCategory].Llist[selectNumber].iHeight;
 
-        destroyObject.GetComponent<RectTransform>().sizeDelta = sizeItemFront;
+        destroyObject.GetComponent<RectTransform>().sizeDelta = itemSize;
 
         // Collider size and offset are set for types above 5 except 13 and 14. Those prefabs must
         // carry a BoxCollider2D, because otherwise GetComponent returns null and this throws.
-        if (nItemSelectFlag > 5
-            && nItemSelectFlag != 13
-            && nItemSelectFlag != 14)
+        if (currentCategory > 5
+            && currentCategory != 13
+            && currentCategory != 14)
         {
-            sizeItemPet.x = PD_Data[nItemSelectFlag].Llist[selectNumber].iWidthCollider;
-            sizeItemPet.y = PD_Data[nItemSelectFlag].Llist[selectNumber].iHeightCollider;
-            destroyObject.gameObject.GetComponent<BoxCollider2D>().size = sizeItemPet;
+            colliderSize.x = PD_Data[currentCategory].Llist[selectNumber].iWidthCollider;
+            colliderSize.y = PD_Data[currentCategory].Llist[selectNumber].iHeightCollider;
+            destroyObject.gameObject.GetComponent<BoxCollider2D>().size = colliderSize;
 
-            Vec_Size.x = PD_Data[nItemSelectFlag].Llist[selectNumber].iOffsetX;
-            Vec_Size.y = PD_Data[nItemSelectFlag].Llist[selectNumber].iOffsetY;
-            destroyObject.gameObject.GetComponent<BoxCollider2D>().offset = Vec_Size;
+            colliderOffset.x = PD_Data[currentCategory].Llist[selectNumber].iOffsetX;
+            colliderOffset.y = PD_Data[currentCategory].Llist[selectNumber].iOffsetY;
+            destroyObject.gameObject.GetComponent<BoxCollider2D>().offset = colliderOffset;
         }
 
-        if (isExceptionalMode)
+        if (isMirror)
         {
             // When mirrored, the stored X is negated for types below 18 and for types 19 and 21,
             // which puts the item on the opposite side. Types 18, 20 and 22 keep their stored X.
-            if (nItemSelectFlag < 18 || nItemSelectFlag == 19 || nItemSelectFlag == 21)
-                v3Temp.x = PD_Data[nItemSelectFlag].Llist[selectNumber].iXPosition * -1;
+            if (currentCategory < 18 || currentCategory == 19 || currentCategory == 21)
+                v3Temp.x = PD_Data[currentCategory].Llist[selectNumber].iXPosition * -1;
             else
-                v3Temp.x = PD_Data[nItemSelectFlag].Llist[selectNumber].iXPosition;
+                v3Temp.x = PD_Data[currentCategory].Llist[selectNumber].iXPosition;
         }
         else
         {
-            v3Temp.x = PD_Data[nItemSelectFlag].Llist[selectNumber].iXPosition;
+            v3Temp.x = PD_Data[currentCategory].Llist[selectNumber].iXPosition;
         }
-        v3Temp.y = PD_Data[nItemSelectFlag].Llist[selectNumber].iYPosition;
+        v3Temp.y = PD_Data[currentCategory].Llist[selectNumber].iYPosition;
 
         // This sets the depth for each fixed slot. Types 18 to 22 keep whatever z the shared
         // v3Temp already holds, and UpdateItemsNumber sets the depth for those lists.
-        switch (nItemSelectFlag)
+        switch (currentCategory)
         {
             case 11:
                 v3Temp.z = 1; break;
@@ -221,7 +221,7 @@ public partial class GameController : MonoBehaviour
         destroyObject.transform.localPosition = v3Temp;
 
         // Only the X scale flips. Y keeps whatever v2Scale already holds.
-        if (isExceptionalMode)
+        if (isMirror)
         {
             v2Scale.x = -1;
             destroyObject.transform.localScale = v2Scale;
@@ -234,41 +234,41 @@ public partial class GameController : MonoBehaviour
 
         // Fixed-slot types keep one mirror flag per type. Multi-instance types append one flag per
         // placement, so these lists only grow here and are emptied in InitMultiItems.
-        if (nItemSelectFlag < 18)
-            arrMItems[nItemSelectFlag] = isExceptionalMode;
-        else if (nItemSelectFlag == 18)
-            listMItemsFront.Add(isExceptionalMode);
-        else if (nItemSelectFlag == 19)
-            listMItemsBack.Add(isExceptionalMode);
-        else if (nItemSelectFlag == 20)
-            listMPetItems.Add(isExceptionalMode);
-        else if (nItemSelectFlag == 21)
-            listMSpeechBubble.Add(isExceptionalMode);
-        else if (nItemSelectFlag == 22)
-            listMFont.Add(isExceptionalMode);
+        if (currentCategory < 18)
+            partMirrorFlags[currentCategory] = isMirror;
+        else if (currentCategory == 18)
+            listMItemsFront.Add(isMirror);
+        else if (currentCategory == 19)
+            listMItemsBack.Add(isMirror);
+        else if (currentCategory == 20)
+            listMPetItems.Add(isMirror);
+        else if (currentCategory == 21)
+            listMSpeechBubble.Add(isMirror);
+        else if (currentCategory == 22)
+            listMFont.Add(isMirror);
 
-        if (nItemSelectFlag == 21)
+        if (currentCategory == 21)
         {
             InputField InputFieldDestroyObject = destroyObject.GetComponentInChildren<InputField>();
-            sizeItemFront.x = PD_Data[nItemSelectFlag].Llist[selectNumber + 1].iWidth;
-            sizeItemFront.y = PD_Data[nItemSelectFlag].Llist[selectNumber + 1].iHeight;
-            InputFieldDestroyObject.GetComponent<RectTransform>().sizeDelta = sizeItemFront;
+            itemSize.x = PD_Data[currentCategory].Llist[selectNumber + 1].iWidth;
+            itemSize.y = PD_Data[currentCategory].Llist[selectNumber + 1].iHeight;
+            InputFieldDestroyObject.GetComponent<RectTransform>().sizeDelta = itemSize;
 
-            v3Temp.x = PD_Data[nItemSelectFlag].Llist[selectNumber + 1].iXPosition;
-            v3Temp.y = PD_Data[nItemSelectFlag].Llist[selectNumber + 1].iYPosition;
+            v3Temp.x = PD_Data[currentCategory].Llist[selectNumber + 1].iXPosition;
+            v3Temp.y = PD_Data[currentCategory].Llist[selectNumber + 1].iYPosition;
             InputFieldDestroyObject.transform.localPosition = v3Temp;
             // The text field reuses the bubble's scale, so it flips together with the bubble.
             InputFieldDestroyObject.transform.localScale = v2Scale;
 
-            string strColorCode = PD_Data[nItemSelectFlag].Llist[selectNumber + 1].sCode;
+            string strColorCode = PD_Data[currentCategory].Llist[selectNumber + 1].sCode;
             // The second entry's sCode is read as an HTML colour string for the bubble text.
-            ColorUtility.TryParseHtmlString(strColorCode, out ColorDressOrigine);
-            InputFieldDestroyObject.GetComponentInChildren<Text>().color = ColorDressOrigine;
+            ColorUtility.TryParseHtmlString(strColorCode, out color_Text);
+            InputFieldDestroyObject.GetComponentInChildren<Text>().color = color_Text;
         }
 
         // Pointer and drag handlers are added only for multi-instance types, and they are added on
         // every call.
-        if (nItemSelectFlag >= 18 && nItemSelectFlag <= 22)
+        if (currentCategory >= 18 && currentCategory <= 22)
         {
             EventTrigger trigger = destroyObject.GetComponent<EventTrigger>();
             EventTrigger.Entry entry = new EventTrigger.Entry();
@@ -303,7 +303,7 @@ public partial class GameController : MonoBehaviour
             // The controller is cleared first so an animation left from an earlier item cannot
             // overwrite the static sprite.
             destroyObject.GetComponent<Animator>().runtimeAnimatorController = null;
-            if (nItemSelectFlag == 18)
+            if (currentCategory == 18)
             {
                 // If no sprite name matches, yStick stays 0 and the first sprite in the array is
                 // shown. An empty array throws here.
@@ -317,7 +317,7 @@ public partial class GameController : MonoBehaviour
                 }
                 destroyObject.GetComponent<Image>().sprite = AllSprites_EtcFront[yStick];
             }
-            else if (nItemSelectFlag == 19)
+            else if (currentCategory == 19)
             {
                 for (int i = 0; i < AllSprites_EtcBack.Length; i++)
                 {
@@ -329,7 +329,7 @@ public partial class GameController : MonoBehaviour
                 }
                 destroyObject.GetComponent<Image>().sprite = AllSprites_EtcBack[yStick];
             }
-            else if (nItemSelectFlag == 20)
+            else if (currentCategory == 20)
             {
                 for (int i = 0; i < AllSprites_Pet.Length; i++)
                 {
@@ -341,7 +341,7 @@ public partial class GameController : MonoBehaviour
                 }
                 destroyObject.GetComponent<Image>().sprite = AllSprites_Pet[yStick];
             }
-            else if (nItemSelectFlag == 22)
+            else if (currentCategory == 22)
             {
                 for (int i = 0; i < AllSprites_Font.Length; i++)
                 {
@@ -356,13 +356,13 @@ public partial class GameController : MonoBehaviour
             else
             {
                 // The folder letter is 'A' plus the type index, so type 3 reads from "Images/D/".
-                strTypeID = "Images/" + (char)(startString + nItemSelectFlag) + "/";
+                strTypeID = "Images/" + (char)(startString + currentCategory) + "/";
                 destroyObject.GetComponent<Image>().sprite = Resources.Load<Sprite>(strTypeID + strCode);
             }
         }
         else
         {
-            strTypeID = "ImagesAni/" + (char)(startString + nItemSelectFlag) + "/";
+            strTypeID = "ImagesAni/" + (char)(startString + currentCategory) + "/";
             destroyObject.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(strTypeID + strCode);
         }
 
@@ -371,7 +371,7 @@ public partial class GameController : MonoBehaviour
         // The sixth character of sCode decides layering. "D" puts the face adornment directly
         // above the body, and anything else puts it directly below the socks. A higher sibling
         // index draws in front.
-        if (nItemSelectFlag == 3)
+        if (currentCategory == 3)
         {
             if (strCode.Substring(5, 1) == "D")
             {
@@ -383,12 +383,12 @@ public partial class GameController : MonoBehaviour
             }
         }
         else
-        if (nItemSelectFlag == 7 || nItemSelectFlag == 12 || nItemSelectFlag == 13)
+        if (currentCategory == 7 || currentCategory == 12 || currentCategory == 13)
         {
             AdjustLayer();
         }
 
-        if (nItemSelectFlag == 4)
+        if (currentCategory == 4)
         {
             // Colour 0 means the item's own colours, so the tint line and accessory layers are
             // emptied and hidden.
@@ -405,7 +405,7 @@ public partial class GameController : MonoBehaviour
             }
         }
         else
-        if (nItemSelectFlag == 5)
+        if (currentCategory == 5)
         {
             if (nHairColorBack == 0)
             {
@@ -420,7 +420,7 @@ public partial class GameController : MonoBehaviour
             }
         }
         else
-        if (nItemSelectFlag == 6)
+        if (currentCategory == 6)
         {
             if (nHairColorAdd == 0)
             {
@@ -435,7 +435,7 @@ public partial class GameController : MonoBehaviour
             }
         }
         else
-        if (nItemSelectFlag == 10)
+        if (currentCategory == 10)
         {
             // A sixth character of "O" resets the pose to untinted white and hides its line layer.
             if (strCode.Substring(5, 1) == "O")
@@ -487,7 +487,7 @@ public partial class GameController : MonoBehaviour
 
     public int GetnWindowCount()
     {
-        return nWindowCount;
+        return layerShoes;
     }
 
     public void OnClickLayer()
@@ -495,44 +495,44 @@ public partial class GameController : MonoBehaviour
         SC_Sounds.PlayClick();
         // The layer button toggles a 0/1 state for types 7, 12 and 13. Sprite 89 shows state 1 and
         // sprite 88 shows state 0. AdjustLayer runs after any press, whichever type is selected.
-        if (nItemSelectFlag == 7)
+        if (currentCategory == 7)
         {
-            if (nLayerMode == 0)
+            if (layerShirt == 0)
             {
-                nLayerMode = 1;
+                layerShirt = 1;
                 GO_ButtonLayer.GetComponent<Image>().sprite = AllSprites[89];
             }
             else
             {
-                nLayerMode = 0;
+                layerShirt = 0;
                 GO_ButtonLayer.GetComponent<Image>().sprite = AllSprites[88];
             }
         }
         else
-        if (nItemSelectFlag == 12)
+        if (currentCategory == 12)
         {
-            if (nWindowCount == 0)
+            if (layerShoes == 0)
             {
-                nWindowCount = 1;
+                layerShoes = 1;
                 GO_ButtonLayer.GetComponent<Image>().sprite = AllSprites[89];
             }
             else
             {
-                nWindowCount = 0;
+                layerShoes = 0;
                 GO_ButtonLayer.GetComponent<Image>().sprite = AllSprites[88];
             }
         }
         else
-        if (nItemSelectFlag == 13)
+        if (currentCategory == 13)
         {
-            if (nDressCount == 0)
+            if (layerNecklace == 0)
             {
-                nDressCount = 1;
+                layerNecklace = 1;
                 GO_ButtonLayer.GetComponent<Image>().sprite = AllSprites[89];
             }
             else
             {
-                nDressCount = 0;
+                layerNecklace = 0;
                 GO_ButtonLayer.GetComponent<Image>().sprite = AllSprites[88];
             }
         }
@@ -541,7 +541,7 @@ public partial class GameController : MonoBehaviour
 
     public void SetMirror(int nItemNumber, bool copyMirror)
     {
-        arrMItems[nItemNumber] = copyMirror;
+        partMirrorFlags[nItemNumber] = copyMirror;
     }
 
     public bool GetListMPetItems(int nItemNumber)
@@ -605,7 +605,7 @@ public partial class GameController : MonoBehaviour
         Time.timeScale = 0f;
         SC_Sounds.PlayOpenWindow();
         GO_SubMenu.SetActive(false);
-        bIsUseInApp = true;
+        isSubMenuOpen = true;
         // With no network, the info window opens and nothing else changes.
         if (Application.internetReachability == 0)
         {
@@ -622,23 +622,23 @@ public partial class GameController : MonoBehaviour
 
     public int GetnDressCount()
     {
-        return nDressCount;
+        return layerNecklace;
     }
 
     public void ColorWindowOpen(int copyMirror)
     {
         SC_Sounds.PlayCloseWindow();
         GO_SubMenu.SetActive(false);
-        bIsUseInApp = false;
-        // Types below 4 and type 10 share nTouchDB as their colour index. For hair, index 0
+        isSubMenuOpen = false;
+        // Types below 4 and type 10 share skinColorIndex as their colour index. For hair, index 0
         // restores the sprite's original colours instead of tinting them.
-        if (nItemSelectFlag < 4 || nItemSelectFlag == 10)
+        if (currentCategory < 4 || currentCategory == 10)
         {
-            nTouchDB = copyMirror;
+            skinColorIndex = copyMirror;
             ApplyColorSkin();
         }
         else
-        if (nItemSelectFlag == 4)
+        if (currentCategory == 4)
         {
             nHairColorFront = copyMirror;
             if (nHairColorFront == 0)
@@ -651,7 +651,7 @@ public partial class GameController : MonoBehaviour
             }
         }
         else
-        if (nItemSelectFlag == 5)
+        if (currentCategory == 5)
         {
             nHairColorBack = copyMirror;
             if (nHairColorBack == 0)
@@ -664,7 +664,7 @@ public partial class GameController : MonoBehaviour
             }
         }
         else
-        if (nItemSelectFlag == 6)
+        if (currentCategory == 6)
         {
             nHairColorAdd = copyMirror;
             if (nHairColorAdd == 0)

@@ -57,8 +57,8 @@ public partial class GameController : MonoBehaviour
         GO_WindowColor.SetActive(false);
         color_Background = new Color();
         color_Skin = new Color();
-        color_Base = new Color();
-        color_Picker = new Color();
+        color_Hair = new Color();
+        color_Text = new Color();
         PD_Data = new PastelData[maxPastelList];
         int i = 65;
         for (int itemCount = 0; itemCount < maxPastelList; itemCount++)
@@ -69,16 +69,16 @@ public partial class GameController : MonoBehaviour
             PD_Data[itemCount] = Resources.Load<PastelData>("Data/Data" + (char)i++);
         }
         // Holds one flag per entry except the last 8, so 18 flags in all.
-        checkPose = new bool[maxPastelList - 8];
+        partMirrorFlags = new bool[maxPastelList - 8];
         for (int i2 = 0; i2 < maxPastelList - 8; i2++)
         {
-            checkPose[i2] = false;
+            partMirrorFlags[i2] = false;
         }
-        touchBegan = new Vector2(0, 0);
-        touchEnded = new Vector2(0, 0);
-        itemStart = new Vector2(0, 0);
+        itemSize = new Vector2(0, 0);
+        colliderSize = new Vector2(0, 0);
+        colliderOffset = new Vector2(0, 0);
         itemPosition = new Vector3(0, 0);
-        size = new Vector3(1f, 1f);
+        itemScale = new Vector3(1f, 1f);
         Img_Category[0].sprite = buttonSprites[1];
         // Markets numbered above 2 get no purchase button and no other-games button.
         if (singleton.GetMarket() > 2)
@@ -112,65 +112,65 @@ public partial class GameController : MonoBehaviour
     //パレットで服やアクセサリー、文字などを追加した時にこの関数が実行される
     public void OnClickMultiItems(int pos)
     {
-        // Every palette add first closes the sub menu and clears its flag, so ischeck keeps
+        // Every palette add first closes the sub menu and clears its flag, so isSubMenuOpen keeps
         // matching the sub menu's visibility.
         GO_SubMenu.SetActive(false);
-        ischeck = false;
+        isSubMenuOpen = false;
         // Each of the five lists is capped at maxItemCount (300) items. The check runs before the click
         // sound and before anything is instantiated, so a refused add leaves no object behind.
-        if (workingArea == 18 && listEtcFront.Count > maxItemCount - 1
-           || workingArea == 19 && listEtcBack.Count > maxItemCount - 1 
-           || workingArea == 20 && listPet.Count > maxItemCount - 1
-           || workingArea == 21 && listSpeechBubble.Count > maxItemCount - 1 
-           || workingArea == 22 && listFont.Count > maxItemCount - 1)
+        if (currentCategory == 18 && listEtcFront.Count > maxItemCount - 1
+           || currentCategory == 19 && listEtcBack.Count > maxItemCount - 1 
+           || currentCategory == 20 && listPet.Count > maxItemCount - 1
+           || currentCategory == 21 && listSpeechBubble.Count > maxItemCount - 1 
+           || currentCategory == 22 && listFont.Count > maxItemCount - 1)
         {
             GO_WindowInfo.GetComponent<InfoController>().LimitItemMaxcount(maxItemCount);
             return;
         }
         SC_Sounds.PlayClick();
         string resources_path = string.Empty;
-        if (workingArea == 18)
+        if (currentCategory == 18)
         {
             resources_path = "Prefab/Image_EtcFront";
         }
-        else if (workingArea == 19)
+        else if (currentCategory == 19)
         {
             resources_path = "Prefab/Image_EtcBack";
         }
-        else if (workingArea == 20)
+        else if (currentCategory == 20)
         {
             resources_path = "Prefab/Image_Pet";
         }
-        else if (workingArea == 21)
+        else if (currentCategory == 21)
         {
             resources_path = "Prefab/Image_SpeechBubble";
         }
-        else if (workingArea == 22)
+        else if (currentCategory == 22)
         {
             resources_path = "Prefab/Image_Font";
         }
         GameObject prefab = (GameObject)Instantiate(Resources.Load(resources_path), Vector3.zero, Quaternion.identity);
-        if (workingArea == 18)
+        if (currentCategory == 18)
         {
             prefab.transform.SetParent(GO_EtcFront.transform, false);
             listEtcFront.Add(prefab);
         }
-        else if (workingArea == 19)
+        else if (currentCategory == 19)
         {
             prefab.transform.SetParent(GO_EtcBack.transform, false);
             listEtcBack.Add(prefab);
         }
-        else if (workingArea == 20)
+        else if (currentCategory == 20)
         {
             prefab.transform.SetParent(GO_Pet.transform, false);
             listPet.Add(prefab);
         }
-        else if (workingArea == 21)
+        else if (currentCategory == 21)
         {
             prefab.transform.SetParent(GO_SpeechBubble.transform, false);
             listSpeechBubble.Add(prefab);
         }
-        else if (workingArea == 22)
+        else if (currentCategory == 22)
         {
             prefab.transform.SetParent(GO_Font.transform, false);
             listFont.Add(prefab);
@@ -185,14 +185,14 @@ public partial class GameController : MonoBehaviour
     public void OnClickColor()
     {
         SC_Sounds.PlayClick();
-        if (isColorItems)
+        if (isOpenColorWindow)
         {
-            isColorItems = false;
+            isOpenColorWindow = false;
             GO_WindowColor.SetActive(false);
         }
         else
         {
-            isColorItems = true;
+            isOpenColorWindow = true;
             GO_WindowColor.SetActive(true);
         }
     }
@@ -263,11 +263,11 @@ public partial class GameController : MonoBehaviour
                 break;
         }
         HTMLString = PD_Data[maxPastelList - 1].Llist[pos].sCode;
-        ColorUtility.TryParseHtmlString(HTMLString, out color_Base);
-        img.GetComponent<Image>().color = color_Base;
+        ColorUtility.TryParseHtmlString(HTMLString, out color_Hair);
+        img.GetComponent<Image>().color = color_Hair;
         HTMLString = PD_Data[maxPastelList - 1].Llist[pos + 1].sCode;
-        ColorUtility.TryParseHtmlString(HTMLString, out color_Base);
-        line.GetComponent<Image>().color = color_Base;
+        ColorUtility.TryParseHtmlString(HTMLString, out color_Hair);
+        line.GetComponent<Image>().color = color_Hair;
     }
 
 
@@ -298,20 +298,20 @@ public partial class GameController : MonoBehaviour
 
     public void ShowCategoryMenu()
     {
-        // Switches from the clothes menu back to the category menu. isColorItems is left as it
+        // Switches from the clothes menu back to the category menu. isOpenColorWindow is left as it
         // was.
         isClothesMenu = false;
         GO_ButtonDelete.SetActive(true);
         GO_ButtonMenu.SetActive(false);
-        if (workingArea < 6 || workingArea == -91)
+        if (currentCategory < 6 || currentCategory == -91)
         {
-            if (isColorItems)
+            if (isOpenColorWindow)
             {
                 GO_WindowColor.SetActive(false);
             }
             GO_ButtonColor.SetActive(true);
         }
-        if (workingArea == 0 || workingArea == -118 || workingArea == -68)
+        if (currentCategory == 0 || currentCategory == -118 || currentCategory == -68)
         {
             GO_ButtonLayer.SetActive(true);
         }
@@ -344,7 +344,7 @@ public partial class GameController : MonoBehaviour
     public void OnClickLayerG5()
     {
         SC_Sounds.PlayToggle();
-        if (workingArea == 6)
+        if (currentCategory == 6)
         {
             if (layerShirt == 0)
             {
@@ -357,22 +357,22 @@ public partial class GameController : MonoBehaviour
                 GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[88];
             }
         }
-        else if (workingArea == -98)
+        else if (currentCategory == -98)
         {
-            if (accLayer == 0)
+            if (layerShoes == 0)
             {
                 // The accessory layer flips between 0 and 1, and the button sprite is swapped to
                 // show it.
-                accLayer = 1;
+                layerShoes = 1;
                 GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[89];
             }
             else
             {
-                accLayer = 0;
+                layerShoes = 0;
                 GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[88];
             }
         }
-        else if (workingArea == -2)
+        else if (currentCategory == -2)
         {
             if (layerNecklace == 0)
             {
@@ -385,7 +385,7 @@ public partial class GameController : MonoBehaviour
                 GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[88];
             }
         }
-        // AdjustLayer runs after every branch, including when workingArea matches none of them.
+        // AdjustLayer runs after every branch, including when currentCategory matches none of them.
         AdjustLayer();
     }
 
@@ -417,10 +417,10 @@ public partial class GameController : MonoBehaviour
     public void OnClickMenu()
     {
         SC_Sounds.PlayClick();
-        if (ischeck)
+        if (isSubMenuOpen)
         {
             GO_SubMenu.SetActive(false);
-            ischeck = false;
+            isSubMenuOpen = false;
         }
         else
         {
@@ -459,7 +459,7 @@ public partial class GameController : MonoBehaviour
                 Txt_Exit.text = "Leave Game";
             }
             GO_SubMenu.SetActive(true);
-            ischeck = true;
+            isSubMenuOpen = true;
         }
     }
 
@@ -468,25 +468,25 @@ public partial class GameController : MonoBehaviour
     public void DeleteAllItems()
     {
         GameObject[] item_group;
-        if (workingArea == 18)
+        if (currentCategory == 18)
         {
             item_group = GameObject.FindGameObjectsWithTag("EtcFront");
             listEtcFront.Clear();
             listMirrorEtcFront.Clear();
         }
-        else if (workingArea == 19)
+        else if (currentCategory == 19)
         {
             item_group = GameObject.FindGameObjectsWithTag("EtcBack");
             listEtcBack.Clear();
             listMirrorEtcBack.Clear();
         }
-        else if (workingArea == 20)
+        else if (currentCategory == 20)
         {
             item_group = GameObject.FindGameObjectsWithTag("Pet");
             listPet.Clear();
             listMirrorPet.Clear();
         }
-        else if (workingArea == 21)
+        else if (currentCategory == 21)
         {
             item_group = GameObject.FindGameObjectsWithTag("SpeechBubble");
             listSpeechBubble.Clear();
@@ -581,9 +581,9 @@ public partial class GameController : MonoBehaviour
     {
         SC_Sounds.PlayPalette();
         GO_SubMenu.SetActive(false);
-        ischeck = false;
+        isSubMenuOpen = false;
         // Only areas 0 to 17 do anything here; any other value just closes the sub menu.
-        switch (workingArea)
+        switch (currentCategory)
         {
             case 0:
                 SearchMyChildLoadColor(GO_Eyebrow, CodePos);
@@ -738,15 +738,15 @@ public partial class GameController : MonoBehaviour
     {
         SC_Sounds.PlayClick();
         GO_SubMenu.SetActive(false);
-        ischeck = false;
+        isSubMenuOpen = false;
         // Areas 0 to 3 and 10 recolour the skin, and areas 4 to 6 recolour one hair layer. Index 0
         // restores the hair's original colours instead of applying a palette colour.
-        if (workingArea < 4 || workingArea == 10)
+        if (currentCategory < 4 || currentCategory == 10)
         {
             skinColorIndex = CodePos;
             ApplyColorSkin();
         }
-        else if (workingArea == 4)
+        else if (currentCategory == 4)
         {
             HairFuC = CodePos;
             if (HairFuC == 0)
@@ -758,7 +758,7 @@ public partial class GameController : MonoBehaviour
                 ApplyColorHair(0, GO_HairFrontBase, GO_HairFrontLine, GO_HairFrontAcc);
             }
         }
-        else if (workingArea == 5)
+        else if (currentCategory == 5)
         {
             HairBaC = CodePos;
             if (HairBaC == 0)
@@ -770,7 +770,7 @@ public partial class GameController : MonoBehaviour
                 ApplyColorHair(1, GO_HairBackBase, GO_HairBackLine, GO_HairBackAcc);
             }
         }
-        else if (workingArea == 6)
+        else if (currentCategory == 6)
         {
             HairAdC = CodePos;
             if (HairAdC == 0)
@@ -788,7 +788,7 @@ public partial class GameController : MonoBehaviour
     public void OnClickExit()
     {
         GO_SubMenu.SetActive(false);
-        ischeck = false;
+        isSubMenuOpen = false;
         GO_WindowInfo.GetComponent<InfoController>().Warning(1);
     }
 

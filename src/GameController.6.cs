@@ -197,7 +197,7 @@ public partial class GameController : MonoBehaviour
 
 		// Bag flag 0 puts the pose base directly under the bag with the necklace under it. Any
 		// other value puts the necklace directly under the bag.
-		if (BagLayerIndex == 0)
+		if (layerNecklace == 0)
 		{
 			GO_PoseBase.transform.SetSiblingIndex(GO_AccBag.transform.GetSiblingIndex() - 1);
 			GO_AccNecklace.transform.SetSiblingIndex(GO_PoseBase.transform.GetSiblingIndex() - 1);
@@ -219,7 +219,7 @@ public partial class GameController : MonoBehaviour
 		// Setting the flag makes Update route Escape to OnClickMenu while the submenu is hidden.
 		SC_Sounds.PlaySelect();
 		GO_SubMenu.SetActive(false);
-		isDisableKeyboardEscapeSubMenu = true;
+		isSubMenuOpen = true;
 		if ((mCurrentCategory < 4 || mCurrentCategory == 10))
 		{
 			indexColorBase = colorCode;
@@ -286,7 +286,7 @@ public partial class GameController : MonoBehaviour
 		// shoes, pants, shirt above the socks. Bag 1 puts the necklace directly under the bag.
 		ShirtLayerIndex = 1; // default make Front Shirt clicked
 		layerShoes = 0;
-		BagLayerIndex = 1;
+		layerNecklace = 1;
 		AdjustLayer();
 		GO_FaceAdorment.SetActive(false);
 		GO_HairBackBase.SetActive(true);
@@ -305,8 +305,8 @@ public partial class GameController : MonoBehaviour
 		// The old category must be hidden before mCurrentCategory changes, because it is indexed
 		// by that value.
 		GO_Category[mCurrentCategory].SetActive(false);
-		Img_Category[mCurrentCategory].sprite = mListSkin[mCurrentCategory * 2];
-		Img_Category[0].sprite = mListSkin[0];
+		Img_Category[mCurrentCategory].sprite = buttonSprites[mCurrentCategory * 2];
+		Img_Category[0].sprite = buttonSprites[0];
 		// The switching calls read mCurrentCategory, so it is set before each one. Category 1 is
 		// the one left current afterwards.
 		mCurrentCategory = 4;
@@ -346,7 +346,7 @@ public partial class GameController : MonoBehaviour
 		GO_ButtonToggle.SetActive(true);
 		GO_ButtonMirror.SetActive(true);
 		// The in-app button is shown only for market codes below 3.
-		if ((int)PD_Evt.GetMarket() < 3) GO_ButtonInapp.SetActive(true);
+		if ((int)singleton.GetMarket() < 3) GO_ButtonInapp.SetActive(true);
 		GO_MenuCategory.SetActive(true);
 		GO_MenuClothes.SetActive(true);
 	}
@@ -355,7 +355,7 @@ public partial class GameController : MonoBehaviour
 	void Update()
 	{
 		// Despite the names, a true flag here means Escape is handled.
-		if (isDisableKeyboardEscapeSubMenu && Input.GetKeyDown(KeyCode.Escape))
+		if (isSubMenuOpen && Input.GetKeyDown(KeyCode.Escape))
 		{
 			OnClickMenu();
 		}
@@ -385,8 +385,8 @@ public partial class GameController : MonoBehaviour
 		Time.timeScale = 1f;
 		SC_Sounds.PlayClose();
 		GO_SubMenu.SetActive(false);
-		isDisableKeyboardEscapeSubMenu = false;
-		PD_Evt.SetShowSettingPopup(false);
+		isSubMenuOpen = false;
+		singleton.SetShowSettingPopup(false);
 		GO_WindowSetting.SetActive(false);
 	}
 
@@ -469,7 +469,7 @@ public partial class GameController : MonoBehaviour
 		GO_ButtonLayer.SetActive(false);
 		ShirtLayerIndex = 0;
 		layerShoes = 1;
-		BagLayerIndex = 1;
+		layerNecklace = 1;
 		AdjustLayer();
 		GO_FaceAdorment.SetActive(true);
 		GO_HairBackBase.SetActive(false);
@@ -486,8 +486,8 @@ public partial class GameController : MonoBehaviour
 		GO_AccBag.SetActive(true);
 		InitMultiItems(); // Init the list multi-item
 		GO_Category[mCurrentCategory].SetActive(false);
-		Img_Category[mCurrentCategory].sprite = mListSkin[mCurrentCategory * 2];
-		Img_Category[1].sprite = mListSkin[0];
+		Img_Category[mCurrentCategory].sprite = buttonSprites[mCurrentCategory * 2];
+		Img_Category[1].sprite = buttonSprites[0];
 		mCurrentCategory = 5;
 		SwitchingSingleItem(GO_HairFrontBase, 1);
 		mCurrentCategory = 5;
@@ -600,7 +600,7 @@ public partial class GameController : MonoBehaviour
 
 	void DisableInputKeyboard()
 	{
-		if (isDisableKeyboardEscapeSubMenu && Input.GetKeyDown(KeyCode.R))
+		if (isSubMenuOpen && Input.GetKeyDown(KeyCode.R))
 		{
 			OnClickMenu();
 		}
@@ -617,8 +617,8 @@ public partial class GameController : MonoBehaviour
 		Time.timeScale = 0f;
 		SC_Sounds.PlayClick();
 		GO_SubMenu.SetActive(false);
-		isDisableKeyboardEscapeSubMenu = false;
-		PD_Evt.SetShowSettingPopup(true);
+		isSubMenuOpen = false;
+		singleton.SetShowSettingPopup(true);
 		GO_WindowSetting.SetActive(true);
 	}
 
@@ -626,13 +626,13 @@ public partial class GameController : MonoBehaviour
 	{
 		SC_Sounds.PlayClick();
 		GO_SubMenu.SetActive(false);
-		isDisableKeyboardEscapeSubMenu = false;
+		isSubMenuOpen = false;
 		// old
-		Img_Category[mCurrentCategory].sprite = mListSkin[mCurrentCategory * 2];
+		Img_Category[mCurrentCategory].sprite = buttonSprites[mCurrentCategory * 2];
 		GO_Category[mCurrentCategory].SetActive(false);
 		// new
 		mCurrentCategory = index;
-		Img_Category[mCurrentCategory].sprite = mListSkin[mCurrentCategory * 2 + 1];
+		Img_Category[mCurrentCategory].sprite = buttonSprites[mCurrentCategory * 2 + 1];
 		GO_Category[mCurrentCategory].SetActive(true);
 		SR_Clothes.content = GO_Category[mCurrentCategory].GetComponent<RectTransform>();
 
@@ -665,25 +665,25 @@ public partial class GameController : MonoBehaviour
 		{
 			GO_ButtonLayer.SetActive(true);
 			if (ShirtLayerIndex == 0)
-				GO_ButtonLayer.GetComponent<Image>().sprite = mListSkin[88];
+				GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[88];
 			else
-				GO_ButtonLayer.GetComponent<Image>().sprite = mListSkin[89];
+				GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[89];
 		}
 		else if (mCurrentCategory == 12)
 		{
 			GO_ButtonLayer.SetActive(true);
 			if (layerShoes == 0)
-				GO_ButtonLayer.GetComponent<Image>().sprite = mListSkin[88];
+				GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[88];
 			else
-				GO_ButtonLayer.GetComponent<Image>().sprite = mListSkin[89];
+				GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[89];
 		}
 		else if (mCurrentCategory == 13)
 		{
 			GO_ButtonLayer.SetActive(true);
-			if (BagLayerIndex == 0)
-				GO_ButtonLayer.GetComponent<Image>().sprite = mListSkin[88];
+			if (layerNecklace == 0)
+				GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[88];
 			else
-				GO_ButtonLayer.GetComponent<Image>().sprite = mListSkin[89];
+				GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[89];
 		}
 		else
 		{
@@ -698,7 +698,7 @@ public partial class GameController : MonoBehaviour
 
 	public void SetLayerBag(int isFront)
 	{
-		BagLayerIndex = isFront;
+		layerNecklace = isFront;
 	}
 
 	public bool IsFullScreenMode()
@@ -719,7 +719,7 @@ public partial class GameController : MonoBehaviour
 	public void OnClickDelete()
 	{
 		GO_SubMenu.SetActive(false);
-		isDisableKeyboardEscapeSubMenu = false;
+		isSubMenuOpen = false;
 		// For the listed categories the info window's FailDelete runs instead of the delete sound.
 		// The switch below has no case for those categories, so nothing is hidden.
 		if ((mCurrentCategory != 0) && (mCurrentCategory != 1) && (mCurrentCategory != 2) && (mCurrentCategory != 4) && (mCurrentCategory != 23) && (mCurrentCategory != 2))

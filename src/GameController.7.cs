@@ -38,11 +38,11 @@ public partial class GameController : MonoBehaviour
         SC_Sounds.PlayFullScreen();
         GO_ButtonPicture.SetActive(false);
         GO_ButtonMovie.SetActive(false);
-        if (gameManager.IsPremium() == false && (int)gameManager.GetPlatform() < 0) gameManager.ShowBannerAD();
+        if (singleton.IsPremium() == false && (int)singleton.GetPlatform() < 0) singleton.ShowBannerAD();
 
         // In screen mode 1 the character container is tweened first and the button swap is
         // finished in OnFullScreenMoveComplete. Other modes swap the buttons at once.
-        if (screenMode == 1)
+        if (menuToggleState == 1)
         {
             GO_GameObjects.transform.DOLocalMoveY(30f, 0.3f, true).SetEase(Ease.OutCirc)
                 .OnComplete(OnFullScreenMoveComplete);
@@ -61,7 +61,7 @@ public partial class GameController : MonoBehaviour
             if (currentCategory == 6 || currentCategory == 79 || currentCategory == -53) GO_ButtonLayer.SetActive(false);
             GO_ButtonToggle.SetActive(true);
             GO_ButtonMirror.SetActive(false);
-            if ((int)gameManager.GetMarket() < 2) GO_ButtonInapp.SetActive(true);
+            if ((int)singleton.GetMarket() < 2) GO_ButtonInapp.SetActive(true);
             GO_MenuCategory.SetActive(false);
         }
     }
@@ -94,9 +94,9 @@ public partial class GameController : MonoBehaviour
         GO_ButtonInapp.SetActive(true);
         GO_MenuCategory.SetActive(false);
         GO_MenuClothes.SetActive(false);
-        if (!(bool)gameManager.GetNoAds() && (int)gameManager.GetPlatform() < 7) gameManager.HideBannerAD();
+        if (!(bool)singleton.GetNoAds() && (int)singleton.GetPlatform() < 7) singleton.HideBannerAD();
 
-        if (screenMode == 1)
+        if (menuToggleState == 1)
         {
             GO_GameObjects.transform.DOLocalMoveY(30f, 0.3f).SetEase(Ease.OutCirc)
                 .OnComplete(OnPhotoModeMoveComplete);
@@ -170,15 +170,15 @@ public partial class GameController : MonoBehaviour
         SC_Sounds.PlayClick();
         // Opens the developer page of the store for the current market (0, 1 or 2). Any other
         // market value opens nothing.
-        if ((int)gameManager.GetMarket() == 0)
+        if ((int)singleton.GetMarket() == 0)
         {
             Application.OpenURL("https://play.google.com/store/apps/dev?id=0000000000000000000");
         }
-        else if ((int)gameManager.GetMarket() == 1)
+        else if ((int)singleton.GetMarket() == 1)
         {
             Application.OpenURL("onestore://common/search/exampledev");
         }
-        else if ((int)gameManager.GetMarket() == 2)
+        else if ((int)singleton.GetMarket() == 2)
         {
             Application.OpenURL("itms-apps://itunes.apple.com/us/developer/example-developer/id0000000000");
         }
@@ -200,7 +200,7 @@ public partial class GameController : MonoBehaviour
     {
         // The recorder's event is static: the next game scene's controller must be the one told.
         TalroDor.VSGIF.Record.OnGifRecordFinished -= OnRecorderDone;
-        gameManager = null;
+        singleton = null;
         SC_Sounds = null;
         eventSystem = null;
         GO_ButtonDelete = null;
@@ -350,7 +350,7 @@ public partial class GameController : MonoBehaviour
         if (currentCategory == 7)
         {
             GO_ButtonLayer.SetActive(true);
-            if (layerSocks == 0)
+            if (layerShirt == 0)
                 GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[88];
             else
                 GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[89];
@@ -415,7 +415,7 @@ public partial class GameController : MonoBehaviour
         if (currentCategory == 7 || currentCategory == 12 || currentCategory == 13) GO_ButtonLayer.SetActive(true);
         GO_ButtonToggle.SetActive(true);
         GO_ButtonMirror.SetActive(true);
-        if ((int)gameManager.GetMarket() < 3) GO_ButtonInapp.SetActive(true);
+        if ((int)singleton.GetMarket() < 3) GO_ButtonInapp.SetActive(true);
         GO_MenuCategory.SetActive(true);
         GO_MenuClothes.SetActive(true);
     }
@@ -447,9 +447,9 @@ public partial class GameController : MonoBehaviour
         SC_Sounds.PlayClick();
         GO_ButtonPicture.SetActive(false);
         GO_ButtonMovie.SetActive(false);
-        if (!(bool)gameManager.GetNoAds() && (int)gameManager.GetMarket() < 3) gameManager.ShowBannerAD();
+        if (!(bool)singleton.GetNoAds() && (int)singleton.GetMarket() < 3) singleton.ShowBannerAD();
 
-        if (screenMode == 1)
+        if (menuToggleState == 1)
         {
             GO_GameObjects.transform.DOLocalMoveY(155f, 0.3f).SetEase(Ease.OutCirc)
                 .OnComplete(OnFullScreenMoveComplete);
@@ -469,7 +469,7 @@ public partial class GameController : MonoBehaviour
             if (currentCategory == 7 || currentCategory == 12 || currentCategory == 13) GO_ButtonLayer.SetActive(true);
             GO_ButtonToggle.SetActive(true);
             GO_ButtonMirror.SetActive(true);
-            if ((int)gameManager.GetMarket() < 3) GO_ButtonInapp.SetActive(true);
+            if ((int)singleton.GetMarket() < 3) GO_ButtonInapp.SetActive(true);
             GO_MenuCategory.SetActive(true);
         }
     }

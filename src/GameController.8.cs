@@ -48,12 +48,12 @@ public partial class GameController : MonoBehaviour
 		if (str.Substring(4, 1) == "0")
 		{
 			hairBase.GetComponent<Image>().sprite = Resources.Load<Sprite>(str2 + "0B");
-			ColorUtility.TryParseHtmlString(PD_Data[maxPastelList - 1].Llist[iTemp].sCode, out color_Base);
-			hairBase.GetComponent<Image>().color = color_Base;
+			ColorUtility.TryParseHtmlString(PD_Data[maxPastelList - 1].Llist[iTemp].sCode, out color_Hair);
+			hairBase.GetComponent<Image>().color = color_Hair;
 
 			hairLine.GetComponent<Image>().sprite = Resources.Load<Sprite>(str2 + "0L");
-			ColorUtility.TryParseHtmlString(PD_Data[maxPastelList - 1].Llist[iTemp + 1].sCode, out color_Base);
-			hairLine.GetComponent<Image>().color = color_Base;
+			ColorUtility.TryParseHtmlString(PD_Data[maxPastelList - 1].Llist[iTemp + 1].sCode, out color_Hair);
+			hairLine.GetComponent<Image>().color = color_Hair;
 			hairLine.SetActive(true);
 
 			// The accessory layer is optional. If its resource is absent, hairAcc keeps its
@@ -69,12 +69,12 @@ public partial class GameController : MonoBehaviour
 			// In this branch the sprite is left alone and the controller drives the image. Only
 			// the tint is set here.
 			hairBase.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(str3 + "1B");
-			ColorUtility.TryParseHtmlString(PD_Data[maxPastelList - 1].Llist[iTemp].sCode, out color_Base);
-			hairBase.GetComponent<Image>().color = color_Base;
+			ColorUtility.TryParseHtmlString(PD_Data[maxPastelList - 1].Llist[iTemp].sCode, out color_Hair);
+			hairBase.GetComponent<Image>().color = color_Hair;
 
 			hairLine.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(str3 + "1L");
-			ColorUtility.TryParseHtmlString(PD_Data[maxPastelList - 1].Llist[iTemp + 1].sCode, out color_Base);
-			hairLine.GetComponent<Image>().color = color_Base;
+			ColorUtility.TryParseHtmlString(PD_Data[maxPastelList - 1].Llist[iTemp + 1].sCode, out color_Hair);
+			hairLine.GetComponent<Image>().color = color_Hair;
 			hairLine.SetActive(true);
 
 			if (Resources.Load<RuntimeAnimatorController>(str3 + "1A") != null)

@@ -136,16 +136,8 @@ public partial class GameController : MonoBehaviour
     // declared for it; every other name reads and writes that field.
     // Singleton
     Singleton SC_Singleton { get { return singleton; } set { singleton = value; } }
-    Singleton PD_Evt { get { return singleton; } set { singleton = value; } }
-    Singleton gameManager { get { return singleton; } set { singleton = value; } }
     // Current category
-    int nItemSelectFlag { get { return currentCategory; } set { currentCategory = value; } }
-    int workingArea { get { return currentCategory; } set { currentCategory = value; } }
     int mCurrentCategory { get { return currentCategory; } set { currentCategory = value; } }
-    // Sub menu open
-    bool bIsUseInApp { get { return isSubMenuOpen; } set { isSubMenuOpen = value; } }
-    bool ischeck { get { return isSubMenuOpen; } set { isSubMenuOpen = value; } }
-    bool isDisableKeyboardEscapeSubMenu { get { return isSubMenuOpen; } set { isSubMenuOpen = value; } }
     // Full screen
     private bool isFullScreen;
     bool isFullScreenMode { get { return isFullScreen; } set { isFullScreen = value; } }
@@ -157,26 +149,18 @@ public partial class GameController : MonoBehaviour
     bool bIsShareOn { get { return bIsScreenCapture; } set { bIsScreenCapture = value; } }
     // Colour window open
     private bool isOpenColorWindow;
-    bool isColorItems { get { return isOpenColorWindow; } set { isOpenColorWindow = value; } }
     bool isColorWindowOpen { get { return isOpenColorWindow; } set { isOpenColorWindow = value; } }
     // Save/load window open
     private bool isSaveLoadOpen;
     // Clothes menu toggle: 1 shown, 0 hidden, 2 and 3 while moving
     private int menuToggleState = 1;
-    int screenMode { get { return menuToggleState; } set { menuToggleState = value; } }
-    int actioninit { get { return menuToggleState; } set { menuToggleState = value; } }
     // Picture being taken
     private bool isPicture;
     bool isCapturing { get { return isPicture; } set { isPicture = value; } }
     // Movie being recorded
     bool isCaptureMovie { get { return isRecording; } set { isRecording = value; } }
-    bool imgRecording { get { return isRecording; } set { isRecording = value; } }
     // Mirror mode
     private bool isMirror;
-    bool isExceptionalMode { get { return isMirror; } set { isMirror = value; } }
-    // Mirror flag of each single part (categories 0-17)
-    bool[] arrMItems { get { return partMirrorFlags; } set { partMirrorFlags = value; } }
-    bool[] checkPose { get { return partMirrorFlags; } set { partMirrorFlags = value; } }
     // Multi items (categories 18-22) and their mirror flags
     List<GameObject> listFrontItemObjects { get { return listEtcFront; } }
     List<GameObject> mListImageEtcFront { get { return listEtcFront; } }
@@ -216,17 +200,10 @@ public partial class GameController : MonoBehaviour
     int indexColorHairAdd { get { return hairAddColorIndex; } set { hairAddColorIndex = value; } }
     // Skin colour index
     private int skinColorIndex;
-    int nTouchDB { get { return skinColorIndex; } set { skinColorIndex = value; } }
     int indexColorBase { get { return skinColorIndex; } set { skinColorIndex = value; } }
     // Layer order: shirt, shoes, necklace
-    int nLayerMode { get { return layerShirt; } set { layerShirt = value; } }
     int ShirtLayerIndex { get { return layerShirt; } set { layerShirt = value; } }
-    int layerSocks { get { return layerShirt; } set { layerShirt = value; } }
     private int layerShoes;
-    int nWindowCount { get { return layerShoes; } set { layerShoes = value; } }
-    int accLayer { get { return layerShoes; } set { layerShoes = value; } }
-    int nDressCount { get { return layerNecklace; } set { layerNecklace = value; } }
-    int BagLayerIndex { get { return layerNecklace; } set { layerNecklace = value; } }
     // Background index
     private int mBackgroundIndex;
     int background { get { return mBackgroundIndex; } set { mBackgroundIndex = value; } }
@@ -241,8 +218,6 @@ public partial class GameController : MonoBehaviour
     // Sprite sheets: "UI/UI", then "Images/S/S", "T/T", "U/U", "W/W"
     private Sprite[] buttonSprites;
     Sprite[] AllSprites { get { return buttonSprites; } set { buttonSprites = value; } }
-    Sprite[] mListSkin { get { return buttonSprites; } set { buttonSprites = value; } }
-    Sprite[] contents { get { return buttonSprites; } set { buttonSprites = value; } }
     Sprite[] AllSprites_EtcFront { get { return etcFrontSprites; } set { etcFrontSprites = value; } }
     Sprite[] img_list_s { get { return etcFrontSprites; } set { etcFrontSprites = value; } }
     Sprite[] AllSprites_EtcBack { get { return etcBackSprites; } set { etcBackSprites = value; } }
@@ -252,27 +227,15 @@ public partial class GameController : MonoBehaviour
     Sprite[] AllSprites_Font { get { return fontSprites; } set { fontSprites = value; } }
     Sprite[] img_list_w { get { return fontSprites; } set { fontSprites = value; } }
     // Working vectors: size, collider size, collider offset, position, scale
-    ref Vector2 sizeItemFront { get { return ref itemSize; } }
-    ref Vector2 touchBegan { get { return ref itemSize; } }
     ref Vector2 cachedSizeRect { get { return ref itemSize; } }
-    ref Vector2 sizeItemPet { get { return ref colliderSize; } }
-    ref Vector2 touchEnded { get { return ref colliderSize; } }
-    ref Vector2 Vec_Size { get { return ref colliderOffset; } }
-    ref Vector2 itemStart { get { return ref colliderOffset; } }
     ref Vector3 v3Temp { get { return ref itemPosition; } }
     ref Vector3 cachedPos { get { return ref itemPosition; } }
     ref Vector2 v2Scale { get { return ref itemScale; } }
-    ref Vector2 size { get { return ref itemScale; } }
     ref Vector2 cachedScale { get { return ref itemScale; } }
     // Working colours: background, skin, hair, text
-    private Color color_Background, color_Skin, color_Base;
-    ref Color ColorBodyOrigine { get { return ref color_Background; } }
-    ref Color ColorFaceAdormentOrigine { get { return ref color_Skin; } }
+    private Color color_Background, color_Skin, color_Hair;
     ref Color skinColor { get { return ref color_Skin; } }
-    ref Color ColorSocksOrigine { get { return ref color_Base; } }
-    ref Color hairColor { get { return ref color_Base; } }
-    ref Color ColorDressOrigine { get { return ref color_Text; } }
-    ref Color color_Picker { get { return ref color_Text; } }
+    ref Color hairColor { get { return ref color_Hair; } }
     ref Color cachedColor { get { return ref color_Text; } }
     // Used only by the design capture (CaptureDesign)
     private GameObject designPreview, Img_DesignP, Img_Design, GO_WindowPicture, GO_WindowDesign;

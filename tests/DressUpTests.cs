@@ -60,7 +60,7 @@ namespace Tests
 		}
 
 		// The category chosen by OnClickCategory (mCurrentCategory) is the one OnClickPal and SetObjectPosition read
-		// (workingArea, nItemSelectFlag): the shirt's entry lands on the shirt.
+		// (currentCategory, currentCategory): the shirt's entry lands on the shirt.
 		[Fact]
 		public void WornPartsShowTheirCatalogueArtSizeAndPlace()
 		{
@@ -185,7 +185,7 @@ namespace Tests
 			Assert.False(Find("GO_WindowColor").activeSelf);
 		}
 
-		// The mode OnClickMirror sets (isMirror) is the one SetObjectPosition reads (isExceptionalMode).
+		// The mode OnClickMirror sets (isMirror) is the one SetObjectPosition reads (isMirror).
 		[Fact]
 		public void MirrorModePlacesPartsFlipped()
 		{
