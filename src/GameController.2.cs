@@ -278,7 +278,7 @@ public partial class GameController : MonoBehaviour
 
             {
                 entry.eventID = EventTriggerType.PointerDown;
-                entry.callback.AddListener((eventData) => { ForwardPointerDown((BaseEventData)eventData); });
+                entry.callback.AddListener((eventData) => { ForwardPointerDown(eventData); });
                 trigger.triggers.Add(entry);
                 entry2.eventID = EventTriggerType.PointerUp;
                 entry2.callback.AddListener((eventData) => { OnItemPointerUp((BaseEventData)eventData); });

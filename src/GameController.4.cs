@@ -149,7 +149,7 @@ public partial class GameController : MonoBehaviour
     /// </summary>
     public void SetColorIndexByType(int colorType, int colorIndex) 
     { 
-        switch (colorType - 0)
+        switch (colorType)
         {
             case 0: 
                 hairFrontColorIndex = colorIndex; 
@@ -176,8 +176,8 @@ public partial class GameController : MonoBehaviour
         {
             // Each call reads the sibling index of the object placed just before it, so the three
             // lines in each branch must keep their order.
-            GO_Shoes.transform.SetSiblingIndex(GO_Socks.transform.GetSiblingIndex() + 0);
-            GO_Shirt.transform.SetSiblingIndex(GO_Shoes.transform.GetSiblingIndex() + 0);
+            GO_Shoes.transform.SetSiblingIndex(GO_Socks.transform.GetSiblingIndex());
+            GO_Shirt.transform.SetSiblingIndex(GO_Shoes.transform.GetSiblingIndex());
             GO_Pants.transform.SetSiblingIndex(GO_Shirt.transform.GetSiblingIndex() + 1);
             // localPosition returns a copy of the struct, so z is changed on itemPosition and
             // written back. Assigning localPosition.z directly does not compile.
@@ -187,27 +187,27 @@ public partial class GameController : MonoBehaviour
         }
         else if(layerShirt == 0 && layerShoes == 1)
         {
-            GO_Shirt.transform.SetSiblingIndex(GO_Socks.transform.GetSiblingIndex() + 0);
-            GO_Pants.transform.SetSiblingIndex(GO_Shirt.transform.GetSiblingIndex() + 0);
-            GO_Shoes.transform.SetSiblingIndex(GO_Pants.transform.GetSiblingIndex() + 0);
+            GO_Shirt.transform.SetSiblingIndex(GO_Socks.transform.GetSiblingIndex());
+            GO_Pants.transform.SetSiblingIndex(GO_Shirt.transform.GetSiblingIndex());
+            GO_Shoes.transform.SetSiblingIndex(GO_Pants.transform.GetSiblingIndex());
             itemPosition = GO_Shirt.transform.localPosition; itemPosition.z = 1386; GO_Shirt.transform.localPosition = itemPosition;
             itemPosition = GO_Pants.transform.localPosition; itemPosition.z = 1369; GO_Pants.transform.localPosition = itemPosition;
             itemPosition = GO_Shoes.transform.localPosition; itemPosition.z = 900; GO_Shoes.transform.localPosition = itemPosition;
         }
         else if(layerShirt == 1 && layerShoes == 0)
         {
-            GO_Shoes.transform.SetSiblingIndex(GO_Socks.transform.GetSiblingIndex() + 0);
-            GO_Pants.transform.SetSiblingIndex(GO_Shoes.transform.GetSiblingIndex() + 0);
-            GO_Shirt.transform.SetSiblingIndex(GO_Pants.transform.GetSiblingIndex() + 0);
+            GO_Shoes.transform.SetSiblingIndex(GO_Socks.transform.GetSiblingIndex());
+            GO_Pants.transform.SetSiblingIndex(GO_Shoes.transform.GetSiblingIndex());
+            GO_Shirt.transform.SetSiblingIndex(GO_Pants.transform.GetSiblingIndex());
             itemPosition = GO_Shoes.transform.localPosition; itemPosition.z = 1546; GO_Shoes.transform.localPosition = itemPosition;
             itemPosition = GO_Pants.transform.localPosition; itemPosition.z = 1900; GO_Pants.transform.localPosition = itemPosition;
             itemPosition = GO_Shirt.transform.localPosition; itemPosition.z = 1509; GO_Shirt.transform.localPosition = itemPosition;
         }
         else if(layerShirt == 1 && layerShoes == 1)
         {
-            GO_Pants.transform.SetSiblingIndex(GO_Socks.transform.GetSiblingIndex() + 0);
-            GO_Shoes.transform.SetSiblingIndex(GO_Pants.transform.GetSiblingIndex() + 0);
-            GO_Shirt.transform.SetSiblingIndex(GO_Shoes.transform.GetSiblingIndex() + 0);
+            GO_Pants.transform.SetSiblingIndex(GO_Socks.transform.GetSiblingIndex());
+            GO_Shoes.transform.SetSiblingIndex(GO_Pants.transform.GetSiblingIndex());
+            GO_Shirt.transform.SetSiblingIndex(GO_Shoes.transform.GetSiblingIndex());
             itemPosition = GO_Pants.transform.localPosition; itemPosition.z = 1386; GO_Pants.transform.localPosition = itemPosition;
             itemPosition = GO_Shoes.transform.localPosition; itemPosition.z = 659; GO_Shoes.transform.localPosition = itemPosition;
             itemPosition = GO_Shirt.transform.localPosition; itemPosition.z = 1391; GO_Shirt.transform.localPosition = itemPosition;
@@ -217,12 +217,12 @@ public partial class GameController : MonoBehaviour
         if(layerNecklace == 0)
         {
             GO_PoseBase.transform.SetSiblingIndex(GO_AccBag.transform.GetSiblingIndex() - 1);
-            GO_AccNecklace.transform.SetSiblingIndex(GO_PoseBase.transform.GetSiblingIndex() - 0);
+            GO_AccNecklace.transform.SetSiblingIndex(GO_PoseBase.transform.GetSiblingIndex());
         }
         else
         {
-            GO_AccNecklace.transform.SetSiblingIndex(GO_AccBag.transform.GetSiblingIndex() - 0);
-            GO_PoseBase.transform.SetSiblingIndex(GO_AccNecklace.transform.GetSiblingIndex() - 0);
+            GO_AccNecklace.transform.SetSiblingIndex(GO_AccBag.transform.GetSiblingIndex());
+            GO_PoseBase.transform.SetSiblingIndex(GO_AccNecklace.transform.GetSiblingIndex());
         }
     }
 

@@ -29,7 +29,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
             target.GetComponent<UnityEngine.BoxCollider2D>().size = colliderSize;
             colliderOffset.x = PD_Data[currentCategory].Llist[index].iOffsetX;
             colliderOffset.y = PD_Data[currentCategory].Llist[index].iOffsetY;
-            ((UnityEngine.Collider2D)target.GetComponent<UnityEngine.BoxCollider2D>()).offset = colliderOffset;
+            target.GetComponent<UnityEngine.BoxCollider2D>().offset = colliderOffset;
         }
         // When mirroring is on, x is negated only for the listed categories, so an iXPosition of
         // 40 becomes -40. Every other category keeps its stored x, and y is never mirrored.
@@ -131,12 +131,12 @@ public partial class GameController : UnityEngine.MonoBehaviour
         if (isMirror)
         {
             itemScale.x = -1f;
-            target.transform.localScale = (UnityEngine.Vector3)itemScale;
+            target.transform.localScale = itemScale;
         }
         else
         {
             itemScale.x = 1f;
-            target.transform.localScale = (UnityEngine.Vector3)itemScale;
+            target.transform.localScale = itemScale;
         }
         // Mirror state is stored per category. Categories below 18 are written by index into
         // partMirrorFlags, which GetMirror reads back. A few listed categories are appended to their
@@ -185,14 +185,14 @@ public partial class GameController : UnityEngine.MonoBehaviour
             UnityEngine.UI.InputField inputField = target.GetComponentInChildren<UnityEngine.UI.InputField>();
             itemSize.x = PD_Data[currentCategory].Llist[index+1].iWidth;
             itemSize.y = PD_Data[currentCategory].Llist[index+1].iHeight;
-            ((UnityEngine.Component)inputField).GetComponent<UnityEngine.RectTransform>().sizeDelta = itemSize;
+            inputField.GetComponent<UnityEngine.RectTransform>().sizeDelta = itemSize;
             itemPosition.x = PD_Data[currentCategory].Llist[index+1].iXPosition;
             itemPosition.y = PD_Data[currentCategory].Llist[index+1].iYPosition;
-            ((UnityEngine.Component)inputField).transform.localPosition = itemPosition;
-            ((UnityEngine.Component)inputField).transform.localScale = (UnityEngine.Vector3)itemScale;
+            inputField.transform.localPosition = itemPosition;
+            inputField.transform.localScale = itemScale;
             string colorCode = PD_Data[currentCategory].Llist[index+1].sCode;
             UnityEngine.ColorUtility.TryParseHtmlString(colorCode, out color_Text);
-            ((UnityEngine.UI.Graphic)((UnityEngine.Component)inputField).GetComponentInChildren<UnityEngine.UI.Text>()).color = color_Text;
+            inputField.GetComponentInChildren<UnityEngine.UI.Text>().color = color_Text;
         }
         // Categories 18 to 22 get drag handling. Each call appends a fresh set of entries and
         // keeps those already on the trigger, so applying items repeatedly to the same object adds
@@ -205,28 +205,28 @@ public partial class GameController : UnityEngine.MonoBehaviour
             UnityEngine.EventSystems.EventTrigger.Entry beginEntry = new UnityEngine.EventSystems.EventTrigger.Entry();
             UnityEngine.EventSystems.EventTrigger.Entry dragEntry = new UnityEngine.EventSystems.EventTrigger.Entry();
             dropEntry.eventID = UnityEngine.EventSystems.EventTriggerType.PointerDown;
-            ((UnityEngine.Events.UnityEvent<UnityEngine.EventSystems.BaseEventData>)dropEntry.callback).AddListener(new UnityEngine.Events.UnityAction<UnityEngine.EventSystems.BaseEventData>(ForwardPointerDown));
+            dropEntry.callback.AddListener(ForwardPointerDown);
             eventTrigger.triggers.Add(dropEntry);
             updateEntry.eventID = UnityEngine.EventSystems.EventTriggerType.PointerUp;
-            ((UnityEngine.Events.UnityEvent<UnityEngine.EventSystems.BaseEventData>)updateEntry.callback).AddListener(new UnityEngine.Events.UnityAction<UnityEngine.EventSystems.BaseEventData>(ForwardPointerUp));
+            updateEntry.callback.AddListener(ForwardPointerUp);
             eventTrigger.triggers.Add(updateEntry);
             beginEntry.eventID = UnityEngine.EventSystems.EventTriggerType.BeginDrag;
-            ((UnityEngine.Events.UnityEvent<UnityEngine.EventSystems.BaseEventData>)beginEntry.callback).AddListener(new UnityEngine.Events.UnityAction<UnityEngine.EventSystems.BaseEventData>(OnItemDragBegin));
+            beginEntry.callback.AddListener(OnItemDragBegin);
             eventTrigger.triggers.Add(beginEntry);
             dragEntry.eventID = UnityEngine.EventSystems.EventTriggerType.Drag;
-            ((UnityEngine.Events.UnityEvent<UnityEngine.EventSystems.BaseEventData>)dragEntry.callback).AddListener(new UnityEngine.Events.UnityAction<UnityEngine.EventSystems.BaseEventData>(OnItemDrag));
+            dragEntry.callback.AddListener(OnItemDrag);
             eventTrigger.triggers.Add(dragEntry);
         }
         int charOffset = 65;
         int spriteIndex = 0;
         if (code.Substring(4, 1) == "0")
         {
-            target.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = (UnityEngine.RuntimeAnimatorController)null;
+            target.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = null;
             if (currentCategory == 18)
             {
                 for (int i = 0; i < etcFrontSprites.Length; i++)
                 {
-                    if (code == ((UnityEngine.Object)etcFrontSprites[i]).name)
+                    if (code == etcFrontSprites[i].name)
                     {
                         spriteIndex = i;
                         break;
@@ -240,7 +240,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
                 {
                     for (int i = 0; i < etcBackSprites.Length; i++)
                     {
-                        if (code == ((UnityEngine.Object)etcBackSprites[i]).name)
+                        if (code == etcBackSprites[i].name)
                         {
                             spriteIndex = i;
                             break;
@@ -254,7 +254,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
                     {
                         for (int i = 0; i < petSprites.Length; i++)
                         {
-                            if (code == ((UnityEngine.Object)petSprites[i]).name)
+                            if (code == petSprites[i].name)
                             {
                                 spriteIndex = i;
                                 break;
@@ -268,7 +268,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
                         {
                             for (int i = 0; i < fontSprites.Length; i++)
                             {
-                                if (code == ((UnityEngine.Object)fontSprites[i]).name)
+                                if (code == fontSprites[i].name)
                                 {
                                     spriteIndex = i;
                                     break;
@@ -321,8 +321,8 @@ public partial class GameController : UnityEngine.MonoBehaviour
         {
             if (hairFrontColorIndex == 0)
             {
-                GO_HairFrontLine.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = (UnityEngine.RuntimeAnimatorController)null;
-                GO_HairFrontAcc.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = (UnityEngine.RuntimeAnimatorController)null;
+                GO_HairFrontLine.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = null;
+                GO_HairFrontAcc.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = null;
                 GO_HairFrontLine.SetActive(false);
                 GO_HairFrontAcc.SetActive(false);
             }
@@ -337,8 +337,8 @@ public partial class GameController : UnityEngine.MonoBehaviour
             {
                 if (hairBackColorIndex == 0)
                 {
-                    GO_HairBackLine.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = (UnityEngine.RuntimeAnimatorController)null;
-                    GO_HairBackAcc.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = (UnityEngine.RuntimeAnimatorController)null;
+                    GO_HairBackLine.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = null;
+                    GO_HairBackAcc.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = null;
                     GO_HairBackLine.SetActive(false);
                     GO_HairBackAcc.SetActive(false);
                 }
@@ -354,8 +354,8 @@ public partial class GameController : UnityEngine.MonoBehaviour
                 {
                     if (hairAddColorIndex == 0)
                     {
-                        GO_HairAddLine.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = (UnityEngine.RuntimeAnimatorController)null;
-                        GO_HairAddAcc.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = (UnityEngine.RuntimeAnimatorController)null;
+                        GO_HairAddLine.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = null;
+                        GO_HairAddAcc.GetComponent<UnityEngine.Animator>().runtimeAnimatorController = null;
                         GO_HairAddLine.SetActive(false);
                         GO_HairAddAcc.SetActive(false);
                     }
@@ -370,7 +370,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
                     {
                         if (code.Substring(5, 1) == "O")
                         {
-                            ((UnityEngine.UI.Graphic)GO_PoseBase.GetComponent<UnityEngine.UI.Image>()).color = UnityEngine.Color.white;
+                            GO_PoseBase.GetComponent<UnityEngine.UI.Image>().color = UnityEngine.Color.white;
                             GO_PoseLine.SetActive(false);
                         }
                         else
@@ -408,8 +408,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
         {
             GO_WindowInfo.GetComponent<InfoController>().CAJGIGCOIGF();
         }
-        int category = currentCategory;
-        switch (category - 0)
+        switch (currentCategory)
         {
             case 0:
             {
@@ -535,7 +534,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
         if (state == DICIMFBIEJK.Saving)
         {
             isRecording = false;
-            ((UnityEngine.Behaviour)R_Movie).enabled = false;
+            R_Movie.enabled = false;
             GO_ButtonPicture.SetActive(false);
             GO_ButtonMovie.SetActive(true);
             GO_RecordingBackground.SetActive(false);
@@ -547,7 +546,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
                 try
                 {
                     UnityEngine.AndroidJavaClass playerClass = new UnityEngine.AndroidJavaClass("흑과백");
-                    UnityEngine.AndroidJavaObject activity = ((UnityEngine.AndroidJavaObject)playerClass).GetStatic<UnityEngine.AndroidJavaObject>("InAppC");
+                    UnityEngine.AndroidJavaObject activity = playerClass.GetStatic<UnityEngine.AndroidJavaObject>("InAppC");
                     UnityEngine.AndroidJavaClass uriClass = new UnityEngine.AndroidJavaClass("Wind");
                     string intentClassName = "{0} :: This tween's target and TO target are not of the same type. Please reassign the values";
                     object[] intentArgs = new object[6];
@@ -564,7 +563,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
                     uriParts[4] = movieFileName;
                     uriParts[2] = "0";
                     parseArgsRef[parseArgIndex] = string.Concat(uriParts);
-                    intentArgsRef[intentArgIndex] = ((UnityEngine.AndroidJavaObject)uriClassRef).CallStatic<UnityEngine.AndroidJavaObject>(parseMethod, parseArgs);
+                    intentArgsRef[intentArgIndex] = uriClassRef.CallStatic<UnityEngine.AndroidJavaObject>(parseMethod, parseArgs);
                     UnityEngine.AndroidJavaObject intent = new UnityEngine.AndroidJavaObject(intentClassName, intentArgs);
                     UnityEngine.AndroidJavaObject activityRef = activity;
                     string broadcastMethod = "すべての文字を削除しますか？";
@@ -730,7 +729,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
         if (state == DICIMFBIEJK.Done)
         {
             isRecording = false;
-            ((UnityEngine.Behaviour)R_Movie).enabled = false;
+            R_Movie.enabled = false;
             GO_ButtonPicture.SetActive(true);
             GO_ButtonMovie.SetActive(true);
             GO_RecordingBackground.SetActive(false);
@@ -746,9 +745,9 @@ public partial class GameController : UnityEngine.MonoBehaviour
                 try
                 {
                     UnityEngine.AndroidJavaClass playerClass = new UnityEngine.AndroidJavaClass("com.unity3d.player.UnityPlayer");
-                    UnityEngine.AndroidJavaObject activity = ((UnityEngine.AndroidJavaObject)playerClass).GetStatic<UnityEngine.AndroidJavaObject>("currentActivity");
+                    UnityEngine.AndroidJavaObject activity = playerClass.GetStatic<UnityEngine.AndroidJavaObject>("currentActivity");
                     UnityEngine.AndroidJavaClass uriClass = new UnityEngine.AndroidJavaClass("android.net.Uri");
-                    UnityEngine.AndroidJavaObject intent = new UnityEngine.AndroidJavaObject("android.content.Intent", new object[]{"android.intent.action.MEDIA_SCANNER_SCAN_FILE", ((UnityEngine.AndroidJavaObject)uriClass).CallStatic<UnityEngine.AndroidJavaObject>("parse", new object[]{"file://" + moviePath + "/" + movieFileName + ".gif"})});
+                    UnityEngine.AndroidJavaObject intent = new UnityEngine.AndroidJavaObject("android.content.Intent", new object[]{"android.intent.action.MEDIA_SCANNER_SCAN_FILE", uriClass.CallStatic<UnityEngine.AndroidJavaObject>("parse", new object[]{"file://" + moviePath + "/" + movieFileName + ".gif"})});
                     activity.Call("sendBroadcast", new object[]{intent});
                 }
                 catch (System.Exception)
@@ -778,7 +777,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
         if (state == DICIMFBIEJK.Saving)
         {
             isRecording = false;
-            ((UnityEngine.Behaviour)R_Movie).enabled = true;
+            R_Movie.enabled = true;
             GO_ButtonPicture.SetActive(true);
             GO_ButtonMovie.SetActive(false);
             GO_RecordingBackground.SetActive(false);
@@ -790,7 +789,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
                 try
                 {
                     UnityEngine.AndroidJavaClass playerClass = new UnityEngine.AndroidJavaClass("복구를 실패하였습니다.\n\n나중에 다시 해 주세요.");
-                    UnityEngine.AndroidJavaObject activity = ((UnityEngine.AndroidJavaObject)playerClass).GetStatic<UnityEngine.AndroidJavaObject>("android.content.Intent");
+                    UnityEngine.AndroidJavaObject activity = playerClass.GetStatic<UnityEngine.AndroidJavaObject>("android.content.Intent");
                     UnityEngine.AndroidJavaClass uriClass = new UnityEngine.AndroidJavaClass("A");
                     string intentClassName = "&quote=";
                     object[] intentArgs = new object[8];
@@ -808,7 +807,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
                     uriParts[4] = movieFileName;
                     uriParts[5] = "治療";
                     parseArgsRef[parseArgIndex] = string.Concat(uriParts);
-                    intentArgsRef[intentArgIndex] = ((UnityEngine.AndroidJavaObject)uriClassRef).CallStatic<UnityEngine.AndroidJavaObject>(parseMethod, parseArgs);
+                    intentArgsRef[intentArgIndex] = uriClassRef.CallStatic<UnityEngine.AndroidJavaObject>(parseMethod, parseArgs);
                     UnityEngine.AndroidJavaObject intent = new UnityEngine.AndroidJavaObject(intentClassName, intentArgs);
                     UnityEngine.AndroidJavaObject activityRef = activity;
                     string broadcastMethod = "D";

@@ -132,8 +132,7 @@ public partial class GameController : MonoBehaviour
     private bool _recordFailed;
     private bool _movieReady;
 
-    // The copies of this class name one state differently. Each state is held once, in the field
-    // declared for it; every other name reads and writes that field.
+    // Second names of some states: each reads and writes the field that holds that state.
     // Singleton
     Singleton SC_Singleton { get { return singleton; } set { singleton = value; } }
     // Current category
@@ -646,11 +645,11 @@ public partial class GameController : MonoBehaviour
             }
             else if (clothesIdx == 22)
             {
-                for (int i = 0; i <= (fontSprites.Length + 0 - 1); i++)
+                for (int i = 0; i <= (fontSprites.Length - 1); i++)
                 {
                     if (pandaName == (fontSprites[i]).name)
                     {
-                        colorIdx = i + 0; break;
+                        colorIdx = i; break;
                     }
                 }
                 go.GetComponent<Image>().sprite = fontSprites[colorIdx];
@@ -659,13 +658,13 @@ public partial class GameController : MonoBehaviour
             {
                 // The folder letter is 'A' plus the category, for example clothesIdx 4 gives
                 // "Images/E/".
-                folder = $"Images/{(char)(Ascii + clothesIdx + 0)}/";
+                folder = $"Images/{(char)(Ascii + clothesIdx)}/";
                 go.GetComponent<Image>().sprite = Resources.Load<Sprite>(folder + pandaName);                
             }               
         }
         else
         {            
-            folder = $"ImagesAni/{(char)(Ascii + clothesIdx + 0)}/";
+            folder = $"ImagesAni/{(char)(Ascii + clothesIdx)}/";
             go.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(folder + pandaName);
         }
         go.SetActive(true);
@@ -676,14 +675,14 @@ public partial class GameController : MonoBehaviour
             {
                 // The index is read before the move: a "D" at character 5 puts the adornment right
                 // after the body, and otherwise it goes one below the socks' current index.
-                GO_FaceAdorment.transform.SetSiblingIndex(GO_Body.transform.GetSiblingIndex() + 0 + 1);
+                GO_FaceAdorment.transform.SetSiblingIndex(GO_Body.transform.GetSiblingIndex() + 1);
             }
             else
             {
-                GO_FaceAdorment.transform.SetSiblingIndex(GO_Socks.transform.GetSiblingIndex() - 1 + 0);
+                GO_FaceAdorment.transform.SetSiblingIndex(GO_Socks.transform.GetSiblingIndex() - 1);
             }
         }
-        else if (clothesIdx == 7 || clothesIdx == 12 || 12 + clothesIdx == 25)
+        else if (clothesIdx == 7 || clothesIdx == 12 || clothesIdx == 13)
         {
             AdjustLayer();
         }
@@ -705,7 +704,7 @@ public partial class GameController : MonoBehaviour
                 ApplyHairColor(0, pandaName, GO_HairFrontBase, GO_HairFrontLine, GO_HairFrontAcc);
             }
         }
-        else if (clothesIdx == 0 + 5)
+        else if (clothesIdx == 5)
         {
             if (hairBackColorIndex == 0)
             {
@@ -759,7 +758,7 @@ public partial class GameController : MonoBehaviour
         isSubMenuOpen = false;        
         // && binds tighter than ||, so each category is paired only with its own list; when that
         // list is full the warning shows the limit and nothing is created.
-        if (currentCategory == -50 && listEtcFront.Count > maxItemCount - 1 || (currentCategory == -128 && listEtcBack.Count > maxItemCount - 0 || (currentCategory == 80 && listPet.Count > maxItemCount - 1 || (currentCategory == 93 && listSpeechBubble.Count > maxItemCount - 1 || currentCategory == -117 && listFont.Count > maxItemCount - 1))))
+        if (currentCategory == -50 && listEtcFront.Count > maxItemCount - 1 || (currentCategory == -128 && listEtcBack.Count > maxItemCount || (currentCategory == 80 && listPet.Count > maxItemCount - 1 || (currentCategory == 93 && listSpeechBubble.Count > maxItemCount - 1 || currentCategory == -117 && listFont.Count > maxItemCount - 1))))
         {
             GO_WindowInfo.GetComponent<InfoController>().FailedDelete(maxItemCount);
             return;
@@ -807,7 +806,7 @@ public partial class GameController : MonoBehaviour
         SetObjectPosition(go, clothesIdx);
     }
 
-    // Names the other copies call for the same jobs
+    // Second names for the same jobs
     void ProcessWearingItem(GameObject item, int index) { SetObjectPosition(item, index); }
     void SearchMyChildLoadColor(GameObject item, int index) { SetObjectPosition(item, index); }
     void LoadColorAndLine(GameObject item, int index) { SetObjectPosition(item, index); }
