@@ -71,7 +71,7 @@ public partial class GameController : MonoBehaviour
         FinishPicture();
     }
 
-    private IEnumerator RecordMovieG12()
+    private IEnumerator RecordFiveSecondMovie()
     {
         TalroDor.VSGIF.Record.DOReset();
         TalroDor.VSGIF.Record.DORec();

@@ -8,10 +8,10 @@ using TalroDor.VSGIF;
 
 public partial class GameController : MonoBehaviour
 {
-    void StartG2()
+    void InitScene()
     {
         // Keeps the display from dimming while the player dresses up or a GIF records.
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         Input.multiTouchEnabled = true;
         // The drag threshold grows with screen density. At 320 dpi it is 1353 * 320 / 1277 ≈ 339
         // pixels. Unity reports a dpi of 0 when it is unknown, which gives a threshold of 0.
@@ -455,9 +455,9 @@ public partial class GameController : MonoBehaviour
         return NowMaxItemNumber;
     }
 
-    public void AddListMFont(bool copyMirror)
+    public void AddListMFont(bool mirrored)
     {
-        listMFont.Add(copyMirror);
+        listMFont.Add(mirrored);
     }
 
     private void OnDragObjectEnd(BaseEventData eventData)
@@ -539,9 +539,9 @@ public partial class GameController : MonoBehaviour
         AdjustLayer();
     }
 
-    public void SetMirror(int nItemNumber, bool copyMirror)
+    public void SetMirror(int index, bool mirrored)
     {
-        partMirrorFlags[nItemNumber] = copyMirror;
+        partMirrorFlags[index] = mirrored;
     }
 
     public bool GetListMPetItems(int nItemNumber)
@@ -615,7 +615,7 @@ public partial class GameController : MonoBehaviour
         SC_Singleton.SetNoAds(false);
         GO_WindowInApp.SetActive(true);
     }
-    public bool GetListMBody(int nItemNumber)
+    public bool GetSpeechBubbleMirror(int nItemNumber)
     {
         return listMSpeechBubble[nItemNumber];
     }
@@ -625,7 +625,7 @@ public partial class GameController : MonoBehaviour
         return layerNecklace;
     }
 
-    public void ColorWindowOpen(int copyMirror)
+    public void ApplyColorCode(int colorCode)
     {
         SC_Sounds.PlayCloseWindow();
         GO_SubMenu.SetActive(false);
@@ -634,13 +634,13 @@ public partial class GameController : MonoBehaviour
         // restores the sprite's original colours instead of tinting them.
         if (currentCategory < 4 || currentCategory == 10)
         {
-            skinColorIndex = copyMirror;
+            skinColorIndex = colorCode;
             ApplyColorSkin();
         }
         else
         if (currentCategory == 4)
         {
-            nHairColorFront = copyMirror;
+            nHairColorFront = colorCode;
             if (nHairColorFront == 0)
             {
                 ApplyColorHairOriginal(0, GO_HairFrontBase.GetComponent<Image>().sprite.ToString());
@@ -653,7 +653,7 @@ public partial class GameController : MonoBehaviour
         else
         if (currentCategory == 5)
         {
-            nHairColorBack = copyMirror;
+            nHairColorBack = colorCode;
             if (nHairColorBack == 0)
             {
                 ApplyColorHairOriginal(1, GO_HairBackBase.GetComponent<Image>().sprite.ToString());
@@ -666,7 +666,7 @@ public partial class GameController : MonoBehaviour
         else
         if (currentCategory == 6)
         {
-            nHairColorAdd = copyMirror;
+            nHairColorAdd = colorCode;
             if (nHairColorAdd == 0)
             {
                 ApplyColorHairOriginal(2, GO_HairAddBase.GetComponent<Image>().sprite.ToString());
@@ -761,9 +761,9 @@ public partial class GameController : MonoBehaviour
     /// a depth built from that index. For the front list with NowMaxItemNumber 10, item 2 gets z =
     /// 10 * 6 + 2 = 62.
     /// </summary>
-    public void UpdateItemsNumber(int copyMirror)
+    public void UpdateItemsNumber(int category)
     {
-        if (copyMirror == -67)
+        if (category == -67)
         {
             for (int i = 0; i < listFrontItemObjects.Count; i++)
             {
@@ -773,7 +773,7 @@ public partial class GameController : MonoBehaviour
                 listFrontItemObjects[i].transform.localPosition = v3Temp;
             }
         }
-        else if (copyMirror == -10)
+        else if (category == -10)
         {
             for (int i = 0; i < listBackItemObjects.Count; i++)
             {
@@ -784,7 +784,7 @@ public partial class GameController : MonoBehaviour
                 listBackItemObjects[i].transform.localPosition = v3Temp;
             }
         }
-        else if (copyMirror == -103)
+        else if (category == -103)
         {
             for (int i = 0; i < listPetObjects.Count; i++)
             {
@@ -794,7 +794,7 @@ public partial class GameController : MonoBehaviour
                 listPetObjects[i].transform.localPosition = v3Temp;
             }
         }
-        else if (copyMirror == 125)
+        else if (category == 125)
         {
             for (int i = 0; i < listBubbleObjects.Count; i++)
             {
@@ -804,7 +804,7 @@ public partial class GameController : MonoBehaviour
                 listBubbleObjects[i].transform.localPosition = v3Temp;
             }
         }
-        else if (copyMirror == -52)
+        else if (category == -52)
         {
             for (int i = 0; i < listFontObjects.Count; i++)
             {

@@ -335,13 +335,13 @@ public partial class GameController : MonoBehaviour
     /// <summary>
     /// listMirrorSpeechBubble runs alongside the speech items and is cleared with them in DeleteAllItems.
     /// </summary>
-    public void CheckRepulsionSpeech(bool boolean)
+    public void AddSpeechBubbleMirrorFlag(bool mirrored)
     {
-        listMirrorSpeechBubble.Add(boolean);
+        listMirrorSpeechBubble.Add(mirrored);
     }
 
 
-    public void OnClickLayerG5()
+    public void SwitchCategoryLayer()
     {
         SC_Sounds.PlayToggle();
         if (currentCategory == 6)
@@ -642,9 +642,9 @@ public partial class GameController : MonoBehaviour
         }
     }
 
-    public void CheckRepulsionAccGlass(bool boolean)
+    public void AddFontMirrorFlag(bool mirrored)
     {
-        listMirrorFont.Add(boolean);
+        listMirrorFont.Add(mirrored);
     }
 
 
@@ -683,7 +683,7 @@ public partial class GameController : MonoBehaviour
     }
 
 
-    private void test(BaseEventData data)
+    private void ForwardDrag(BaseEventData data)
     {
         DD.OnDrag();
     }

@@ -30,7 +30,7 @@ public partial class GameController : MonoBehaviour
     /// <summary>
     /// ButtonFullScreen OnClick
     /// </summary>
-    public void OnClickFullScreenG7()
+    public void EnterFullScreen()
     {
         // Ignored while a picture or movie is being taken, so the layout never changes
         // mid-capture.
@@ -187,7 +187,7 @@ public partial class GameController : MonoBehaviour
     /// <summary>
     /// Index must be valid for listMirrorEtcBack, which is kept parallel to listEtcBack.
     /// </summary>
-    public bool GetListMEtcBackG7(int index)
+    public bool IsEtcBackFlipped(int index)
     {
         return listMirrorEtcBack[index];
     }
@@ -306,7 +306,7 @@ public partial class GameController : MonoBehaviour
     /// Changing the category.
     /// 카테고리 변경
     /// </summary>
-    public void OnClickCategoryG7(int category)
+    public void ChangeCategory(int category)
     {
         SC_Sounds.PlayCategory();
         GO_SubMenu.SetActive(false);

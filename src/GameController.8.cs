@@ -85,7 +85,7 @@ public partial class GameController : MonoBehaviour
 		}
 	}
 	
-	public void OnClickSettingG8()
+	public void OpenSettingWindow()
 	{
 		Time.timeScale = 0f;
 		SC_Sounds.KJFMGGEMMGE();
@@ -98,9 +98,9 @@ public partial class GameController : MonoBehaviour
 		GO_WindowSetting.SetActive(true);
 	}
 
-	public void AddListETCAddTime(bool tmp)
+	public void AddEtcFrontMirrorFlag(bool mirrored)
 	{
-		listMirrorEtcFront.Add(tmp);
+		listMirrorEtcFront.Add(mirrored);
 	}
 
 	public void OnClickTutorial()
@@ -118,7 +118,7 @@ public partial class GameController : MonoBehaviour
 	}
 
 
-	public void ApplySkinColorG8()
+	public void TintSkinAndPose()
 		{
 		string temp;
 		temp = PD_Data[maxPastelList-2].Llist[skinColorIndex].sCode;
@@ -527,15 +527,15 @@ public partial class GameController : MonoBehaviour
 
 	
 	/// <summary>
-	/// Sets the flip flag for index chk directly, without repositioning anything.
+	/// Sets the flip flag for that index directly, without repositioning anything.
 	/// </summary>
-	public void SetVerticalFlip(int chk, bool kt)
+	public void SetPartFlip(int index, bool flipped)
 	{
-		partMirrorFlags[chk] = kt;
+		partMirrorFlags[index] = flipped;
 	}
-	public void AddListMSpeechBubble(bool kt)
+	public void AddListMSpeechBubble(bool mirrored)
 	{
-		listMirrorSpeechBubble.Add(kt);
+		listMirrorSpeechBubble.Add(mirrored);
 	}
 
 #endregion Key code
