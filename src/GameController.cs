@@ -504,12 +504,12 @@ public partial class GameController : MonoBehaviour
 #endregion
     /// <summary>
     /// Sizes, places, layers and skins an instantiated item from
-    /// PD_Data[clothesIdx].Llist[selectedIdx]; pandaName needs at least 5 characters, and at least
+    /// PD_Data[clothesIdx].Llist[selectedIdx]; itemCode needs at least 5 characters, and at least
     /// 6 for categories 3 and 10.
     /// </summary>
     public void LoadClothes(GameObject go, int clothesIdx, int selectedIdx, int posX, int posY)
     {        
-        string pandaName = PD_Data[clothesIdx].Llist[selectedIdx].sCode;
+        string itemCode = PD_Data[clothesIdx].Llist[selectedIdx].sCode;
         string folder = string.Empty;
 
         // Change Size
@@ -601,77 +601,77 @@ public partial class GameController : MonoBehaviour
         }
 
         int Ascii = 65;
-        int colorIdx = 0;
+        int spriteIndex = 0;
 
         // A "0" at character 4 means a static sprite, and the Animator controller is cleared so it
         // cannot overwrite it; anything else loads an animated controller.
-        if (pandaName.Substring(4, 1) == "0")
+        if (itemCode.Substring(4, 1) == "0")
         {
             go.GetComponent<Animator>().runtimeAnimatorController = null;
             if (clothesIdx == 18)
             {                
-                // If no sprite name matches, colorIdx stays 0 and the first sprite is used, so the
+                // If no sprite name matches, spriteIndex stays 0 and the first sprite is used, so the
                 // array must not be empty.
                 for (int i = 0; i <= (etcFrontSprites.Length - 1); i++)
                 {
-                    if (pandaName == (etcFrontSprites[i]).name)
+                    if (itemCode == etcFrontSprites[i].name)
                     {
-                        colorIdx = i; break;
+                        spriteIndex = i; break;
                     }
                 }
-                go.GetComponent<Image>().sprite = etcFrontSprites[colorIdx];
+                go.GetComponent<Image>().sprite = etcFrontSprites[spriteIndex];
             }
             else if (clothesIdx == 19)
             {                
                 for (int i = 0; i <= (etcBackSprites.Length - 1); i++)
                 {
-                    if (pandaName == (etcBackSprites[i]).name)
+                    if (itemCode == etcBackSprites[i].name)
                     {
-                        colorIdx = i; break;
+                        spriteIndex = i; break;
                     }
                 }
-                go.GetComponent<Image>().sprite = etcBackSprites[colorIdx];
+                go.GetComponent<Image>().sprite = etcBackSprites[spriteIndex];
             }
             else if (clothesIdx == 20)
             {
                 for (int i = 0; i <= (petSprites.Length - 1); i++)
                 {
-                    if (pandaName == (petSprites[i]).name)
+                    if (itemCode == petSprites[i].name)
                     {
-                        colorIdx = i; break;
+                        spriteIndex = i; break;
                     }
                 }
-                go.GetComponent<Image>().sprite = petSprites[colorIdx];                
+                go.GetComponent<Image>().sprite = petSprites[spriteIndex];                
             }
             else if (clothesIdx == 22)
             {
                 for (int i = 0; i <= (fontSprites.Length - 1); i++)
                 {
-                    if (pandaName == (fontSprites[i]).name)
+                    if (itemCode == fontSprites[i].name)
                     {
-                        colorIdx = i; break;
+                        spriteIndex = i; break;
                     }
                 }
-                go.GetComponent<Image>().sprite = fontSprites[colorIdx];
+                go.GetComponent<Image>().sprite = fontSprites[spriteIndex];
             }
             else
             {
                 // The folder letter is 'A' plus the category, for example clothesIdx 4 gives
                 // "Images/E/".
                 folder = $"Images/{(char)(Ascii + clothesIdx)}/";
-                go.GetComponent<Image>().sprite = Resources.Load<Sprite>(folder + pandaName);                
+                go.GetComponent<Image>().sprite = Resources.Load<Sprite>(folder + itemCode);                
             }               
         }
         else
         {            
             folder = $"ImagesAni/{(char)(Ascii + clothesIdx)}/";
-            go.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(folder + pandaName);
+            go.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(folder + itemCode);
         }
         go.SetActive(true);
 
         if (clothesIdx == 3)
         {
-            if (pandaName.Substring(5, 1) == "D")
+            if (itemCode.Substring(5, 1) == "D")
             {
                 // The index is read before the move: a "D" at character 5 puts the adornment right
                 // after the body, and otherwise it goes one below the socks' current index.
@@ -687,7 +687,7 @@ public partial class GameController : MonoBehaviour
             AdjustLayer();
         }
 
-        // With its backup value at 0, each hair slot goes plain white and hides its line and
+        // With its colour index at 0, each hair slot goes plain white and hides its line and
         // accessory layers; otherwise ApplyHairColor gets slot 0 (front), 1 (back) or 2 (added).
         if (clothesIdx == 4)
         {
@@ -701,7 +701,7 @@ public partial class GameController : MonoBehaviour
             }
             else
             {
-                ApplyHairColor(0, pandaName, GO_HairFrontBase, GO_HairFrontLine, GO_HairFrontAcc);
+                ApplyHairColor(0, itemCode, GO_HairFrontBase, GO_HairFrontLine, GO_HairFrontAcc);
             }
         }
         else if (clothesIdx == 5)
@@ -716,7 +716,7 @@ public partial class GameController : MonoBehaviour
             }                
             else
             {
-                ApplyHairColor(1, pandaName, GO_HairBackBase, GO_HairBackLine, GO_HairBackAcc);
+                ApplyHairColor(1, itemCode, GO_HairBackBase, GO_HairBackLine, GO_HairBackAcc);
             }
         }
         else if (6 == clothesIdx)
@@ -731,20 +731,20 @@ public partial class GameController : MonoBehaviour
             }
             else
             {
-                ApplyHairColor(2, pandaName, GO_HairAddBase, GO_HairAddLine, GO_HairAddAcc);
+                ApplyHairColor(2, itemCode, GO_HairAddBase, GO_HairAddLine, GO_HairAddAcc);
             }
         }
         else if (10 == clothesIdx)
         {
             // An "O" at character 5 means a plain pose: white base and no line layer.
-            if (pandaName.Substring(5, 1) == "O")
+            if (itemCode.Substring(5, 1) == "O")
             {
                 GO_PoseBase.GetComponent<Image>().color = Color.white;
                 GO_PoseLine.SetActive(false);
             }
             else
             {
-                ApplyPoseLine(pandaName);
+                ApplyPoseLine(itemCode);
             }            
         }
     }
