@@ -77,9 +77,9 @@ public partial class GameController : MonoBehaviour
         GO_SubMenu.SetActive(false);
         isSubMenuOpen = false;
 
-        // Picture and movie buttons appear only when capture is not disabled. All other controls
+        // Picture and movie buttons appear only when no screenshot for sharing is pending. All other controls
         // are set the same either way.
-        if (!isCaptureDisabled)
+        if (!bIsScreenCapture)
         {
             GO_ButtonPicture.SetActive(true);
             GO_ButtonMovie.SetActive(true);

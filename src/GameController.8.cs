@@ -14,30 +14,30 @@ public partial class GameController : MonoBehaviour
 	/// </summary>
 	public void ApplyColorHair(int type, GameObject hairBase, GameObject hairLine, GameObject hairAcc)
 	{
-		string str = hairBase.GetComponent<Image>().sprite.ToString(), str2, str3;
-		int iTemp = 0;
+		string spriteName = hairBase.GetComponent<Image>().sprite.ToString(), imagePath, animPath;
+		int paletteRow = 0;
 
-		// If type is outside 0..2, the paths stay empty and iTemp stays 0.
-		str2 = str3 = string.Empty;
+		// If type is outside 0..2, the paths stay empty and paletteRow stays 0.
+		imagePath = animPath = string.Empty;
 		switch (type)
 		{
 		case 0:
-			str2 = "Images/E/" + str.Substring(0, 4);
-			str3 = "ImagesAni/E/" + str.Substring(0, 4);
-			// Palette rows come in pairs: the base colour at iTemp and the line colour at iTemp +
+			imagePath = "Images/E/" + spriteName.Substring(0, 4);
+			animPath = "ImagesAni/E/" + spriteName.Substring(0, 4);
+			// Palette rows come in pairs: the base colour at paletteRow and the line colour at paletteRow +
 			// 1. For example, selection 3 gives rows 4 and 5. The selection must be at least 1,
 			// because 0 would give row -2.
-			iTemp = (hairFrontColorIndex - 1) * 2;
+			paletteRow = (hairFrontColorIndex - 1) * 2;
 			break;
 		case 1:
-			str2 = "Images/F/" + str.Substring(0, 4);
-			str3 = "ImagesAni/F/" + str.Substring(0, 4);
-			iTemp = (hairBackColorIndex - 1) * 2;
+			imagePath = "Images/F/" + spriteName.Substring(0, 4);
+			animPath = "ImagesAni/F/" + spriteName.Substring(0, 4);
+			paletteRow = (hairBackColorIndex - 1) * 2;
 			break;
 		case 2:
-			str2 = "Images/G/" + str.Substring(0, 4);
-			str3 = "ImagesAni/G/" + str.Substring(0, 4);
-			iTemp = (hairAddColorIndex - 1) * 2;
+			imagePath = "Images/G/" + spriteName.Substring(0, 4);
+			animPath = "ImagesAni/G/" + spriteName.Substring(0, 4);
+			paletteRow = (hairAddColorIndex - 1) * 2;
 			break;
 		}
 
@@ -45,22 +45,22 @@ public partial class GameController : MonoBehaviour
 		hairLine.GetComponent<RectTransform>().sizeDelta = hairBase.GetComponent<RectTransform>().sizeDelta;
 		hairAcc.GetComponent<RectTransform>().sizeDelta = hairBase.GetComponent<RectTransform>().sizeDelta;
 
-		if (str.Substring(4, 1) == "0")
+		if (spriteName.Substring(4, 1) == "0")
 		{
-			hairBase.GetComponent<Image>().sprite = Resources.Load<Sprite>(str2 + "0B");
-			ColorUtility.TryParseHtmlString(PD_Data[maxPastelList - 1].Llist[iTemp].sCode, out color_Hair);
+			hairBase.GetComponent<Image>().sprite = Resources.Load<Sprite>(imagePath + "0B");
+			ColorUtility.TryParseHtmlString(PD_Data[maxPastelList - 1].Llist[paletteRow].sCode, out color_Hair);
 			hairBase.GetComponent<Image>().color = color_Hair;
 
-			hairLine.GetComponent<Image>().sprite = Resources.Load<Sprite>(str2 + "0L");
-			ColorUtility.TryParseHtmlString(PD_Data[maxPastelList - 1].Llist[iTemp + 1].sCode, out color_Hair);
+			hairLine.GetComponent<Image>().sprite = Resources.Load<Sprite>(imagePath + "0L");
+			ColorUtility.TryParseHtmlString(PD_Data[maxPastelList - 1].Llist[paletteRow + 1].sCode, out color_Hair);
 			hairLine.GetComponent<Image>().color = color_Hair;
 			hairLine.SetActive(true);
 
 			// The accessory layer is optional. If its resource is absent, hairAcc keeps its
 			// previous sprite and active state.
-			if(Resources.Load<Sprite>(str2 + "0A") != null)
+			if(Resources.Load<Sprite>(imagePath + "0A") != null)
 			{
-				hairAcc.GetComponent<Image>().sprite = Resources.Load<Sprite>(str2 + "0A");
+				hairAcc.GetComponent<Image>().sprite = Resources.Load<Sprite>(imagePath + "0A");
 				hairAcc.SetActive(true);
 			}
 		}
@@ -68,18 +68,18 @@ public partial class GameController : MonoBehaviour
 		{
 			// In this branch the sprite is left alone and the controller drives the image. Only
 			// the tint is set here.
-			hairBase.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(str3 + "1B");
-			ColorUtility.TryParseHtmlString(PD_Data[maxPastelList - 1].Llist[iTemp].sCode, out color_Hair);
+			hairBase.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(animPath + "1B");
+			ColorUtility.TryParseHtmlString(PD_Data[maxPastelList - 1].Llist[paletteRow].sCode, out color_Hair);
 			hairBase.GetComponent<Image>().color = color_Hair;
 
-			hairLine.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(str3 + "1L");
-			ColorUtility.TryParseHtmlString(PD_Data[maxPastelList - 1].Llist[iTemp + 1].sCode, out color_Hair);
+			hairLine.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(animPath + "1L");
+			ColorUtility.TryParseHtmlString(PD_Data[maxPastelList - 1].Llist[paletteRow + 1].sCode, out color_Hair);
 			hairLine.GetComponent<Image>().color = color_Hair;
 			hairLine.SetActive(true);
 
-			if (Resources.Load<RuntimeAnimatorController>(str3 + "1A") != null)
+			if (Resources.Load<RuntimeAnimatorController>(animPath + "1A") != null)
 			{
-				hairAcc.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(str3 + "1A");
+				hairAcc.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(animPath + "1A");
 				hairAcc.SetActive(true);
 			}
 		}
@@ -178,9 +178,9 @@ public partial class GameController : MonoBehaviour
 	/// Applies palette row idx of the current part category: size, collider, position, depth,
 	/// mirroring, flip record, touch events, image, then category-specific work.
 	/// </summary>
-	void AdjustFlip(GameObject imgCore, int idx)
+	void ApplyPaletteItem(GameObject item, int idx)
 	{
-		string str = string.Empty, strCode = string.Empty;
+		string itemCode = string.Empty, folder = string.Empty;
 
 		if (currentCategory == 21)
 		{
@@ -188,22 +188,22 @@ public partial class GameController : MonoBehaviour
 			// field, so idx 2 reads rows 4 and 5.
 			idx *= 2;
 		}
-		str = PD_Data[currentCategory].Llist[idx].sCode;
+		itemCode = PD_Data[currentCategory].Llist[idx].sCode;
 
 		itemSize.x = PD_Data[currentCategory].Llist[idx].iWidth;
 		itemSize.y = PD_Data[currentCategory].Llist[idx].iHeight;
-		imgCore.GetComponent<RectTransform>().sizeDelta = itemSize;
+		item.GetComponent<RectTransform>().sizeDelta = itemSize;
 
 		// Categories 0..5, 13 and 14 never have their collider resized here.
 		if (currentCategory > 5 && currentCategory != 13 && currentCategory != 14)
 		{
 			colliderSize.x = PD_Data[currentCategory].Llist[idx].iWidthCollider;
 			colliderSize.y = PD_Data[currentCategory].Llist[idx].iHeightCollider;
-			imgCore.GetComponent<BoxCollider2D>().size = colliderSize;
+			item.GetComponent<BoxCollider2D>().size = colliderSize;
 
 			colliderOffset.x = PD_Data[currentCategory].Llist[idx].iOffsetX;
 			colliderOffset.y = PD_Data[currentCategory].Llist[idx].iOffsetY;
-			imgCore.GetComponent<BoxCollider2D>().offset = colliderOffset;
+			item.GetComponent<BoxCollider2D>().offset = colliderOffset;
 		}
 
 		// Position, Scale
@@ -275,19 +275,19 @@ public partial class GameController : MonoBehaviour
 			itemPosition.z = 311;
 			break;
 		}
-		imgCore.transform.localPosition = itemPosition;
+		item.transform.localPosition = itemPosition;
 		
 
 		// scale
 		if (isMirror)
 		{
 			itemScale.x = -1;
-			imgCore.transform.localScale = itemScale;
+			item.transform.localScale = itemScale;
 		}
 		else
 		{
 			itemScale.x = 1;
-			imgCore.transform.localScale = itemScale;
+			item.transform.localScale = itemScale;
 		}
 
 
@@ -320,7 +320,7 @@ public partial class GameController : MonoBehaviour
 		// The input field's size and position come from the next row (idx + 1).
 		if (currentCategory == 21)
 		{
-			InputField inputETC = imgCore.GetComponentInChildren<InputField>();
+			InputField inputETC = item.GetComponentInChildren<InputField>();
 
 			itemSize.x = PD_Data[currentCategory].Llist[idx + 1].iWidth;
 			itemSize.y = PD_Data[currentCategory].Llist[idx + 1].iHeight;
@@ -342,7 +342,7 @@ public partial class GameController : MonoBehaviour
 		// set of listeners.
 		if (currentCategory >= 18 && currentCategory <= 22)
 		{
-			EventTrigger eventTrigger = imgCore.GetComponent<EventTrigger>();
+			EventTrigger eventTrigger = item.GetComponent<EventTrigger>();
 
 			EventTrigger.Entry entryEnter = new EventTrigger.Entry();
 			EventTrigger.Entry entryDown = new EventTrigger.Entry();
@@ -370,83 +370,83 @@ public partial class GameController : MonoBehaviour
 		const int iAddnum = 65;
 		// If no name matches in the loops below, element 1 is used.
 		int iFinalNum = 1;
-		if (str.Substring(4, 1) == "0")
+		if (itemCode.Substring(4, 1) == "0")
 		{
-			imgCore.GetComponent<Animator>().runtimeAnimatorController = null;
+			item.GetComponent<Animator>().runtimeAnimatorController = null;
 
 			if (currentCategory == 18)
 			{
 				for (int i = 0; i < etcFrontSprites.Length; i++)
 				{
-					if (str == etcFrontSprites[i].name)
+					if (itemCode == etcFrontSprites[i].name)
 					{
 						iFinalNum = i;
 						break;
 					}
 				}
-				imgCore.GetComponent<Image>().sprite = etcFrontSprites[iFinalNum];
+				item.GetComponent<Image>().sprite = etcFrontSprites[iFinalNum];
 			}
 
 			else if (currentCategory == 19)
 			{
 				for (int i = 0; i < etcBackSprites.Length; i++)
 				{
-					if (str == etcBackSprites[i].name)
+					if (itemCode == etcBackSprites[i].name)
 					{
 						iFinalNum = i;
 						break;
 					}
 				}
-				imgCore.GetComponent<Image>().sprite = etcBackSprites[iFinalNum];
+				item.GetComponent<Image>().sprite = etcBackSprites[iFinalNum];
 			}
 
 			else if (currentCategory == 20)
 			{
 				for (int i = 0; i < petSprites.Length; i++)
 				{
-					if (str == petSprites[i].name)
+					if (itemCode == petSprites[i].name)
 					{
 						iFinalNum = i;
 						break;
 					}
 				}
-				imgCore.GetComponent<Image>().sprite = petSprites[iFinalNum];
+				item.GetComponent<Image>().sprite = petSprites[iFinalNum];
 			}
 
 			else if (currentCategory == 22)
 			{
 				for (int i = 0; i < fontSprites.Length; i++)
 				{
-					if (str == fontSprites[i].name)
+					if (itemCode == fontSprites[i].name)
 					{
 						iFinalNum = i;
 						break;
 					}
 				}
-				imgCore.GetComponent<Image>().sprite = fontSprites[iFinalNum];
+				item.GetComponent<Image>().sprite = fontSprites[iFinalNum];
 			}
 
 			else
 			{
-				strCode = "Images/" + (char)(iAddnum + currentCategory) + "/";
-				imgCore.GetComponent<Image>().sprite = Resources.Load<Sprite>(strCode + str);
+				folder = "Images/" + (char)(iAddnum + currentCategory) + "/";
+				item.GetComponent<Image>().sprite = Resources.Load<Sprite>(folder + itemCode);
 			}
 		}
 
 		else
 		{
-			strCode = "ImagesAni/" + (char)(iAddnum + currentCategory) + "/";
-			imgCore.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(strCode + str);
+			folder = "ImagesAni/" + (char)(iAddnum + currentCategory) + "/";
+			item.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(folder + itemCode);
 		}
 
-		imgCore.SetActive(true);
+		item.SetActive(true);
 
 
 
 		/* special work */
 		if (currentCategory == 3)
 		{
-			if (str.Substring(5, 1) == "D")
+			if (itemCode.Substring(5, 1) == "D")
 			{
 				GO_FaceAdorment.transform.SetSiblingIndex(GO_Body.transform.GetSiblingIndex() + 1);
 			}
@@ -475,7 +475,7 @@ public partial class GameController : MonoBehaviour
 			}
 			else
 			{
-				ApplyHairColor(0, str, GO_HairFrontBase, GO_HairFrontLine, GO_HairFrontAcc);
+				ApplyHairColor(0, itemCode, GO_HairFrontBase, GO_HairFrontLine, GO_HairFrontAcc);
 			}
 		}
 
@@ -491,7 +491,7 @@ public partial class GameController : MonoBehaviour
 			}
 			else
 			{
-				ApplyHairColor(1, str, GO_HairBackBase, GO_HairBackLine, GO_HairBackAcc);
+				ApplyHairColor(1, itemCode, GO_HairBackBase, GO_HairBackLine, GO_HairBackAcc);
 			}
 		}
 
@@ -507,20 +507,20 @@ public partial class GameController : MonoBehaviour
 			}
 			else
 			{
-				ApplyHairColor(2, str, GO_HairAddBase, GO_HairAddLine, GO_HairAddAcc);
+				ApplyHairColor(2, itemCode, GO_HairAddBase, GO_HairAddLine, GO_HairAddAcc);
 			}
 		}
 
 		else if (currentCategory == 10)
 		{
-			if (str.Substring(5, 1) == "O")
+			if (itemCode.Substring(5, 1) == "O")
 			{
 				GO_PoseBase.GetComponent<Image>().color = Color.white;
 				GO_PoseLine.SetActive(false);
 			}
 			else
 			{
-				ApplyPoseLine(str);
+				ApplyPoseLine(itemCode);
 			}
 		}
 	}

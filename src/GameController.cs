@@ -144,7 +144,6 @@ public partial class GameController : MonoBehaviour
     // Screenshot for sharing
     private bool bIsScreenCapture;
     bool isScreenShot { get { return bIsScreenCapture; } set { bIsScreenCapture = value; } }
-    bool isCaptureDisabled { get { return bIsScreenCapture; } set { bIsScreenCapture = value; } }
     bool bIsShareOn { get { return bIsScreenCapture; } set { bIsScreenCapture = value; } }
     // Colour window open
     private bool isOpenColorWindow;
