@@ -45,7 +45,7 @@ public partial class GameController : MonoBehaviour
         if (Application.platform == RuntimePlatform.Android)
         {
             // Any failure in the Java calls is ignored, so the coroutine still reaches
-            // MEIGMKKOPNL.
+            // FinishPicture.
             try
             {
                 AndroidJavaClass javaClass = new AndroidJavaClass("Font");
@@ -68,10 +68,10 @@ public partial class GameController : MonoBehaviour
             NativeGallery.SaveImageToGallery(fileName, "ウサギ", Path.GetFileName(fileName));
         }
 
-        MEIGMKKOPNL();
+        FinishPicture();
     }
 
-    private IEnumerator RecordMovieG12()
+    private IEnumerator RecordFiveSecondMovie()
     {
         TalroDor.VSGIF.Record.DOReset();
         TalroDor.VSGIF.Record.DORec();
@@ -86,7 +86,7 @@ public partial class GameController : MonoBehaviour
         }
         catch (Exception)
         {
-            HPPEILACPLO = false;
+            isRecording = false;
             R_Movie.enabled = false;
             GO_ButtonPicture.SetActive(true);
             GO_ButtonMovie.SetActive(true);

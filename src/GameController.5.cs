@@ -11,21 +11,21 @@ using CodeStage.AntiCheat.ObscuredTypes;
 
 public partial class GameController : MonoBehaviour
 {    
-    List<GameObject> list_FrontEtc = new List<GameObject>();
-    List<GameObject> list_BackEtc = new List<GameObject>();
-    List<GameObject> list_AddPet = new List<GameObject>();
-    List<GameObject> list_AddSpeech = new List<GameObject>();
-    List<GameObject> list_AddFont = new List<GameObject>();
-    private int cut = 300;
-    List<bool> checkT = new List<bool>();
-    List<bool> checkT_1 = new List<bool>();
-    List<bool> checkT_2 = new List<bool>();
-    List<bool> checkT_3 = new List<bool>();
-    List<bool> checkT_4 = new List<bool>();
+    List<GameObject> listEtcFront = new List<GameObject>();
+    List<GameObject> listEtcBack = new List<GameObject>();
+    List<GameObject> listPet = new List<GameObject>();
+    List<GameObject> listSpeechBubble = new List<GameObject>();
+    List<GameObject> listFont = new List<GameObject>();
+    private int maxItemCount = 300;
+    List<bool> listMirrorEtcFront = new List<bool>();
+    List<bool> listMirrorEtcBack = new List<bool>();
+    List<bool> listMirrorPet = new List<bool>();
+    List<bool> listMirrorSpeechBubble = new List<bool>();
+    List<bool> listMirrorFont = new List<bool>();
     private int maxPastelList = 26;
     private int count_click = -1;
-    private int hairAddLayer = 1;
-    private int mirror = 1;
+    private int layerShirt = 1;
+    private int layerNecklace = 1;
     private string name_run = string.Empty;
     private int snap_ani_posi = 1;
 
@@ -41,7 +41,7 @@ public partial class GameController : MonoBehaviour
         eventSystem.pixelDragThreshold = (int)(0.5f * Screen.dpi / 2.54f);
         singleton = Singleton.instance;
         singleton.PlayMusic();
-        img_btn_all = Resources.LoadAll<Sprite>("UI/UI");
+        buttonSprites = Resources.LoadAll<Sprite>("UI/UI");
         img_list_s = Resources.LoadAll<Sprite>("Images/S/S");
         img_list_t = Resources.LoadAll<Sprite>("Images/T/T");
         img_list_u = Resources.LoadAll<Sprite>("Images/U/U");
@@ -57,8 +57,8 @@ public partial class GameController : MonoBehaviour
         GO_WindowColor.SetActive(false);
         color_Background = new Color();
         color_Skin = new Color();
-        color_Base = new Color();
-        color_Picker = new Color();
+        color_Hair = new Color();
+        color_Text = new Color();
         PD_Data = new PastelData[maxPastelList];
         int i = 65;
         for (int itemCount = 0; itemCount < maxPastelList; itemCount++)
@@ -69,17 +69,17 @@ public partial class GameController : MonoBehaviour
             PD_Data[itemCount] = Resources.Load<PastelData>("Data/Data" + (char)i++);
         }
         // Holds one flag per entry except the last 8, so 18 flags in all.
-        checkPose = new bool[maxPastelList - 8];
+        partMirrorFlags = new bool[maxPastelList - 8];
         for (int i2 = 0; i2 < maxPastelList - 8; i2++)
         {
-            checkPose[i2] = false;
+            partMirrorFlags[i2] = false;
         }
-        touchBegan = new Vector2(0, 0);
-        touchEnded = new Vector2(0, 0);
-        itemStart = new Vector2(0, 0);
+        itemSize = new Vector2(0, 0);
+        colliderSize = new Vector2(0, 0);
+        colliderOffset = new Vector2(0, 0);
         itemPosition = new Vector3(0, 0);
-        size = new Vector3(1f, 1f);
-        Img_Category[0].sprite = img_btn_all[1];
+        itemScale = new Vector3(1f, 1f);
+        Img_Category[0].sprite = buttonSprites[1];
         // Markets numbered above 2 get no purchase button and no other-games button.
         if (singleton.GetMarket() > 2)
         {
@@ -112,68 +112,68 @@ public partial class GameController : MonoBehaviour
     //パレットで服やアクセサリー、文字などを追加した時にこの関数が実行される
     public void OnClickMultiItems(int pos)
     {
-        // Every palette add first closes the sub menu and clears its flag, so ischeck keeps
+        // Every palette add first closes the sub menu and clears its flag, so isSubMenuOpen keeps
         // matching the sub menu's visibility.
         GO_SubMenu.SetActive(false);
-        ischeck = false;
-        // Each of the five lists is capped at cut (300) items. The check runs before the click
+        isSubMenuOpen = false;
+        // Each of the five lists is capped at maxItemCount (300) items. The check runs before the click
         // sound and before anything is instantiated, so a refused add leaves no object behind.
-        if (workingArea == 18 && list_FrontEtc.Count > cut - 1
-           || workingArea == 19 && list_BackEtc.Count > cut - 1 
-           || workingArea == 20 && list_AddPet.Count > cut - 1
-           || workingArea == 21 && list_AddSpeech.Count > cut - 1 
-           || workingArea == 22 && list_AddFont.Count > cut - 1)
+        if (currentCategory == 18 && listEtcFront.Count > maxItemCount - 1
+           || currentCategory == 19 && listEtcBack.Count > maxItemCount - 1 
+           || currentCategory == 20 && listPet.Count > maxItemCount - 1
+           || currentCategory == 21 && listSpeechBubble.Count > maxItemCount - 1 
+           || currentCategory == 22 && listFont.Count > maxItemCount - 1)
         {
-            GO_WindowInfo.GetComponent<InfoController>().LimitItemMaxcount(cut);
+            GO_WindowInfo.GetComponent<InfoController>().LimitItemMaxcount(maxItemCount);
             return;
         }
         SC_Sounds.PlayClick();
         string resources_path = string.Empty;
-        if (workingArea == 18)
+        if (currentCategory == 18)
         {
             resources_path = "Prefab/Image_EtcFront";
         }
-        else if (workingArea == 19)
+        else if (currentCategory == 19)
         {
             resources_path = "Prefab/Image_EtcBack";
         }
-        else if (workingArea == 20)
+        else if (currentCategory == 20)
         {
             resources_path = "Prefab/Image_Pet";
         }
-        else if (workingArea == 21)
+        else if (currentCategory == 21)
         {
             resources_path = "Prefab/Image_SpeechBubble";
         }
-        else if (workingArea == 22)
+        else if (currentCategory == 22)
         {
             resources_path = "Prefab/Image_Font";
         }
         GameObject prefab = (GameObject)Instantiate(Resources.Load(resources_path), Vector3.zero, Quaternion.identity);
-        if (workingArea == 18)
+        if (currentCategory == 18)
         {
             prefab.transform.SetParent(GO_EtcFront.transform, false);
-            list_FrontEtc.Add(prefab);
+            listEtcFront.Add(prefab);
         }
-        else if (workingArea == 19)
+        else if (currentCategory == 19)
         {
             prefab.transform.SetParent(GO_EtcBack.transform, false);
-            list_BackEtc.Add(prefab);
+            listEtcBack.Add(prefab);
         }
-        else if (workingArea == 20)
+        else if (currentCategory == 20)
         {
             prefab.transform.SetParent(GO_Pet.transform, false);
-            list_AddPet.Add(prefab);
+            listPet.Add(prefab);
         }
-        else if (workingArea == 21)
+        else if (currentCategory == 21)
         {
             prefab.transform.SetParent(GO_SpeechBubble.transform, false);
-            list_AddSpeech.Add(prefab);
+            listSpeechBubble.Add(prefab);
         }
-        else if (workingArea == 22)
+        else if (currentCategory == 22)
         {
             prefab.transform.SetParent(GO_Font.transform, false);
-            list_AddFont.Add(prefab);
+            listFont.Add(prefab);
         }
         // By the time these run, the new item is already parented and counted in its list.
         RenameCurrentItems();
@@ -185,14 +185,14 @@ public partial class GameController : MonoBehaviour
     public void OnClickColor()
     {
         SC_Sounds.PlayClick();
-        if (isColorItems)
+        if (isOpenColorWindow)
         {
-            isColorItems = false;
+            isOpenColorWindow = false;
             GO_WindowColor.SetActive(false);
         }
         else
         {
-            isColorItems = true;
+            isOpenColorWindow = true;
             GO_WindowColor.SetActive(true);
         }
     }
@@ -263,11 +263,11 @@ public partial class GameController : MonoBehaviour
                 break;
         }
         HTMLString = PD_Data[maxPastelList - 1].Llist[pos].sCode;
-        ColorUtility.TryParseHtmlString(HTMLString, out color_Base);
-        img.GetComponent<Image>().color = color_Base;
+        ColorUtility.TryParseHtmlString(HTMLString, out color_Hair);
+        img.GetComponent<Image>().color = color_Hair;
         HTMLString = PD_Data[maxPastelList - 1].Llist[pos + 1].sCode;
-        ColorUtility.TryParseHtmlString(HTMLString, out color_Base);
-        line.GetComponent<Image>().color = color_Base;
+        ColorUtility.TryParseHtmlString(HTMLString, out color_Hair);
+        line.GetComponent<Image>().color = color_Hair;
     }
 
 
@@ -290,7 +290,7 @@ public partial class GameController : MonoBehaviour
         }
         GO_PoseLine.SetActive(false);
         // The pose base is tinted from entry 19 at the current skin index.
-        string HTMLString = PD_Data[maxPastelList - 7].Llist[skin_posi].sCode;
+        string HTMLString = PD_Data[maxPastelList - 7].Llist[skinColorIndex].sCode;
         ColorUtility.TryParseHtmlString(HTMLString, out color_Skin);
         GO_PoseBase.GetComponent<Image>().color = color_Skin;
     }
@@ -298,20 +298,20 @@ public partial class GameController : MonoBehaviour
 
     public void ShowCategoryMenu()
     {
-        // Switches from the clothes menu back to the category menu. isColorItems is left as it
+        // Switches from the clothes menu back to the category menu. isOpenColorWindow is left as it
         // was.
         isClothesMenu = false;
         GO_ButtonDelete.SetActive(true);
         GO_ButtonMenu.SetActive(false);
-        if (workingArea < 6 || workingArea == -91)
+        if (currentCategory < 6 || currentCategory == -91)
         {
-            if (isColorItems)
+            if (isOpenColorWindow)
             {
                 GO_WindowColor.SetActive(false);
             }
             GO_ButtonColor.SetActive(true);
         }
-        if (workingArea == 0 || workingArea == -118 || workingArea == -68)
+        if (currentCategory == 0 || currentCategory == -118 || currentCategory == -68)
         {
             GO_ButtonLayer.SetActive(true);
         }
@@ -328,64 +328,64 @@ public partial class GameController : MonoBehaviour
 
     public List<GameObject> GetPetList()
     {
-        return list_AddPet;
+        return listPet;
     }
 
 
     /// <summary>
-    /// checkT_3 runs alongside the speech items and is cleared with them in DeleteAllItems.
+    /// listMirrorSpeechBubble runs alongside the speech items and is cleared with them in DeleteAllItems.
     /// </summary>
-    public void CheckRepulsionSpeech(bool boolean)
+    public void AddSpeechBubbleMirrorFlag(bool mirrored)
     {
-        checkT_3.Add(boolean);
+        listMirrorSpeechBubble.Add(mirrored);
     }
 
 
-    public void OnClickLayerG5()
+    public void SwitchCategoryLayer()
     {
         SC_Sounds.PlayToggle();
-        if (workingArea == 6)
+        if (currentCategory == 6)
         {
-            if (hairAddLayer == 0)
+            if (layerShirt == 0)
             {
-                hairAddLayer = 1;
-                GO_ButtonLayer.GetComponent<Image>().sprite = img_btn_all[89];
+                layerShirt = 1;
+                GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[89];
             }
             else
             {
-                hairAddLayer = 0;
-                GO_ButtonLayer.GetComponent<Image>().sprite = img_btn_all[88];
+                layerShirt = 0;
+                GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[88];
             }
         }
-        else if (workingArea == -98)
+        else if (currentCategory == -98)
         {
-            if (accLayer == 0)
+            if (layerShoes == 0)
             {
                 // The accessory layer flips between 0 and 1, and the button sprite is swapped to
                 // show it.
-                accLayer = 1;
-                GO_ButtonLayer.GetComponent<Image>().sprite = img_btn_all[89];
+                layerShoes = 1;
+                GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[89];
             }
             else
             {
-                accLayer = 0;
-                GO_ButtonLayer.GetComponent<Image>().sprite = img_btn_all[88];
+                layerShoes = 0;
+                GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[88];
             }
         }
-        else if (workingArea == -2)
+        else if (currentCategory == -2)
         {
-            if (mirror == 0)
+            if (layerNecklace == 0)
             {
-                mirror = 1;
-                GO_ButtonLayer.GetComponent<Image>().sprite = img_btn_all[89];
+                layerNecklace = 1;
+                GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[89];
             }
             else
             {
-                mirror = 0;
-                GO_ButtonLayer.GetComponent<Image>().sprite = img_btn_all[88];
+                layerNecklace = 0;
+                GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[88];
             }
         }
-        // AdjustLayer runs after every branch, including when workingArea matches none of them.
+        // AdjustLayer runs after every branch, including when currentCategory matches none of them.
         AdjustLayer();
     }
 
@@ -408,7 +408,7 @@ public partial class GameController : MonoBehaviour
                 HairAdC = pos;
                 break;
             default:
-                skin_posi = pos;
+                skinColorIndex = pos;
                 break;
         }
     }
@@ -417,10 +417,10 @@ public partial class GameController : MonoBehaviour
     public void OnClickMenu()
     {
         SC_Sounds.PlayClick();
-        if (ischeck)
+        if (isSubMenuOpen)
         {
             GO_SubMenu.SetActive(false);
-            ischeck = false;
+            isSubMenuOpen = false;
         }
         else
         {
@@ -459,7 +459,7 @@ public partial class GameController : MonoBehaviour
                 Txt_Exit.text = "Leave Game";
             }
             GO_SubMenu.SetActive(true);
-            ischeck = true;
+            isSubMenuOpen = true;
         }
     }
 
@@ -468,35 +468,35 @@ public partial class GameController : MonoBehaviour
     public void DeleteAllItems()
     {
         GameObject[] item_group;
-        if (workingArea == 18)
+        if (currentCategory == 18)
         {
             item_group = GameObject.FindGameObjectsWithTag("EtcFront");
-            list_FrontEtc.Clear();
-            checkT.Clear();
+            listEtcFront.Clear();
+            listMirrorEtcFront.Clear();
         }
-        else if (workingArea == 19)
+        else if (currentCategory == 19)
         {
             item_group = GameObject.FindGameObjectsWithTag("EtcBack");
-            list_BackEtc.Clear();
-            checkT_1.Clear();
+            listEtcBack.Clear();
+            listMirrorEtcBack.Clear();
         }
-        else if (workingArea == 20)
+        else if (currentCategory == 20)
         {
             item_group = GameObject.FindGameObjectsWithTag("Pet");
-            list_AddPet.Clear();
-            checkT_2.Clear();
+            listPet.Clear();
+            listMirrorPet.Clear();
         }
-        else if (workingArea == 21)
+        else if (currentCategory == 21)
         {
             item_group = GameObject.FindGameObjectsWithTag("SpeechBubble");
-            list_AddSpeech.Clear();
-            checkT_3.Clear();
+            listSpeechBubble.Clear();
+            listMirrorSpeechBubble.Clear();
         }
         else
         {
             item_group = GameObject.FindGameObjectsWithTag("Font");
-            list_AddFont.Clear();
-            checkT_4.Clear();
+            listFont.Clear();
+            listMirrorFont.Clear();
         }
         // Objects are found by tag, so everything carrying the tag is destroyed, even objects that
         // are not in the list. Destruction is deferred to the end of the frame.
@@ -581,9 +581,9 @@ public partial class GameController : MonoBehaviour
     {
         SC_Sounds.PlayPalette();
         GO_SubMenu.SetActive(false);
-        ischeck = false;
+        isSubMenuOpen = false;
         // Only areas 0 to 17 do anything here; any other value just closes the sub menu.
-        switch (workingArea)
+        switch (currentCategory)
         {
             case 0:
                 SearchMyChildLoadColor(GO_Eyebrow, CodePos);
@@ -642,9 +642,9 @@ public partial class GameController : MonoBehaviour
         }
     }
 
-    public void CheckRepulsionAccGlass(bool boolean)
+    public void AddFontMirrorFlag(bool mirrored)
     {
-        checkT_4.Add(boolean);
+        listMirrorFont.Add(mirrored);
     }
 
 
@@ -677,13 +677,13 @@ public partial class GameController : MonoBehaviour
                 HairAdC = pos;
                 break;
             default:
-                skin_posi = pos;
+                skinColorIndex = pos;
                 break;
         }
     }
 
 
-    private void test(BaseEventData data)
+    private void ForwardDrag(BaseEventData data)
     {
         DD.OnDrag();
     }
@@ -714,14 +714,14 @@ public partial class GameController : MonoBehaviour
         }
         else
         {
-            return skin_posi;
+            return skinColorIndex;
         }
     }
 
 
     public void ApplyColorStageSkin()
     {
-        string HTMLString = PD_Data[maxPastelList - 2].Llist[skin_posi].sCode;
+        string HTMLString = PD_Data[maxPastelList - 2].Llist[skinColorIndex].sCode;
         ColorUtility.TryParseHtmlString(HTMLString, out color_Skin);
         Img_Skin.color = color_Skin;
         if (GO_PoseBase.activeSelf)
@@ -738,15 +738,15 @@ public partial class GameController : MonoBehaviour
     {
         SC_Sounds.PlayClick();
         GO_SubMenu.SetActive(false);
-        ischeck = false;
+        isSubMenuOpen = false;
         // Areas 0 to 3 and 10 recolour the skin, and areas 4 to 6 recolour one hair layer. Index 0
         // restores the hair's original colours instead of applying a palette colour.
-        if (workingArea < 4 || workingArea == 10)
+        if (currentCategory < 4 || currentCategory == 10)
         {
-            skin_posi = CodePos;
+            skinColorIndex = CodePos;
             ApplyColorSkin();
         }
-        else if (workingArea == 4)
+        else if (currentCategory == 4)
         {
             HairFuC = CodePos;
             if (HairFuC == 0)
@@ -758,7 +758,7 @@ public partial class GameController : MonoBehaviour
                 ApplyColorHair(0, GO_HairFrontBase, GO_HairFrontLine, GO_HairFrontAcc);
             }
         }
-        else if (workingArea == 5)
+        else if (currentCategory == 5)
         {
             HairBaC = CodePos;
             if (HairBaC == 0)
@@ -770,7 +770,7 @@ public partial class GameController : MonoBehaviour
                 ApplyColorHair(1, GO_HairBackBase, GO_HairBackLine, GO_HairBackAcc);
             }
         }
-        else if (workingArea == 6)
+        else if (currentCategory == 6)
         {
             HairAdC = CodePos;
             if (HairAdC == 0)
@@ -788,22 +788,22 @@ public partial class GameController : MonoBehaviour
     public void OnClickExit()
     {
         GO_SubMenu.SetActive(false);
-        ischeck = false;
+        isSubMenuOpen = false;
         GO_WindowInfo.GetComponent<InfoController>().Warning(1);
     }
 
 
     public int CheckMirror()
     {
-        return mirror;
+        return layerNecklace;
     }
 
 
     //skin 칼라의 선택을 hair의 색이 original과는 별도로 처리함
     public void ApplyColorSkin()
     {
-        // The skin colour comes from entry 24 at skin_posi.
-        string HTMLString = PD_Data[maxPastelList - 2].Llist[skin_posi].sCode;
+        // The skin colour comes from entry 24 at skinColorIndex.
+        string HTMLString = PD_Data[maxPastelList - 2].Llist[skinColorIndex].sCode;
         ColorUtility.TryParseHtmlString(HTMLString, out color_Skin);
         Img_Skin.color = color_Skin;
         if (GO_PoseBase.activeSelf)
@@ -821,6 +821,6 @@ public partial class GameController : MonoBehaviour
     private void StartDelayedProcess()
     {
         // Started by name with no argument.
-        StartCoroutine("NEIMBHEIBDI");
+        StartCoroutine("CaptureDesign");
     }
 }

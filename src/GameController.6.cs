@@ -153,7 +153,7 @@ public partial class GameController : MonoBehaviour
 	/// </summary>
 	public void AdjustLayer()
 	{
-		if (ShirtLayerIndex == 0 && ShoesLayerIndex == 0)
+		if (ShirtLayerIndex == 0 && layerShoes == 0)
 		{
 			// Each move reads the sibling index of the object placed just before it, not socks +
 			// 2. When a moved object started below the socks, the indices shift, and this keeps
@@ -167,7 +167,7 @@ public partial class GameController : MonoBehaviour
 			cachedPos = GO_Shirt.transform.localPosition; cachedPos.z = 3; GO_Shirt.transform.localPosition = cachedPos;
 			cachedPos = GO_Pants.transform.localPosition; cachedPos.z = 4; GO_Pants.transform.localPosition = cachedPos;
 		}
-		else if (ShirtLayerIndex == 0 && ShoesLayerIndex == 1)
+		else if (ShirtLayerIndex == 0 && layerShoes == 1)
 		{
 			GO_Shirt.transform.SetSiblingIndex(GO_Socks.transform.GetSiblingIndex() + 1);
 			GO_Pants.transform.SetSiblingIndex(GO_Shirt.transform.GetSiblingIndex() + 1);
@@ -176,7 +176,7 @@ public partial class GameController : MonoBehaviour
 			cachedPos = GO_Pants.transform.localPosition; cachedPos.z = 3; GO_Pants.transform.localPosition = cachedPos;
 			cachedPos = GO_Shoes.transform.localPosition; cachedPos.z = 4; GO_Shoes.transform.localPosition = cachedPos;
 		}
-		else if (ShirtLayerIndex == 1 && ShoesLayerIndex == 0)
+		else if (ShirtLayerIndex == 1 && layerShoes == 0)
 		{
 			GO_Shoes.transform.SetSiblingIndex(GO_Socks.transform.GetSiblingIndex() + 1);
 			GO_Pants.transform.SetSiblingIndex(GO_Shoes.transform.GetSiblingIndex() + 1);
@@ -185,7 +185,7 @@ public partial class GameController : MonoBehaviour
 			cachedPos = GO_Pants.transform.localPosition; cachedPos.z = 3; GO_Pants.transform.localPosition = cachedPos;
 			cachedPos = GO_Shirt.transform.localPosition; cachedPos.z = 4; GO_Shirt.transform.localPosition = cachedPos;
 		}
-		else if (ShirtLayerIndex == 1 && ShoesLayerIndex == 1)
+		else if (ShirtLayerIndex == 1 && layerShoes == 1)
 		{
 			GO_Pants.transform.SetSiblingIndex(GO_Socks.transform.GetSiblingIndex() + 1);
 			GO_Shoes.transform.SetSiblingIndex(GO_Pants.transform.GetSiblingIndex() + 1);
@@ -197,7 +197,7 @@ public partial class GameController : MonoBehaviour
 
 		// Bag flag 0 puts the pose base directly under the bag with the necklace under it. Any
 		// other value puts the necklace directly under the bag.
-		if (BagLayerIndex == 0)
+		if (layerNecklace == 0)
 		{
 			GO_PoseBase.transform.SetSiblingIndex(GO_AccBag.transform.GetSiblingIndex() - 1);
 			GO_AccNecklace.transform.SetSiblingIndex(GO_PoseBase.transform.GetSiblingIndex() - 1);
@@ -211,7 +211,7 @@ public partial class GameController : MonoBehaviour
 
 	public void SetLayerShoes(int isFront)
 	{
-		ShoesLayerIndex = isFront;
+		layerShoes = isFront;
 	}
 
 	public void SelectColor(int colorCode)
@@ -219,7 +219,7 @@ public partial class GameController : MonoBehaviour
 		// Setting the flag makes Update route Escape to OnClickMenu while the submenu is hidden.
 		SC_Sounds.PlaySelect();
 		GO_SubMenu.SetActive(false);
-		isDisableKeyboardEscapeSubMenu = true;
+		isSubMenuOpen = true;
 		if ((mCurrentCategory < 4 || mCurrentCategory == 10))
 		{
 			indexColorBase = colorCode;
@@ -285,8 +285,8 @@ public partial class GameController : MonoBehaviour
 		// AdjustLayer reads these flags, so they must be set first. Shirt 1 and shoes 0 give
 		// shoes, pants, shirt above the socks. Bag 1 puts the necklace directly under the bag.
 		ShirtLayerIndex = 1; // default make Front Shirt clicked
-		ShoesLayerIndex = 0;
-		BagLayerIndex = 1;
+		layerShoes = 0;
+		layerNecklace = 1;
 		AdjustLayer();
 		GO_FaceAdorment.SetActive(false);
 		GO_HairBackBase.SetActive(true);
@@ -305,8 +305,8 @@ public partial class GameController : MonoBehaviour
 		// The old category must be hidden before mCurrentCategory changes, because it is indexed
 		// by that value.
 		GO_Category[mCurrentCategory].SetActive(false);
-		Img_Category[mCurrentCategory].sprite = mListSkin[mCurrentCategory * 2];
-		Img_Category[0].sprite = mListSkin[0];
+		Img_Category[mCurrentCategory].sprite = buttonSprites[mCurrentCategory * 2];
+		Img_Category[0].sprite = buttonSprites[0];
 		// The switching calls read mCurrentCategory, so it is set before each one. Category 1 is
 		// the one left current afterwards.
 		mCurrentCategory = 4;
@@ -326,7 +326,7 @@ public partial class GameController : MonoBehaviour
 	void InitProcess()
 	{
 		// Clearing this flag stops Update from routing Escape to OnClickFullScreenCancel.
-		isDisableKeyboardEscapeFS = false;
+		isFullScreen = false;
 		GO_ButtonFullScreenCancel.SetActive(false);
 		GO_ButtonDelete.SetActive(true);
 		GO_ButtonMenu.SetActive(true);
@@ -346,7 +346,7 @@ public partial class GameController : MonoBehaviour
 		GO_ButtonToggle.SetActive(true);
 		GO_ButtonMirror.SetActive(true);
 		// The in-app button is shown only for market codes below 3.
-		if ((int)PD_Evt.GetMarket() < 3) GO_ButtonInapp.SetActive(true);
+		if ((int)singleton.GetMarket() < 3) GO_ButtonInapp.SetActive(true);
 		GO_MenuCategory.SetActive(true);
 		GO_MenuClothes.SetActive(true);
 	}
@@ -355,13 +355,13 @@ public partial class GameController : MonoBehaviour
 	void Update()
 	{
 		// Despite the names, a true flag here means Escape is handled.
-		if (isDisableKeyboardEscapeSubMenu && Input.GetKeyDown(KeyCode.Escape))
+		if (isSubMenuOpen && Input.GetKeyDown(KeyCode.Escape))
 		{
 			OnClickMenu();
 		}
 		// Escape leaves full screen only while neither the full screen nor the menu button is
 		// disabled.
-		if (isDisableKeyboardEscapeFS && isDisableFullscreenButton == false 
+		if (isFullScreen && isDisableFullscreenButton == false 
 			&& isDisableMenuButton == false && Input.GetKeyDown(KeyCode.Escape))
 		{
 			OnClickFullScreenCancel();
@@ -385,8 +385,8 @@ public partial class GameController : MonoBehaviour
 		Time.timeScale = 1f;
 		SC_Sounds.PlayClose();
 		GO_SubMenu.SetActive(false);
-		isDisableKeyboardEscapeSubMenu = false;
-		PD_Evt.SetShowSettingPopup(false);
+		isSubMenuOpen = false;
+		singleton.SetShowSettingPopup(false);
 		GO_WindowSetting.SetActive(false);
 	}
 
@@ -468,8 +468,8 @@ public partial class GameController : MonoBehaviour
 		GO_HairAddBase.GetComponent<Image>().color = Color.white;
 		GO_ButtonLayer.SetActive(false);
 		ShirtLayerIndex = 0;
-		ShoesLayerIndex = 1;
-		BagLayerIndex = 1;
+		layerShoes = 1;
+		layerNecklace = 1;
 		AdjustLayer();
 		GO_FaceAdorment.SetActive(true);
 		GO_HairBackBase.SetActive(false);
@@ -486,8 +486,8 @@ public partial class GameController : MonoBehaviour
 		GO_AccBag.SetActive(true);
 		InitMultiItems(); // Init the list multi-item
 		GO_Category[mCurrentCategory].SetActive(false);
-		Img_Category[mCurrentCategory].sprite = mListSkin[mCurrentCategory * 2];
-		Img_Category[1].sprite = mListSkin[0];
+		Img_Category[mCurrentCategory].sprite = buttonSprites[mCurrentCategory * 2];
+		Img_Category[1].sprite = buttonSprites[0];
 		mCurrentCategory = 5;
 		SwitchingSingleItem(GO_HairFrontBase, 1);
 		mCurrentCategory = 5;
@@ -600,11 +600,11 @@ public partial class GameController : MonoBehaviour
 
 	void DisableInputKeyboard()
 	{
-		if (isDisableKeyboardEscapeSubMenu && Input.GetKeyDown(KeyCode.R))
+		if (isSubMenuOpen && Input.GetKeyDown(KeyCode.R))
 		{
 			OnClickMenu();
 		}
-		if (isDisableKeyboardEscapeFS && isDisableFullscreenButton == false 
+		if (isFullScreen && isDisableFullscreenButton == false 
 			&& isDisableMenuButton == false && Input.GetKeyDown((KeyCode)(-43)))
 		{
 			OnClickFullScreenCancel();
@@ -617,8 +617,8 @@ public partial class GameController : MonoBehaviour
 		Time.timeScale = 0f;
 		SC_Sounds.PlayClick();
 		GO_SubMenu.SetActive(false);
-		isDisableKeyboardEscapeSubMenu = false;
-		PD_Evt.SetShowSettingPopup(true);
+		isSubMenuOpen = false;
+		singleton.SetShowSettingPopup(true);
 		GO_WindowSetting.SetActive(true);
 	}
 
@@ -626,13 +626,13 @@ public partial class GameController : MonoBehaviour
 	{
 		SC_Sounds.PlayClick();
 		GO_SubMenu.SetActive(false);
-		isDisableKeyboardEscapeSubMenu = false;
+		isSubMenuOpen = false;
 		// old
-		Img_Category[mCurrentCategory].sprite = mListSkin[mCurrentCategory * 2];
+		Img_Category[mCurrentCategory].sprite = buttonSprites[mCurrentCategory * 2];
 		GO_Category[mCurrentCategory].SetActive(false);
 		// new
 		mCurrentCategory = index;
-		Img_Category[mCurrentCategory].sprite = mListSkin[mCurrentCategory * 2 + 1];
+		Img_Category[mCurrentCategory].sprite = buttonSprites[mCurrentCategory * 2 + 1];
 		GO_Category[mCurrentCategory].SetActive(true);
 		SR_Clothes.content = GO_Category[mCurrentCategory].GetComponent<RectTransform>();
 
@@ -665,25 +665,25 @@ public partial class GameController : MonoBehaviour
 		{
 			GO_ButtonLayer.SetActive(true);
 			if (ShirtLayerIndex == 0)
-				GO_ButtonLayer.GetComponent<Image>().sprite = mListSkin[88];
+				GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[88];
 			else
-				GO_ButtonLayer.GetComponent<Image>().sprite = mListSkin[89];
+				GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[89];
 		}
 		else if (mCurrentCategory == 12)
 		{
 			GO_ButtonLayer.SetActive(true);
-			if (ShoesLayerIndex == 0)
-				GO_ButtonLayer.GetComponent<Image>().sprite = mListSkin[88];
+			if (layerShoes == 0)
+				GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[88];
 			else
-				GO_ButtonLayer.GetComponent<Image>().sprite = mListSkin[89];
+				GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[89];
 		}
 		else if (mCurrentCategory == 13)
 		{
 			GO_ButtonLayer.SetActive(true);
-			if (BagLayerIndex == 0)
-				GO_ButtonLayer.GetComponent<Image>().sprite = mListSkin[88];
+			if (layerNecklace == 0)
+				GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[88];
 			else
-				GO_ButtonLayer.GetComponent<Image>().sprite = mListSkin[89];
+				GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[89];
 		}
 		else
 		{
@@ -698,7 +698,7 @@ public partial class GameController : MonoBehaviour
 
 	public void SetLayerBag(int isFront)
 	{
-		BagLayerIndex = isFront;
+		layerNecklace = isFront;
 	}
 
 	public bool IsFullScreenMode()
@@ -719,7 +719,7 @@ public partial class GameController : MonoBehaviour
 	public void OnClickDelete()
 	{
 		GO_SubMenu.SetActive(false);
-		isDisableKeyboardEscapeSubMenu = false;
+		isSubMenuOpen = false;
 		// For the listed categories the info window's FailDelete runs instead of the delete sound.
 		// The switch below has no case for those categories, so nothing is hidden.
 		if ((mCurrentCategory != 0) && (mCurrentCategory != 1) && (mCurrentCategory != 2) && (mCurrentCategory != 4) && (mCurrentCategory != 23) && (mCurrentCategory != 2))
