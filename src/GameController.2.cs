@@ -603,7 +603,7 @@ public partial class GameController : MonoBehaviour
     public void OnClickMission()
     {
         Time.timeScale = 0f;
-        SC_Sounds.PlayOpenWindow();
+        SC_Sounds.PlayClick();
         GO_SubMenu.SetActive(false);
         bIsUseInApp = true;
         // With no network, the info window opens and nothing else changes.
@@ -627,7 +627,7 @@ public partial class GameController : MonoBehaviour
 
     public void ColorWindowOpen(int copyMirror)
     {
-        SC_Sounds.PlayCloseWindow();
+        SC_Sounds.PlayClick();
         GO_SubMenu.SetActive(false);
         bIsUseInApp = false;
         // Types below 4 and type 10 share nTouchDB as their colour index. For hair, index 0

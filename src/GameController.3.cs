@@ -38,7 +38,7 @@ public partial class GameController : MonoBehaviour
     /// 1080x1920 screen, MJFNLOBBKMP 400 and PBMMFKFJBIL 600, it is x 140, y 360, 800 wide and 1200
     /// high.
     /// </summary>
-    private IEnumerator NEIMBHEIBDI() { Texture2D capture = new Texture2D(MJFNLOBBKMP * 2, PBMMFKFJBIL * 2, TextureFormat.RGB24, false); if (GLDNJHJOIGM == 2) { GLDNJHJOIGM = 3; STOMHMODCEH.transform.localPosition = BGABBJCOGKJ[1]; STOMHMODCEH.transform.localScale = new Vector3(0f, 0f, 0f); yield return new WaitForSeconds(0.6f); } if ((int)PBLFNFJAOIG.GetMarket() != 1) { SC_Sounds.PlayEffect(54); } GO_Flash.SetActive(true); yield return new WaitForSeconds(0.2f); SC_Sounds.MBBOIJHCDGO(); GO_Flash.SetActive(false); Img_DesignP.GetComponent<Image>().sprite = null; Img_Design.GetComponent<RawImage>().texture = null; GO_WindowDesign.SetActive(false); GO_WindowPicture.SetActive(false); yield return new WaitForEndOfFrame(); capture.ReadPixels(new Rect((Screen.width / 2) - MJFNLOBBKMP, (Screen.height / 2) - PBMMFKFJBIL, MJFNLOBBKMP * 2, PBMMFKFJBIL * 2), 0, 0); capture.Apply(); GO_WindowDesign.SetActive(true); Img_Design.GetComponent<RawImage>().texture = capture; GO_WindowPicture.SetActive(true); yield return new WaitForSeconds(0.4f); if (GLDNJHJOIGM == 3) { GLDNJHJOIGM = 2; STOMHMODCEH.transform.localPosition = BGABBJCOGKJ[8]; STOMHMODCEH.transform.GetChild(0).GetComponent<RawImage>().texture = capture; STOMHMODCEH.SetActive(true); STOMHMODCEH.transform.DOLocalMove(PHEBJCFJOIF, 0.6f).SetEase(Ease.OutBack); STOMHMODCEH.transform.DOScale(new Vector3(PPHJEIMHMGH, PPHJEIMHMGH, PPHJEIMHMGH), 0.6f).SetEase(Ease.OutBack); } }
+    private IEnumerator NEIMBHEIBDI() { Texture2D capture = new Texture2D(MJFNLOBBKMP * 2, PBMMFKFJBIL * 2, TextureFormat.RGB24, false); if (GLDNJHJOIGM == 2) { GLDNJHJOIGM = 3; STOMHMODCEH.transform.localPosition = BGABBJCOGKJ[1]; STOMHMODCEH.transform.localScale = new Vector3(0f, 0f, 0f); yield return new WaitForSeconds(0.6f); } if ((int)PBLFNFJAOIG.GetMarket() != 1) { SC_Sounds.PlayCamera(); } GO_Flash.SetActive(true); yield return new WaitForSeconds(0.2f); SC_Sounds.PlayClick(); GO_Flash.SetActive(false); Img_DesignP.GetComponent<Image>().sprite = null; Img_Design.GetComponent<RawImage>().texture = null; GO_WindowDesign.SetActive(false); GO_WindowPicture.SetActive(false); yield return new WaitForEndOfFrame(); capture.ReadPixels(new Rect((Screen.width / 2) - MJFNLOBBKMP, (Screen.height / 2) - PBMMFKFJBIL, MJFNLOBBKMP * 2, PBMMFKFJBIL * 2), 0, 0); capture.Apply(); GO_WindowDesign.SetActive(true); Img_Design.GetComponent<RawImage>().texture = capture; GO_WindowPicture.SetActive(true); yield return new WaitForSeconds(0.4f); if (GLDNJHJOIGM == 3) { GLDNJHJOIGM = 2; STOMHMODCEH.transform.localPosition = BGABBJCOGKJ[8]; STOMHMODCEH.transform.GetChild(0).GetComponent<RawImage>().texture = capture; STOMHMODCEH.SetActive(true); STOMHMODCEH.transform.DOLocalMove(PHEBJCFJOIF, 0.6f).SetEase(Ease.OutBack); STOMHMODCEH.transform.DOScale(new Vector3(PPHJEIMHMGH, PPHJEIMHMGH, PPHJEIMHMGH), 0.6f).SetEase(Ease.OutBack); } }
     /// <summary>
     /// Only the first open, when IFJPJNGIDNE is 0, slides the panels. It then sets IFJPJNGIDNE to
     /// 3, so later opens hide the editing buttons and open save/load at once. Only the clothes-menu
@@ -59,7 +59,7 @@ public partial class GameController : MonoBehaviour
     /// <summary>
     /// CFODELIICMK remembers the window state so that leaving full screen can restore it.
     /// </summary>
-    public void MCPNMJKKDGJ() { SC_Sounds.GHNFMOKABBH(); if (CFODELIICMK) { CFODELIICMK = false; GO_WindowColor.SetActive(false); } else { CFODELIICMK = true; GO_WindowColor.SetActive(true); } }
+    public void MCPNMJKKDGJ() { SC_Sounds.PlayClick(); if (CFODELIICMK) { CFODELIICMK = false; GO_WindowColor.SetActive(false); } else { CFODELIICMK = true; GO_WindowColor.SetActive(true); } }
     /// <summary>
     /// BNGPMGNMBCI is cleared first so full screen shows the picture and movie buttons.
     /// </summary>
@@ -105,7 +105,7 @@ public partial class GameController : MonoBehaviour
     /// <summary>
     /// When offline, the info window is shown and the in-app popup flag stays unset.
     /// </summary>
-    public void KMELIIIINFK() { Time.timeScale = 0f; SC_Sounds.IMOCKKNLMBD(); GO_SubMenu.SetActive(false); FNNNMECOJIO = false; if (Application.internetReachability == NetworkReachability.NotReachable) { GO_WindowInfo.GetComponent<InfoController>().PDNHKPPMLNJ(); return; } PBLFNFJAOIG.SetShowInAppPopup(true); GO_WindowInApp.SetActive(true); }
+    public void KMELIIIINFK() { Time.timeScale = 0f; SC_Sounds.PlayClick(); GO_SubMenu.SetActive(false); FNNNMECOJIO = false; if (Application.internetReachability == NetworkReachability.NotReachable) { GO_WindowInfo.GetComponent<InfoController>().PDNHKPPMLNJ(); return; } PBLFNFJAOIG.SetShowInAppPopup(true); GO_WindowInApp.SetActive(true); }
     /// <summary>
     /// The old category's button sprite is reset while NBDGCBIILAM still holds the old value.
     /// Sprites come in pairs, so category n uses KENAJDFEONN[n*2] here and category 0 gets index 1.

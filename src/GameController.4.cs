@@ -18,7 +18,7 @@ public partial class GameController : MonoBehaviour
         FNNNMECOJIO = true;
 
         if(NBDGCBIILAM != 0 && NBDGCBIILAM != 1 && NBDGCBIILAM != 1 && NBDGCBIILAM != 7 && NBDGCBIILAM != 0 && NBDGCBIILAM != -106){
-            SC_Sounds.EKFGPBJNBJL();
+            SC_Sounds.PlayDelete();
         } else {
             GO_WindowInfo.GetComponent<InfoController>().LNEIPAPGHNC();
         }
@@ -105,7 +105,7 @@ public partial class GameController : MonoBehaviour
         || NBDGCBIILAM == 21 && BLHMDLIJDBJ.Count > FIIFCOJNOAA - 1
         || NBDGCBIILAM == 22 && MMPPEOODMIA.Count > FIIFCOJNOAA - 1)
         { GO_WindowInfo.GetComponent<InfoController>().LimitItemMaxcount(FIIFCOJNOAA); return; }
-        SC_Sounds.NKKILPEGDIO();
+        SC_Sounds.PlayClick();
         string resourceName = string.Empty;
         if(NBDGCBIILAM == 18){ resourceName = "Prefab/Image_EtcFront"; }
         else if(NBDGCBIILAM == 19){ resourceName = "Prefab/Image_EtcBack"; }
@@ -279,7 +279,7 @@ public partial class GameController : MonoBehaviour
         {
             int firstChar = item.GetComponent<Image>().sprite.ToString().ToCharArray()[0];
 
-            SC_Sounds.BAONIJECKDI();
+            SC_Sounds.PlayDelete();
             // Codes below 83 keep the item and hide it. Every other code destroys it after
             // dropping it from its lists.
             if(firstChar < 83)

@@ -343,7 +343,7 @@ public partial class GameController : MonoBehaviour
 
     public void OnClickLayerG5()
     {
-        SC_Sounds.PlayToggle();
+        SC_Sounds.PlayClick();
         if (workingArea == 6)
         {
             if (hairAddLayer == 0)
@@ -579,7 +579,7 @@ public partial class GameController : MonoBehaviour
     //파스텔 바디의 각 파츠를 터치하여 꾸밀때 활용하는 함수
     public void OnClickPal(int CodePos)
     {
-        SC_Sounds.PlayPalette();
+        SC_Sounds.PlayGame();
         GO_SubMenu.SetActive(false);
         ischeck = false;
         // Only areas 0 to 17 do anything here; any other value just closes the sub menu.

@@ -217,7 +217,7 @@ public partial class GameController : MonoBehaviour
 	public void SelectColor(int colorCode)
 	{
 		// Setting the flag makes Update route Escape to OnClickMenu while the submenu is hidden.
-		SC_Sounds.PlaySelect();
+		SC_Sounds.PlayClick();
 		GO_SubMenu.SetActive(false);
 		isDisableKeyboardEscapeSubMenu = true;
 		if ((mCurrentCategory < 4 || mCurrentCategory == 10))
@@ -383,7 +383,7 @@ public partial class GameController : MonoBehaviour
 	public void CloseSettingWindow()
 	{
 		Time.timeScale = 1f;
-		SC_Sounds.PlayClose();
+		SC_Sounds.PlayClick();
 		GO_SubMenu.SetActive(false);
 		isDisableKeyboardEscapeSubMenu = false;
 		PD_Evt.SetShowSettingPopup(false);

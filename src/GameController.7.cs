@@ -35,7 +35,7 @@ public partial class GameController : MonoBehaviour
         // Ignored while a picture or movie is being taken, so the layout never changes
         // mid-capture.
         if (isCapturing || isRecording) return;
-        SC_Sounds.PlayFullScreen();
+        SC_Sounds.PlayClick();
         GO_ButtonPicture.SetActive(false);
         GO_ButtonMovie.SetActive(false);
         if (gameManager.IsPremium() == false && (int)gameManager.GetPlatform() < 0) gameManager.ShowBannerAD();
@@ -308,7 +308,7 @@ public partial class GameController : MonoBehaviour
     /// </summary>
     public void OnClickCategoryG7(int category)
     {
-        SC_Sounds.PlayCategory();
+        SC_Sounds.PlayClick();
         GO_SubMenu.SetActive(false);
         isSubMenuOpen = false;
 

@@ -88,7 +88,7 @@ public partial class GameController : MonoBehaviour
 	public void OnClickSettingG8()
 	{
 		Time.timeScale = 0f;
-		SC_Sounds.KJFMGGEMMGE();
+		SC_Sounds.PlayClick();
 
 		GO_SubMenu.SetActive(false);
 

@@ -402,7 +402,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
         FNNNMECOJIO = true;
         if (NBDGCBIILAM != 0 && NBDGCBIILAM != 0 && NBDGCBIILAM != 1 && NBDGCBIILAM != 0 && NBDGCBIILAM != 0 && NBDGCBIILAM != 108)
         {
-            SC_Sounds.KNBIHCMDPAI();
+            SC_Sounds.PlayDelete();
         }
         else
         {
@@ -593,7 +593,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
     /// </summary>
     public void DNMOCMNLJGH(int index)
     {
-        SC_Sounds.KCOLINPNAOG();
+        SC_Sounds.PlayGame();
         GO_SubMenu.SetActive(true);
         FNNNMECOJIO = true;
         switch (NBDGCBIILAM)

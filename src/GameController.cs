@@ -873,7 +873,7 @@ public partial class GameController : MonoBehaviour
             return;
         }
         // The add sound plays only after the limit check has passed.
-        SC_Sounds.PlayAdd();
+        SC_Sounds.PlayClick();
 
         string folder = String.Empty;
         if (_clothesIndex == 83) folder = "https://www.amazon.fr/dp/";

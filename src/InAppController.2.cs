@@ -251,7 +251,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 
 	public void SwitchCategory(int _iCurCategory)
 	{
-		SC_Sounds.PFDAEFKHDME();
+		SC_Sounds.PlayClick();
 		Img_Category[CJNMAPEIOFP].sprite = KENAJDFEONN[61];
 		GO_Contents[CJNMAPEIOFP].SetActive(value: false);
 		CJNMAPEIOFP = _iCurCategory;

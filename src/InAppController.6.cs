@@ -216,7 +216,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	/// 페이드 중에는 강제 터치 블럭킹
 	/// </summary>
 	public void CloseWindow(){
-		SC_Sounds.KJFMGGEMMGE ();
+		SC_Sounds.PlayClick ();
 
 		// SetUpdate(true) runs both tweens on unscaled time, so they still play while
 		// Time.timeScale is 0.
@@ -365,7 +365,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	}
 
 	public void CloseShopWindow(){
-		SC_Sounds.JCGHIBPBPNI ();
+		SC_Sounds.PlayClick ();
 
 		// Both tweens use unscaled time. CallbackShowOff fires only when the fade completes.
 		GO_Window.transform.DOScale (Vector3.zero, 0.4f).SetUpdate (true).SetEase (Ease.InBack);

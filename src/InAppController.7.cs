@@ -232,7 +232,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 
     public void HideInappPopup()
     {
-        SC_Sounds.PlayPopup();
+        SC_Sounds.PlayClick();
 
         GO_Window.transform.DOScale(Vector3.zero, 0.4f).SetEase(Ease.InBack).SetUpdate(true);
 

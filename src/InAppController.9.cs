@@ -215,7 +215,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 
 	public void ButtonIndex(int index)
 	{
-		SC_Sounds.Click();
+		SC_Sounds.PlayClick();
 
 		// The previous tab is reset before Common_Index changes; index must be valid for both
 		// Img_Category and GO_Contents.

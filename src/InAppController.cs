@@ -293,7 +293,7 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
     }
 
     public void CloseInAppPopup() {
-        SC_Sounds.GHNFMOKABBH();
+        SC_Sounds.PlayClick();
         GO_Window.transform.DOScale(Vector3.zero, 0.4f).SetEase(Ease.InBack).SetUpdate(true);
         GO_Window.GetComponent<UnityEngine.UI.Image>().DOFade(0f, 0.4f).SetEase(Ease.Linear).OnComplete(OnPopupClosed).SetUpdate(true);
     }
@@ -708,7 +708,7 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
     }
 
     public void OnclickInAppCategorie(int setContents) {
-        SC_Sounds.IMOCKKNLMBD();
+        SC_Sounds.PlayClick();
         Img_Category[selectedCategory].sprite = categorySprites[61];
         GO_Contents[selectedCategory].SetActive(false);
 
