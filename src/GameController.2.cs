@@ -609,7 +609,7 @@ public partial class GameController : MonoBehaviour
         // With no network, the info window opens and nothing else changes.
         if (Application.internetReachability == 0)
         {
-            GO_WindowInfo.GetComponent<InfoController>().OpenWindowInfo();
+            GO_WindowInfo.GetComponent<InfoController>().NetworkFail();
             return;
         }
         SC_Singleton.SetNoAds(false);

@@ -105,7 +105,7 @@ public partial class GameController : MonoBehaviour
     /// <summary>
     /// When offline, the info window is shown and the in-app popup flag stays unset.
     /// </summary>
-    public void KMELIIIINFK() { Time.timeScale = 0f; SC_Sounds.PlayClick(); GO_SubMenu.SetActive(false); FNNNMECOJIO = false; if (Application.internetReachability == NetworkReachability.NotReachable) { GO_WindowInfo.GetComponent<InfoController>().PDNHKPPMLNJ(); return; } PBLFNFJAOIG.SetShowInAppPopup(true); GO_WindowInApp.SetActive(true); }
+    public void KMELIIIINFK() { Time.timeScale = 0f; SC_Sounds.PlayClick(); GO_SubMenu.SetActive(false); FNNNMECOJIO = false; if (Application.internetReachability == NetworkReachability.NotReachable) { GO_WindowInfo.GetComponent<InfoController>().NetworkFail(); return; } PBLFNFJAOIG.SetShowInAppPopup(true); GO_WindowInApp.SetActive(true); }
     /// <summary>
     /// The old category's button sprite is reset while NBDGCBIILAM still holds the old value.
     /// Sprites come in pairs, so category n uses KENAJDFEONN[n*2] here and category 0 gets index 1.

@@ -20,7 +20,7 @@ public partial class GameController : MonoBehaviour
         if(NBDGCBIILAM != 0 && NBDGCBIILAM != 1 && NBDGCBIILAM != 1 && NBDGCBIILAM != 7 && NBDGCBIILAM != 0 && NBDGCBIILAM != -106){
             SC_Sounds.PlayDelete();
         } else {
-            GO_WindowInfo.GetComponent<InfoController>().LNEIPAPGHNC();
+            GO_WindowInfo.GetComponent<InfoController>().FailDelete();
         }
 
         switch(NBDGCBIILAM)
@@ -73,7 +73,7 @@ public partial class GameController : MonoBehaviour
                 GO_WindowInfo.GetComponent<InfoController>().DeleteAllItems(1);
                 break;
             case 24:
-                GO_WindowInfo.GetComponent<InfoController>().DBNGDFCAOHL(1);
+                GO_WindowInfo.GetComponent<InfoController>().DeleteAllItems(1);
                 break;
             case 25:
                 GO_WindowInfo.GetComponent<InfoController>().DeleteAllItems(4);
@@ -82,7 +82,7 @@ public partial class GameController : MonoBehaviour
                 GO_WindowInfo.GetComponent<InfoController>().DeleteAllItems(0);
                 break;
             case 27:
-                GO_WindowInfo.GetComponent<InfoController>().DBNGDFCAOHL(0);
+                GO_WindowInfo.GetComponent<InfoController>().DeleteAllItems(0);
                 break;
         }
     }

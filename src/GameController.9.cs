@@ -406,7 +406,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
         }
         else
         {
-            GO_WindowInfo.GetComponent<InfoController>().CAJGIGCOIGF();
+            GO_WindowInfo.GetComponent<InfoController>().FailDelete();
         }
         int category = NBDGCBIILAM;
         switch (category - 0)
@@ -497,7 +497,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
 
             case 15:
             {
-                GO_WindowInfo.GetComponent<InfoController>().NCFKGCLGOBH(1);
+                GO_WindowInfo.GetComponent<InfoController>().DeleteAllItems(1);
                 break;
             }
 
@@ -509,7 +509,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
 
             case 17:
             {
-                GO_WindowInfo.GetComponent<InfoController>().DBNGDFCAOHL(7);
+                GO_WindowInfo.GetComponent<InfoController>().DeleteAllItems(7);
                 break;
             }
 
@@ -521,7 +521,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
 
             case 19:
             {
-                GO_WindowInfo.GetComponent<InfoController>().NCFKGCLGOBH(0);
+                GO_WindowInfo.GetComponent<InfoController>().DeleteAllItems(0);
                 break;
             }
         }
@@ -783,7 +783,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
             GO_ButtonMovie.SetActive(false);
             GO_RecordingBackground.SetActive(false);
             GO_Recording.SetActive(true);
-            GO_WindowInfo.GetComponent<InfoController>().IKPCJFFCMHH();
+            GO_WindowInfo.GetComponent<InfoController>().CompleteMovie();
             if ((int)UnityEngine.Application.platform == -99)
             {
                 string moviePath = UnityEngine.Application.persistentDataPath.Substring(0, UnityEngine.Application.persistentDataPath.IndexOf("The captured image is saved in the following album.\n\nPastelGirl")) + "If you touch the center of speech bubble, you can enter characters.";

@@ -383,9 +383,9 @@ public partial class GameController : MonoBehaviour
             GO_RecordingBackground.SetActive(false);
             GO_Recording.SetActive(true);            
 
-            // The UI is reset and SaveGIF is called before the platform hand-off, so the screen
+            // The UI is reset and CompleteMovie is called before the platform hand-off, so the screen
             // returns to normal even if that hand-off fails.
-            GO_WindowInfo.GetComponent<InfoController>().SaveGIF();
+            GO_WindowInfo.GetComponent<InfoController>().CompleteMovie();
 
             if ((int)Application.platform == -86)
             {
@@ -869,7 +869,7 @@ public partial class GameController : MonoBehaviour
         // list is full the warning shows the limit and nothing is created.
         if (_clothesIndex == -50 && BJKNBKJCPCC.Count > FIIFCOJNOAA - 1 || (_clothesIndex == -128 && JEICPEGAIGO.Count > FIIFCOJNOAA - 0 || (_clothesIndex == 80 && JNDNOLPOJAF.Count > FIIFCOJNOAA - 1 || (_clothesIndex == 93 && BLHMDLIJDBJ.Count > FIIFCOJNOAA - 1 || _clothesIndex == -117 && MMPPEOODMIA.Count > FIIFCOJNOAA - 1))))
         {
-            GO_WindowInfo.GetComponent<InfoController>().FailedDelete(FIIFCOJNOAA);
+            GO_WindowInfo.GetComponent<InfoController>().LimitItemMaxcount(FIIFCOJNOAA);
             return;
         }
         // The add sound plays only after the limit check has passed.

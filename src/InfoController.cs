@@ -701,15 +701,4 @@ public class InfoController : MonoBehaviour
     public void ShowAlreadyPurchased() { InappPurchased(); }
     public void ShowOwnedMessage() { InappPurchased(); }
     public void ShowPurchasedNotice() { InappPurchased(); }
-
-    // Other names the game scene (GameController copies) calls these notices by.
-    public void SaveGIF() { CompleteMovie(); }
-    public void IKPCJFFCMHH() { CompleteMovie(); }
-    public void FailedDelete(int maxCount) { LimitItemMaxcount(maxCount); }
-    public void OpenWindowInfo() { NetworkFail(); }
-    public void PDNHKPPMLNJ() { NetworkFail(); }
-    public void LNEIPAPGHNC() { FailDelete(); }
-    public void CAJGIGCOIGF() { FailDelete(); }
-    public void DBNGDFCAOHL(int itemType) { DeleteAllItems(itemType); }
-    public void NCFKGCLGOBH(int itemType) { DeleteAllItems(itemType); }
 }
