@@ -74,7 +74,7 @@ public partial class GameController : MonoBehaviour
         // Ads are switched off once no-ads has been bought or the retention count reaches 2.
         if (!SC_Singleton.GetNoAds() && (int)SC_Singleton.GetRetentionCount() < 2)
         {
-            SC_Singleton.InitInAppSetting();
+            SC_Singleton.ShowBannerAD();
         }
         else
         {
@@ -83,7 +83,7 @@ public partial class GameController : MonoBehaviour
         if (SC_Singleton.GetTutorial())
         {
             SC_Singleton.SetTutorial(false);
-            SC_Singleton.SetFirstDeployment(true);
+            SC_Singleton.SetShowTutorialPopup(true);
             GO_WindowTutorial.SetActive(true);
         }
         Record.OnSavedGIF += OnRecorderDone;

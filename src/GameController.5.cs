@@ -317,7 +317,7 @@ public partial class GameController : MonoBehaviour
         }
         GO_ButtonToggle.SetActive(true);
         GO_ButtonMirror.SetActive(false);
-        if (singleton.GetMarketType() < 5)
+        if (singleton.GetMarket() < 5)
         {
             GO_ButtonInapp.SetActive(false);
         }

@@ -32,7 +32,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     }
     private void _SetInAppLanguage()
     {
-        if (PBLFNFJAOIG.GetDeviceLanguage() == Language.KR)
+        if (PBLFNFJAOIG.GetLanguage() == Language.KR)
         {
             Txt_InAppATitle[0].text = "벚꽃";
             Txt_InAppATitle[1].text = "개나리";
@@ -82,7 +82,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
             Txt_InAppETitle[11].text = "유령";
             Txt_InAppETitle[12].text = "버섯";
         }
-        else if (PBLFNFJAOIG.GetDeviceLanguage() == Language.Japan)
+        else if (PBLFNFJAOIG.GetLanguage() == Language.Japan)
         {
             Txt_InAppATitle[0].text = "桜";
             Txt_InAppATitle[1].text = "レンギョウ";
@@ -184,7 +184,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         }
         
         // Only this branch reads GetLanguage; the other branches and the title blocks above read
-        // GetDeviceLanguage.
+        // GetLanguage.
         if (PBLFNFJAOIG.GetLanguage() == Language.KR)
         {
             BMBBFLHLOMG = "구매완료";
@@ -192,7 +192,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         }
         else
         {
-            if (PBLFNFJAOIG.GetDeviceLanguage() == Language.Japan)
+            if (PBLFNFJAOIG.GetLanguage() == Language.Japan)
             {
                 BMBBFLHLOMG = "購入完了";
                 Txt_Restore.text = "購入履歴の回復";

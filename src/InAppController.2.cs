@@ -243,7 +243,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	/// </summary>
 	private void CheckShortcutKey()
 	{
-		if ((bool)PBLFNFJAOIG.KOBKDMCHOJG() && !PBLFNFJAOIG.IKIEBOHEECI() && !PBLFNFJAOIG.GetShowInfoPopup() && Input.GetKeyDown(KeyCode.D))
+		if ((bool)PBLFNFJAOIG.GetShowInAppPopup() && !PBLFNFJAOIG.GetShowInAppBuyPopup() && !PBLFNFJAOIG.GetShowInfoPopup() && Input.GetKeyDown(KeyCode.D))
 		{
 			OnClickClose();
 		}

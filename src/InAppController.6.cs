@@ -175,7 +175,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 		if ((int)PBLFNFJAOIG.GetLanguage () == 2) {
 			BMBBFLHLOMG = "구매완료";
 			Txt_Restore.text = "구매내역 복구";
-		} else if ((int)PBLFNFJAOIG.HAMGOAICNIO () == 1) {
+		} else if ((int)PBLFNFJAOIG.GetLanguage () == 1) {
 			BMBBFLHLOMG = "購入完了";
 			Txt_Restore.text = "購入履歴の回復";
 		} else {

@@ -282,7 +282,7 @@ public partial class InAppController: MonoBehaviour, IStoreListener {
 
     public void ShowInAppPopup() {
         Time.timeScale = 0;
-        MyGameData.ICMNPBIFDAF(true);
+        MyGameData.SetShowInAppPopup(true);
         GO_Window.SetActive(true);
     }
 

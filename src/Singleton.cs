@@ -423,11 +423,6 @@ public class Singleton : MonoBehaviour
     public ObscuredInt DGBNEAIEOBF() { return GetMarket(); }
     public ObscuredInt GetLaunchState() { return GetMarket(); }
     public ObscuredInt GetPlatform() { return GetMarket(); }
-    public ObscuredInt GetDeviceLanguage() { return GetLanguage(); }
-    public ObscuredInt HAMGOAICNIO() { return GetLanguage(); }
-    public ObscuredBool KOBKDMCHOJG() { return GetShowInAppPopup(); }
-    public void ICMNPBIFDAF( ObscuredBool Value ) { SetShowInAppPopup( Value ); }
-    public ObscuredBool IKIEBOHEECI() { return GetShowInAppBuyPopup(); }
     public ObscuredBool IsNoAdsPurchased() { return GetNoAds(); }
     public ObscuredBool DayRecorder() { return GetNoAds(); }
     public ObscuredBool FKDCAGLDEMO() { return GetNoAds(); }
@@ -442,12 +437,7 @@ public class Singleton : MonoBehaviour
     }
 
     // Other names the game scene (GameController copies) calls these by.
-    public ObscuredInt GetMarketType() { return GetMarket(); }
     public ObscuredInt GetInAppCount() { return GetMarket(); }
     public ObscuredInt GetRetentionCount() { return GetMarket(); }
     public ObscuredBool IsPremium() { return GetNoAds(); }
-    public ObscuredBool FOHLFPMOABK() { return GetTutorial(); }
-    public void FGODMEIBGGJ() { ShowBannerAD(); }
-    public void InitInAppSetting() { ShowBannerAD(); }
-    public void SetFirstDeployment( ObscuredBool Value ) { SetShowTutorialPopup( Value ); }
 }
