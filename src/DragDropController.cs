@@ -133,12 +133,6 @@ public class DragDropController : MonoBehaviour {
 		moving_flag = false;
 	}
 
-	// Other names the game scene (GameController copies) calls these by.
-	public void PointerDragStart() { OnDragBegin(); }
-	public void PointerDragEnd() { OnPointerUp(); }
-	public void HandleEvent() { OnDrag(); }
-	// Only the uncalled GameController.AutoMoveLoop asks for these: a move is a drag.
-	public void StartAutoMove() { OnDragBegin(); }
+	// Only the uncalled GameController.AutoMoveLoop asks for this: a move is a drag.
 	public bool IsAutoMoveDone() { return !moving_flag; }
-	public void StopAutoMove() { OnPointerUp(); }
 }

@@ -462,7 +462,7 @@ public partial class GameController : MonoBehaviour
 
     private void OnDragObjectEnd(BaseEventData eventData)
     {
-        DD.PointerDragEnd();
+        DD.OnPointerUp();
     }
 
     public void OnClickShare()
@@ -597,7 +597,7 @@ public partial class GameController : MonoBehaviour
 
     private void OnDragObjectBegin(BaseEventData eventData)
     {
-        DD.PointerDragStart();
+        DD.OnDragBegin();
     }
 
     public void OnClickMission()

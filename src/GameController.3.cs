@@ -25,7 +25,7 @@ public partial class GameController : MonoBehaviour
     private IEnumerator FLOKBHGAPIE() { yield return new WaitForSeconds(0.3f); InitProcess(); }
     public bool GetSaveLoad() { return EEKJOHMHCGD; }
     public List<GameObject> GetListEtcBack() { return JEICPEGAIGO; }
-    public void KKFBKHLECIK() { if ((int)PBLFNFJAOIG.GetMarket() != 6) { PC_Android.CHIOKGOBMHA(4); } else { ProcessShare(); } }
+    public void KKFBKHLECIK() { if ((int)PBLFNFJAOIG.GetMarket() != 6) { PC_Android.CheckPermission(4); } else { ProcessShare(); } }
     /// <summary>
     /// Any category value other than the four listed falls to the last branch.
     /// FindGameObjectsWithTag throws if the tag is not defined in the tag manager. The lists are

@@ -708,7 +708,7 @@ public partial class GameController : MonoBehaviour
 
 	void OnItemEvent(BaseEventData eventData)
 	{
-		DD.HandleEvent();
+		DD.OnDrag();
 	}
 
 	public int GetOrderLayerGap()

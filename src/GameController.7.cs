@@ -127,9 +127,9 @@ public partial class GameController : MonoBehaviour
             yield return new WaitUntil(() => IsAnimationReady("Initi"));
             Init();
             yield return new WaitForSeconds(0.5f);
-            DD.StartAutoMove();
+            DD.OnDragBegin();
             yield return new WaitUntil(() => DD.IsAutoMoveDone());
-            DD.StopAutoMove();
+            DD.OnPointerUp();
         }
     }
 

@@ -59,6 +59,4 @@ public class PermissionCheck : MonoBehaviour {
         mSingleton = null;
         GC_Controller = null;
     }
-
-	public void CHIOKGOBMHA(int ValueCode) { CheckPermission(ValueCode); }
 }
