@@ -64,14 +64,14 @@ public class TutorialController : MonoBehaviour
             switch (index)
             {
                 case 1: Initialize();   break;
-                case 2: Colorize();      break;
-                case 3: Expression(); break;
+                case 2: AnimationImages();      break;
+                case 3: ColorChange(); break;
                 case 4: Drag(); break;
                 case 5: Delete();       break;
                 case 6: MirrorLayer(); break;
                 case 7: Multiple(); break;
                 case 8: SpeechBubble(); break;
-                case 9: Record();       break;
+                case 9: SaveLoad();       break;
                 case 10: Capture();     break;
             }
         }
@@ -135,7 +135,7 @@ public class TutorialController : MonoBehaviour
         }
     }
 
-    void Colorize()
+    void AnimationImages()
     {
         Img_Capture.sprite = Resources.Load<Sprite>("Tutorial/T2");
         GO_2.SetActive(false);
@@ -161,7 +161,7 @@ public class TutorialController : MonoBehaviour
         }
     }
 
-    void Expression()
+    void ColorChange()
     {
         Img_Capture.sprite = Resources.Load<Sprite>("Tutorial/T3");
         GO_2.SetActive(true);
@@ -295,7 +295,7 @@ public class TutorialController : MonoBehaviour
         }
     }
 
-    void Record()
+    void SaveLoad()
     {
         Img_Capture.sprite = Resources.Load<Sprite>("Tutorial/T9");
         GO_2.SetActive(true);
@@ -437,14 +437,14 @@ public class TutorialController : MonoBehaviour
         // After the increment index is between 2 and 10, so page 1 needs no case here.
         switch(index)
         {
-            case 2: Colorize();      break;
-            case 3: Expression(); break;
+            case 2: AnimationImages();      break;
+            case 3: ColorChange(); break;
             case 4: Drag(); break;
             case 5: Delete();       break;
             case 6: MirrorLayer(); break;
             case 7: Multiple(); break;
             case 8: SpeechBubble(); break;
-            case 9: Record();        break;
+            case 9: SaveLoad();        break;
             case 10: Capture();     break;
 
         }          
@@ -466,14 +466,14 @@ public class TutorialController : MonoBehaviour
         switch (index)
         {
             case 1: Initialize();   break;
-            case 2: Colorize();      break;
-            case 3: Expression(); break;
+            case 2: AnimationImages();      break;
+            case 3: ColorChange(); break;
             case 4: Drag(); break;
             case 5: Delete();       break;
             case 6: MirrorLayer(); break;
             case 7: Multiple(); break;
             case 8: SpeechBubble(); break;
-            case 9: Record();       break;
+            case 9: SaveLoad();       break;
         }
     }
 
