@@ -285,7 +285,7 @@ public class SaveLoadController : MonoBehaviour {
 
         intCurrentPage = intCurrentData / intDataPerPage;
 
-        if (intCurrentData % 3 == 0) {
+        if (intCurrentData % intDataPerPage == 0) {
             intSelectedSlot = 0;
             intSlot1 = intCurrentData;
             intSlot2 = intCurrentData + 1;
@@ -293,7 +293,7 @@ public class SaveLoadController : MonoBehaviour {
 
             GO_DataUnselected[0].SetActive(false);
             GO_DataSelected[0].SetActive(true);
-        } else if (intCurrentData % 3 == 1) {
+        } else if (intCurrentData % intDataPerPage == 1) {
             intSelectedSlot = 1;
             intSlot1 = intCurrentData - 1;
             intSlot2 = intCurrentData;
@@ -332,7 +332,7 @@ public class SaveLoadController : MonoBehaviour {
         }
     }
 
-    private void SetPoseBone(int index, GameObject target, int defIndex, string code) {
+    private void SetSlotItem(int index, GameObject target, int defIndex, string code) {
         int k = 0;
         string pathPose = string.Empty;
 
@@ -645,7 +645,7 @@ public class SaveLoadController : MonoBehaviour {
         }
     }
 
-    void ChangeColor(bool flipX, GameObject target) {
+    void ApplyMirror(bool flipX, GameObject target) {
         if (flipX) {
             vecMirror.x = -1;
             target.transform.localScale = vecMirror;
@@ -709,18 +709,18 @@ public class SaveLoadController : MonoBehaviour {
         GO_DataAccEarring[intSelectedSlot].SetActive(false);
         GO_DataAccBag[intSelectedSlot].SetActive(false);
 
-        SetPoseBone(intSelectedSlot, GO_DataEyeBrow[intSelectedSlot], 0, "A0000");
-        SetPoseBone(intSelectedSlot, GO_DataEye[intSelectedSlot], 1, "B0000");
-        SetPoseBone(intSelectedSlot, GO_DataMouth[intSelectedSlot], 2, "C0000");
+        SetSlotItem(intSelectedSlot, GO_DataEyeBrow[intSelectedSlot], 0, "A0000");
+        SetSlotItem(intSelectedSlot, GO_DataEye[intSelectedSlot], 1, "B0000");
+        SetSlotItem(intSelectedSlot, GO_DataMouth[intSelectedSlot], 2, "C0000");
 
-        SetPoseBone(intSelectedSlot, GO_DataHairFrontBase[intSelectedSlot], 4, "E0000O");
+        SetSlotItem(intSelectedSlot, GO_DataHairFrontBase[intSelectedSlot], 4, "E0000O");
         SetColor(intSelectedSlot, 0);
         GO_DataHairFrontBase[intSelectedSlot].GetComponent<Image>().color = Color.white;
 
-        ChangeColor(false, GO_DataEyeBrow[intSelectedSlot]);
-        ChangeColor(false, GO_DataEye[intSelectedSlot]);
-        ChangeColor(false, GO_DataMouth[intSelectedSlot]);
-        ChangeColor(false, GO_DataHairFrontBase[intSelectedSlot]);
+        ApplyMirror(false, GO_DataEyeBrow[intSelectedSlot]);
+        ApplyMirror(false, GO_DataEye[intSelectedSlot]);
+        ApplyMirror(false, GO_DataMouth[intSelectedSlot]);
+        ApplyMirror(false, GO_DataHairFrontBase[intSelectedSlot]);
 
         intLayerShirt = 1;
         intLayerShoes = 0;
@@ -1146,12 +1146,12 @@ public class SaveLoadController : MonoBehaviour {
         GC_Controller.LoadClothes(target, defIndex, k, posX, posY);
     }
 
-    private void ApplySaveData(int index, int day) {        //슬롯 번호(index)와 슬롯에 해당하는 번호(day)
-        if (arrSaveData[day] == "empty") {
-            SetPoseBone(index, GO_DataEyeBrow[index], 0, "A0000");
-            SetPoseBone(index, GO_DataEye[index], 1, "B0000");
-            SetPoseBone(index, GO_DataMouth[index], 2, "C0000");
-            SetPoseBone(index, GO_DataHairFrontBase[index], 4, "E0000O");
+    private void ApplySaveData(int index, int dataNumber) {        //슬롯 번호(index)와 슬롯에 해당하는 번호(dataNumber)
+        if (arrSaveData[dataNumber] == "empty") {
+            SetSlotItem(index, GO_DataEyeBrow[index], 0, "A0000");
+            SetSlotItem(index, GO_DataEye[index], 1, "B0000");
+            SetSlotItem(index, GO_DataMouth[index], 2, "C0000");
+            SetSlotItem(index, GO_DataHairFrontBase[index], 4, "E0000O");
             GO_DataHairFrontBase[index].GetComponent<Image>().color = Color.white;
 
             GO_DataHairFrontLine[index].SetActive(false);
@@ -1172,116 +1172,116 @@ public class SaveLoadController : MonoBehaviour {
 
             SetColor(index, 0);
         } else {
-            MemoryStream memoryStream = new MemoryStream(System.Convert.FromBase64String(arrSaveData[day]));
+            MemoryStream memoryStream = new MemoryStream(System.Convert.FromBase64String(arrSaveData[dataNumber]));
             saveData = (SaveData)formatter.Deserialize(memoryStream);
 
             //눈섭
-            SetPoseBone(index, GO_DataEyeBrow[index], 0, saveData.sEyebrow);
-            ChangeColor(saveData.bMEyebrow, GO_DataEyeBrow[index]);
+            SetSlotItem(index, GO_DataEyeBrow[index], 0, saveData.sEyebrow);
+            ApplyMirror(saveData.bMEyebrow, GO_DataEyeBrow[index]);
 
             //눈
-            SetPoseBone(index, GO_DataEye[index], 1, saveData.sEye);
-            ChangeColor(saveData.bMEye, GO_DataEye[index]);
+            SetSlotItem(index, GO_DataEye[index], 1, saveData.sEye);
+            ApplyMirror(saveData.bMEye, GO_DataEye[index]);
 
             //입
-            SetPoseBone(index, GO_DataMouth[index], 2, saveData.sMouth);
-            ChangeColor(saveData.bMMouth, GO_DataMouth[index]);
+            SetSlotItem(index, GO_DataMouth[index], 2, saveData.sMouth);
+            ApplyMirror(saveData.bMMouth, GO_DataMouth[index]);
 
             if (saveData.sFaceAdorment != "none") {
-                SetPoseBone(index, GO_DataFaceAdorment[index], 3, saveData.sFaceAdorment);
-                ChangeColor(saveData.bMFaceAdorment, GO_DataFaceAdorment[index]);
+                SetSlotItem(index, GO_DataFaceAdorment[index], 3, saveData.sFaceAdorment);
+                ApplyMirror(saveData.bMFaceAdorment, GO_DataFaceAdorment[index]);
             } else {
                 GO_DataFaceAdorment[index].SetActive(false);
             }
 
             //앞머리
-            SetPoseBone(index, GO_DataHairFrontBase[index], 4, saveData.sHairFront);
-            ChangeColor(saveData.bMHairFront, GO_DataHairFrontBase[index]);
+            SetSlotItem(index, GO_DataHairFrontBase[index], 4, saveData.sHairFront);
+            ApplyMirror(saveData.bMHairFront, GO_DataHairFrontBase[index]);
 
             if (saveData.sHairBack != "none") {
-                SetPoseBone(index, GO_DataHairBackBase[index], 5, saveData.sHairBack);
-                ChangeColor(saveData.bMHairBack, GO_DataHairBackBase[index]);
+                SetSlotItem(index, GO_DataHairBackBase[index], 5, saveData.sHairBack);
+                ApplyMirror(saveData.bMHairBack, GO_DataHairBackBase[index]);
             } else {
                 GO_DataHairBackBase[index].SetActive(false);
             }
 
             if (saveData.sHairAdd != "none") {
-                SetPoseBone(index, GO_DataHairAddBase[index], 6, saveData.sHairAdd);
-                ChangeColor(saveData.bMHairAdd, GO_DataHairAddBase[index]);
+                SetSlotItem(index, GO_DataHairAddBase[index], 6, saveData.sHairAdd);
+                ApplyMirror(saveData.bMHairAdd, GO_DataHairAddBase[index]);
             } else {
                 GO_DataHairAddBase[index].SetActive(false);
             }
 
             if (saveData.sShirt != "none") {
-                SetPoseBone(index, GO_DataShirt[index], 7, saveData.sShirt);
-                ChangeColor(saveData.bMShirt, GO_DataShirt[index]);
+                SetSlotItem(index, GO_DataShirt[index], 7, saveData.sShirt);
+                ApplyMirror(saveData.bMShirt, GO_DataShirt[index]);
             } else {
                 GO_DataShirt[index].SetActive(false);
             }
 
             if (saveData.sPants != "none") {
                 if (saveData.sPants.Substring(0, 1) == "I") {
-                    SetPoseBone(index, GO_DataPants[index], 8, saveData.sPants);
+                    SetSlotItem(index, GO_DataPants[index], 8, saveData.sPants);
                 } else {
-                    SetPoseBone(index, GO_DataPants[index], 9, saveData.sPants);
+                    SetSlotItem(index, GO_DataPants[index], 9, saveData.sPants);
                 }
-                ChangeColor(saveData.bMPants, GO_DataPants[index]);
+                ApplyMirror(saveData.bMPants, GO_DataPants[index]);
             } else {
                 GO_DataPants[index].SetActive(false);
             }
 
             if (saveData.sPose != "none") {
-                SetPoseBone(index, GO_DataPoseBase[index], 10, saveData.sPose);
-                ChangeColor(saveData.bMPose, GO_DataPoseBase[index]);
+                SetSlotItem(index, GO_DataPoseBase[index], 10, saveData.sPose);
+                ApplyMirror(saveData.bMPose, GO_DataPoseBase[index]);
             } else {
                 GO_DataPoseBase[index].SetActive(false);
             }
 
             if (saveData.sSocks != "none") {
-                SetPoseBone(index, GO_DataSocks[index], 11, saveData.sSocks);
-                ChangeColor(saveData.bMSocks, GO_DataSocks[index]);
+                SetSlotItem(index, GO_DataSocks[index], 11, saveData.sSocks);
+                ApplyMirror(saveData.bMSocks, GO_DataSocks[index]);
             } else {
                 GO_DataSocks[index].SetActive(false);
             }
 
             if (saveData.sShoes != "none") {
-                SetPoseBone(index, GO_DataShoes[index], 12, saveData.sShoes);
-                ChangeColor(saveData.bMShoes, GO_DataShoes[index]);
+                SetSlotItem(index, GO_DataShoes[index], 12, saveData.sShoes);
+                ApplyMirror(saveData.bMShoes, GO_DataShoes[index]);
             } else {
                 GO_DataShoes[index].SetActive(false);
             }
 
             if (saveData.sAccNecklace != "none") {
-                SetPoseBone(index, GO_DataAccNecklace[index], 13, saveData.sAccNecklace);
-                ChangeColor(saveData.bMAccNecklace, GO_DataAccNecklace[index]);
+                SetSlotItem(index, GO_DataAccNecklace[index], 13, saveData.sAccNecklace);
+                ApplyMirror(saveData.bMAccNecklace, GO_DataAccNecklace[index]);
             } else {
                 GO_DataAccNecklace[index].SetActive(false);
             }
 
             if (saveData.sAccEarring != "none") {
-                SetPoseBone(index, GO_DataAccEarring[index], 14, saveData.sAccEarring);
-                ChangeColor(saveData.bMAccEarring, GO_DataAccEarring[index]);
+                SetSlotItem(index, GO_DataAccEarring[index], 14, saveData.sAccEarring);
+                ApplyMirror(saveData.bMAccEarring, GO_DataAccEarring[index]);
             } else {
                 GO_DataAccEarring[index].SetActive(false);
             }
 
             if (saveData.sAccBag != "none") {
-                SetPoseBone(index, GO_DataAccBag[index], 15, saveData.sAccBag);
-                ChangeColor(saveData.bMAccBag, GO_DataAccBag[index]);
+                SetSlotItem(index, GO_DataAccBag[index], 15, saveData.sAccBag);
+                ApplyMirror(saveData.bMAccBag, GO_DataAccBag[index]);
             } else {
                 GO_DataAccBag[index].SetActive(false);
             }
 
             if (saveData.sAccHairband != "none") {
-                SetPoseBone(index, GO_DataAccHairband[index], 16, saveData.sAccHairband);
-                ChangeColor(saveData.bMAccHairband, GO_DataAccHairband[index]);
+                SetSlotItem(index, GO_DataAccHairband[index], 16, saveData.sAccHairband);
+                ApplyMirror(saveData.bMAccHairband, GO_DataAccHairband[index]);
             } else {
                 GO_DataAccHairband[index].SetActive(false);
             }
 
             if (saveData.sAccGlass != "none") {
-                SetPoseBone(index, GO_DataAccGlass[index], 17, saveData.sAccGlass);
-                ChangeColor(saveData.bMAccGlass, GO_DataAccGlass[index]);
+                SetSlotItem(index, GO_DataAccGlass[index], 17, saveData.sAccGlass);
+                ApplyMirror(saveData.bMAccGlass, GO_DataAccGlass[index]);
             } else {
                 GO_DataAccGlass[index].SetActive(false);
             }
