@@ -135,8 +135,8 @@ public class SaveLoadController : MonoBehaviour {
         BinaryFormatter formatter = new BinaryFormatter();      //바이너리 포매터 선언
         SaveData t_saveData = new SaveData();           //세이브 클래스 선언
         SaveData oldData = new SaveData();           //세이브 클래스 선언
-        t_saveData.Init(GC_Controller.GetMaxItemCount());
-        oldData.Init(GC_Controller.GetMaxItemCount());
+        t_saveData.InitArrays(GC_Controller.GetMaxItemCount());
+        oldData.InitArrays(GC_Controller.GetMaxItemCount());
 
         for (int i = 0; i < intSaveDataCount; i++) {    //저장된 파일 불러오기
             string stringData = ObscuredPrefs.GetString("SaveData" + i, "empty");      //문자열 가져오기
@@ -509,7 +509,7 @@ public class SaveLoadController : MonoBehaviour {
         }
 
         saveData = new SaveData();
-        saveData.Init(GC_Controller.GetMaxItemCount());
+        saveData.InitArrays(GC_Controller.GetMaxItemCount());
 
         vecSize = new Vector2(0, 0);
         vecPos = new Vector2(0, 0);
