@@ -6,13 +6,11 @@
 public static class Language
 {
 	public const int US = 0, JP = 1, KR = 2;
-	public const int JAPANESE = 1, KOREAN = 2;
-	public const int Japan = 1, Russia = 3, China = 4;
 }
 
 public static class LANGUAGE
 {
-	public const int JAPANESE = 1, KOREAN = 2, KOREA = 2;
+	public const int JAPANESE = 1, KOREAN = 2;
 }
 
 public static class LanguageType

@@ -82,7 +82,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
             Txt_InAppETitle[11].text = "유령";
             Txt_InAppETitle[12].text = "버섯";
         }
-        else if (PBLFNFJAOIG.GetLanguage() == Language.Japan)
+        else if (PBLFNFJAOIG.GetLanguage() == Language.JP)
         {
             Txt_InAppATitle[0].text = "桜";
             Txt_InAppATitle[1].text = "レンギョウ";
@@ -192,7 +192,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         }
         else
         {
-            if (PBLFNFJAOIG.GetLanguage() == Language.Japan)
+            if (PBLFNFJAOIG.GetLanguage() == Language.JP)
             {
                 BMBBFLHLOMG = "購入完了";
                 Txt_Restore.text = "購入履歴の回復";

@@ -114,13 +114,13 @@ public class TutorialController : MonoBehaviour
         GO_2.SetActive(true);
         Txt_Page.text = "1 / 10";
         // Any language other than Korean or Japanese falls through to the English texts.
-        if (cs_Singleton.GetLanguage() == Language.KOREAN)
+        if (cs_Singleton.GetLanguage() == Language.KR)
         {
             Txt_Title.text = "[ 카테고리와 아이템 ]";
             Txt_Tutorial1.text = "좌, 우로 스크롤하여 더 많은 카테고리들을 볼 수 있습니다.";
             Txt_Tutorial2.text = "위, 아래로 스크롤하여 더 많은 아이템들을 볼 수 있습니다.";
         }
-        else if (cs_Singleton.GetLanguage() == Language.JAPANESE)
+        else if (cs_Singleton.GetLanguage() == Language.JP)
         {
             Txt_Title.text = "[ カテゴリとアイテム ]";
             Txt_Tutorial1.text = "左、右にスクロールしてもっと多くのカテゴリが見られます。";
@@ -140,13 +140,13 @@ public class TutorialController : MonoBehaviour
         Img_Capture.sprite = Resources.Load<Sprite>("Tutorial/T2");
         GO_2.SetActive(false);
         Txt_Page.text = "2 / 10";
-        if (cs_Singleton.GetLanguage() == Language.KOREAN)
+        if (cs_Singleton.GetLanguage() == Language.KR)
         {
             Txt_Title.text = "[ 애니메이션 이미지 ]";
             Txt_Tutorial1.text = "왼쪽 상단에 삼각형으로 색칠된 버튼의 아이템은 애니메이션이 들어가 있습니다.";
             Txt_Tutorial2.text = "해당 버튼 클릭하여 아이템 추가 시 애니메이션을 볼 수 있습니다.";
         }
-        else if (cs_Singleton.GetLanguage() == Language.JAPANESE)
+        else if (cs_Singleton.GetLanguage() == Language.JP)
         {
             Txt_Title.text = "[ アニメーション ]";
             Txt_Tutorial1.text = "左上に三角に塗られたボタンはアニメーション付きアイテムです。";
@@ -166,13 +166,13 @@ public class TutorialController : MonoBehaviour
         Img_Capture.sprite = Resources.Load<Sprite>("Tutorial/T3");
         GO_2.SetActive(true);
         Txt_Page.text = "3 / 10";
-        if (cs_Singleton.GetLanguage() == Language.KOREAN)
+        if (cs_Singleton.GetLanguage() == Language.KR)
         {
             Txt_Title.text = "[ 색상 변경 ]";
             Txt_Tutorial1.text = "눈썹, 눈, 입, 얼굴 꾸미기, 외투 카테고리 선택 시 색상 버튼이 활성화 되고 피부색을 변경할 수 있습니다.";
             Txt_Tutorial2.text = "앞머리, 뒷머리, 붙임머리 카테고리 선택 시 색상 버튼이 활성화 되고 머리 색을 변경할 수 있습니다.";
         }
-        else if (cs_Singleton.GetLanguage() == Language.JAPANESE)
+        else if (cs_Singleton.GetLanguage() == Language.JP)
         {
             Txt_Title.text = "[ 色変更 ]";
             Txt_Tutorial1.text = "眉・目・口・顔飾り・アウターのカテゴリー選択時、色変更ボタンが活性化され、肌色の変更が出来ます。";
@@ -194,13 +194,13 @@ public class TutorialController : MonoBehaviour
        // arrived from page 3 or page 9.
        Img_Capture.sprite = Resources.Load<Sprite>("Tutorial/T4");
         Txt_Page.text = "4 / 10";
-        if (cs_Singleton.GetLanguage() == Language.KOREAN)
+        if (cs_Singleton.GetLanguage() == Language.KR)
         {
             Txt_Title.text = "[ 드래그 & 드롭 ]";
             Txt_Tutorial1.text = "의류, 아이템 등을 드래그 & 드롭으로 마음대로 꾸밀 수 있습니다.";
             Txt_Tutorial2.text = "단, 다음 카테고리들은 드래그 & 드롭을 지원하지 않습니다.\n\n※ 표정, 얼굴 꾸미기, 앞머리, 뒷머리, 목걸이, 귀걸이";
         }
-        else if (cs_Singleton.GetLanguage() == Language.JAPANESE)
+        else if (cs_Singleton.GetLanguage() == Language.JP)
         {
             Txt_Title.text = "[ ドラッグ＆ドロップ ]";
             Txt_Tutorial1.text = "服、アイテムなどをドラッグ＆ドロップで自由に飾れます。";
@@ -219,13 +219,13 @@ public class TutorialController : MonoBehaviour
     {
         Img_Capture.sprite = Resources.Load<Sprite>("Tutorial/T6");
         Txt_Page.text = "6 / 10";
-        if (cs_Singleton.GetLanguage() == Language.KOREAN)
+        if (cs_Singleton.GetLanguage() == Language.KR)
         {
             Txt_Title.text = "[ 미러 / 레이어 변경 ]";
             Txt_Tutorial1.text = "미러 버튼을 켜고 아이템을 선택하면 좌, 우 반전된 상태로 표시됩니다.";
             Txt_Tutorial2.text = "셔츠, 목걸이, 신발 카테고리 선택 시 레이어 버튼이 활성화 됩니다.\n\n예) 신발을 바지 위 혹은 바지 밑으로 배치하는 게 가능합니다.";
         }
-        else if (cs_Singleton.GetLanguage() == Language.JAPANESE)
+        else if (cs_Singleton.GetLanguage() == Language.JP)
         {
             Txt_Title.text = "[ ミラー／レイヤー機能 ]";
             Txt_Tutorial1.text = "ミラーボタンをオンにしてアイテムを選択すると、左右反転されて表示されます。";
@@ -246,13 +246,13 @@ public class TutorialController : MonoBehaviour
     {
         Img_Capture.sprite = Resources.Load<Sprite>("Tutorial/T7");
         Txt_Page.text = "7 / 10";
-        if (cs_Singleton.GetLanguage() == Language.KOREAN)
+        if (cs_Singleton.GetLanguage() == Language.KR)
         {
             Txt_Title.text = "[ 아이템 여러 개 배치하기 ]";
             Txt_Tutorial1.text = "기타 아이템, 날개, 펫, 말풍선, 글자 아이템들은 여러 개 상품을 배치할 수 있습니다.";
             Txt_Tutorial2.text = "원하는 갯수만큼 아이템 버튼을 누르면 특정 위치에 생성됩니다.\n이 후, 드래그 & 드롭으로 배치하세요.";
         }
-        else if (cs_Singleton.GetLanguage() == Language.JAPANESE)
+        else if (cs_Singleton.GetLanguage() == Language.JP)
         {
             Txt_Title.text = "[ アイテムの重複配置 ]";
             Txt_Tutorial1.text = "その他のアイテム、翼、ペット、吹き出し、文字はアイテムの重複配置ができます。";
@@ -272,14 +272,14 @@ public class TutorialController : MonoBehaviour
     {
         Img_Capture.sprite = Resources.Load<Sprite>("Tutorial/T8");
         Txt_Page.text = "8 / 10";
-        if (cs_Singleton.GetLanguage() == Language.KOREAN)
+        if (cs_Singleton.GetLanguage() == Language.KR)
         {
             Txt_Title.text = "[ 말풍선 ]";
             Txt_Tutorial1.text = "가운데 영역을 터치하면 말풍선에 글자를 입력할 수 있습니다.";
             Txt_Tutorial2.text = "말풍선을 움직이려면 말풍선을 드래그 하세요.";
 
         }
-        else if (cs_Singleton.GetLanguage() == Language.JAPANESE)
+        else if (cs_Singleton.GetLanguage() == Language.JP)
         {
             Txt_Title.text = "[ 吹き出し ]";
             Txt_Tutorial1.text = "真ん中の領域をタッチすると吹き出しに文字を入力できます。";
@@ -300,13 +300,13 @@ public class TutorialController : MonoBehaviour
         Img_Capture.sprite = Resources.Load<Sprite>("Tutorial/T9");
         GO_2.SetActive(true);
         Txt_Page.text = "9 / 10";
-        if (cs_Singleton.GetLanguage() == Language.KOREAN)
+        if (cs_Singleton.GetLanguage() == Language.KR)
         {
             Txt_Title.text = "[ 저장 / 불러오기 ]";
             Txt_Tutorial1.text = "저장 / 불러오기 화면에서는 드래그 & 드롭 기능을 지원하지 않습니다.";
             Txt_Tutorial2.text = "선택된 하단 슬롯에 저장하면 현재 코디된 내용을 볼 수 있습니다.\n\n단, 드래그 & 드롭으로 움직인 아이템들은 기본 위치로 변경되어져서 보여줍니다.";
         }
-        else if (cs_Singleton.GetLanguage() == Language.JAPANESE)
+        else if (cs_Singleton.GetLanguage() == Language.JP)
         {
             Txt_Title.text = "[ セーブ／ロード ]";
             Txt_Tutorial1.text = "セーブ／ロード画面ではドラッグ＆ドロップ機能は使えません。";
@@ -328,7 +328,7 @@ public class TutorialController : MonoBehaviour
         Img_Capture.sprite = Resources.Load<Sprite>("Tutorial/T10");
         GO_2.SetActive(false);
         Txt_Page.text = "10 / 10";
-        if (cs_Singleton.GetLanguage() == Language.KOREAN)
+        if (cs_Singleton.GetLanguage() == Language.KR)
         {
             Txt_Title.text = "[ 화면 저장 / 동영상 저장 ]";
             Txt_Tutorial1.text = "메뉴 → 전체화면 클릭 시 화면 하단에 화면 저장과 동영상 저장 버튼이 활성화 됩니다.";
@@ -340,7 +340,7 @@ public class TutorialController : MonoBehaviour
                 Txt_Tutorial2.text = "화면 저장 파일은 jpg, 동영상 저장 파일은 gif 로 다음 폴더에 저장됩니다.\n\n1. 화면 저장 : PastelGirl/Pictures\n2. 동영상 저장 : PastelGirl/Movies";
 
         }
-        else if (cs_Singleton.GetLanguage() == Language.JAPANESE)
+        else if (cs_Singleton.GetLanguage() == Language.JP)
         {
             Txt_Title.text = "[ キャプチャー保存/Gifアニ保存 ]";
             Txt_Tutorial1.text = "メニュー → フルスクリーンをタッチすると、画面の下段にキャプチャー保存とGifアニ保存ボタンが活性化されます。";
@@ -369,14 +369,14 @@ public class TutorialController : MonoBehaviour
     {
         Img_Capture.sprite = Resources.Load<Sprite>("Tutorial/T5");
         Txt_Page.text = "5 / 10";
-        if (cs_Singleton.GetLanguage() == Language.KOREAN)
+        if (cs_Singleton.GetLanguage() == Language.KR)
         {
             Txt_Title.text = "[ 삭제 ]";
             Txt_Tutorial1.text = "지우고 싶은 의류와 아이템을 드래그 하여 휴지통 영역으로 이동 후 드롭하면 삭제됩니다.";
             Txt_Tutorial2.text = "드래그 & 드롭이 지원되지 않는 항목들이나 같은 카테고리의 여러 아이템을 한 번에 삭제하려면,\n\n" +
                 "1) 삭제하려는 카테고리 버튼 클릭\n" + "2) 오른쪽 하단 쓰레기통 버튼을 클릭하세요.";
         }
-        else if (cs_Singleton.GetLanguage() == Language.JAPANESE)
+        else if (cs_Singleton.GetLanguage() == Language.JP)
         {
             Txt_Title.text = "[ 削除 ]";
             Txt_Tutorial1.text = "消したい服やアイテムをドラッグしてゴミ箱領域に移動後、ドロップすると削除されます。";

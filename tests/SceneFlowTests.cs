@@ -49,7 +49,7 @@ namespace Tests
 
 			// Japanese saved: the notice comes back on the next start (Notice stays true until the game is entered), in Japanese,
 			// and Escape closes it.
-			ObscuredPrefs.SetInt("Language", Language.JAPANESE);
+			ObscuredPrefs.SetInt("Language", Language.JP);
 			Restart();
 			ToMain();
 			Assert.StartsWith("★ v.2.0.0", Find("Txt_NoticeText").GetComponent<Text>().text);
