@@ -408,7 +408,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     {
         if (GlobalData.GetShowInAppPopup() &&
             !GlobalData.GetShowInAppBuyPopup() &&
-            !GlobalData.IsOtherPopupOpen())
+            !GlobalData.GetShowInfoPopup())
         {
             if (Input.GetKeyDown(KeyCode.LeftBracket))
             {
@@ -759,7 +759,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     public void ShowWindow()
     {
         Time.timeScale = 0f;
-        GlobalData.SetPopupState(true);
+        GlobalData.SetShowInAppPopup(true);
 
         GO_Window.SetActive(true);
     }
