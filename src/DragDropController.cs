@@ -115,7 +115,7 @@ public class DragDropController : MonoBehaviour {
 		// moving is marked for deletion.
 		if (!moving_flag && null != dragItem) {
 
-			if(((object)dragItem.name).ToString().Contains("Image_SpeechBubble")) {
+			if(dragItem.name.Contains("Image_SpeechBubble")) {
 
 				delete_check = true;
 			}

@@ -281,7 +281,7 @@ public class SaveLoadController : MonoBehaviour {
     public void InitSaveLoad() {
         GO_SaveLoad.SetActive(true);
 
-        intCurrentData = (int)singleton.GetCurrentData();
+        intCurrentData = singleton.GetCurrentData();
 
         intCurrentPage = intCurrentData / intDataPerPage;
 

@@ -49,7 +49,7 @@ public class SettingController : MonoBehaviour {
     private void Update()
 	{
         // Escape closes only while this pop-up is flagged shown and the info pop-up is not.
-        if ((bool)singleton.GetShowSettingPopup() && !(bool)singleton.GetShowInfoPopup() && Input.GetKeyDown(KeyCode.Escape))
+        if (singleton.GetShowSettingPopup() && !singleton.GetShowInfoPopup() && Input.GetKeyDown(KeyCode.Escape))
         {
             OnClickClose();
         }
@@ -57,27 +57,27 @@ public class SettingController : MonoBehaviour {
 
     private void InitSettings()
     {
-        musicVolume = (float)singleton.GetMusicVolume();
+        musicVolume = singleton.GetMusicVolume();
         S_MusicVolume.value = musicVolume;
 
-        soundVolume = (float)singleton.GetSoundVolume();
+        soundVolume = singleton.GetSoundVolume();
         S_SoundVolume.value = soundVolume;
 
-        D_Language.value = (int)singleton.GetLanguage();
+        D_Language.value = singleton.GetLanguage();
         UpdateLanguageText();
     }
 
     private void UpdateLanguageText()
     {
         // Same index as the dropdown value: 2 is Korean, 1 Japanese, any other value English.
-        int a = (int)singleton.GetLanguage();
-        if (a == 2)
+        int language = singleton.GetLanguage();
+        if (language == Language.KR)
         {
             Txt_Music.text = "음악";
             Txt_Sound.text = "효과음";
             Txt_Language.text = "언어";
         }
-        else if (a == 1)
+        else if (language == Language.JP)
         {
             Txt_Music.text = "音楽";
             Txt_Sound.text = "効果音";

@@ -151,31 +151,31 @@ public class Singleton : MonoBehaviour
         switch ( language )
         {
             case "Korean":
-                m_Language = ( ObscuredInt )ObscuredPrefs.GetInt( "Language", ( int )Language.KR );
+                m_Language = ObscuredPrefs.GetInt( "Language", Language.KR );
                 break;
 
             case "Japanese":
-                m_Language = ( ObscuredInt )ObscuredPrefs.GetInt( "Language", ( int )Language.JP );
+                m_Language = ObscuredPrefs.GetInt( "Language", Language.JP );
                 break;
 
             default:
-                m_Language = ( ObscuredInt )ObscuredPrefs.GetInt( "Language", ( int )Language.US );
+                m_Language = ObscuredPrefs.GetInt( "Language", Language.US );
                 break;
         }
 
-        m_CurrentData = ( ObscuredInt )ObscuredPrefs.GetInt( "CurrentData", 0 );
+        m_CurrentData = ObscuredPrefs.GetInt( "CurrentData", 0 );
         m_NoAds = ( ObscuredBool )ObscuredPrefs.GetBool( "NoAds", false );
-        m_Tutorial = ( ObscuredBool )ObscuredPrefs.GetBool( "Tutorial", true );
-        m_Notice = ( ObscuredBool )ObscuredPrefs.GetBool( "Notice", true );
+        m_Tutorial = ObscuredPrefs.GetBool( "Tutorial", true );
+        m_Notice = ObscuredPrefs.GetBool( "Notice", true );
 
         // Popup flags are never saved, so every launch starts with no popup open.
-        m_ShowInAppPopup = ( ObscuredBool )false;
-        m_ShowInAppBuyPopup = ( ObscuredBool )false;
-        m_ShowSettingPopup = ( ObscuredBool )false;
-        m_ShowInfoPopup = ( ObscuredBool )false;
-        m_ShowTutorialPopup = ( ObscuredBool )false;
-        m_ShowReviewPopup = ( ObscuredBool )false;
-        m_ShowNoticePopup = ( ObscuredBool )false;
+        m_ShowInAppPopup = false;
+        m_ShowInAppBuyPopup = false;
+        m_ShowSettingPopup = false;
+        m_ShowInfoPopup = false;
+        m_ShowTutorialPopup = false;
+        m_ShowReviewPopup = false;
+        m_ShowNoticePopup = false;
 
         // Throws if this object has no AudioSource. Music ignores the listener volume, so
         // AudioListener.volume acts as the sound-effect level and m_AudioSource.volume as the
