@@ -7,9 +7,7 @@ using System.Collections.Generic;
 
 public class LoadingController : MonoBehaviour
 {
-	Singleton
-
-		singleton;
+	Singleton singleton;
 
 	public Slider Sli_Loading;
 
