@@ -8,16 +8,6 @@ public static class Language
 	public const int US = 0, JP = 1, KR = 2;
 }
 
-public static class LANGUAGE
-{
-	public const int JAPANESE = 1, KOREAN = 2;
-}
-
-public static class LanguageType
-{
-	public const int Japanese = 1, Korean = 2;
-}
-
 public static class AndroidMarket
 {
 	public const int GOOGLE_MARKET = 0, SAMSUNG_MARKET = 2;
@@ -29,6 +19,7 @@ public static class Market
 	public const int Editor = 2;
 }
 
+// Market 2, the App Store one: pictures and movies go to an album there, not to a folder (InfoController).
 public static class MarketType
 {
 	public const int GooglePlay = 0, AppStore = 2;
@@ -38,12 +29,6 @@ public static class MarketType
 public static class Platform
 {
 	public const int Android = 2;
-}
-
-// Market 2, the App Store one: pictures and movies go to an album there, not to a folder (InfoController).
-public static class MARKET
-{
-	public const int IOSPLATFORM = 2;
 }
 
 // The multi-item kinds InfoController.DeleteAllItems(0..4) names: EtcFront, EtcBack, Pet, SpeechBubble, Font.

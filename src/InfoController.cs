@@ -185,11 +185,11 @@ public class InfoController : MonoBehaviour
         GO_ButtonOkay.SetActive(true);
 
         // Any language other than Korean or Japanese falls back to English.
-        if (_singleton.GetLanguage() == LANGUAGE.KOREAN)
+        if (_singleton.GetLanguage() == Language.KR)
         {
             Txt_Info.text = "인터넷에 연결되어 있지 않습니다.";
         }
-        else if (_singleton.GetLanguage() == LANGUAGE.JAPANESE)
+        else if (_singleton.GetLanguage() == Language.JP)
         {
             Txt_Info.text = "ネットワークに接続されていません。";
         }
@@ -211,11 +211,11 @@ public class InfoController : MonoBehaviour
         // Closing this notice must not resume play; the time scale is left to whoever opened it.
         RemainingView = false;
 
-        if (_singleton.GetLanguage() == LANGUAGE.KOREAN)
+        if (_singleton.GetLanguage() == Language.KR)
         {
             Txt_Info.text = "인앱 구매 내역 복구 완료되었습니다.";
         }
-        else if (_singleton.GetLanguage() == LANGUAGE.JAPANESE)
+        else if (_singleton.GetLanguage() == Language.JP)
         {
             Txt_Info.text = "アプリ内での購入を復元しました。";
         }
@@ -234,11 +234,11 @@ public class InfoController : MonoBehaviour
         GO_ButtonOkay.SetActive(true);
         RemainingView = false;
 
-        if (_singleton.GetLanguage() == LANGUAGE.KOREAN)
+        if (_singleton.GetLanguage() == Language.KR)
         {
             Txt_Info.text = "복구를 실패하였습니다.\n\n나중에 다시 해 주세요.";
         }
-        else if (_singleton.GetLanguage() == LANGUAGE.JAPANESE)
+        else if (_singleton.GetLanguage() == Language.JP)
         {
             Txt_Info.text = "復元に失敗しました。\n\nしばらくしてからやり直してください。";
         }
@@ -260,11 +260,11 @@ public class InfoController : MonoBehaviour
         GO_ButtonOkay.SetActive(true);
         RemainingView = false;
 
-        if (_singleton.GetLanguage() == LANGUAGE.KOREAN)
+        if (_singleton.GetLanguage() == Language.KR)
         {
             Txt_Info.text = "구매 실패하였습니다.\n\n" + errorDescription;
         }
-        else if (_singleton.GetLanguage() == LANGUAGE.JAPANESE)
+        else if (_singleton.GetLanguage() == Language.JP)
         {
             Txt_Info.text = "購入に失敗しました。\n\n" + errorDescription;
         }
@@ -283,11 +283,11 @@ public class InfoController : MonoBehaviour
         GO_ButtonOkay.SetActive(true);
         RemainingView = false;
 
-        if (_singleton.GetLanguage() == LANGUAGE.KOREAN)
+        if (_singleton.GetLanguage() == Language.KR)
         {
             Txt_Info.text = "이미 구매한 상품입니다.";
         }
-        else if (_singleton.GetLanguage() == LANGUAGE.JAPANESE)
+        else if (_singleton.GetLanguage() == Language.JP)
         {
             Txt_Info.text = "既に購入した商品です。";
         }
@@ -309,12 +309,12 @@ public class InfoController : MonoBehaviour
         GO_Window.SetActive(true);
         GO_ButtonOkay.SetActive(true);
 
-        if (_singleton.GetLanguage() == LANGUAGE.KOREAN)
+        if (_singleton.GetLanguage() == Language.KR)
         {
             // For example, maxCount 20 shows the message, a blank line, then "20".
             Txt_Info.text = "아이템 개수가 최대입니다.\n\n" + maxCount.ToString();
         }
-        else if (_singleton.GetLanguage() == LANGUAGE.JAPANESE)
+        else if (_singleton.GetLanguage() == Language.JP)
         {
             Txt_Info.text = "アイテムの数が最大です。\n\n" + maxCount.ToString();
         }
@@ -335,13 +335,13 @@ public class InfoController : MonoBehaviour
         GO_Window.SetActive(true);
         GO_ButtonOkay.SetActive(true);
 
-        if (_singleton.GetMarket() == MARKET.IOSPLATFORM)
+        if (_singleton.GetMarket() == MarketType.AppStore)
         {
-            if (_singleton.GetLanguage() == LANGUAGE.KOREAN)
+            if (_singleton.GetLanguage() == Language.KR)
             {
                 Txt_Info.text = "캡쳐 이미지는 다음 앨범에 저장되었습니다.\n\nPastelGirl";
             }
-            else if(_singleton.GetLanguage() == LANGUAGE.JAPANESE)
+            else if(_singleton.GetLanguage() == Language.JP)
             {
                 Txt_Info.text = "キャプチャーイメージは次のアルバムに保存されました。\n\nPastelGirl";
             }
@@ -352,11 +352,11 @@ public class InfoController : MonoBehaviour
         }
         else
         {
-            if (_singleton.GetLanguage() == LANGUAGE.KOREAN)
+            if (_singleton.GetLanguage() == Language.KR)
             {
                 Txt_Info.text = "캡쳐 이미지는 다음 폴더에 저장되었습니다.\n\nPastelGirl/Pictures/";
             }
-            else if (_singleton.GetLanguage() == LANGUAGE.JAPANESE)
+            else if (_singleton.GetLanguage() == Language.JP)
             {
                 Txt_Info.text = "キャプチャーイメージは次のフォルダーに保存されました。\n\nPastelGirl/Pictures/";
             }
@@ -375,11 +375,11 @@ public class InfoController : MonoBehaviour
         GO_Window.SetActive(true);
         GO_ButtonOkay.SetActive(true);
 
-        if (_singleton.GetLanguage() == LANGUAGE.KOREAN)
+        if (_singleton.GetLanguage() == Language.KR)
         {
             Txt_Info.text = "동영상 파일 만들기가 실패하였습니다.\n\n나중에 다시 해주세요.";
         }
-        else if (_singleton.GetLanguage() == LANGUAGE.JAPANESE)
+        else if (_singleton.GetLanguage() == Language.JP)
         {
             Txt_Info.text = "Gifアニ作成に失敗しました。\n\nしばらくしてからもう一度お試しください。";
         }
@@ -397,13 +397,13 @@ public class InfoController : MonoBehaviour
         GO_Window.SetActive(true);
         GO_ButtonOkay.SetActive(true);
 
-        if (_singleton.GetMarket() == MARKET.IOSPLATFORM)
+        if (_singleton.GetMarket() == MarketType.AppStore)
         {
-            if (_singleton.GetLanguage() == LANGUAGE.KOREAN)
+            if (_singleton.GetLanguage() == Language.KR)
             {
                 Txt_Info.text = "동영상 파일은 다음 앨범에 저장되었습니다.\n\nPastelGirl";
             }
-            else if (_singleton.GetLanguage() == LANGUAGE.JAPANESE)
+            else if (_singleton.GetLanguage() == Language.JP)
             {
                 Txt_Info.text = "Gifアニは次のアルバムに保存されました。\n\nPastelGirl";
             }
@@ -414,11 +414,11 @@ public class InfoController : MonoBehaviour
         }
         else
         {
-            if (_singleton.GetLanguage() == LANGUAGE.KOREAN)
+            if (_singleton.GetLanguage() == Language.KR)
             {
                 Txt_Info.text = "동영상 파일은 다음 폴더에 저장되었습니다.\n\nPastelGirl/Movies/";
             }
-            else if (_singleton.GetLanguage() == LANGUAGE.JAPANESE)
+            else if (_singleton.GetLanguage() == Language.JP)
             {
                 Txt_Info.text = "Gifアニは次のフォルダーに保存されました。\n\nPastelGirl/Movies/";
             }
@@ -458,11 +458,11 @@ public class InfoController : MonoBehaviour
         GO_Window.SetActive(true);
         GO_ButtonOkay.SetActive(true);
 
-        if (_singleton.GetLanguage() == LANGUAGE.KOREAN)
+        if (_singleton.GetLanguage() == Language.KR)
         {
             Txt_Info.text = "저장된 데이터가 없습니다.";
         }
-        else if (_singleton.GetLanguage() == LANGUAGE.JAPANESE)
+        else if (_singleton.GetLanguage() == Language.JP)
         {
             Txt_Info.text = "セーブされているデータがありません。";
         }
@@ -484,11 +484,11 @@ public class InfoController : MonoBehaviour
         GO_ButtonOverwrite.SetActive(true);
         GO_ButtonCancel.SetActive(true);
 
-        if (_singleton.GetLanguage() == LANGUAGE.KOREAN)
+        if (_singleton.GetLanguage() == Language.KR)
         {
             Txt_Info.text = "저장된 데이터가 있습니다.\n덮어쓰겠습니까?";
         }
-        else if (_singleton.GetLanguage() == LANGUAGE.JAPANESE)
+        else if (_singleton.GetLanguage() == Language.JP)
         {
             Txt_Info.text = "セーブされているデータがあります。\n上書きしますか？";
         }
@@ -507,11 +507,11 @@ public class InfoController : MonoBehaviour
         GO_Window.SetActive(true);
         GO_ButtonOkay.SetActive(true);
 
-        if (_singleton.GetLanguage() == LANGUAGE.KOREAN)
+        if (_singleton.GetLanguage() == Language.KR)
         {
             Txt_Info.text = "앞머리, 표정, 배경은 제거할 수 없습니다.";
         }
-        else if (_singleton.GetLanguage() == LANGUAGE.JAPANESE)
+        else if (_singleton.GetLanguage() == Language.JP)
         {
             Txt_Info.text = "前髪、表情、背景は削除できません。";
         }
@@ -540,11 +540,11 @@ public class InfoController : MonoBehaviour
 
         if (type == WARNING)
         {
-            if (_singleton.GetLanguage() == LANGUAGE.KOREAN)
+            if (_singleton.GetLanguage() == Language.KR)
             {
                 Txt_Info.text = "저장되지 않은 데이터는 모두 삭제됩니다.\n초기화 하겠습니까?";
             }
-            else if (_singleton.GetLanguage() == LANGUAGE.JAPANESE)
+            else if (_singleton.GetLanguage() == Language.JP)
             {
                 Txt_Info.text = "セーブしてないデータは全て削除されます。\n初期化しますか？";
             }
@@ -555,13 +555,13 @@ public class InfoController : MonoBehaviour
         }
         else if (type == CLOSE)
         {
-            if (_singleton.GetLanguage() == LANGUAGE.KOREAN)
+            if (_singleton.GetLanguage() == Language.KR)
             {
                 Txt_Info.text = "저장되지 않은 데이터는 모두 삭제됩니다.\n게임을 종료하겠습니까?";
             }
             else
             {
-                if(_singleton.GetLanguage() == LANGUAGE.JAPANESE)
+                if(_singleton.GetLanguage() == Language.JP)
                 {
                     Txt_Info.text = "セーブしてないデータは全て削除されます。\nゲームを終了しますか？";
                 }
@@ -585,11 +585,11 @@ public class InfoController : MonoBehaviour
         GO_ButtonDeleteSave.SetActive(true);
         GO_ButtonCancel.SetActive(true);
 
-        if (_singleton.GetLanguage() == LANGUAGE.KOREAN)
+        if (_singleton.GetLanguage() == Language.KR)
         {
             Txt_Info.text = "데이터를 삭제하겠습니까?";
         }
-        else if (_singleton.GetLanguage() == LANGUAGE.JAPANESE)
+        else if (_singleton.GetLanguage() == Language.JP)
         {
             Txt_Info.text = "データを削除しますか？";
         }
@@ -614,11 +614,11 @@ public class InfoController : MonoBehaviour
 
         if (itemType == ITEM_TYPE.ETC)
         {
-            if (_singleton.GetLanguage() == LANGUAGE.KOREAN)
+            if (_singleton.GetLanguage() == Language.KR)
             {
                 Txt_Info.text = "모든 기타 아이템을 삭제하겠습니까?";
             }
-            else if (_singleton.GetLanguage() == LANGUAGE.JAPANESE)
+            else if (_singleton.GetLanguage() == Language.JP)
             {
                 Txt_Info.text = "すべてのその他のアイテムを削除しますか？";
             }
@@ -629,11 +629,11 @@ public class InfoController : MonoBehaviour
         }
         else if (itemType == ITEM_TYPE.WING)
         {
-            if (_singleton.GetLanguage() == LANGUAGE.KOREAN)
+            if (_singleton.GetLanguage() == Language.KR)
             {
                 Txt_Info.text = "모든 날개류 아이템을 삭제하겠습니까?";
             }
-            else if (_singleton.GetLanguage() == LANGUAGE.JAPANESE)
+            else if (_singleton.GetLanguage() == Language.JP)
             {
                 Txt_Info.text = "すべての翼のアイテムを削除しますか？";
             }
@@ -644,11 +644,11 @@ public class InfoController : MonoBehaviour
         }
         else if (itemType == ITEM_TYPE.ANIMAL)
         {
-            if (_singleton.GetLanguage() == LANGUAGE.KOREAN)
+            if (_singleton.GetLanguage() == Language.KR)
             {
                 Txt_Info.text = "모든 동물을 삭제하겠습니까?";
             }
-            else if (_singleton.GetLanguage() == LANGUAGE.JAPANESE)
+            else if (_singleton.GetLanguage() == Language.JP)
             {
                 Txt_Info.text = "すべての動物を削除しますか？";
             }
@@ -659,11 +659,11 @@ public class InfoController : MonoBehaviour
         }
         else if (itemType == ITEM_TYPE.TALK)
         {
-            if (_singleton.GetLanguage() == LANGUAGE.KOREAN)
+            if (_singleton.GetLanguage() == Language.KR)
             {
                 Txt_Info.text = "모든 말풍선을 삭제하겠습니까?";
             }
-            else if (_singleton.GetLanguage() == LANGUAGE.JAPANESE)
+            else if (_singleton.GetLanguage() == Language.JP)
             {
                 Txt_Info.text = "すべての吹き出しを削除しますか？";
             }
@@ -674,11 +674,11 @@ public class InfoController : MonoBehaviour
         }
         else if (itemType == ITEM_TYPE.WORD)
         {
-            if (_singleton.GetLanguage() == LANGUAGE.KOREAN)
+            if (_singleton.GetLanguage() == Language.KR)
             {
                 Txt_Info.text = "모든 글자를 삭제하겠습니까?";
             }
-            else if (_singleton.GetLanguage() == LANGUAGE.JAPANESE)
+            else if (_singleton.GetLanguage() == Language.JP)
             {
                 Txt_Info.text = "すべての文字を削除しますか？";
             }

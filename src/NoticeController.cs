@@ -73,12 +73,12 @@ public class NoticeController : MonoBehaviour
 
     void SetNoticeText()
     {
-        if (singleton.GetLanguage() == LANGUAGE.KOREAN)
+        if (singleton.GetLanguage() == Language.KR)
         {
             Txt_NoticeText.text = "★ 2.0 업데이트 적용\n\n1.눈썹, 눈, 입 각각 꾸미기\n2.머리색, 피부색 변경\n3.날개, 펫 카테고리 추가\n4.원피스를 셔츠 카테고리로 통합\n5.레이어 수동 변경\n6.미러 기능\n\n";
             Txt_NoticeText.text += "호환성 문제로 2.0.0 이전 버전의 세이브 파일들은 모두 삭제되는 점 양해바랍니다.\n\n게임 내 튜토리얼을 꼭 읽어 주세요.";
         }
-        else if (singleton.GetLanguage() == LANGUAGE.JAPANESE)
+        else if (singleton.GetLanguage() == Language.JP)
         {
             Txt_NoticeText.text = "★ v.2.0.0アップデート\n\n1. 顔のパーツカテゴリー分離（眉、目、口）\n2. 髪・肌の色切り替え機能\n3. 翼、ペットカテゴリーの追加\n";
             Txt_NoticeText.text += "4. ワンピース・シャツのカテゴリーを統合\n5. レイヤー変更機能\n6. ミラー機能\n\n";

@@ -15,7 +15,7 @@ public class PermissionCheck : MonoBehaviour {
 
 		// In the editor and on market 2 (the App Store one) the plugin is never created, so
 		// PluginInstance stays null and CheckPermission and SendShare must not be called there.
-		if(Application.isEditor||mSingleton.GetMarket() == MARKET.IOSPLATFORM) {
+		if(Application.isEditor||mSingleton.GetMarket() == MarketType.AppStore) {
 			return;
 		}
 

@@ -48,10 +48,10 @@ public class ReviewController : MonoBehaviour
 
 	private void InitLanguage()
 	{
-		if (instance.GetLanguage () == LanguageType.Korean) {
+		if (instance.GetLanguage () == Language.KR) {
 			Txt_ReviewText.text = "파스텔 걸을 즐겨 주셔서 감사합니다.\n\n게임 리뷰를 해 주시면 더욱 재미있는 게임을 만들 수 있습니다.";
 		}
-		else if (instance.GetLanguage () == LanguageType.Japanese) {
+		else if (instance.GetLanguage () == Language.JP) {
 			Txt_ReviewText.text = "「パステルガール」を楽しんでいただき有難うございました。\n\nレビューを書いていただけると嬉しいです。";
 		}
 		else {

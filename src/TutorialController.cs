@@ -334,7 +334,7 @@ public class TutorialController : MonoBehaviour
             Txt_Tutorial1.text = "메뉴 → 전체화면 클릭 시 화면 하단에 화면 저장과 동영상 저장 버튼이 활성화 됩니다.";
             // Only market 2 (the App Store one) gets the album wording; every other market is told
             // the two folder paths.
-            if (cs_Singleton.GetMarket() == MARKET.IOSPLATFORM)
+            if (cs_Singleton.GetMarket() == MarketType.AppStore)
                 Txt_Tutorial2.text = "화면 저장 파일은 jpg, 동영상 저장 파일은 gif 로 PastelGirl 앨범에 저장됩니다.";
             else
                 Txt_Tutorial2.text = "화면 저장 파일은 jpg, 동영상 저장 파일은 gif 로 다음 폴더에 저장됩니다.\n\n1. 화면 저장 : PastelGirl/Pictures\n2. 동영상 저장 : PastelGirl/Movies";
@@ -344,7 +344,7 @@ public class TutorialController : MonoBehaviour
         {
             Txt_Title.text = "[ キャプチャー保存/Gifアニ保存 ]";
             Txt_Tutorial1.text = "メニュー → フルスクリーンをタッチすると、画面の下段にキャプチャー保存とGifアニ保存ボタンが活性化されます。";
-            if (cs_Singleton.GetMarket() == MARKET.IOSPLATFORM)
+            if (cs_Singleton.GetMarket() == MarketType.AppStore)
                 Txt_Tutorial2.text = "キャプチャー保存ファイルはjpg、GifアニはgifでPastelGirlのアルバムに保存されます。";
             else
                 Txt_Tutorial2.text = "キャプチャー保存ファイルはjpg、Gifアニはgifで次のフォルダーに保存されます。\n\n1.キャプチャー保存: PastelGirl/Pictures\n2.Gifアニ保存: PastelGirl/Movies";
@@ -353,7 +353,7 @@ public class TutorialController : MonoBehaviour
         {
             Txt_Title.text = "[ Screen Capture / Making a Movie ]";
             Txt_Tutorial1.text = "Menu → Fullscreen, you can see the screen capture button and the movie button at the bottom of the screen.";
-            if (cs_Singleton.GetMarket() == MARKET.IOSPLATFORM)
+            if (cs_Singleton.GetMarket() == MarketType.AppStore)
                 Txt_Tutorial2.text = "A screen capture file is saved in jpg and a movie file is saved in gif in the album PastelGirl.\n\n";
             else
                 Txt_Tutorial2.text = "A screen capture file is saved in jpg and a movie file is saved in gif in the following folder.\n\n" + 
