@@ -74,9 +74,9 @@ public class InAppBuyController : MonoBehaviour {
 		switch (nTypeNumber) {
 		case 0:
 			{
-				if(instance.GetLanguage() == Singleton.LanguageType.KOREAN)
+				if(instance.GetLanguage() == Language.KR)
 					Txt_Inapp.text = szMsg + " : 얼굴\n\n상품을 구매하겠습니까?";
-				else if(instance.GetLanguage() == Singleton.LanguageType.JAPANESE)
+				else if(instance.GetLanguage() == Language.JP)
 					Txt_Inapp.text = szMsg + " : 顔\n\n商品を購入しますか？";
 				else
 					Txt_Inapp.text = szMsg + " : Face\n\nWould you like to buy?";
@@ -85,9 +85,9 @@ public class InAppBuyController : MonoBehaviour {
 			}
 		case 1:
 			{
-				if(instance.GetLanguage() == Singleton.LanguageType.KOREAN)
+				if(instance.GetLanguage() == Language.KR)
 					Txt_Inapp.text = szMsg + " : 탑\n\n상품을 구매하겠습니까?";
-				else if(instance.GetLanguage() == Singleton.LanguageType.JAPANESE)
+				else if(instance.GetLanguage() == Language.JP)
 					Txt_Inapp.text = szMsg + " : トップ\n\n商品を購入しますか？";
 				else
 					Txt_Inapp.text = szMsg + " : Top\n\nWould you like to buy?";
@@ -96,9 +96,9 @@ public class InAppBuyController : MonoBehaviour {
 			}
 		case 2:
 			{
-				if(instance.GetLanguage() == Singleton.LanguageType.KOREAN)
+				if(instance.GetLanguage() == Language.KR)
 					Txt_Inapp.text = szMsg + " : 바텀\n\n상품을 구매하겠습니까?";
-				else if(instance.GetLanguage() == Singleton.LanguageType.JAPANESE)
+				else if(instance.GetLanguage() == Language.JP)
 					Txt_Inapp.text = szMsg + " : ボトム\n\n商品を購入しますか？";
 				else
 					Txt_Inapp.text = szMsg + " : Bottom\n\nWould you like to buy?";
@@ -107,9 +107,9 @@ public class InAppBuyController : MonoBehaviour {
 			}
 		case 3:
 			{
-				if(instance.GetLanguage() == Singleton.LanguageType.KOREAN)
+				if(instance.GetLanguage() == Language.KR)
 					Txt_Inapp.text = szMsg + " : 악세서리\n\n상품을 구매하겠습니까?";
-				else if(instance.GetLanguage() == Singleton.LanguageType.JAPANESE)
+				else if(instance.GetLanguage() == Language.JP)
 					Txt_Inapp.text = szMsg + " : アクセサリー\n\n商品を購入しますか？";
 				else
 					Txt_Inapp.text = szMsg + " : Accessory\n\nWould you like to buy?";
@@ -118,9 +118,9 @@ public class InAppBuyController : MonoBehaviour {
 			}
 		case 4:
 			{
-				if(instance.GetLanguage() == Singleton.LanguageType.KOREAN)
+				if(instance.GetLanguage() == Language.KR)
 					Txt_Inapp.text = szMsg + " : 기타\n\n상품을 구매하겠습니까?";
-				else if(instance.GetLanguage() == Singleton.LanguageType.JAPANESE)
+				else if(instance.GetLanguage() == Language.JP)
 					Txt_Inapp.text = szMsg + " : その他\n\n商品を購入しますか？";
 				else
 					Txt_Inapp.text = szMsg + " : Etc\n\nWould you like to buy?";

@@ -430,12 +430,6 @@ public class Singleton : MonoBehaviour
     public void SetNoAdsPurchased( ObscuredBool Value ) { SetNoAds( Value ); }
     public void SetDayRecorder( ObscuredBool Value ) { SetNoAds( Value ); }
 
-    // Language values as InAppBuyController compares them.
-    public static class LanguageType
-    {
-        public const int JAPANESE = 1, KOREAN = 2;
-    }
-
     // Other names the game scene (GameController copies) calls these by.
     public ObscuredInt GetInAppCount() { return GetMarket(); }
     public ObscuredInt GetRetentionCount() { return GetMarket(); }
