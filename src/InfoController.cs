@@ -8,12 +8,12 @@ public class InfoController : MonoBehaviour
 	/// <summary>
 	/// -1 means no pending Init/Exit; WARNING or CLOSE once Warning() has shown its question.
 	/// </summary>
-	int index = -1;
+	int warningType = -1;
 	/// <summary>
 	/// true means closing the popup restores Time.timeScale to 1. OnDisable sets it back to true
 	/// after each use.
 	/// </summary>
-	bool RemainingView = true;
+	bool restoreTimeScale = true;
     bool isDeleteAll = false;
     bool isDeleteSave = false;
     bool isOverwrite = false;
@@ -85,7 +85,7 @@ public class InfoController : MonoBehaviour
     private const int CLOSE = 1;
 
     /// <summary>
-    /// The flag is read in OnDisable. OnClickClose clears only index, so this request survives the
+    /// The flag is read in OnDisable. OnClickClose clears only warningType, so this request survives the
     /// close.
     /// </summary>
     public void OnClickDeleteAllItems()
@@ -123,7 +123,7 @@ public class InfoController : MonoBehaviour
 		SC_Sounds.PlayClick();
         // Dropping the pending Warning type here makes every path through this method count as a
         // cancel for Init/Exit.
-        index = -1;
+        warningType = -1;
         GO_Window.transform.DOScale(Vector3.zero, 0.4f).SetEase(Ease.InBack).SetUpdate(true);
         GO_Window.GetComponent<Image>().DOFade(0f, 0.4f).SetEase(Ease.Linear).OnComplete(CallbackShowOff).SetUpdate(true);
     }
@@ -150,14 +150,14 @@ public class InfoController : MonoBehaviour
         GO_ButtonDeleteAllItems.SetActive(false);
         GO_ButtonDeleteSave.SetActive(false);
         GO_ButtonOverwrite.SetActive(false);
-        RemainingView = true;
+        restoreTimeScale = true;
         //Callback
-        if (index == WARNING)
+        if (warningType == WARNING)
             GC_Controller.Init();
-        else if (index == CLOSE)
+        else if (warningType == CLOSE)
             GC_Controller.Exit();
         // Cleared before the delete/save steps so a later disable cannot repeat Init or Exit.
-        index = -1;
+        warningType = -1;
 
         // Each flag is reset right after use, so a confirmed delete or save runs once per
         // confirmation.
@@ -209,7 +209,7 @@ public class InfoController : MonoBehaviour
         GO_Window.SetActive(true);
         GO_ButtonOkay.SetActive(true);
         // Closing this notice must not resume play; the time scale is left to whoever opened it.
-        RemainingView = false;
+        restoreTimeScale = false;
 
         if (_singleton.GetLanguage() == Language.KR)
         {
@@ -232,7 +232,7 @@ public class InfoController : MonoBehaviour
         SC_Sounds.PlayWarning();
         GO_Window.SetActive(true);
         GO_ButtonOkay.SetActive(true);
-        RemainingView = false;
+        restoreTimeScale = false;
 
         if (_singleton.GetLanguage() == Language.KR)
         {
@@ -258,7 +258,7 @@ public class InfoController : MonoBehaviour
         SC_Sounds.PlayWarning();
         GO_Window.SetActive(true);
         GO_ButtonOkay.SetActive(true);
-        RemainingView = false;
+        restoreTimeScale = false;
 
         if (_singleton.GetLanguage() == Language.KR)
         {
@@ -281,7 +281,7 @@ public class InfoController : MonoBehaviour
         SC_Sounds.PlayWarning();
         GO_Window.SetActive(true);
         GO_ButtonOkay.SetActive(true);
-        RemainingView = false;
+        restoreTimeScale = false;
 
         if (_singleton.GetLanguage() == Language.KR)
         {
@@ -298,7 +298,7 @@ public class InfoController : MonoBehaviour
     }
 
     /// <summary>
-    /// Pauses play; closing restores the time scale because RemainingView stays true.
+    /// Pauses play; closing restores the time scale because restoreTimeScale stays true.
     /// </summary>
     public void LimitItemMaxcount(int maxCount)
     {
@@ -434,9 +434,9 @@ public class InfoController : MonoBehaviour
     /// </summary>
     public void CallbackShowOff()
     {
-        // The in-app notices set RemainingView to false, so closing them leaves Time.timeScale as
+        // The in-app notices set restoreTimeScale to false, so closing them leaves Time.timeScale as
         // it was. Every other popup resumes play at scale 1, even if it never paused.
-        if (RemainingView)
+        if (restoreTimeScale)
         {
             Time.timeScale = 1f;
         }
@@ -536,7 +536,7 @@ public class InfoController : MonoBehaviour
         GO_ButtonCancel.SetActive(true);
 
         // Set before the text so OnClickWarning/OnDisable know which action was confirmed.
-        index = type;
+        warningType = type;
 
         if (type == WARNING)
         {

@@ -128,16 +128,16 @@ public class Singleton : MonoBehaviour
         // The aspect is rounded up to two decimals and compared as text. For example, 720x1152
         // gives 0.625, ceil(62.5)/100 = 0.63, rate 1; 1080x1620 gives 0.6667, ceil(66.67)/100 =
         // 0.67, rate 2. Any other aspect leaves the rate at 0.
-        float temp = ( float )Screen.width / ( float )Screen.height;
+        float aspect = ( float )Screen.width / ( float )Screen.height;
         // InvariantCulture keeps the decimal separator a dot, so the string compare works on every
         // device locale.
-        string temp1 = ( Mathf.Ceil( temp * 100f ) / 100f ).ToString( System.Globalization.CultureInfo.InvariantCulture );
+        string aspectText = ( Mathf.Ceil( aspect * 100f ) / 100f ).ToString( System.Globalization.CultureInfo.InvariantCulture );
 
-        if ( temp1.Equals( "0.63" ) )
+        if ( aspectText.Equals( "0.63" ) )
         {
             m_DisplayRate = 1;
         }
-        else if ( temp1.Equals( "0.67" ) )
+        else if ( aspectText.Equals( "0.67" ) )
         {
             m_DisplayRate = 2;
         }
