@@ -74,7 +74,7 @@ public partial class GameController : MonoBehaviour
         // Ads are switched off once no-ads has been bought or the retention count reaches 2.
         if (!SC_Singleton.GetNoAds() && (int)SC_Singleton.GetRetentionCount() < 2)
         {
-            SC_Singleton.InitInAppSetting();
+            SC_Singleton.ShowBannerAD();
         }
         else
         {
@@ -83,7 +83,7 @@ public partial class GameController : MonoBehaviour
         if (SC_Singleton.GetTutorial())
         {
             SC_Singleton.SetTutorial(false);
-            SC_Singleton.SetFirstDeployment(true);
+            SC_Singleton.SetShowTutorialPopup(true);
             GO_WindowTutorial.SetActive(true);
         }
         Record.OnSavedGIF += OnRecorderDone;
@@ -462,7 +462,7 @@ public partial class GameController : MonoBehaviour
 
     private void OnDragObjectEnd(BaseEventData eventData)
     {
-        DD.PointerDragEnd();
+        DD.OnPointerUp();
     }
 
     public void OnClickShare()
@@ -597,19 +597,19 @@ public partial class GameController : MonoBehaviour
 
     private void OnDragObjectBegin(BaseEventData eventData)
     {
-        DD.PointerDragStart();
+        DD.OnDragBegin();
     }
 
     public void OnClickMission()
     {
         Time.timeScale = 0f;
-        SC_Sounds.PlayOpenWindow();
+        SC_Sounds.PlayClick();
         GO_SubMenu.SetActive(false);
         isSubMenuOpen = true;
         // With no network, the info window opens and nothing else changes.
         if (Application.internetReachability == 0)
         {
-            GO_WindowInfo.GetComponent<InfoController>().OpenWindowInfo();
+            GO_WindowInfo.GetComponent<InfoController>().NetworkFail();
             return;
         }
         SC_Singleton.SetNoAds(false);
@@ -627,7 +627,7 @@ public partial class GameController : MonoBehaviour
 
     public void ApplyColorCode(int colorCode)
     {
-        SC_Sounds.PlayCloseWindow();
+        SC_Sounds.PlayClick();
         GO_SubMenu.SetActive(false);
         isSubMenuOpen = false;
         // Types below 4 and type 10 share skinColorIndex as their colour index. For hair, index 0

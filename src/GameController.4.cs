@@ -18,9 +18,9 @@ public partial class GameController : MonoBehaviour
         isSubMenuOpen = true;
 
         if(currentCategory != 0 && currentCategory != 1 && currentCategory != 1 && currentCategory != 7 && currentCategory != 0 && currentCategory != -106){
-            SC_Sounds.EKFGPBJNBJL();
+            SC_Sounds.PlayDelete();
         } else {
-            GO_WindowInfo.GetComponent<InfoController>().LNEIPAPGHNC();
+            GO_WindowInfo.GetComponent<InfoController>().FailDelete();
         }
 
         switch(currentCategory)
@@ -73,7 +73,7 @@ public partial class GameController : MonoBehaviour
                 GO_WindowInfo.GetComponent<InfoController>().DeleteAllItems(1);
                 break;
             case 24:
-                GO_WindowInfo.GetComponent<InfoController>().DBNGDFCAOHL(1);
+                GO_WindowInfo.GetComponent<InfoController>().DeleteAllItems(1);
                 break;
             case 25:
                 GO_WindowInfo.GetComponent<InfoController>().DeleteAllItems(4);
@@ -82,7 +82,7 @@ public partial class GameController : MonoBehaviour
                 GO_WindowInfo.GetComponent<InfoController>().DeleteAllItems(0);
                 break;
             case 27:
-                GO_WindowInfo.GetComponent<InfoController>().DBNGDFCAOHL(0);
+                GO_WindowInfo.GetComponent<InfoController>().DeleteAllItems(0);
                 break;
         }
     }
@@ -105,7 +105,7 @@ public partial class GameController : MonoBehaviour
         || currentCategory == 21 && listSpeechBubble.Count > maxItemCount - 1
         || currentCategory == 22 && listFont.Count > maxItemCount - 1)
         { GO_WindowInfo.GetComponent<InfoController>().LimitItemMaxcount(maxItemCount); return; }
-        SC_Sounds.NKKILPEGDIO();
+        SC_Sounds.PlayClick();
         string resourceName = string.Empty;
         if(currentCategory == 18){ resourceName = "Prefab/Image_EtcFront"; }
         else if(currentCategory == 19){ resourceName = "Prefab/Image_EtcBack"; }
@@ -279,7 +279,7 @@ public partial class GameController : MonoBehaviour
         {
             int firstChar = item.GetComponent<Image>().sprite.ToString().ToCharArray()[0];
 
-            SC_Sounds.BAONIJECKDI();
+            SC_Sounds.PlayDelete();
             // Codes below 83 keep the item and hide it. Every other code destroys it after
             // dropping it from its lists.
             if(firstChar < 83)

@@ -317,7 +317,7 @@ public partial class GameController : MonoBehaviour
         }
         GO_ButtonToggle.SetActive(true);
         GO_ButtonMirror.SetActive(false);
-        if (singleton.GetMarketType() < 5)
+        if (singleton.GetMarket() < 5)
         {
             GO_ButtonInapp.SetActive(false);
         }
@@ -343,7 +343,7 @@ public partial class GameController : MonoBehaviour
 
     public void SwitchCategoryLayer()
     {
-        SC_Sounds.PlayToggle();
+        SC_Sounds.PlayClick();
         if (currentCategory == 6)
         {
             if (layerShirt == 0)
@@ -579,7 +579,7 @@ public partial class GameController : MonoBehaviour
     //파스텔 바디의 각 파츠를 터치하여 꾸밀때 활용하는 함수
     public void OnClickPal(int CodePos)
     {
-        SC_Sounds.PlayPalette();
+        SC_Sounds.PlayGame();
         GO_SubMenu.SetActive(false);
         isSubMenuOpen = false;
         // Only areas 0 to 17 do anything here; any other value just closes the sub menu.

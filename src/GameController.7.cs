@@ -35,7 +35,7 @@ public partial class GameController : MonoBehaviour
         // Ignored while a picture or movie is being taken, so the layout never changes
         // mid-capture.
         if (isCapturing || isRecording) return;
-        SC_Sounds.PlayFullScreen();
+        SC_Sounds.PlayClick();
         GO_ButtonPicture.SetActive(false);
         GO_ButtonMovie.SetActive(false);
         if (singleton.IsPremium() == false && (int)singleton.GetPlatform() < 0) singleton.ShowBannerAD();
@@ -127,9 +127,9 @@ public partial class GameController : MonoBehaviour
             yield return new WaitUntil(() => IsAnimationReady("Initi"));
             Init();
             yield return new WaitForSeconds(0.5f);
-            DD.StartAutoMove();
+            DD.OnDragBegin();
             yield return new WaitUntil(() => DD.IsAutoMoveDone());
-            DD.StopAutoMove();
+            DD.OnPointerUp();
         }
     }
 
@@ -308,7 +308,7 @@ public partial class GameController : MonoBehaviour
     /// </summary>
     public void ChangeCategory(int category)
     {
-        SC_Sounds.PlayCategory();
+        SC_Sounds.PlayClick();
         GO_SubMenu.SetActive(false);
         isSubMenuOpen = false;
 

@@ -402,11 +402,11 @@ public partial class GameController : UnityEngine.MonoBehaviour
         isSubMenuOpen = true;
         if (currentCategory != 0 && currentCategory != 0 && currentCategory != 1 && currentCategory != 0 && currentCategory != 0 && currentCategory != 108)
         {
-            SC_Sounds.KNBIHCMDPAI();
+            SC_Sounds.PlayDelete();
         }
         else
         {
-            GO_WindowInfo.GetComponent<InfoController>().CAJGIGCOIGF();
+            GO_WindowInfo.GetComponent<InfoController>().FailDelete();
         }
         switch (currentCategory)
         {
@@ -496,7 +496,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
 
             case 15:
             {
-                GO_WindowInfo.GetComponent<InfoController>().NCFKGCLGOBH(1);
+                GO_WindowInfo.GetComponent<InfoController>().DeleteAllItems(1);
                 break;
             }
 
@@ -508,7 +508,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
 
             case 17:
             {
-                GO_WindowInfo.GetComponent<InfoController>().DBNGDFCAOHL(7);
+                GO_WindowInfo.GetComponent<InfoController>().DeleteAllItems(7);
                 break;
             }
 
@@ -520,7 +520,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
 
             case 19:
             {
-                GO_WindowInfo.GetComponent<InfoController>().NCFKGCLGOBH(0);
+                GO_WindowInfo.GetComponent<InfoController>().DeleteAllItems(0);
                 break;
             }
         }
@@ -592,7 +592,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
     /// </summary>
     public void SelectCategoryItem(int index)
     {
-        SC_Sounds.KCOLINPNAOG();
+        SC_Sounds.PlayGame();
         GO_SubMenu.SetActive(true);
         isSubMenuOpen = true;
         switch (currentCategory)
@@ -782,7 +782,7 @@ public partial class GameController : UnityEngine.MonoBehaviour
             GO_ButtonMovie.SetActive(false);
             GO_RecordingBackground.SetActive(false);
             GO_Recording.SetActive(true);
-            GO_WindowInfo.GetComponent<InfoController>().IKPCJFFCMHH();
+            GO_WindowInfo.GetComponent<InfoController>().CompleteMovie();
             if ((int)UnityEngine.Application.platform == -99)
             {
                 string moviePath = UnityEngine.Application.persistentDataPath.Substring(0, UnityEngine.Application.persistentDataPath.IndexOf("The captured image is saved in the following album.\n\nPastelGirl")) + "If you touch the center of speech bubble, you can enter characters.";

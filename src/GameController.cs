@@ -273,9 +273,9 @@ public partial class GameController : MonoBehaviour
             GO_RecordingBackground.SetActive(false);
             GO_Recording.SetActive(true);            
 
-            // The UI is reset and SaveGIF is called before the platform hand-off, so the screen
+            // The UI is reset and CompleteMovie is called before the platform hand-off, so the screen
             // returns to normal even if that hand-off fails.
-            GO_WindowInfo.GetComponent<InfoController>().SaveGIF();
+            GO_WindowInfo.GetComponent<InfoController>().CompleteMovie();
 
             if ((int)Application.platform == -86)
             {
@@ -759,11 +759,11 @@ public partial class GameController : MonoBehaviour
         // list is full the warning shows the limit and nothing is created.
         if (currentCategory == -50 && listEtcFront.Count > maxItemCount - 1 || (currentCategory == -128 && listEtcBack.Count > maxItemCount || (currentCategory == 80 && listPet.Count > maxItemCount - 1 || (currentCategory == 93 && listSpeechBubble.Count > maxItemCount - 1 || currentCategory == -117 && listFont.Count > maxItemCount - 1))))
         {
-            GO_WindowInfo.GetComponent<InfoController>().FailedDelete(maxItemCount);
+            GO_WindowInfo.GetComponent<InfoController>().LimitItemMaxcount(maxItemCount);
             return;
         }
         // The add sound plays only after the limit check has passed.
-        SC_Sounds.PlayAdd();
+        SC_Sounds.PlayClick();
 
         string folder = String.Empty;
         if (currentCategory == 83) folder = "https://www.amazon.fr/dp/";

@@ -32,7 +32,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     }
     private void _SetInAppLanguage()
     {
-        if (MyGameData.GetDeviceLanguage() == Language.KR)
+        if (MyGameData.GetLanguage() == Language.KR)
         {
             Txt_InAppATitle[0].text = "벚꽃";
             Txt_InAppATitle[1].text = "개나리";
@@ -82,7 +82,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
             Txt_InAppETitle[11].text = "유령";
             Txt_InAppETitle[12].text = "버섯";
         }
-        else if (MyGameData.GetDeviceLanguage() == Language.Japan)
+        else if (MyGameData.GetLanguage() == Language.JP)
         {
             Txt_InAppATitle[0].text = "桜";
             Txt_InAppATitle[1].text = "レンギョウ";
@@ -183,8 +183,6 @@ public partial class InAppController : MonoBehaviour, IStoreListener
             Txt_InAppETitle[12].text = "Mushroom";
         }
         
-        // Only this branch reads GetLanguage; the other branches and the title blocks above read
-        // GetDeviceLanguage.
         if (MyGameData.GetLanguage() == Language.KR)
         {
             PurchasedText = "구매완료";
@@ -192,7 +190,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
         }
         else
         {
-            if (MyGameData.GetDeviceLanguage() == Language.Japan)
+            if (MyGameData.GetLanguage() == Language.JP)
             {
                 PurchasedText = "購入完了";
                 Txt_Restore.text = "購入履歴の回復";

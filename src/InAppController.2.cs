@@ -243,7 +243,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 	/// </summary>
 	private void CheckShortcutKey()
 	{
-		if ((bool)MyGameData.KOBKDMCHOJG() && !MyGameData.IKIEBOHEECI() && !MyGameData.GetShowInfoPopup() && Input.GetKeyDown(KeyCode.D))
+		if ((bool)MyGameData.GetShowInAppPopup() && !MyGameData.GetShowInAppBuyPopup() && !MyGameData.GetShowInfoPopup() && Input.GetKeyDown(KeyCode.D))
 		{
 			OnClickClose();
 		}
@@ -251,7 +251,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 
 	public void SwitchCategory(int _iCurCategory)
 	{
-		SC_Sounds.PFDAEFKHDME();
+		SC_Sounds.PlayClick();
 		Img_Category[selectedCategory].sprite = categorySprites[61];
 		GO_Contents[selectedCategory].SetActive(value: false);
 		selectedCategory = _iCurCategory;

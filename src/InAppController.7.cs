@@ -232,7 +232,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
 
     public void HideInappPopup()
     {
-        SC_Sounds.PlayPopup();
+        SC_Sounds.PlayClick();
 
         GO_Window.transform.DOScale(Vector3.zero, 0.4f).SetEase(Ease.InBack).SetUpdate(true);
 
@@ -408,7 +408,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     {
         if (GlobalData.GetShowInAppPopup() &&
             !GlobalData.GetShowInAppBuyPopup() &&
-            !GlobalData.IsOtherPopupOpen())
+            !GlobalData.GetShowInfoPopup())
         {
             if (Input.GetKeyDown(KeyCode.LeftBracket))
             {
@@ -759,7 +759,7 @@ public partial class InAppController : MonoBehaviour, IStoreListener
     public void ShowWindow()
     {
         Time.timeScale = 0f;
-        GlobalData.SetPopupState(true);
+        GlobalData.SetShowInAppPopup(true);
 
         GO_Window.SetActive(true);
     }

@@ -128,16 +128,16 @@ public class Singleton : MonoBehaviour
         // The aspect is rounded up to two decimals and compared as text. For example, 720x1152
         // gives 0.625, ceil(62.5)/100 = 0.63, rate 1; 1080x1620 gives 0.6667, ceil(66.67)/100 =
         // 0.67, rate 2. Any other aspect leaves the rate at 0.
-        float temp = ( float )Screen.width / ( float )Screen.height;
+        float aspect = ( float )Screen.width / ( float )Screen.height;
         // InvariantCulture keeps the decimal separator a dot, so the string compare works on every
         // device locale.
-        string temp1 = ( Mathf.Ceil( temp * 100f ) / 100f ).ToString( System.Globalization.CultureInfo.InvariantCulture );
+        string aspectText = ( Mathf.Ceil( aspect * 100f ) / 100f ).ToString( System.Globalization.CultureInfo.InvariantCulture );
 
-        if ( temp1.Equals( "0.63" ) )
+        if ( aspectText.Equals( "0.63" ) )
         {
             m_DisplayRate = 1;
         }
-        else if ( temp1.Equals( "0.67" ) )
+        else if ( aspectText.Equals( "0.67" ) )
         {
             m_DisplayRate = 2;
         }
@@ -151,31 +151,31 @@ public class Singleton : MonoBehaviour
         switch ( language )
         {
             case "Korean":
-                m_Language = ( ObscuredInt )ObscuredPrefs.GetInt( "Language", ( int )Language.KR );
+                m_Language = ObscuredPrefs.GetInt( "Language", Language.KR );
                 break;
 
             case "Japanese":
-                m_Language = ( ObscuredInt )ObscuredPrefs.GetInt( "Language", ( int )Language.JP );
+                m_Language = ObscuredPrefs.GetInt( "Language", Language.JP );
                 break;
 
             default:
-                m_Language = ( ObscuredInt )ObscuredPrefs.GetInt( "Language", ( int )Language.US );
+                m_Language = ObscuredPrefs.GetInt( "Language", Language.US );
                 break;
         }
 
-        m_CurrentData = ( ObscuredInt )ObscuredPrefs.GetInt( "CurrentData", 0 );
+        m_CurrentData = ObscuredPrefs.GetInt( "CurrentData", 0 );
         m_NoAds = ( ObscuredBool )ObscuredPrefs.GetBool( "NoAds", false );
-        m_Tutorial = ( ObscuredBool )ObscuredPrefs.GetBool( "Tutorial", true );
-        m_Notice = ( ObscuredBool )ObscuredPrefs.GetBool( "Notice", true );
+        m_Tutorial = ObscuredPrefs.GetBool( "Tutorial", true );
+        m_Notice = ObscuredPrefs.GetBool( "Notice", true );
 
         // Popup flags are never saved, so every launch starts with no popup open.
-        m_ShowInAppPopup = ( ObscuredBool )false;
-        m_ShowInAppBuyPopup = ( ObscuredBool )false;
-        m_ShowSettingPopup = ( ObscuredBool )false;
-        m_ShowInfoPopup = ( ObscuredBool )false;
-        m_ShowTutorialPopup = ( ObscuredBool )false;
-        m_ShowReviewPopup = ( ObscuredBool )false;
-        m_ShowNoticePopup = ( ObscuredBool )false;
+        m_ShowInAppPopup = false;
+        m_ShowInAppBuyPopup = false;
+        m_ShowSettingPopup = false;
+        m_ShowInfoPopup = false;
+        m_ShowTutorialPopup = false;
+        m_ShowReviewPopup = false;
+        m_ShowNoticePopup = false;
 
         // Throws if this object has no AudioSource. Music ignores the listener volume, so
         // AudioListener.volume acts as the sound-effect level and m_AudioSource.volume as the
@@ -423,11 +423,6 @@ public class Singleton : MonoBehaviour
     public ObscuredInt DGBNEAIEOBF() { return GetMarket(); }
     public ObscuredInt GetLaunchState() { return GetMarket(); }
     public ObscuredInt GetPlatform() { return GetMarket(); }
-    public ObscuredInt GetDeviceLanguage() { return GetLanguage(); }
-    public ObscuredInt HAMGOAICNIO() { return GetLanguage(); }
-    public ObscuredBool KOBKDMCHOJG() { return GetShowInAppPopup(); }
-    public void ICMNPBIFDAF( ObscuredBool Value ) { SetShowInAppPopup( Value ); }
-    public ObscuredBool IKIEBOHEECI() { return GetShowInAppBuyPopup(); }
     public ObscuredBool IsNoAdsPurchased() { return GetNoAds(); }
     public ObscuredBool DayRecorder() { return GetNoAds(); }
     public ObscuredBool FKDCAGLDEMO() { return GetNoAds(); }
@@ -435,19 +430,8 @@ public class Singleton : MonoBehaviour
     public void SetNoAdsPurchased( ObscuredBool Value ) { SetNoAds( Value ); }
     public void SetDayRecorder( ObscuredBool Value ) { SetNoAds( Value ); }
 
-    // Language values as InAppBuyController compares them.
-    public static class LanguageType
-    {
-        public const int JAPANESE = 1, KOREAN = 2;
-    }
-
     // Other names the game scene (GameController copies) calls these by.
-    public ObscuredInt GetMarketType() { return GetMarket(); }
     public ObscuredInt GetInAppCount() { return GetMarket(); }
     public ObscuredInt GetRetentionCount() { return GetMarket(); }
     public ObscuredBool IsPremium() { return GetNoAds(); }
-    public ObscuredBool FOHLFPMOABK() { return GetTutorial(); }
-    public void FGODMEIBGGJ() { ShowBannerAD(); }
-    public void InitInAppSetting() { ShowBannerAD(); }
-    public void SetFirstDeployment( ObscuredBool Value ) { SetShowTutorialPopup( Value ); }
 }
