@@ -15,7 +15,7 @@ public static class AndroidMarket
 
 public static class Market
 {
-	// The highest market the shop is set up for (InAppController.9 Awake stops above 2).
+	// The highest market the shop is set up for (InAppController.AwakeAndPrices Awake stops above 2).
 	public const int Editor = 2;
 }
 
@@ -25,7 +25,7 @@ public static class MarketType
 	public const int GooglePlay = 0, AppStore = 2;
 }
 
-// The market value the shop copies compare with to pick the restore or the okay button (InAppController.9 Awake: 2).
+// The market value the shop copies compare with to pick the restore or the okay button (InAppController.AwakeAndPrices Awake: 2).
 public static class Platform
 {
 	public const int Android = 2;

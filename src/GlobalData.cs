@@ -1,4 +1,4 @@
-// The static face of Singleton.instance that InAppController.7.cs reads and writes.
+// The static face of Singleton.instance that InAppController.LanguageAndBuying.cs reads and writes.
 public static class GlobalData
 {
 	public static int GetLanguage() { return Singleton.instance.GetLanguage(); }
