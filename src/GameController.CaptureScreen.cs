@@ -19,7 +19,7 @@ public partial class GameController : MonoBehaviour
 {
     private IEnumerator CaptureScreen()
     {
-        if (bIsShareOn)
+        if (bIsScreenCapture)
         {
             yield return new WaitForSeconds(0.1f);
 

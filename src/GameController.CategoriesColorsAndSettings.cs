@@ -40,96 +40,96 @@ public partial class GameController : MonoBehaviour
 		{
 			// The flip flag is the last entry of the matching list, so the caller must add this
 			// item's flag first. An empty list throws here.
-			if (mListMEtcFront[mListMEtcFront.Count - 1]) // flip
+			if (listMirrorEtcFront[listMirrorEtcFront.Count - 1]) // flip
 			{
-				cachedScale.x = -1;
-				image.transform.localScale = cachedScale;
+				itemScale.x = -1;
+				image.transform.localScale = itemScale;
 			}
 			else
 			{
-				cachedScale.x = 1;
-				image.transform.localScale = cachedScale;
+				itemScale.x = 1;
+				image.transform.localScale = itemScale;
 			}
 			// With worldPositionStays false, the zero position and the flip scale are kept as
 			// local values under the group parent.
 			image.transform.SetParent(GO_EtcFront.transform, false);
-			mListImageEtcFront.Add(image);
+			listEtcFront.Add(image);
 		}
 		else if (type == 19)
 		{
-			if (mListMEtcBack[mListMEtcBack.Count - 1]) // flip
+			if (listMirrorEtcBack[listMirrorEtcBack.Count - 1]) // flip
 			{
-				cachedScale.x = -1;
-				image.transform.localScale = cachedScale;
+				itemScale.x = -1;
+				image.transform.localScale = itemScale;
 			}
 			else
 			{
-				cachedScale.x = 1;
-				image.transform.localScale = cachedScale;
+				itemScale.x = 1;
+				image.transform.localScale = itemScale;
 			}
 			image.transform.SetParent(GO_EtcBack.transform, false);
-			mListImageEtcBack.Add(image);
+			listEtcBack.Add(image);
 		}
 		else if (type == 20)
 		{
-			if (mListMPet[mListMPet.Count - 1]) // flip
+			if (listMirrorPet[listMirrorPet.Count - 1]) // flip
 			{
-				cachedScale.x = -1;
-				image.transform.localScale = cachedScale;
+				itemScale.x = -1;
+				image.transform.localScale = itemScale;
 			}
 			else
 			{
-				cachedScale.x = 1;
-				image.transform.localScale = cachedScale;
+				itemScale.x = 1;
+				image.transform.localScale = itemScale;
 			}
 			image.transform.SetParent(GO_Pet.transform, false);
-			mListImagePet.Add(image);
+			listPet.Add(image);
 		}
 		else if (type == 21)
 		{
-			if (mListMSpeechBubble[mListMSpeechBubble.Count - 1]) // flip
+			if (listMirrorSpeechBubble[listMirrorSpeechBubble.Count - 1]) // flip
 			{
-				cachedScale.x = -1;
-				image.transform.localScale = cachedScale;
+				itemScale.x = -1;
+				image.transform.localScale = itemScale;
 			}
 			else
 			{
-				cachedScale.x = 1;
-				image.transform.localScale = cachedScale;
+				itemScale.x = 1;
+				image.transform.localScale = itemScale;
 			}
 			image.transform.SetParent(GO_SpeechBubble.transform, false);
-			mListImageSpeechBubble.Add(image);
+			listSpeechBubble.Add(image);
 			var inputField = image.GetComponentInChildren<InputField>();
 			// Layout and colour come from the data row at index + 1, so that row must exist for
 			// every bubble index.
-			cachedSizeRect.x = PD_Data[type].Llist[index + 1].iWidth;
-			cachedSizeRect.y = PD_Data[type].Llist[index + 1].iHeight;
-			inputField.GetComponent<RectTransform>().sizeDelta = cachedSizeRect;
-			cachedPos.x = PD_Data[type].Llist[index + 1].iXPosition;
-			cachedPos.y = PD_Data[type].Llist[index + 1].iYPosition;
-			inputField.transform.localPosition = cachedPos;
+			itemSize.x = PD_Data[type].Llist[index + 1].iWidth;
+			itemSize.y = PD_Data[type].Llist[index + 1].iHeight;
+			inputField.GetComponent<RectTransform>().sizeDelta = itemSize;
+			itemPosition.x = PD_Data[type].Llist[index + 1].iXPosition;
+			itemPosition.y = PD_Data[type].Llist[index + 1].iYPosition;
+			inputField.transform.localPosition = itemPosition;
 			// The field gets the same x scale as its flipped parent. The two -1 values cancel out,
 			// so the text never shows mirrored.
-			inputField.transform.localScale = cachedScale;
+			inputField.transform.localScale = itemScale;
 			image.GetComponentInChildren<InputField>().text = text;
 			var color = PD_Data[type].Llist[index + 1].sCode;
-			ColorUtility.TryParseHtmlString(color, out cachedColor);
-			inputField.GetComponentInChildren<Text>().color = cachedColor;
+			ColorUtility.TryParseHtmlString(color, out color_Text);
+			inputField.GetComponentInChildren<Text>().color = color_Text;
 		}
 		else if (type == 22)
 		{
-			if (mListMFont[mListMFont.Count - 1]) // flip
+			if (listMirrorFont[listMirrorFont.Count - 1]) // flip
 			{
-				cachedScale.x = -1;
-				image.transform.localScale = cachedScale;
+				itemScale.x = -1;
+				image.transform.localScale = itemScale;
 			}
 			else
 			{
-				cachedScale.x = 1;
-				image.transform.localScale = cachedScale;
+				itemScale.x = 1;
+				image.transform.localScale = itemScale;
 			}
 			image.transform.SetParent(GO_Font.transform, false);
-			mListImageFont.Add(image);
+			listFont.Add(image);
 		}
 		// Runs after the item is parented and added to its list.
 		LoadClothes(image, type, index, kindCheck, shiftIndex);
@@ -137,9 +137,9 @@ public partial class GameController : MonoBehaviour
 
 	public void BringItemToFront(GameObject item)
 	{
-		// The previous sibling index is kept in mFIndex before the item moves. The last sibling
+		// The previous sibling index is kept in dragSiblingIndex before the item moves. The last sibling
 		// draws on top in Unity UI.
-		mFIndex = item.transform.GetSiblingIndex();
+		dragSiblingIndex = item.transform.GetSiblingIndex();
 		item.transform.SetAsLastSibling();
 		// disable UI, view item
 		GO_MenuCategory.SetActive(false);
@@ -153,7 +153,7 @@ public partial class GameController : MonoBehaviour
 	/// </summary>
 	public void AdjustLayer()
 	{
-		if (ShirtLayerIndex == 0 && layerShoes == 0)
+		if (layerShirt == 0 && layerShoes == 0)
 		{
 			// Each move reads the sibling index of the object placed just before it, not socks +
 			// 2. When a moved object started below the socks, the indices shift, and this keeps
@@ -163,36 +163,36 @@ public partial class GameController : MonoBehaviour
 			GO_Shirt.transform.SetSiblingIndex(GO_Shoes.transform.GetSiblingIndex() + 1);
 			GO_Pants.transform.SetSiblingIndex(GO_Shirt.transform.GetSiblingIndex() + 1);
 			// The z values 2, 3 and 4 follow the same order as the sibling indices.
-			cachedPos = GO_Shoes.transform.localPosition; cachedPos.z = 2; GO_Shoes.transform.localPosition = cachedPos;
-			cachedPos = GO_Shirt.transform.localPosition; cachedPos.z = 3; GO_Shirt.transform.localPosition = cachedPos;
-			cachedPos = GO_Pants.transform.localPosition; cachedPos.z = 4; GO_Pants.transform.localPosition = cachedPos;
+			itemPosition = GO_Shoes.transform.localPosition; itemPosition.z = 2; GO_Shoes.transform.localPosition = itemPosition;
+			itemPosition = GO_Shirt.transform.localPosition; itemPosition.z = 3; GO_Shirt.transform.localPosition = itemPosition;
+			itemPosition = GO_Pants.transform.localPosition; itemPosition.z = 4; GO_Pants.transform.localPosition = itemPosition;
 		}
-		else if (ShirtLayerIndex == 0 && layerShoes == 1)
+		else if (layerShirt == 0 && layerShoes == 1)
 		{
 			GO_Shirt.transform.SetSiblingIndex(GO_Socks.transform.GetSiblingIndex() + 1);
 			GO_Pants.transform.SetSiblingIndex(GO_Shirt.transform.GetSiblingIndex() + 1);
 			GO_Shoes.transform.SetSiblingIndex(GO_Pants.transform.GetSiblingIndex() + 1);
-			cachedPos = GO_Shirt.transform.localPosition; cachedPos.z = 2; GO_Shirt.transform.localPosition = cachedPos;
-			cachedPos = GO_Pants.transform.localPosition; cachedPos.z = 3; GO_Pants.transform.localPosition = cachedPos;
-			cachedPos = GO_Shoes.transform.localPosition; cachedPos.z = 4; GO_Shoes.transform.localPosition = cachedPos;
+			itemPosition = GO_Shirt.transform.localPosition; itemPosition.z = 2; GO_Shirt.transform.localPosition = itemPosition;
+			itemPosition = GO_Pants.transform.localPosition; itemPosition.z = 3; GO_Pants.transform.localPosition = itemPosition;
+			itemPosition = GO_Shoes.transform.localPosition; itemPosition.z = 4; GO_Shoes.transform.localPosition = itemPosition;
 		}
-		else if (ShirtLayerIndex == 1 && layerShoes == 0)
+		else if (layerShirt == 1 && layerShoes == 0)
 		{
 			GO_Shoes.transform.SetSiblingIndex(GO_Socks.transform.GetSiblingIndex() + 1);
 			GO_Pants.transform.SetSiblingIndex(GO_Shoes.transform.GetSiblingIndex() + 1);
 			GO_Shirt.transform.SetSiblingIndex(GO_Pants.transform.GetSiblingIndex() + 1);
-			cachedPos = GO_Shoes.transform.localPosition; cachedPos.z = 2; GO_Shoes.transform.localPosition = cachedPos;
-			cachedPos = GO_Pants.transform.localPosition; cachedPos.z = 3; GO_Pants.transform.localPosition = cachedPos;
-			cachedPos = GO_Shirt.transform.localPosition; cachedPos.z = 4; GO_Shirt.transform.localPosition = cachedPos;
+			itemPosition = GO_Shoes.transform.localPosition; itemPosition.z = 2; GO_Shoes.transform.localPosition = itemPosition;
+			itemPosition = GO_Pants.transform.localPosition; itemPosition.z = 3; GO_Pants.transform.localPosition = itemPosition;
+			itemPosition = GO_Shirt.transform.localPosition; itemPosition.z = 4; GO_Shirt.transform.localPosition = itemPosition;
 		}
-		else if (ShirtLayerIndex == 1 && layerShoes == 1)
+		else if (layerShirt == 1 && layerShoes == 1)
 		{
 			GO_Pants.transform.SetSiblingIndex(GO_Socks.transform.GetSiblingIndex() + 1);
 			GO_Shoes.transform.SetSiblingIndex(GO_Pants.transform.GetSiblingIndex() + 1);
 			GO_Shirt.transform.SetSiblingIndex(GO_Shoes.transform.GetSiblingIndex() + 1);
-			cachedPos = GO_Pants.transform.localPosition; cachedPos.z = 2; GO_Pants.transform.localPosition = cachedPos;
-			cachedPos = GO_Shoes.transform.localPosition; cachedPos.z = 3; GO_Shoes.transform.localPosition = cachedPos;
-			cachedPos = GO_Shirt.transform.localPosition; cachedPos.z = 4; GO_Shirt.transform.localPosition = cachedPos;
+			itemPosition = GO_Pants.transform.localPosition; itemPosition.z = 2; GO_Pants.transform.localPosition = itemPosition;
+			itemPosition = GO_Shoes.transform.localPosition; itemPosition.z = 3; GO_Shoes.transform.localPosition = itemPosition;
+			itemPosition = GO_Shirt.transform.localPosition; itemPosition.z = 4; GO_Shirt.transform.localPosition = itemPosition;
 		}
 
 		// Bag flag 0 puts the pose base directly under the bag with the necklace under it. Any
@@ -220,16 +220,16 @@ public partial class GameController : MonoBehaviour
 		SC_Sounds.PlayClick();
 		GO_SubMenu.SetActive(false);
 		isSubMenuOpen = true;
-		if ((mCurrentCategory < 4 || mCurrentCategory == 10))
+		if ((currentCategory < 4 || currentCategory == 10))
 		{
-			indexColorBase = colorCode;
+			skinColorIndex = colorCode;
 			ChangeColorSkin();
 		}
-		else if ((mCurrentCategory == 4))
+		else if ((currentCategory == 4))
 		{
-			indexColorHairFront = colorCode;
+			hairFrontColorIndex = colorCode;
 			// Colour code 0 reloads the original sprite rather than tinting the layers.
-			if (indexColorHairFront == 0)
+			if (hairFrontColorIndex == 0)
 			{
 				ApplyColorHairOriginal(0, GO_HairFrontBase.GetComponent<Image>().sprite.ToString());
 			}
@@ -238,10 +238,10 @@ public partial class GameController : MonoBehaviour
 				ApplyColorHairLayer(0, GO_HairFrontBase, GO_HairFrontLine, GO_HairFrontAcc);
 			}
 		}
-		else if ((mCurrentCategory == 5))
+		else if ((currentCategory == 5))
 		{
-			indexColorHairBack = colorCode;
-			if (indexColorHairBack == 0)
+			hairBackColorIndex = colorCode;
+			if (hairBackColorIndex == 0)
 			{
 				ApplyColorHairOriginal(1, GO_HairBackBase.GetComponent<Image>().sprite.ToString());
 			}
@@ -250,10 +250,10 @@ public partial class GameController : MonoBehaviour
 				ApplyColorHairLayer(1, GO_HairBackBase, GO_HairBackLine, GO_HairBackAcc);
 			}
 		}
-		else if ((mCurrentCategory == 6))
+		else if ((currentCategory == 6))
 		{
-			indexColorHairAdd = colorCode;
-			if (indexColorHairAdd == 0)
+			hairAddColorIndex = colorCode;
+			if (hairAddColorIndex == 0)
 			{
 				ApplyColorHairOriginal(2, GO_HairAddBase.GetComponent<Image>().sprite.ToString());
 			}
@@ -271,10 +271,10 @@ public partial class GameController : MonoBehaviour
 		GO_ButtonColor.SetActive(true);
 		SR_Color.content = GO_CategoryColorSkin.GetComponent<RectTransform>();
 		// default
-		indexColorBase = 0;
-		indexColorHairFront = 0;
-		indexColorHairBack = 1;
-		indexColorHairAdd = 1;
+		skinColorIndex = 0;
+		hairFrontColorIndex = 0;
+		hairBackColorIndex = 1;
+		hairAddColorIndex = 1;
 		ApplyColorSkin();
 		GO_CategoryColorSkin.SetActive(false);
 		GO_CategoryColorHair.SetActive(false);
@@ -284,7 +284,7 @@ public partial class GameController : MonoBehaviour
 		GO_ButtonLayer.SetActive(true);
 		// AdjustLayer reads these flags, so they must be set first. Shirt 1 and shoes 0 give
 		// shoes, pants, shirt above the socks. Bag 1 puts the necklace directly under the bag.
-		ShirtLayerIndex = 1; // default make Front Shirt clicked
+		layerShirt = 1; // default make Front Shirt clicked
 		layerShoes = 0;
 		layerNecklace = 1;
 		AdjustLayer();
@@ -302,23 +302,23 @@ public partial class GameController : MonoBehaviour
 		GO_AccEarring.SetActive(true);
 		GO_AccBag.SetActive(false);
 		InitMultiItems(); // Init the list multi-item
-		// The old category must be hidden before mCurrentCategory changes, because it is indexed
+		// The old category must be hidden before currentCategory changes, because it is indexed
 		// by that value.
-		GO_Category[mCurrentCategory].SetActive(false);
-		Img_Category[mCurrentCategory].sprite = buttonSprites[mCurrentCategory * 2];
+		GO_Category[currentCategory].SetActive(false);
+		Img_Category[currentCategory].sprite = buttonSprites[currentCategory * 2];
 		Img_Category[0].sprite = buttonSprites[0];
-		// The switching calls read mCurrentCategory, so it is set before each one. Category 1 is
+		// The switching calls read currentCategory, so it is set before each one. Category 1 is
 		// the one left current afterwards.
-		mCurrentCategory = 4;
+		currentCategory = 4;
 		SwitchingItem(GO_HairFrontBase, 0);
-		mCurrentCategory = 2; // Mouth run once
+		currentCategory = 2; // Mouth run once
 		SwitchingItem(GO_Mouth, 0);
-		mCurrentCategory = 0;
+		currentCategory = 0;
 		SwitchingMultiItem(GO_Eye, 1); // multi item
-		mCurrentCategory = 1;
+		currentCategory = 1;
 		SwitchingMultiItem(GO_Eyebrow, 0); // multi item
-		GO_Category[mCurrentCategory].SetActive(true);
-		SR_Clothes.content = GO_Category[mCurrentCategory].GetComponent<RectTransform>();
+		GO_Category[currentCategory].SetActive(true);
+		SR_Clothes.content = GO_Category[currentCategory].GetComponent<RectTransform>();
 		// position
 		ApplyBackground(1);
 	}
@@ -332,14 +332,14 @@ public partial class GameController : MonoBehaviour
 		GO_ButtonMenu.SetActive(true);
 		// The colour button returns only for categories below 7 or 10. The layer button returns
 		// only for 7, 12 and 13.
-		if (mCurrentCategory < 7 || mCurrentCategory == 10)
+		if (currentCategory < 7 || currentCategory == 10)
 		{
 			if (isOpenColorWindow) GO_WindowColor.SetActive(true);
 			GO_ButtonColor.SetActive(true);
 		}
-		if (mCurrentCategory == 7
-			|| mCurrentCategory == 12
-			|| mCurrentCategory == 13)
+		if (currentCategory == 7
+			|| currentCategory == 12
+			|| currentCategory == 13)
 		{
 			GO_ButtonLayer.SetActive(true);
 		}
@@ -370,14 +370,14 @@ public partial class GameController : MonoBehaviour
 
 	public Boolean GetListMFont(int mIndex)
 	{
-		return mListMFont[mIndex];
+		return listMirrorFont[mIndex];
 	}
 
 	public List<GameObject> GetListFont()
 	{
 		// Returns the controller's own list instance, so changes by the caller affect this
 		// controller.
-		return mListImageFont;
+		return listFont;
 	}
 
 	public void CloseSettingWindow()
@@ -394,58 +394,58 @@ public partial class GameController : MonoBehaviour
 	{
 		if (type == 18)
 		{
-			for (int i = 0; i < mListImageEtcFront.Count; i++)
+			for (int i = 0; i < listEtcFront.Count; i++)
 			{
 				// Names are rebuilt from list position, so after a removal they close up from 0
 				// again.
-				mListImageEtcFront[i].gameObject.name = "Image_EtcFront" + i.ToString();
-				cachedPos = mListImageEtcFront[i].transform.localPosition;
+				listEtcFront[i].gameObject.name = "Image_EtcFront" + i.ToString();
+				itemPosition = listEtcFront[i].transform.localPosition;
 				// z sets the order between groups. Back items get i, bubbles gap + i, pets 2*gap +
 				// i, front items 3*gap + i and fonts 4*gap + i. With a gap of 100, the third pet
 				// gets z 202. Groups stay apart only while each list holds fewer than
-				// mOrderLayerGap items.
-				cachedPos.z = mOrderLayerGap * 3 + i;
-				mListImageEtcFront[i].transform.localPosition = cachedPos;
+				// maxItemCount items.
+				itemPosition.z = maxItemCount * 3 + i;
+				listEtcFront[i].transform.localPosition = itemPosition;
 			}
 		}
 		else if (type == 19)
 		{
-			for (int i = 0; i < mListImageEtcBack.Count; i++)
+			for (int i = 0; i < listEtcBack.Count; i++)
 			{
-				mListImageEtcBack[i].gameObject.name = "Image_EtcBack" + i.ToString();
-				cachedPos = mListImageEtcBack[i].transform.localPosition;
-				cachedPos.z = i;
-				mListImageEtcBack[i].transform.localPosition = cachedPos;
+				listEtcBack[i].gameObject.name = "Image_EtcBack" + i.ToString();
+				itemPosition = listEtcBack[i].transform.localPosition;
+				itemPosition.z = i;
+				listEtcBack[i].transform.localPosition = itemPosition;
 			}
 		}
 		else if (type == 20)
 		{
-			for (int i = 0; i < mListImagePet.Count; i++)
+			for (int i = 0; i < listPet.Count; i++)
 			{
-				mListImagePet[i].gameObject.name = "Image_Pet" + i.ToString();
-				cachedPos = mListImagePet[i].transform.localPosition;
-				cachedPos.z = mOrderLayerGap * 2 + i;
-				mListImagePet[i].transform.localPosition = cachedPos;
+				listPet[i].gameObject.name = "Image_Pet" + i.ToString();
+				itemPosition = listPet[i].transform.localPosition;
+				itemPosition.z = maxItemCount * 2 + i;
+				listPet[i].transform.localPosition = itemPosition;
 			}
 		}
 		else if (type == 21)
 		{
-			for (int i = 0; i < mListImageSpeechBubble.Count; i++)
+			for (int i = 0; i < listSpeechBubble.Count; i++)
 			{
-				mListImageSpeechBubble[i].gameObject.name = "Image_SpeechBubble" + i.ToString();
-				cachedPos = mListImageSpeechBubble[i].transform.localPosition;
-				cachedPos.z = mOrderLayerGap + i;
-				mListImageSpeechBubble[i].transform.localPosition = cachedPos;
+				listSpeechBubble[i].gameObject.name = "Image_SpeechBubble" + i.ToString();
+				itemPosition = listSpeechBubble[i].transform.localPosition;
+				itemPosition.z = maxItemCount + i;
+				listSpeechBubble[i].transform.localPosition = itemPosition;
 			}
 		}
 		else if (type == 22)
 		{
-			for (int i = 0; i < mListImageFont.Count; i++)
+			for (int i = 0; i < listFont.Count; i++)
 			{
-				mListImageFont[i].gameObject.name = "Image_Font" + i.ToString();
-				cachedPos = mListImageFont[i].transform.localPosition;
-				cachedPos.z = mOrderLayerGap * 4 + i;
-				mListImageFont[i].transform.localPosition = cachedPos;
+				listFont[i].gameObject.name = "Image_Font" + i.ToString();
+				itemPosition = listFont[i].transform.localPosition;
+				itemPosition.z = maxItemCount * 4 + i;
+				listFont[i].transform.localPosition = itemPosition;
 			}
 		}
 	}
@@ -456,10 +456,10 @@ public partial class GameController : MonoBehaviour
 		GO_ButtonColor.SetActive(false);
 		SR_Color.content = GO_CategoryColorSkin.GetComponent<RectTransform>();
 		// default
-		indexColorBase = 0;
-		indexColorHairFront = 1;
-		indexColorHairBack = 1;
-		indexColorHairAdd = 0;
+		skinColorIndex = 0;
+		hairFrontColorIndex = 1;
+		hairBackColorIndex = 1;
+		hairAddColorIndex = 0;
 		ChangeColorSkin();
 		GO_CategoryColorSkin.SetActive(true);
 		GO_CategoryColorHair.SetActive(true);
@@ -467,7 +467,7 @@ public partial class GameController : MonoBehaviour
 		GO_HairBackBase.GetComponent<Image>().color = Color.white;
 		GO_HairAddBase.GetComponent<Image>().color = Color.white;
 		GO_ButtonLayer.SetActive(false);
-		ShirtLayerIndex = 0;
+		layerShirt = 0;
 		layerShoes = 1;
 		layerNecklace = 1;
 		AdjustLayer();
@@ -485,19 +485,19 @@ public partial class GameController : MonoBehaviour
 		GO_AccEarring.SetActive(true);
 		GO_AccBag.SetActive(true);
 		InitMultiItems(); // Init the list multi-item
-		GO_Category[mCurrentCategory].SetActive(false);
-		Img_Category[mCurrentCategory].sprite = buttonSprites[mCurrentCategory * 2];
+		GO_Category[currentCategory].SetActive(false);
+		Img_Category[currentCategory].sprite = buttonSprites[currentCategory * 2];
 		Img_Category[1].sprite = buttonSprites[0];
-		mCurrentCategory = 5;
+		currentCategory = 5;
 		SwitchingSingleItem(GO_HairFrontBase, 1);
-		mCurrentCategory = 5;
+		currentCategory = 5;
 		SwitchingSingleItem(GO_Mouth, 1);
-		mCurrentCategory = 1;
+		currentCategory = 1;
 		SwitchingItem(GO_Eye, 0);
-		mCurrentCategory = 1;
+		currentCategory = 1;
 		SwitchingItem(GO_Eyebrow, 1);
-		GO_Category[mCurrentCategory].SetActive(true);
-		SR_Clothes.content = GO_Category[mCurrentCategory].GetComponent<RectTransform>();
+		GO_Category[currentCategory].SetActive(true);
+		SR_Clothes.content = GO_Category[currentCategory].GetComponent<RectTransform>();
 		// background
 		ApplyBackground(0);
 	}
@@ -506,54 +506,54 @@ public partial class GameController : MonoBehaviour
 	{
 		// Same renumbering as LoadChangeItemsName, but chosen by the current category instead of a
 		// type argument.
-		if (mCurrentCategory == 18)
+		if (currentCategory == 18)
 		{
-			for (int i = 0; i < mListImageEtcFront.Count; i++)
+			for (int i = 0; i < listEtcFront.Count; i++)
 			{
-				mListImageEtcFront[i].gameObject.name = "Image_EtcFront" + i.ToString();
-				cachedPos = mListImageEtcFront[i].transform.localPosition;
-				cachedPos.z = mOrderLayerGap * 3 + i;
-				mListImageEtcFront[i].transform.localPosition = cachedPos;
+				listEtcFront[i].gameObject.name = "Image_EtcFront" + i.ToString();
+				itemPosition = listEtcFront[i].transform.localPosition;
+				itemPosition.z = maxItemCount * 3 + i;
+				listEtcFront[i].transform.localPosition = itemPosition;
 			}
 		}
-		else if (mCurrentCategory == 19)
+		else if (currentCategory == 19)
 		{
-			for (int i = 0; i < mListImageEtcBack.Count; i++)
+			for (int i = 0; i < listEtcBack.Count; i++)
 			{
-				mListImageEtcBack[i].gameObject.name = "Image_EtcBack" + i.ToString();
-				cachedPos = mListImageEtcBack[i].transform.localPosition;
-				cachedPos.z = i;
-				mListImageEtcBack[i].transform.localPosition = cachedPos;
+				listEtcBack[i].gameObject.name = "Image_EtcBack" + i.ToString();
+				itemPosition = listEtcBack[i].transform.localPosition;
+				itemPosition.z = i;
+				listEtcBack[i].transform.localPosition = itemPosition;
 			}
 		}
-		else if (mCurrentCategory == 20)
+		else if (currentCategory == 20)
 		{
-			for (int i = 0; i < mListImagePet.Count; i++)
+			for (int i = 0; i < listPet.Count; i++)
 			{
-				mListImagePet[i].gameObject.name = "Image_Pet" + i.ToString();
-				cachedPos = mListImagePet[i].transform.localPosition;
-				cachedPos.z = mOrderLayerGap * 2 + i;
-				mListImagePet[i].transform.localPosition = cachedPos;
+				listPet[i].gameObject.name = "Image_Pet" + i.ToString();
+				itemPosition = listPet[i].transform.localPosition;
+				itemPosition.z = maxItemCount * 2 + i;
+				listPet[i].transform.localPosition = itemPosition;
 			}
 		}
-		else if (mCurrentCategory == 21)
+		else if (currentCategory == 21)
 		{
-			for (int i = 0; i < mListImageSpeechBubble.Count; i++)
+			for (int i = 0; i < listSpeechBubble.Count; i++)
 			{
-				mListImageSpeechBubble[i].gameObject.name = "Image_SpeechBubble" + i.ToString();
-				cachedPos = mListImageSpeechBubble[i].transform.localPosition;
-				cachedPos.z = mOrderLayerGap + i;
-				mListImageSpeechBubble[i].transform.localPosition = cachedPos;
+				listSpeechBubble[i].gameObject.name = "Image_SpeechBubble" + i.ToString();
+				itemPosition = listSpeechBubble[i].transform.localPosition;
+				itemPosition.z = maxItemCount + i;
+				listSpeechBubble[i].transform.localPosition = itemPosition;
 			}
 		}
-		else if (mCurrentCategory == 22)
+		else if (currentCategory == 22)
 		{
-			for (int i = 0; i < mListImageFont.Count; i++)
+			for (int i = 0; i < listFont.Count; i++)
 			{
-				mListImageFont[i].gameObject.name = "Image_Font" + i.ToString();
-				cachedPos = mListImageFont[i].transform.localPosition;
-				cachedPos.z = mOrderLayerGap * 4 + i;
-				mListImageFont[i].transform.localPosition = cachedPos;
+				listFont[i].gameObject.name = "Image_Font" + i.ToString();
+				itemPosition = listFont[i].transform.localPosition;
+				itemPosition.z = maxItemCount * 4 + i;
+				listFont[i].transform.localPosition = itemPosition;
 			}
 		}
 	}
@@ -564,16 +564,16 @@ public partial class GameController : MonoBehaviour
 		switch (currentCategory)
 		{
 			case 1:
-				indexColorHairFront = colorCode;
+				hairFrontColorIndex = colorCode;
 				break;
 			case 2:
-				indexColorHairBack = colorCode;
+				hairBackColorIndex = colorCode;
 				break;
 			case 3:
-				indexColorHairAdd = colorCode;
+				hairAddColorIndex = colorCode;
 				break;
 			default:
-				indexColorBase = colorCode;
+				skinColorIndex = colorCode;
 				break;
 		}
 	}
@@ -585,7 +585,7 @@ public partial class GameController : MonoBehaviour
 
 	public void AddFlipEtcBack(bool isFlip)
 	{
-		mListMEtcBack.Add(isFlip);
+		listMirrorEtcBack.Add(isFlip);
 	}
 
 	public int GetBackgroundIndex()
@@ -595,7 +595,7 @@ public partial class GameController : MonoBehaviour
 
 	public void SetLayerShirt(int isFront)
 	{
-		ShirtLayerIndex = isFront;
+		layerShirt = isFront;
 	}
 
 	void DisableInputKeyboard()
@@ -628,17 +628,17 @@ public partial class GameController : MonoBehaviour
 		GO_SubMenu.SetActive(false);
 		isSubMenuOpen = false;
 		// old
-		Img_Category[mCurrentCategory].sprite = buttonSprites[mCurrentCategory * 2];
-		GO_Category[mCurrentCategory].SetActive(false);
+		Img_Category[currentCategory].sprite = buttonSprites[currentCategory * 2];
+		GO_Category[currentCategory].SetActive(false);
 		// new
-		mCurrentCategory = index;
-		Img_Category[mCurrentCategory].sprite = buttonSprites[mCurrentCategory * 2 + 1];
-		GO_Category[mCurrentCategory].SetActive(true);
-		SR_Clothes.content = GO_Category[mCurrentCategory].GetComponent<RectTransform>();
+		currentCategory = index;
+		Img_Category[currentCategory].sprite = buttonSprites[currentCategory * 2 + 1];
+		GO_Category[currentCategory].SetActive(true);
+		SR_Clothes.content = GO_Category[currentCategory].GetComponent<RectTransform>();
 
 		// Categories below 4 and category 10 show the skin palette, and 4 to 6 the hair palette.
 		// The window itself reopens only if it was left open.
-		if (mCurrentCategory < 4 || mCurrentCategory == 10)
+		if (currentCategory < 4 || currentCategory == 10)
 		{
 			if (isOpenColorWindow) GO_WindowColor.SetActive(true);
 			GO_ButtonColor.SetActive(true);
@@ -646,7 +646,7 @@ public partial class GameController : MonoBehaviour
 			GO_CategoryColorHair.SetActive(false);
 			SR_Color.content = GO_CategoryColorSkin.GetComponent<RectTransform>();
 		}
-		else if (mCurrentCategory == 4 || mCurrentCategory == 5 || mCurrentCategory == 6)
+		else if (currentCategory == 4 || currentCategory == 5 || currentCategory == 6)
 		{
 			if (isOpenColorWindow) GO_WindowColor.SetActive(true);
 			GO_ButtonColor.SetActive(true);
@@ -661,15 +661,15 @@ public partial class GameController : MonoBehaviour
 		}
 		// The layer button serves shirt (7), shoes (12) and bag (13). It shows sprite 88 when that
 		// layer flag is 0 and 89 otherwise.
-		if (mCurrentCategory == 7)
+		if (currentCategory == 7)
 		{
 			GO_ButtonLayer.SetActive(true);
-			if (ShirtLayerIndex == 0)
+			if (layerShirt == 0)
 				GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[88];
 			else
 				GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[89];
 		}
-		else if (mCurrentCategory == 12)
+		else if (currentCategory == 12)
 		{
 			GO_ButtonLayer.SetActive(true);
 			if (layerShoes == 0)
@@ -677,7 +677,7 @@ public partial class GameController : MonoBehaviour
 			else
 				GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[89];
 		}
-		else if (mCurrentCategory == 13)
+		else if (currentCategory == 13)
 		{
 			GO_ButtonLayer.SetActive(true);
 			if (layerNecklace == 0)
@@ -703,7 +703,7 @@ public partial class GameController : MonoBehaviour
 
 	public bool IsFullScreenMode()
 	{
-		return isFullScreenMode;
+		return isFullScreen;
 	}
 
 	void OnItemEvent(BaseEventData eventData)
@@ -713,7 +713,7 @@ public partial class GameController : MonoBehaviour
 
 	public int GetOrderLayerGap()
 	{
-		return mOrderLayerGap;
+		return maxItemCount;
 	}
 
 	public void OnClickDelete()
@@ -722,7 +722,7 @@ public partial class GameController : MonoBehaviour
 		isSubMenuOpen = false;
 		// For the listed categories the info window's FailDelete runs instead of the delete sound.
 		// The switch below has no case for those categories, so nothing is hidden.
-		if ((mCurrentCategory != 0) && (mCurrentCategory != 1) && (mCurrentCategory != 2) && (mCurrentCategory != 4) && (mCurrentCategory != 23) && (mCurrentCategory != 2))
+		if ((currentCategory != 0) && (currentCategory != 1) && (currentCategory != 2) && (currentCategory != 4) && (currentCategory != 23) && (currentCategory != 2))
 		{
 			SC_Sounds.PlayDelete();
 		}
@@ -730,7 +730,7 @@ public partial class GameController : MonoBehaviour
 		{
 			GO_WindowInfo.GetComponent<InfoController>().FailDelete();
 		}
-		switch (mCurrentCategory)
+		switch (currentCategory)
 		{
 			case 3:
 				GO_FaceAdorment.SetActive(false);

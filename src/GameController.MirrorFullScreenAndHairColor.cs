@@ -34,7 +34,7 @@ public partial class GameController : MonoBehaviour
     {
         // Ignored while a picture or movie is being taken, so the layout never changes
         // mid-capture.
-        if (isCapturing || isRecording) return;
+        if (isPicture || isRecording) return;
         SC_Sounds.PlayClick();
         GO_ButtonPicture.SetActive(false);
         GO_ButtonMovie.SetActive(false);
@@ -55,7 +55,7 @@ public partial class GameController : MonoBehaviour
             GO_ButtonMenu.SetActive(false);
             if (currentCategory < 3 || currentCategory == -102)
             {
-                if (isColorWindowOpen) GO_WindowColor.SetActive(false);
+                if (isOpenColorWindow) GO_WindowColor.SetActive(false);
                 GO_ButtonColor.SetActive(false);
             }
             if (currentCategory == 6 || currentCategory == 79 || currentCategory == -53) GO_ButtonLayer.SetActive(false);
@@ -264,14 +264,14 @@ public partial class GameController : MonoBehaviour
         GO_Pet = null;
         GO_Font = null;
         DD = null;
-        // The category arrays are cleared up to dataCount - 2 and PD_Data up to dataCount, so the
+        // The category arrays are cleared up to maxPastelList - 2 and PD_Data up to maxPastelList, so the
         // arrays must be at least that long.
-        for (int i = 0; i < dataCount - 2; i++)
+        for (int i = 0; i < maxPastelList - 2; i++)
         {
             Img_Category[i] = null;
             GO_Category[i] = null;
         }
-        for (int i = 0; i < dataCount; i++)
+        for (int i = 0; i < maxPastelList; i++)
         {
             PD_Data[i] = null;
         }
@@ -298,7 +298,7 @@ public partial class GameController : MonoBehaviour
     {
         // Reads the colour code from the second-to-last data table. The index must be within that
         // table's list.
-        string colorCode = PD_Data[dataCount - 2].Llist[index].sCode;
+        string colorCode = PD_Data[maxPastelList - 2].Llist[index].sCode;
         return colorCode;
     }
 
@@ -327,7 +327,7 @@ public partial class GameController : MonoBehaviour
         SR_Clothes.content = GO_Category[currentCategory].GetComponent<RectTransform>();
         if (currentCategory < 4 || currentCategory == 10)
         {
-            if (isColorWindowOpen) GO_WindowColor.SetActive(true);
+            if (isOpenColorWindow) GO_WindowColor.SetActive(true);
             GO_ButtonColor.SetActive(true);
             GO_CategoryColorSkin.SetActive(true);
             GO_CategoryColorHair.SetActive(false);
@@ -335,7 +335,7 @@ public partial class GameController : MonoBehaviour
         }
         else if (currentCategory == 4 || currentCategory == 5 || currentCategory == 6)
         {
-            if (isColorWindowOpen) GO_WindowColor.SetActive(true);
+            if (isOpenColorWindow) GO_WindowColor.SetActive(true);
             GO_ButtonColor.SetActive(true);
             GO_CategoryColorSkin.SetActive(false);
             GO_CategoryColorHair.SetActive(true);
@@ -408,7 +408,7 @@ public partial class GameController : MonoBehaviour
         GO_ButtonMenu.SetActive(true);
         if (currentCategory < 7 || currentCategory == 10)
         {
-            if (isColorWindowOpen) GO_WindowColor.SetActive(true);
+            if (isOpenColorWindow) GO_WindowColor.SetActive(true);
             GO_ButtonColor.SetActive(true);
         }
 
@@ -422,15 +422,15 @@ public partial class GameController : MonoBehaviour
 
     public void ApplySkinColor()
     {
-        string colorCode = PD_Data[dataCount - 2].Llist[skinColorIndex].sCode;
+        string colorCode = PD_Data[maxPastelList - 2].Llist[skinColorIndex].sCode;
         // The colour code is expected in HTML form, as ColorUtility.TryParseHtmlString reads it.
-        ColorUtility.TryParseHtmlString(colorCode, out skinColor);
-        Img_Skin.color = skinColor;
+        ColorUtility.TryParseHtmlString(colorCode, out color_Skin);
+        Img_Skin.color = color_Skin;
         if (GO_PoseBase.activeSelf)
         {
             if (GO_PoseBase.GetComponent<Image>().sprite.ToString().Substring(5, 1) == "H")
             {
-                GO_PoseBase.GetComponent<Image>().color = skinColor;
+                GO_PoseBase.GetComponent<Image>().color = color_Skin;
             }
         }
     }
@@ -443,7 +443,7 @@ public partial class GameController : MonoBehaviour
     {
         // Mirrors OnClickFullScreen. It is ignored during capture, and in screen mode 1 the
         // restore is finished by the same tween callback.
-        if (isCapturing || isRecording) return;
+        if (isPicture || isRecording) return;
         SC_Sounds.PlayClick();
         GO_ButtonPicture.SetActive(false);
         GO_ButtonMovie.SetActive(false);
@@ -462,7 +462,7 @@ public partial class GameController : MonoBehaviour
             GO_ButtonMenu.SetActive(true);
             if (currentCategory < 7 || currentCategory == 10)
             {
-                if (isColorWindowOpen) GO_WindowColor.SetActive(true);
+                if (isOpenColorWindow) GO_WindowColor.SetActive(true);
                 GO_ButtonColor.SetActive(true);
             }
 
@@ -560,13 +560,13 @@ public partial class GameController : MonoBehaviour
                 colorIndex = (hairAddColorIndex - 1) * 2;
                 break;
         }
-        colorCode = PD_Data[dataCount - 1].Llist[colorIndex].sCode;
-        ColorUtility.TryParseHtmlString(colorCode, out hairColor);
-        baseObject.GetComponent<Image>().color = hairColor;
+        colorCode = PD_Data[maxPastelList - 1].Llist[colorIndex].sCode;
+        ColorUtility.TryParseHtmlString(colorCode, out color_Hair);
+        baseObject.GetComponent<Image>().color = color_Hair;
 
-        colorCode = PD_Data[dataCount - 1].Llist[colorIndex + 1].sCode;
-        ColorUtility.TryParseHtmlString(colorCode, out hairColor);
-        lineObject.GetComponent<Image>().color = hairColor;
+        colorCode = PD_Data[maxPastelList - 1].Llist[colorIndex + 1].sCode;
+        ColorUtility.TryParseHtmlString(colorCode, out color_Hair);
+        lineObject.GetComponent<Image>().color = color_Hair;
     }
 
     /// <summary>
@@ -702,13 +702,13 @@ public partial class GameController : MonoBehaviour
         if (spriteName.Substring(4, 1) == "0")
         {
             baseObject.GetComponent<Image>().sprite = Resources.Load<Sprite>(imagePath + "0B");
-            colorCode = PD_Data[dataCount - 1].Llist[colorIndex].sCode;
-            ColorUtility.TryParseHtmlString(colorCode, out hairColor);
-            baseObject.GetComponent<Image>().color = hairColor;
+            colorCode = PD_Data[maxPastelList - 1].Llist[colorIndex].sCode;
+            ColorUtility.TryParseHtmlString(colorCode, out color_Hair);
+            baseObject.GetComponent<Image>().color = color_Hair;
             lineObject.GetComponent<Image>().sprite = Resources.Load<Sprite>(imagePath + "0L");
-            colorCode = PD_Data[dataCount - 1].Llist[colorIndex + 1].sCode;
-            ColorUtility.TryParseHtmlString(colorCode, out hairColor);
-            lineObject.GetComponent<Image>().color = hairColor;
+            colorCode = PD_Data[maxPastelList - 1].Llist[colorIndex + 1].sCode;
+            ColorUtility.TryParseHtmlString(colorCode, out color_Hair);
+            lineObject.GetComponent<Image>().color = color_Hair;
             lineObject.SetActive(true);
 
             if (null != Resources.Load<Sprite>(imagePath + "0A"))
@@ -720,13 +720,13 @@ public partial class GameController : MonoBehaviour
         else
         {
             baseObject.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(aniPath + "1B");
-            colorCode = PD_Data[dataCount - 1].Llist[colorIndex].sCode;
-            ColorUtility.TryParseHtmlString(colorCode, out hairColor);
-            baseObject.GetComponent<Image>().color = hairColor;
+            colorCode = PD_Data[maxPastelList - 1].Llist[colorIndex].sCode;
+            ColorUtility.TryParseHtmlString(colorCode, out color_Hair);
+            baseObject.GetComponent<Image>().color = color_Hair;
             lineObject.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(aniPath + "1L");
-            colorCode = PD_Data[dataCount - 1].Llist[colorIndex + 1].sCode;
-            ColorUtility.TryParseHtmlString(colorCode, out hairColor);
-            lineObject.GetComponent<Image>().color = hairColor;
+            colorCode = PD_Data[maxPastelList - 1].Llist[colorIndex + 1].sCode;
+            ColorUtility.TryParseHtmlString(colorCode, out color_Hair);
+            lineObject.GetComponent<Image>().color = color_Hair;
             lineObject.SetActive(true);
 
             if (null != Resources.Load<RuntimeAnimatorController>(aniPath + "1A"))

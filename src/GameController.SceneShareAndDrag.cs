@@ -17,14 +17,14 @@ public partial class GameController : MonoBehaviour
         // pixels. Unity reports a dpi of 0 when it is unknown, which gives a threshold of 0.
         eventSystem.pixelDragThreshold = (int)(1353.0f * Screen.dpi / 1277.0f);
 
-        SC_Singleton = Singleton.instance;
-        SC_Singleton.PlayMusic();
+        singleton = Singleton.instance;
+        singleton.PlayMusic();
 
-        AllSprites = Resources.LoadAll<Sprite>("Attempting to resume recording during the pre-processing step.");
-        AllSprites_EtcFront = Resources.LoadAll<Sprite>("{0} :: This tween's target is NULL, because the animation was created with a DOTween Pro version older than 0.9.255. To fix this, exit Play mode then simply select this object, and it will update automatically");
-        AllSprites_EtcBack = Resources.LoadAll<Sprite>("Fairy");
-        AllSprites_Pet = Resources.LoadAll<Sprite>("OnSavedGIFEvent - state = ");
-        AllSprites_Font = Resources.LoadAll<Sprite>("0.67");
+        buttonSprites = Resources.LoadAll<Sprite>("Attempting to resume recording during the pre-processing step.");
+        etcFrontSprites = Resources.LoadAll<Sprite>("{0} :: This tween's target is NULL, because the animation was created with a DOTween Pro version older than 0.9.255. To fix this, exit Play mode then simply select this object, and it will update automatically");
+        etcBackSprites = Resources.LoadAll<Sprite>("Fairy");
+        petSprites = Resources.LoadAll<Sprite>("OnSavedGIFEvent - state = ");
+        fontSprites = Resources.LoadAll<Sprite>("0.67");
 
         GO_TrashArea.SetActive(true);
         GO_ButtonLayer.SetActive(true);
@@ -42,48 +42,48 @@ public partial class GameController : MonoBehaviour
         color_Hair = new Color();
         color_Text = new Color();
 
-        PD_Data = new PastelData[nItemTypeCount];
+        PD_Data = new PastelData[maxPastelList];
         int nTypeChar = -57;
-        for (int i = 0; i < nItemTypeCount; i++)
+        for (int i = 0; i < maxPastelList; i++)
         {
             // One PastelData asset is loaded per item type, named by consecutive character
             // suffixes. A missing asset loads as null and fails later when its Llist is read.
             PD_Data[i] = Resources.Load<PastelData>("Language" + (char)nTypeChar);
             nTypeChar++;
         }
-        partMirrorFlags = new bool[nItemTypeCount];
+        partMirrorFlags = new bool[maxPastelList];
         // A new bool array is already all false, so index 0 needs no assignment.
-        for (int i = 1; i < nItemTypeCount; i++)
+        for (int i = 1; i < maxPastelList; i++)
         {
             partMirrorFlags[i] = false;
         }
         itemSize = new Vector2(966.0f, 1184.0f);
         colliderSize = new Vector2(330, 0628);
         colliderOffset = new Vector2(249, 0614);
-        v3Temp = new Vector2(1878, 0404);
-        v2Scale = new Vector2(621, 0220);
-        // AllSprites must hold at least 90 sprites, since OnClickLayer reads indices 88 and 89.
-        Img_Category[0].sprite = AllSprites[0];
+        itemPosition = new Vector2(1878, 0404);
+        itemScale = new Vector2(621, 0220);
+        // buttonSprites must hold at least 90 sprites, since OnClickLayer reads indices 88 and 89.
+        Img_Category[0].sprite = buttonSprites[0];
 
         // Any completed in-app purchase hides the buy and other-games buttons.
-        if ((int)SC_Singleton.GetInAppCount() > 0)
+        if ((int)singleton.GetInAppCount() > 0)
         {
             GO_ButtonInapp.SetActive(false);
             GO_ButtonOtherGames.SetActive(false);
         }
         // Ads are switched off once no-ads has been bought or the retention count reaches 2.
-        if (!SC_Singleton.GetNoAds() && (int)SC_Singleton.GetRetentionCount() < 2)
+        if (!singleton.GetNoAds() && (int)singleton.GetRetentionCount() < 2)
         {
-            SC_Singleton.ShowBannerAD();
+            singleton.ShowBannerAD();
         }
         else
         {
             NoAds();
         }
-        if (SC_Singleton.GetTutorial())
+        if (singleton.GetTutorial())
         {
-            SC_Singleton.SetTutorial(false);
-            SC_Singleton.SetShowTutorialPopup(true);
+            singleton.SetTutorial(false);
+            singleton.SetShowTutorialPopup(true);
             GO_WindowTutorial.SetActive(true);
         }
         Record.OnSavedGIF += OnRecorderDone;
@@ -94,13 +94,13 @@ public partial class GameController : MonoBehaviour
         string strShareOption = string.Empty;
         string strIndicator = "\n";
         string strLink = string.Empty;
-        int app_Market = (int)SC_Singleton.GetMarket();
-        if ((int)SC_Singleton.GetLanguage() == 2)
+        int app_Market = (int)singleton.GetMarket();
+        if ((int)singleton.GetLanguage() == 2)
         {
             strShareOption = "#파스텔걸";
             strLink = "https://share.example/ko";
         }
-        else if ((int)SC_Singleton.GetLanguage() == 1)
+        else if ((int)singleton.GetLanguage() == 1)
         {
             strShareOption = "#パステルガール";
             strLink = "https://share.example/ja";
@@ -176,39 +176,39 @@ public partial class GameController : MonoBehaviour
             // When mirrored, the stored X is negated for types below 18 and for types 19 and 21,
             // which puts the item on the opposite side. Types 18, 20 and 22 keep their stored X.
             if (currentCategory < 18 || currentCategory == 19 || currentCategory == 21)
-                v3Temp.x = PD_Data[currentCategory].Llist[selectNumber].iXPosition * -1;
+                itemPosition.x = PD_Data[currentCategory].Llist[selectNumber].iXPosition * -1;
             else
-                v3Temp.x = PD_Data[currentCategory].Llist[selectNumber].iXPosition;
+                itemPosition.x = PD_Data[currentCategory].Llist[selectNumber].iXPosition;
         }
         else
         {
-            v3Temp.x = PD_Data[currentCategory].Llist[selectNumber].iXPosition;
+            itemPosition.x = PD_Data[currentCategory].Llist[selectNumber].iXPosition;
         }
-        v3Temp.y = PD_Data[currentCategory].Llist[selectNumber].iYPosition;
+        itemPosition.y = PD_Data[currentCategory].Llist[selectNumber].iYPosition;
 
         // This sets the depth for each fixed slot. Types 18 to 22 keep whatever z the shared
-        // v3Temp already holds, and UpdateItemsNumber sets the depth for those lists.
+        // itemPosition already holds, and UpdateItemsNumber sets the depth for those lists.
         switch (currentCategory)
         {
             case 11:
-                v3Temp.z = 1; break;
+                itemPosition.z = 1; break;
             case 12:
-                v3Temp.z = 2; break;
+                itemPosition.z = 2; break;
             case 8:
             case 9:
-                v3Temp.z = 3; break;
+                itemPosition.z = 3; break;
             case 7:
-                v3Temp.z = 4; break;
+                itemPosition.z = 4; break;
             case 10:
-                v3Temp.z = 5; break;
+                itemPosition.z = 5; break;
             case 15:
-                v3Temp.z = 6; break;
+                itemPosition.z = 6; break;
             case 6:
-                v3Temp.z = 7; break;
+                itemPosition.z = 7; break;
             case 16:
-                v3Temp.z = 8; break;
+                itemPosition.z = 8; break;
             case 17:
-                v3Temp.z = 9; break;
+                itemPosition.z = 9; break;
             case 18:
             case 19:
             case 20:
@@ -216,20 +216,20 @@ public partial class GameController : MonoBehaviour
             case 22:
                 break;
             default:
-                v3Temp.z = 0; break;
+                itemPosition.z = 0; break;
         }
-        destroyObject.transform.localPosition = v3Temp;
+        destroyObject.transform.localPosition = itemPosition;
 
-        // Only the X scale flips. Y keeps whatever v2Scale already holds.
+        // Only the X scale flips. Y keeps whatever itemScale already holds.
         if (isMirror)
         {
-            v2Scale.x = -1;
-            destroyObject.transform.localScale = v2Scale;
+            itemScale.x = -1;
+            destroyObject.transform.localScale = itemScale;
         }
         else
         {
-            v2Scale.x = 1;
-            destroyObject.transform.localScale = v2Scale;
+            itemScale.x = 1;
+            destroyObject.transform.localScale = itemScale;
         }
 
         // Fixed-slot types keep one mirror flag per type. Multi-instance types append one flag per
@@ -237,15 +237,15 @@ public partial class GameController : MonoBehaviour
         if (currentCategory < 18)
             partMirrorFlags[currentCategory] = isMirror;
         else if (currentCategory == 18)
-            listMItemsFront.Add(isMirror);
+            listMirrorEtcFront.Add(isMirror);
         else if (currentCategory == 19)
-            listMItemsBack.Add(isMirror);
+            listMirrorEtcBack.Add(isMirror);
         else if (currentCategory == 20)
-            listMPetItems.Add(isMirror);
+            listMirrorPet.Add(isMirror);
         else if (currentCategory == 21)
-            listMSpeechBubble.Add(isMirror);
+            listMirrorSpeechBubble.Add(isMirror);
         else if (currentCategory == 22)
-            listMFont.Add(isMirror);
+            listMirrorFont.Add(isMirror);
 
         if (currentCategory == 21)
         {
@@ -254,11 +254,11 @@ public partial class GameController : MonoBehaviour
             itemSize.y = PD_Data[currentCategory].Llist[selectNumber + 1].iHeight;
             InputFieldDestroyObject.GetComponent<RectTransform>().sizeDelta = itemSize;
 
-            v3Temp.x = PD_Data[currentCategory].Llist[selectNumber + 1].iXPosition;
-            v3Temp.y = PD_Data[currentCategory].Llist[selectNumber + 1].iYPosition;
-            InputFieldDestroyObject.transform.localPosition = v3Temp;
+            itemPosition.x = PD_Data[currentCategory].Llist[selectNumber + 1].iXPosition;
+            itemPosition.y = PD_Data[currentCategory].Llist[selectNumber + 1].iYPosition;
+            InputFieldDestroyObject.transform.localPosition = itemPosition;
             // The text field reuses the bubble's scale, so it flips together with the bubble.
-            InputFieldDestroyObject.transform.localScale = v2Scale;
+            InputFieldDestroyObject.transform.localScale = itemScale;
 
             string strColorCode = PD_Data[currentCategory].Llist[selectNumber + 1].sCode;
             // The second entry's sCode is read as an HTML colour string for the bubble text.
@@ -307,51 +307,51 @@ public partial class GameController : MonoBehaviour
             {
                 // If no sprite name matches, yStick stays 0 and the first sprite in the array is
                 // shown. An empty array throws here.
-                for (int i = 0; i < AllSprites_EtcFront.Length; i++)
+                for (int i = 0; i < etcFrontSprites.Length; i++)
                 {
-                    if (strCode == AllSprites_EtcFront[i].name)
+                    if (strCode == etcFrontSprites[i].name)
                     {
                         yStick = i;
                         break;
                     }
                 }
-                destroyObject.GetComponent<Image>().sprite = AllSprites_EtcFront[yStick];
+                destroyObject.GetComponent<Image>().sprite = etcFrontSprites[yStick];
             }
             else if (currentCategory == 19)
             {
-                for (int i = 0; i < AllSprites_EtcBack.Length; i++)
+                for (int i = 0; i < etcBackSprites.Length; i++)
                 {
-                    if (strCode == AllSprites_EtcBack[i].name)
+                    if (strCode == etcBackSprites[i].name)
                     {
                         yStick = i;
                         break;
                     }
                 }
-                destroyObject.GetComponent<Image>().sprite = AllSprites_EtcBack[yStick];
+                destroyObject.GetComponent<Image>().sprite = etcBackSprites[yStick];
             }
             else if (currentCategory == 20)
             {
-                for (int i = 0; i < AllSprites_Pet.Length; i++)
+                for (int i = 0; i < petSprites.Length; i++)
                 {
-                    if (strCode == AllSprites_Pet[i].name)
+                    if (strCode == petSprites[i].name)
                     {
                         yStick = i;
                         break;
                     }
                 }
-                destroyObject.GetComponent<Image>().sprite = AllSprites_Pet[yStick];
+                destroyObject.GetComponent<Image>().sprite = petSprites[yStick];
             }
             else if (currentCategory == 22)
             {
-                for (int i = 0; i < AllSprites_Font.Length; i++)
+                for (int i = 0; i < fontSprites.Length; i++)
                 {
-                    if (strCode == AllSprites_Font[i].name)
+                    if (strCode == fontSprites[i].name)
                     {
                         yStick = i;
                         break;
                     }
                 }
-                destroyObject.GetComponent<Image>().sprite = AllSprites_Font[yStick];
+                destroyObject.GetComponent<Image>().sprite = fontSprites[yStick];
             }
             else
             {
@@ -392,7 +392,7 @@ public partial class GameController : MonoBehaviour
         {
             // Colour 0 means the item's own colours, so the tint line and accessory layers are
             // emptied and hidden.
-            if (nHairColorFront == 0)
+            if (hairFrontColorIndex == 0)
             {
                 GO_HairFrontLine.GetComponent<Animator>().runtimeAnimatorController = null;
                 GO_HairFrontAcc.GetComponent<Animator>().runtimeAnimatorController = null;
@@ -407,7 +407,7 @@ public partial class GameController : MonoBehaviour
         else
         if (currentCategory == 5)
         {
-            if (nHairColorBack == 0)
+            if (hairBackColorIndex == 0)
             {
                 GO_HairBackLine.GetComponent<Animator>().runtimeAnimatorController = null;
                 GO_HairBackAcc.GetComponent<Animator>().runtimeAnimatorController = null;
@@ -422,7 +422,7 @@ public partial class GameController : MonoBehaviour
         else
         if (currentCategory == 6)
         {
-            if (nHairColorAdd == 0)
+            if (hairAddColorIndex == 0)
             {
                 GO_HairAddLine.GetComponent<Animator>().runtimeAnimatorController = null;
                 GO_HairAddAcc.GetComponent<Animator>().runtimeAnimatorController = null;
@@ -452,12 +452,12 @@ public partial class GameController : MonoBehaviour
 
     public int GetMaxItemCount()
     {
-        return NowMaxItemNumber;
+        return maxItemCount;
     }
 
     public void AddListMFont(bool mirrored)
     {
-        listMFont.Add(mirrored);
+        listMirrorFont.Add(mirrored);
     }
 
     private void OnDragObjectEnd(BaseEventData eventData)
@@ -469,7 +469,7 @@ public partial class GameController : MonoBehaviour
     {
         // The editor and market 2 share without a permission request. All other markets go through
         // PC_Android first.
-        if (!Application.isEditor && (int)SC_Singleton.GetMarket() != 2)
+        if (!Application.isEditor && (int)singleton.GetMarket() != 2)
         {
             PC_Android.CheckPermission(2);
         }
@@ -481,7 +481,7 @@ public partial class GameController : MonoBehaviour
 
     public string GetResourceCode(int nSelectNumber)
     {
-        string strCode = PD_Data[nItemTypeCount - 5].Llist[nSelectNumber].sCode;
+        string strCode = PD_Data[maxPastelList - 5].Llist[nSelectNumber].sCode;
         return strCode;
     }
 
@@ -500,12 +500,12 @@ public partial class GameController : MonoBehaviour
             if (layerShirt == 0)
             {
                 layerShirt = 1;
-                GO_ButtonLayer.GetComponent<Image>().sprite = AllSprites[89];
+                GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[89];
             }
             else
             {
                 layerShirt = 0;
-                GO_ButtonLayer.GetComponent<Image>().sprite = AllSprites[88];
+                GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[88];
             }
         }
         else
@@ -514,12 +514,12 @@ public partial class GameController : MonoBehaviour
             if (layerShoes == 0)
             {
                 layerShoes = 1;
-                GO_ButtonLayer.GetComponent<Image>().sprite = AllSprites[89];
+                GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[89];
             }
             else
             {
                 layerShoes = 0;
-                GO_ButtonLayer.GetComponent<Image>().sprite = AllSprites[88];
+                GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[88];
             }
         }
         else
@@ -528,12 +528,12 @@ public partial class GameController : MonoBehaviour
             if (layerNecklace == 0)
             {
                 layerNecklace = 1;
-                GO_ButtonLayer.GetComponent<Image>().sprite = AllSprites[89];
+                GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[89];
             }
             else
             {
                 layerNecklace = 0;
-                GO_ButtonLayer.GetComponent<Image>().sprite = AllSprites[88];
+                GO_ButtonLayer.GetComponent<Image>().sprite = buttonSprites[88];
             }
         }
         AdjustLayer();
@@ -546,13 +546,13 @@ public partial class GameController : MonoBehaviour
 
     public bool GetListMPetItems(int nItemNumber)
     {
-        return listMPetItems[nItemNumber];
+        return listMirrorPet[nItemNumber];
     }
 
     public void OnClickPicture()
     {
         // The editor and market 2 skip the permission request.
-        if (!Application.isEditor && (int)SC_Singleton.GetMarket() != 2)
+        if (!Application.isEditor && (int)singleton.GetMarket() != 2)
         {
             PC_Android.CheckPermission(0);
         }
@@ -564,19 +564,19 @@ public partial class GameController : MonoBehaviour
     public void ProcessMovie()
     {
         SC_Sounds.PlayClick();
-        isCaptureMovie = true;
+        isRecording = true;
         R_Movie.enabled = true;
         GO_ButtonPicture.SetActive(false);
         GO_ButtonMovie.SetActive(false);
         GO_RecordingBackground.SetActive(true);
         GO_Recording.SetActive(true);
 
-        if ((int)SC_Singleton.GetLanguage() == 2)
+        if ((int)singleton.GetLanguage() == 2)
         {
             Txt_Recording.text = "동영상 Gif 파일 만드는 중...\n\n1 분 정도 기다려 주세요.";
         }
         else
-        if ((int)SC_Singleton.GetLanguage() == 1)
+        if ((int)singleton.GetLanguage() == 1)
         {
             Txt_Recording.text = "Gifファイル作成中...\n\n１分程お待ちください。";
         }
@@ -592,7 +592,7 @@ public partial class GameController : MonoBehaviour
     }
     public List<GameObject> GetListBubbleObjects()
     {
-        return listBubbleObjects;
+        return listSpeechBubble;
     }
 
     private void OnDragObjectBegin(BaseEventData eventData)
@@ -612,12 +612,12 @@ public partial class GameController : MonoBehaviour
             GO_WindowInfo.GetComponent<InfoController>().NetworkFail();
             return;
         }
-        SC_Singleton.SetNoAds(false);
+        singleton.SetNoAds(false);
         GO_WindowInApp.SetActive(true);
     }
     public bool GetSpeechBubbleMirror(int nItemNumber)
     {
-        return listMSpeechBubble[nItemNumber];
+        return listMirrorSpeechBubble[nItemNumber];
     }
 
     public int GetnDressCount()
@@ -640,8 +640,8 @@ public partial class GameController : MonoBehaviour
         else
         if (currentCategory == 4)
         {
-            nHairColorFront = colorCode;
-            if (nHairColorFront == 0)
+            hairFrontColorIndex = colorCode;
+            if (hairFrontColorIndex == 0)
             {
                 ApplyColorHairOriginal(0, GO_HairFrontBase.GetComponent<Image>().sprite.ToString());
             }
@@ -653,8 +653,8 @@ public partial class GameController : MonoBehaviour
         else
         if (currentCategory == 5)
         {
-            nHairColorBack = colorCode;
-            if (nHairColorBack == 0)
+            hairBackColorIndex = colorCode;
+            if (hairBackColorIndex == 0)
             {
                 ApplyColorHairOriginal(1, GO_HairBackBase.GetComponent<Image>().sprite.ToString());
             }
@@ -666,8 +666,8 @@ public partial class GameController : MonoBehaviour
         else
         if (currentCategory == 6)
         {
-            nHairColorAdd = colorCode;
-            if (nHairColorAdd == 0)
+            hairAddColorIndex = colorCode;
+            if (hairAddColorIndex == 0)
             {
                 ApplyColorHairOriginal(2, GO_HairAddBase.GetComponent<Image>().sprite.ToString());
             }
@@ -692,36 +692,36 @@ public partial class GameController : MonoBehaviour
     {
         GameObject[] objects;
         objects = GameObject.FindGameObjectsWithTag("EtcFront");
-        listFrontItemObjects.Clear();
-        listMItemsFront.Clear();
+        listEtcFront.Clear();
+        listMirrorEtcFront.Clear();
         for (int i = 0; i < objects.Length; i++)
         {
             Destroy(objects[i]);
         }
         objects = GameObject.FindGameObjectsWithTag("EtcBack");
-        listBackItemObjects.Clear();
-        listMItemsBack.Clear();
+        listEtcBack.Clear();
+        listMirrorEtcBack.Clear();
         for (int i = 0; i < objects.Length; i++)
         {
             Destroy(objects[i]);
         }
         objects = GameObject.FindGameObjectsWithTag("Pet");
-        listPetObjects.Clear();
-        listMPetItems.Clear();
+        listPet.Clear();
+        listMirrorPet.Clear();
         for (int i = 0; i < objects.Length; i++)
         {
             Destroy(objects[i]);
         }
         objects = GameObject.FindGameObjectsWithTag("SpeechBubble");
-        listBubbleObjects.Clear();
-        listMSpeechBubble.Clear();
+        listSpeechBubble.Clear();
+        listMirrorSpeechBubble.Clear();
         for (int i = 0; i < objects.Length; i++)
         {
             Destroy(objects[i]);
         }
         objects = GameObject.FindGameObjectsWithTag("Font");
-        listFontObjects.Clear();
-        listMFont.Clear();
+        listFont.Clear();
+        listMirrorFont.Clear();
         for (int i = 0; i < objects.Length; i++)
         {
             Destroy(objects[i]);
@@ -730,7 +730,7 @@ public partial class GameController : MonoBehaviour
 
     public void Exit()
     {
-        SC_Singleton.StopMusic();
+        singleton.StopMusic();
         SceneManager.LoadScene("02.Main");
     }
 
@@ -743,75 +743,75 @@ public partial class GameController : MonoBehaviour
 
     public bool GetListMEtcBack(int nItemNumber)
     {
-        return listMItemsBack[nItemNumber];
+        return listMirrorEtcBack[nItemNumber];
     }
 
     public bool IsTrashItem(int nItemNumber)
     {
-        return listMItemsFront[nItemNumber];
+        return listMirrorEtcFront[nItemNumber];
     }
 
     public bool GetListMSpeechBubble(int nItemNumber)
     {
-        return listMSpeechBubble[nItemNumber];
+        return listMirrorSpeechBubble[nItemNumber];
     }
 
     /// <summary>
     /// Renumbers one multi-instance list after a change. Each object gets its index in its name and
-    /// a depth built from that index. For the front list with NowMaxItemNumber 10, item 2 gets z =
+    /// a depth built from that index. For the front list with maxItemCount 10, item 2 gets z =
     /// 10 * 6 + 2 = 62.
     /// </summary>
     public void UpdateItemsNumber(int category)
     {
         if (category == -67)
         {
-            for (int i = 0; i < listFrontItemObjects.Count; i++)
+            for (int i = 0; i < listEtcFront.Count; i++)
             {
-                listFrontItemObjects[i].gameObject.name = "none" + i;
-                v3Temp = listFrontItemObjects[i].transform.localPosition;
-                v3Temp.z = NowMaxItemNumber * 6 + i;
-                listFrontItemObjects[i].transform.localPosition = v3Temp;
+                listEtcFront[i].gameObject.name = "none" + i;
+                itemPosition = listEtcFront[i].transform.localPosition;
+                itemPosition.z = maxItemCount * 6 + i;
+                listEtcFront[i].transform.localPosition = itemPosition;
             }
         }
         else if (category == -10)
         {
-            for (int i = 0; i < listBackItemObjects.Count; i++)
+            for (int i = 0; i < listEtcBack.Count; i++)
             {
-                listBackItemObjects[i].gameObject.name = "모든 글자를 삭제하겠습니까?" + i;
-                v3Temp = listBackItemObjects[i].transform.localPosition;
+                listEtcBack[i].gameObject.name = "모든 글자를 삭제하겠습니까?" + i;
+                itemPosition = listEtcBack[i].transform.localPosition;
                 // Back items take a depth equal to their index, counting up from 0.
-                v3Temp.z = i;
-                listBackItemObjects[i].transform.localPosition = v3Temp;
+                itemPosition.z = i;
+                listEtcBack[i].transform.localPosition = itemPosition;
             }
         }
         else if (category == -103)
         {
-            for (int i = 0; i < listPetObjects.Count; i++)
+            for (int i = 0; i < listPet.Count; i++)
             {
-                listPetObjects[i].gameObject.name = "SpeechBubble" + i;
-                v3Temp = listPetObjects[i].transform.localPosition;
-                v3Temp.z = NowMaxItemNumber * 1 + i;
-                listPetObjects[i].transform.localPosition = v3Temp;
+                listPet[i].gameObject.name = "SpeechBubble" + i;
+                itemPosition = listPet[i].transform.localPosition;
+                itemPosition.z = maxItemCount * 1 + i;
+                listPet[i].transform.localPosition = itemPosition;
             }
         }
         else if (category == 125)
         {
-            for (int i = 0; i < listBubbleObjects.Count; i++)
+            for (int i = 0; i < listSpeechBubble.Count; i++)
             {
-                listBubbleObjects[i].gameObject.name = "[ ドラッグ＆ドロップ ]" + i;
-                v3Temp = listBubbleObjects[i].transform.localPosition;
-                v3Temp.z = NowMaxItemNumber + i;
-                listBubbleObjects[i].transform.localPosition = v3Temp;
+                listSpeechBubble[i].gameObject.name = "[ ドラッグ＆ドロップ ]" + i;
+                itemPosition = listSpeechBubble[i].transform.localPosition;
+                itemPosition.z = maxItemCount + i;
+                listSpeechBubble[i].transform.localPosition = itemPosition;
             }
         }
         else if (category == -52)
         {
-            for (int i = 0; i < listFontObjects.Count; i++)
+            for (int i = 0; i < listFont.Count; i++)
             {
-                listFontObjects[i].gameObject.name = "android.net.Uri" + i;
-                v3Temp = listFontObjects[i].transform.localPosition;
-                v3Temp.z = NowMaxItemNumber * 1 + i;
-                listFontObjects[i].transform.localPosition = v3Temp;
+                listFont[i].gameObject.name = "android.net.Uri" + i;
+                itemPosition = listFont[i].transform.localPosition;
+                itemPosition.z = maxItemCount * 1 + i;
+                listFont[i].transform.localPosition = itemPosition;
             }
         }
     }

@@ -42,10 +42,10 @@ public partial class GameController : MonoBehaviour
         singleton = Singleton.instance;
         singleton.PlayMusic();
         buttonSprites = Resources.LoadAll<Sprite>("UI/UI");
-        img_list_s = Resources.LoadAll<Sprite>("Images/S/S");
-        img_list_t = Resources.LoadAll<Sprite>("Images/T/T");
-        img_list_u = Resources.LoadAll<Sprite>("Images/U/U");
-        img_list_w = Resources.LoadAll<Sprite>("Images/W/W");
+        etcFrontSprites = Resources.LoadAll<Sprite>("Images/S/S");
+        etcBackSprites = Resources.LoadAll<Sprite>("Images/T/T");
+        petSprites = Resources.LoadAll<Sprite>("Images/U/U");
+        fontSprites = Resources.LoadAll<Sprite>("Images/W/W");
         GO_TrashArea.SetActive(false);
         GO_ButtonLayer.SetActive(false);
         GO_ButtonFullScreenCancel.SetActive(false);
@@ -259,7 +259,7 @@ public partial class GameController : MonoBehaviour
         switch (kind)
         {
             case 0:
-                pos = (HairFuC - 1) * 2;
+                pos = (hairFrontColorIndex - 1) * 2;
                 break;
         }
         HTMLString = PD_Data[maxPastelList - 1].Llist[pos].sCode;
@@ -399,13 +399,13 @@ public partial class GameController : MonoBehaviour
         switch (kind)
         {
             case 0:
-                HairFuC = pos;
+                hairFrontColorIndex = pos;
                 break;
             case 1:
-                HairBaC = pos;
+                hairBackColorIndex = pos;
                 break;
             case 2:
-                HairAdC = pos;
+                hairAddColorIndex = pos;
                 break;
             default:
                 skinColorIndex = pos;
@@ -524,8 +524,8 @@ public partial class GameController : MonoBehaviour
             GO_Background.GetComponent<Image>().sprite = Resources.Load<Sprite>(path_compatible + code);
             GO_Background.GetComponent<Image>().type = (Image.Type)6;
         }
-        // Remembers the chosen index in background.
-        background = pos;
+        // Remembers the chosen index in mBackgroundIndex.
+        mBackgroundIndex = pos;
     }
 
 
@@ -571,7 +571,7 @@ public partial class GameController : MonoBehaviour
     public void CancelScreenShot()
     {
         // The screenshot flag is cleared before full screen is left.
-        isScreenShot = false;
+        bIsScreenCapture = false;
         OnClickFullScreen();
     }
 
@@ -653,7 +653,7 @@ public partial class GameController : MonoBehaviour
     {
         // The cancel button is shown whether or not a screenshot is pending.
         GO_ButtonFullScreenCancel.SetActive(true);
-        if (isScreenShot)
+        if (bIsScreenCapture)
         {
             // The handler is attached before the capture is requested, so the callback cannot
             // arrive unheard.
@@ -668,13 +668,13 @@ public partial class GameController : MonoBehaviour
         switch (kind)
         {
             case 0:
-                HairFuC = pos;
+                hairFrontColorIndex = pos;
                 break;
             case 1:
-                HairBaC = pos;
+                hairBackColorIndex = pos;
                 break;
             case 2:
-                HairAdC = pos;
+                hairAddColorIndex = pos;
                 break;
             default:
                 skinColorIndex = pos;
@@ -702,15 +702,15 @@ public partial class GameController : MonoBehaviour
     {
         if (findType == 1)
         {
-            return HairFuC;
+            return hairFrontColorIndex;
         }
         else if (findType == 2)
         {
-            return HairBaC;
+            return hairBackColorIndex;
         }
         else if (findType == 3)
         {
-            return HairAdC;
+            return hairAddColorIndex;
         }
         else
         {
@@ -748,8 +748,8 @@ public partial class GameController : MonoBehaviour
         }
         else if (currentCategory == 4)
         {
-            HairFuC = CodePos;
-            if (HairFuC == 0)
+            hairFrontColorIndex = CodePos;
+            if (hairFrontColorIndex == 0)
             {
                 ApplyColorHairOriginal(0, GO_HairFrontBase.GetComponent<Image>().sprite.ToString());
             }
@@ -760,8 +760,8 @@ public partial class GameController : MonoBehaviour
         }
         else if (currentCategory == 5)
         {
-            HairBaC = CodePos;
-            if (HairBaC == 0)
+            hairBackColorIndex = CodePos;
+            if (hairBackColorIndex == 0)
             {
                 ApplyColorHairOriginal(1, GO_HairBackBase.GetComponent<Image>().sprite.ToString());
             }
@@ -772,8 +772,8 @@ public partial class GameController : MonoBehaviour
         }
         else if (currentCategory == 6)
         {
-            HairAdC = CodePos;
-            if (HairAdC == 0)
+            hairAddColorIndex = CodePos;
+            if (hairAddColorIndex == 0)
             {
                 ApplyColorHairOriginal(2, GO_HairAddBase.GetComponent<Image>().sprite.ToString());
             }

@@ -132,82 +132,30 @@ public partial class GameController : MonoBehaviour
     private bool _recordFailed;
     private bool _movieReady;
 
-    // Second names of some states: each reads and writes the field that holds that state.
-    // Singleton
-    Singleton SC_Singleton { get { return singleton; } set { singleton = value; } }
-    // Current category
-    int mCurrentCategory { get { return currentCategory; } set { currentCategory = value; } }
+    // State the pieces of this class share.
     // Full screen
     private bool isFullScreen;
-    bool isFullScreenMode { get { return isFullScreen; } set { isFullScreen = value; } }
     private bool isDisableFullscreenButton, isDisableMenuButton, isClothesMenu;
     // Screenshot for sharing
     private bool bIsScreenCapture;
-    bool isScreenShot { get { return bIsScreenCapture; } set { bIsScreenCapture = value; } }
-    bool bIsShareOn { get { return bIsScreenCapture; } set { bIsScreenCapture = value; } }
     // Colour window open
     private bool isOpenColorWindow;
-    bool isColorWindowOpen { get { return isOpenColorWindow; } set { isOpenColorWindow = value; } }
     // Save/load window open
     private bool isSaveLoadOpen;
     // Clothes menu toggle: 1 shown, 0 hidden, 2 and 3 while moving
     private int menuToggleState = 1;
     // Picture being taken
     private bool isPicture;
-    bool isCapturing { get { return isPicture; } set { isPicture = value; } }
-    // Movie being recorded
-    bool isCaptureMovie { get { return isRecording; } set { isRecording = value; } }
     // Mirror mode
     private bool isMirror;
-    // Multi items (categories 18-22) and their mirror flags
-    List<GameObject> listFrontItemObjects { get { return listEtcFront; } }
-    List<GameObject> mListImageEtcFront { get { return listEtcFront; } }
-    List<bool> listMItemsFront { get { return listMirrorEtcFront; } }
-    List<bool> mListMEtcFront { get { return listMirrorEtcFront; } }
-    List<GameObject> listBackItemObjects { get { return listEtcBack; } }
-    List<GameObject> mListImageEtcBack { get { return listEtcBack; } }
-    List<bool> listMItemsBack { get { return listMirrorEtcBack; } }
-    List<bool> mListMEtcBack { get { return listMirrorEtcBack; } }
-    List<GameObject> listPetObjects { get { return listPet; } }
-    List<GameObject> mListImagePet { get { return listPet; } }
-    List<bool> listMPetItems { get { return listMirrorPet; } }
-    List<bool> mListMPet { get { return listMirrorPet; } }
-    List<GameObject> listBubbleObjects { get { return listSpeechBubble; } }
-    List<GameObject> mListImageSpeechBubble { get { return listSpeechBubble; } }
-    List<bool> listMSpeechBubble { get { return listMirrorSpeechBubble; } }
-    List<bool> mListMSpeechBubble { get { return listMirrorSpeechBubble; } }
-    List<GameObject> listFontObjects { get { return listFont; } }
-    List<GameObject> mListImageFont { get { return listFont; } }
-    List<bool> listMFont { get { return listMirrorFont; } }
-    List<bool> mListMFont { get { return listMirrorFont; } }
-    // Item cap of each multi-item list, also the z gap between their groups
-    int NowMaxItemNumber { get { return maxItemCount; } set { maxItemCount = value; } }
-    int mOrderLayerGap { get { return maxItemCount; } set { maxItemCount = value; } }
-    // Number of catalogue assets
-    int nItemTypeCount { get { return maxPastelList; } set { maxPastelList = value; } }
-    int dataCount { get { return maxPastelList; } set { maxPastelList = value; } }
-    // Hair colour index: front, back, added
-    int nHairColorFront { get { return hairFrontColorIndex; } set { hairFrontColorIndex = value; } }
-    int HairFuC { get { return hairFrontColorIndex; } set { hairFrontColorIndex = value; } }
-    int indexColorHairFront { get { return hairFrontColorIndex; } set { hairFrontColorIndex = value; } }
-    int nHairColorBack { get { return hairBackColorIndex; } set { hairBackColorIndex = value; } }
-    int HairBaC { get { return hairBackColorIndex; } set { hairBackColorIndex = value; } }
-    int indexColorHairBack { get { return hairBackColorIndex; } set { hairBackColorIndex = value; } }
-    int nHairColorAdd { get { return hairAddColorIndex; } set { hairAddColorIndex = value; } }
-    int HairAdC { get { return hairAddColorIndex; } set { hairAddColorIndex = value; } }
-    int indexColorHairAdd { get { return hairAddColorIndex; } set { hairAddColorIndex = value; } }
     // Skin colour index
     private int skinColorIndex;
-    int indexColorBase { get { return skinColorIndex; } set { skinColorIndex = value; } }
     // Layer order: shirt, shoes, necklace
-    int ShirtLayerIndex { get { return layerShirt; } set { layerShirt = value; } }
     private int layerShoes;
     // Background index
     private int mBackgroundIndex;
-    int background { get { return mBackgroundIndex; } set { mBackgroundIndex = value; } }
     // Sibling index of the dragged item, -1 when no drag runs
     private int dragSiblingIndex = -1;
-    int mFIndex { get { return dragSiblingIndex; } set { dragSiblingIndex = value; } }
     // Dragged item over the trash
     private bool isOverTrash;
     // Movie file name
@@ -215,26 +163,8 @@ public partial class GameController : MonoBehaviour
     private string mStoredText;
     // Sprite sheets: "UI/UI", then "Images/S/S", "T/T", "U/U", "W/W"
     private Sprite[] buttonSprites;
-    Sprite[] AllSprites { get { return buttonSprites; } set { buttonSprites = value; } }
-    Sprite[] AllSprites_EtcFront { get { return etcFrontSprites; } set { etcFrontSprites = value; } }
-    Sprite[] img_list_s { get { return etcFrontSprites; } set { etcFrontSprites = value; } }
-    Sprite[] AllSprites_EtcBack { get { return etcBackSprites; } set { etcBackSprites = value; } }
-    Sprite[] img_list_t { get { return etcBackSprites; } set { etcBackSprites = value; } }
-    Sprite[] AllSprites_Pet { get { return petSprites; } set { petSprites = value; } }
-    Sprite[] img_list_u { get { return petSprites; } set { petSprites = value; } }
-    Sprite[] AllSprites_Font { get { return fontSprites; } set { fontSprites = value; } }
-    Sprite[] img_list_w { get { return fontSprites; } set { fontSprites = value; } }
-    // Working vectors: size, collider size, collider offset, position, scale
-    ref Vector2 cachedSizeRect { get { return ref itemSize; } }
-    ref Vector3 v3Temp { get { return ref itemPosition; } }
-    ref Vector3 cachedPos { get { return ref itemPosition; } }
-    ref Vector2 v2Scale { get { return ref itemScale; } }
-    ref Vector2 cachedScale { get { return ref itemScale; } }
     // Working colours: background, skin, hair, text
     private Color color_Background, color_Skin, color_Hair;
-    ref Color skinColor { get { return ref color_Skin; } }
-    ref Color hairColor { get { return ref color_Hair; } }
-    ref Color cachedColor { get { return ref color_Text; } }
     // Used only by the design capture (CaptureDesign)
     private GameObject designPreview, Img_DesignP, Img_Design, GO_WindowPicture, GO_WindowDesign;
     private Vector3 designPreviewTarget;

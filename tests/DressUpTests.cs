@@ -59,7 +59,7 @@ namespace Tests
 			return Find(part).transform.GetSiblingIndex();
 		}
 
-		// The category chosen by OnClickCategory (mCurrentCategory) is the one OnClickPal and SetObjectPosition read
+		// The category chosen by OnClickCategory (currentCategory) is the one OnClickPal and SetObjectPosition read
 		// (currentCategory, currentCategory): the shirt's entry lands on the shirt.
 		[Fact]
 		public void WornPartsShowTheirCatalogueArtSizeAndPlace()
