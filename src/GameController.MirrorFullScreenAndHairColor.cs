@@ -199,7 +199,7 @@ public partial class GameController : MonoBehaviour
     private void OnDestroy()
     {
         // The recorder's event is static: the next game scene's controller must be the one told.
-        TalroDor.VSGIF.Record.OnGifRecordFinished -= OnRecorderDone;
+        TalroDor.VSGIF.Record.OnSavedGIFEvent -= OnRecorderDone;
         singleton = null;
         SC_Sounds = null;
         eventSystem = null;

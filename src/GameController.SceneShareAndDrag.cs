@@ -86,7 +86,7 @@ public partial class GameController : MonoBehaviour
             singleton.SetShowTutorialPopup(true);
             GO_WindowTutorial.SetActive(true);
         }
-        Record.OnSavedGIF += OnRecorderDone;
+        Record.OnSavedGIFEvent += OnRecorderDone;
     }
 
     void OnScreenshotTaken(Texture2D capturedScreenshot)

@@ -105,7 +105,7 @@ public partial class GameController : MonoBehaviour
             GO_WindowTutorial.SetActive(true);
         }
         // OnRecorderDone runs whenever the recorder reports a finished GIF.
-        Record.OnGifRecordFinished += OnRecorderDone;
+        Record.OnSavedGIFEvent += OnRecorderDone;
     }
 
 

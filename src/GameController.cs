@@ -187,11 +187,11 @@ public partial class GameController : MonoBehaviour
     }
 
     /// <summary>
-    /// Only the Saving result does anything here; any other MovieType is ignored.
+    /// Only the Saving result does anything here; any other RecorderState is ignored.
     /// </summary>
-    private void OnFinishEncode(MovieType type)
+    private void OnFinishEncode(RecorderState type)
     {   
-        if (type.Equals(MovieType.Saving))
+        if (type.Equals(RecorderState.Saving))
         {
             // Clears the movement flag that ItemTrigger sets, and turns the recorder back on for
             // the next capture.

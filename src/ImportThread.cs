@@ -10,10 +10,6 @@ internal sealed class ImportThread {
 	internal string path;
 	internal System.Action<int, string> onComplete;
 	internal System.Action<int, float> onProgress;
-	// GIFElement's names for the same fields.
-	internal List<AnimatedGifFrame> frames { get { return items; } set { items = value; } }
-	internal string filePath { get { return path; } set { path = value; } }
-	internal System.Action<int, string> onDone { get { return onComplete; } set { onComplete = value; } }
 
 	/// <summary>
 	/// Both callbacks run on this worker thread, not on Unity's main thread.

@@ -52,11 +52,11 @@ public partial class GIFElement : MonoBehaviour {
 		encoder.SetWatermark( this.m_Watermark );
 
 		// Worker that will save to file GIF
-		GIFFileSaveWorker worker = new GIFFileSaveWorker( this.gifSettings.WorkerPriority ) {
+		ImportThread worker = new ImportThread( this.gifSettings.WorkerPriority ) {
 			encoder = encoder,
-			frames = data, // frames that will be save.
-			filePath = this.fileName, // file path to save.
-			onDone = this.FileSaved, // delegate to tell when is done
+			items = data, // frames that will be save.
+			path = this.fileName, // file path to save.
+			onComplete = this.FileSaved, // delegate to tell when is done
 			onProgress = this.OnFileSaveProgress // delegate to get progress.
 		};
 

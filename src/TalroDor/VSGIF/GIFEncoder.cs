@@ -1,6 +1,3 @@
-// The GIF writer and its frames. ImportThread is the worker that runs it (GIFFileSaveWorker).
-global using GIFFileSaveWorker = ImportThread;
-
 using System;
 using System.Collections.Generic;
 using System.IO;

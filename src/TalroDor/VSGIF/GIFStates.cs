@@ -1,6 +1,3 @@
-// The recorder's states. The game also names the result state MovieType.
-global using MovieType = TalroDor.VSGIF.RecorderState;
-
 namespace TalroDor.VSGIF
 {
     /// <summary>What Record.OnSavedGIFEvent reports: saving has started, or the file is written.</summary>

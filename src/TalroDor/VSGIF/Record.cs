@@ -18,9 +18,6 @@ namespace TalroDor.VSGIF
         public static event Action OnShareGIFEvent;
         public static event Action<RecorderState> OnSavedGIFEvent;
 
-        // The game's names for OnSavedGIFEvent.
-        public static event Action<RecorderState> OnSavedGIF { add { OnSavedGIFEvent += value; } remove { OnSavedGIFEvent -= value; } }
-        public static event Action<RecorderState> OnGifRecordFinished { add { OnSavedGIFEvent += value; } remove { OnSavedGIFEvent -= value; } }
 
         static GIFElement element;
 
