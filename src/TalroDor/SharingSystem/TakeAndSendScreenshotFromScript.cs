@@ -24,12 +24,12 @@ namespace TalroDor.SharingSystem
         void ShareCapturedImageNative(Texture2D screenshot)
         {
             VSSHARE.OnScreenshotTaken -= ShareCapturedImageNative;
-            VSSHARE.ShareCapturedImage(VSSHARE.self.customShareText, ShareType.Native);
+            VSSHARE.DOShareScreenshot(VSSHARE.self.customShareText, ShareType.Native);
         }
 
         void SendScreenshotOnItself(Texture2D screenshot)
         {
-            VSSHARE.SendScreenshot(VSSHARE.self.customShareText, ShareType.Native);
+            VSSHARE.DOShareScreenshot(VSSHARE.self.customShareText, ShareType.Native);
 
         }
 
@@ -58,7 +58,7 @@ namespace TalroDor.SharingSystem
         void SendQuitScreenshot(Texture2D screenshot)
         {
             VSSHARE.OnScreenshotTaken -= SendQuitScreenshot;
-            VSSHARE.SendScreenshot(VSSHARE.self.customShareText, ShareType.Native);
+            VSSHARE.DOShareScreenshot(VSSHARE.self.customShareText, ShareType.Native);
 
         }
 
@@ -101,26 +101,26 @@ namespace TalroDor.SharingSystem
         void SendTwitterScreenshot(Texture2D screenshot)
         {
             VSSHARE.OnScreenshotTaken -= SendTwitterScreenshot;
-            VSSHARE.SendScreenshot(VSSHARE.self.customShareText, ShareType.Native);
+            VSSHARE.DOShareScreenshot(VSSHARE.self.customShareText, ShareType.Native);
 
         }
 
         void PostScreenshotToFacebook(Texture2D screenshot)
         {
             VSSHARE.OnScreenshotTaken -= PostScreenshotToFacebook;
-            VSSHARE.PostScreenshot(VSSHARE.self.customShareText, ShareType.Facebook);
+            VSSHARE.DOShareScreenshot(VSSHARE.self.customShareText, ShareType.Facebook);
         }
 
         void ShareCustomerCapturedImage(Texture2D screenshot)
         {
-            VSSHARE.ShareCapturedImage(VSSHARE.self.customShareText, ShareType.Native);
+            VSSHARE.DOShareScreenshot(VSSHARE.self.customShareText, ShareType.Native);
 
         }
 
         void SendScreenshotAfterQuit(Texture2D screenshot)
         {
             VSSHARE.OnScreenshotTaken -= SendScreenshotAfterQuit;
-            VSSHARE.SendScreenshot(VSSHARE.self.customShareText, ShareType.Native);
+            VSSHARE.DOShareScreenshot(VSSHARE.self.customShareText, ShareType.Native);
 
         }
 
@@ -142,7 +142,7 @@ namespace TalroDor.SharingSystem
         void SendScreenshotNative(Texture2D screenshot)
         {
             VSSHARE.OnScreenshotTaken -= SendScreenshotNative;
-            VSSHARE.SendScreenshot(VSSHARE.self.customShareText, ShareType.Native);
+            VSSHARE.DOShareScreenshot(VSSHARE.self.customShareText, ShareType.Native);
         }
 
 	    public void DOShowPopUpAndShareImage()
@@ -164,7 +164,7 @@ namespace TalroDor.SharingSystem
         void SendAdScreenshot(Texture2D screenshot)
         {
             VSSHARE.OnScreenshotTaken -= SendAdScreenshot;
-            VSSHARE.SendScreenshot(VSSHARE.self.customShareText, ShareType.Native);
+            VSSHARE.DOShareScreenshot(VSSHARE.self.customShareText, ShareType.Native);
         }
 
         public void DOShowAMBIGUOUSShareImage()
@@ -187,7 +187,7 @@ namespace TalroDor.SharingSystem
         void ShareLanguageCapturedImage(Texture2D screenshot)
         {
             VSSHARE.OnScreenshotTaken -= ShareLanguageCapturedImage;
-            VSSHARE.ShareCapturedImage(VSSHARE.self.customShareText, ShareType.Native);
+            VSSHARE.DOShareScreenshot(VSSHARE.self.customShareText, ShareType.Native);
 
         }
 
@@ -297,7 +297,7 @@ namespace TalroDor.SharingSystem
         void PostKoreanScreenshotToFacebook(Texture2D screenshot)
         {
             VSSHARE.OnScreenshotTaken -= PostKoreanScreenshotToFacebook;
-            VSSHARE.PostScreenshot(VSSHARE.self.customShareText, ShareType.Facebook);
+            VSSHARE.DOShareScreenshot(VSSHARE.self.customShareText, ShareType.Facebook);
 
         }
 
@@ -320,7 +320,7 @@ namespace TalroDor.SharingSystem
         void ShareCapturedImageToFacebook(Texture2D screenshot)
         {
             VSSHARE.OnScreenshotTaken -= ShareCapturedImageToFacebook;
-            VSSHARE.ShareCapturedImage(VSSHARE.self.customShareText, ShareType.Facebook);
+            VSSHARE.DOShareScreenshot(VSSHARE.self.customShareText, ShareType.Facebook);
 
         }
 

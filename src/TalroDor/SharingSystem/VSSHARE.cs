@@ -109,21 +109,6 @@ namespace TalroDor.SharingSystem
             SetButtonShareState(ButtonShareState.isClosed);
         }
 
-        public static void ShareCapturedImage(string text, ShareType shareType)
-        {
-            DOShareScreenshot(text, shareType);
-        }
-
-        public static void SendScreenshot(string text, ShareType shareType)
-        {
-            DOShareScreenshot(text, shareType);
-        }
-
-        public static void PostScreenshot(string text, ShareType shareType)
-        {
-            DOShareScreenshot(text, shareType);
-        }
-
         static void SetButtonShareState(ButtonShareState state)
         {
             buttonShareState = state;
