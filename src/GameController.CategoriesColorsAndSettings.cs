@@ -223,7 +223,7 @@ public partial class GameController : MonoBehaviour
 		if ((currentCategory < 4 || currentCategory == 10))
 		{
 			skinColorIndex = colorCode;
-			ChangeColorSkin();
+			ApplyColorSkin();
 		}
 		else if ((currentCategory == 4))
 		{
@@ -235,7 +235,7 @@ public partial class GameController : MonoBehaviour
 			}
 			else
 			{
-				ApplyColorHairLayer(0, GO_HairFrontBase, GO_HairFrontLine, GO_HairFrontAcc);
+				ApplyColorHair(0, GO_HairFrontBase, GO_HairFrontLine, GO_HairFrontAcc);
 			}
 		}
 		else if ((currentCategory == 5))
@@ -247,7 +247,7 @@ public partial class GameController : MonoBehaviour
 			}
 			else
 			{
-				ApplyColorHairLayer(1, GO_HairBackBase, GO_HairBackLine, GO_HairBackAcc);
+				ApplyColorHair(1, GO_HairBackBase, GO_HairBackLine, GO_HairBackAcc);
 			}
 		}
 		else if ((currentCategory == 6))
@@ -310,13 +310,13 @@ public partial class GameController : MonoBehaviour
 		// The switching calls read currentCategory, so it is set before each one. Category 1 is
 		// the one left current afterwards.
 		currentCategory = 4;
-		SwitchingItem(GO_HairFrontBase, 0);
+		SetObjectPosition(GO_HairFrontBase, 0);
 		currentCategory = 2; // Mouth run once
-		SwitchingItem(GO_Mouth, 0);
+		SetObjectPosition(GO_Mouth, 0);
 		currentCategory = 0;
-		SwitchingMultiItem(GO_Eye, 1); // multi item
+		SetObjectPosition(GO_Eye, 1); // multi item
 		currentCategory = 1;
-		SwitchingMultiItem(GO_Eyebrow, 0); // multi item
+		SetObjectPosition(GO_Eyebrow, 0); // multi item
 		GO_Category[currentCategory].SetActive(true);
 		SR_Clothes.content = GO_Category[currentCategory].GetComponent<RectTransform>();
 		// position
@@ -460,7 +460,7 @@ public partial class GameController : MonoBehaviour
 		hairFrontColorIndex = 1;
 		hairBackColorIndex = 1;
 		hairAddColorIndex = 0;
-		ChangeColorSkin();
+		ApplyColorSkin();
 		GO_CategoryColorSkin.SetActive(true);
 		GO_CategoryColorHair.SetActive(true);
 		GO_HairFrontBase.GetComponent<Image>().color = Color.white;
@@ -489,13 +489,13 @@ public partial class GameController : MonoBehaviour
 		Img_Category[currentCategory].sprite = buttonSprites[currentCategory * 2];
 		Img_Category[1].sprite = buttonSprites[0];
 		currentCategory = 5;
-		SwitchingSingleItem(GO_HairFrontBase, 1);
+		SetObjectPosition(GO_HairFrontBase, 1);
 		currentCategory = 5;
-		SwitchingSingleItem(GO_Mouth, 1);
+		SetObjectPosition(GO_Mouth, 1);
 		currentCategory = 1;
-		SwitchingItem(GO_Eye, 0);
+		SetObjectPosition(GO_Eye, 0);
 		currentCategory = 1;
-		SwitchingItem(GO_Eyebrow, 1);
+		SetObjectPosition(GO_Eyebrow, 1);
 		GO_Category[currentCategory].SetActive(true);
 		SR_Clothes.content = GO_Category[currentCategory].GetComponent<RectTransform>();
 		// background

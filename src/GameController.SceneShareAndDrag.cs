@@ -647,7 +647,7 @@ public partial class GameController : MonoBehaviour
             }
             else
             {
-                ChangeHairColor(0, GO_HairFrontBase, GO_HairFrontLine, GO_HairFrontAcc);
+                ApplyColorHair(0, GO_HairFrontBase, GO_HairFrontLine, GO_HairFrontAcc);
             }
         }
         else
@@ -660,7 +660,7 @@ public partial class GameController : MonoBehaviour
             }
             else
             {
-                ChangeHairColor(1, GO_HairBackBase, GO_HairBackLine, GO_HairBackAcc);
+                ApplyColorHair(1, GO_HairBackBase, GO_HairBackLine, GO_HairBackAcc);
             }
         }
         else

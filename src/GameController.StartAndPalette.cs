@@ -177,7 +177,7 @@ public partial class GameController : MonoBehaviour
         }
         // By the time these run, the new item is already parented and counted in its list.
         RenameCurrentItems();
-        ProcessWearingItem(prefab, pos);
+        SetObjectPosition(prefab, pos);
     }
 
 
@@ -586,58 +586,58 @@ public partial class GameController : MonoBehaviour
         switch (currentCategory)
         {
             case 0:
-                SearchMyChildLoadColor(GO_Eyebrow, CodePos);
+                SetObjectPosition(GO_Eyebrow, CodePos);
                 break;
             case 1:
-                SearchMyChildLoadColor(GO_Eye, CodePos);
+                SetObjectPosition(GO_Eye, CodePos);
                 break;
             case 2:
-                SearchMyChildLoadColor(GO_Mouth, CodePos);
+                SetObjectPosition(GO_Mouth, CodePos);
                 break;
             case 3:
-                SearchMyChildLoadColor(GO_FaceAdorment, CodePos);
+                SetObjectPosition(GO_FaceAdorment, CodePos);
                 break;
             case 4:
-                ProcessWearingItem(GO_HairFrontBase, CodePos);
+                SetObjectPosition(GO_HairFrontBase, CodePos);
                 break;
             case 5:
-                LoadColorAndLine(GO_HairBackBase, CodePos);
+                SetObjectPosition(GO_HairBackBase, CodePos);
                 break;
             case 6:
-                SearchMyChildLoadColor(GO_HairAddBase, CodePos);
+                SetObjectPosition(GO_HairAddBase, CodePos);
                 break;
             case 7:
-                LoadColorAndLine(GO_Shirt, CodePos);
+                SetObjectPosition(GO_Shirt, CodePos);
                 break;
             case 8:
-                ProcessWearingItem(GO_Pants, CodePos);
+                SetObjectPosition(GO_Pants, CodePos);
                 break;
             case 9:
-                SearchMyChildLoadColor(GO_Pants, CodePos);
+                SetObjectPosition(GO_Pants, CodePos);
                 break;
             case 10:
-                SearchMyChildLoadColor(GO_PoseBase, CodePos);
+                SetObjectPosition(GO_PoseBase, CodePos);
                 break;
             case 11:
-                ProcessWearingItem(GO_Socks, CodePos);
+                SetObjectPosition(GO_Socks, CodePos);
                 break;
             case 12:
-                ProcessWearingItem(GO_Shoes, CodePos);
+                SetObjectPosition(GO_Shoes, CodePos);
                 break;
             case 13:
-                LoadColorAndLine(GO_AccNecklace, CodePos);
+                SetObjectPosition(GO_AccNecklace, CodePos);
                 break;
             case 14:
-                ProcessWearingItem(GO_AccEarring, CodePos);
+                SetObjectPosition(GO_AccEarring, CodePos);
                 break;
             case 15:
-                SearchMyChildLoadColor(GO_AccBag, CodePos);
+                SetObjectPosition(GO_AccBag, CodePos);
                 break;
             case 16:
-                SearchMyChildLoadColor(GO_AccHairband, CodePos);
+                SetObjectPosition(GO_AccHairband, CodePos);
                 break;
             case 17:
-                SearchMyChildLoadColor(GO_AccGlass, CodePos);
+                SetObjectPosition(GO_AccGlass, CodePos);
                 break;
         }
     }

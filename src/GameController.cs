@@ -285,25 +285,25 @@ public partial class GameController : MonoBehaviour
         isSubMenuOpen = false;
         // Values outside 0 to 17 fall through and add nothing.
         switch (currentCategory) {
-            case 0: AddClothes(GO_Eyebrow, clothesIdx); break;
-            case 1: AddClothes(GO_Eye, clothesIdx); break;
-            case 2: AddClothes(GO_Mouth, clothesIdx); break;
-            case 3: AddClothes(GO_FaceAdorment, clothesIdx); break;
-            case 4: AddClothes(GO_HairFrontBase, clothesIdx); break;
-            case 5: AddClothes(GO_HairBackBase, clothesIdx); break;
-            case 6: AddClothes(GO_HairAddBase, clothesIdx); break;
-            case 7: AddClothes(GO_Shirt, clothesIdx); break;
-            case 8: AddClothes(GO_Pants, clothesIdx); break;
+            case 0: SetObjectPosition(GO_Eyebrow, clothesIdx); break;
+            case 1: SetObjectPosition(GO_Eye, clothesIdx); break;
+            case 2: SetObjectPosition(GO_Mouth, clothesIdx); break;
+            case 3: SetObjectPosition(GO_FaceAdorment, clothesIdx); break;
+            case 4: SetObjectPosition(GO_HairFrontBase, clothesIdx); break;
+            case 5: SetObjectPosition(GO_HairBackBase, clothesIdx); break;
+            case 6: SetObjectPosition(GO_HairAddBase, clothesIdx); break;
+            case 7: SetObjectPosition(GO_Shirt, clothesIdx); break;
+            case 8: SetObjectPosition(GO_Pants, clothesIdx); break;
             // Categories 8 and 9 both go to GO_Pants.
-            case 9: AddClothes(GO_Pants, clothesIdx); break;
-            case 10: AddClothes(GO_PoseBase, clothesIdx); break;
-            case 11: AddClothes(GO_Socks, clothesIdx); break;
-            case 12: AddClothes(GO_Shoes, clothesIdx); break;
-            case 13: AddClothes(GO_AccNecklace, clothesIdx); break;
-            case 14: AddClothes(GO_AccEarring, clothesIdx); break;
-            case 15: AddClothes(GO_AccBag, clothesIdx); break;
-            case 16: AddClothes(GO_AccHairband, clothesIdx); break;
-            case 17: AddClothes(GO_AccGlass, clothesIdx); break;
+            case 9: SetObjectPosition(GO_Pants, clothesIdx); break;
+            case 10: SetObjectPosition(GO_PoseBase, clothesIdx); break;
+            case 11: SetObjectPosition(GO_Socks, clothesIdx); break;
+            case 12: SetObjectPosition(GO_Shoes, clothesIdx); break;
+            case 13: SetObjectPosition(GO_AccNecklace, clothesIdx); break;
+            case 14: SetObjectPosition(GO_AccEarring, clothesIdx); break;
+            case 15: SetObjectPosition(GO_AccBag, clothesIdx); break;
+            case 16: SetObjectPosition(GO_AccHairband, clothesIdx); break;
+            case 17: SetObjectPosition(GO_AccGlass, clothesIdx); break;
         }
     }
     /// <summary>
@@ -734,18 +734,6 @@ public partial class GameController : MonoBehaviour
         RenameCurrentItems();
         SetObjectPosition(go, clothesIdx);
     }
-
-    // Second names for the same jobs
-    void ProcessWearingItem(GameObject item, int index) { SetObjectPosition(item, index); }
-    void SearchMyChildLoadColor(GameObject item, int index) { SetObjectPosition(item, index); }
-    void LoadColorAndLine(GameObject item, int index) { SetObjectPosition(item, index); }
-    void SwitchingItem(GameObject item, int index) { SetObjectPosition(item, index); }
-    void SwitchingSingleItem(GameObject item, int index) { SetObjectPosition(item, index); }
-    void SwitchingMultiItem(GameObject item, int index) { SetObjectPosition(item, index); }
-    void AddClothes(GameObject item, int index) { SetObjectPosition(item, index); }
-    void ChangeHairColor(int type, GameObject hairBase, GameObject hairLine, GameObject hairAcc) { ApplyColorHair(type, hairBase, hairLine, hairAcc); }
-    void ApplyColorHairLayer(int type, GameObject hairBase, GameObject hairLine, GameObject hairAcc) { ApplyColorHair(type, hairBase, hairLine, hairAcc); }
-    void ChangeColorSkin() { ApplyColorSkin(); }
 
     // Tween callbacks
     void OnFullScreenMoveComplete() { InitProcess(); }
