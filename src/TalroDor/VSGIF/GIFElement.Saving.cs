@@ -29,7 +29,7 @@ public partial class GIFElement : MonoBehaviour {
 
 		while ( this.m_Frames.Count > 0 ) {
 			RenderTexture frame = this.m_Frames.Dequeue();
-			AnimatedGifFrame record = this.ProcessColors( frame, tex );
+			AnimatedGifFrame record = this.ReadFrame( frame, tex );
 
 			data.Add( record );
 			this.DestroyFrame( frame );
@@ -39,9 +39,9 @@ public partial class GIFElement : MonoBehaviour {
 		}
 
 		// Destroy processing resources
-		this.ReleaseRessources( tex );
+		this.DestroyFrame( tex );
 
-		this.ApplyState( GIFElementState.Paused );
+		this.SetCurrentState( GIFElementState.Paused );
 
 		if ( this.OnPreProcessingDone != null )
 			this.OnPreProcessingDone();

@@ -57,9 +57,6 @@ namespace TalroDor.VSGIF
 
         // The state behind CurrentState and State.
         private GIFElementState currentState;
-        private void ApplyState(GIFElementState value) { currentState = value; }
-        private void ReleaseRessources(Texture2D target) { DestroyFrame(target); }
-        private AnimatedGifFrame ProcessColors(RenderTexture source, Texture2D target) { return ReadFrame(source, target); }
 
         /// <summary>The share coroutine: uploads the GIF at url, then opens the network's share page for its link.</summary>
         private System.Collections.IEnumerator ShareCoroutine(string url, ShareNetwork network)
@@ -253,7 +250,7 @@ namespace TalroDor.VSGIF
                 return CurrentState;
             }
 
-            ApplyState(GIFElementState.Paused);
+            SetCurrentState(GIFElementState.Paused);
             return CurrentState;
         }
 
@@ -266,7 +263,7 @@ namespace TalroDor.VSGIF
                 return CurrentState;
             }
 
-            ApplyState(GIFElementState.Recording);
+            SetCurrentState(GIFElementState.Recording);
             return CurrentState;
         }
 
@@ -279,7 +276,7 @@ namespace TalroDor.VSGIF
                 return CurrentState;
             }
 
-            ApplyState(GIFElementState.Paused);
+            SetCurrentState(GIFElementState.Paused);
             return CurrentState;
         }
 
@@ -298,7 +295,7 @@ namespace TalroDor.VSGIF
                 return;
             }
 
-            ApplyState(GIFElementState.Paused);
+            SetCurrentState(GIFElementState.Paused);
 
             // A null or empty name is replaced with GetDefaultFileName().
             if (string.IsNullOrEmpty(fileName))
@@ -322,7 +319,7 @@ namespace TalroDor.VSGIF
                 return;
             }
 
-            ApplyState(GIFElementState.Recording);
+            SetCurrentState(GIFElementState.Recording);
 
             if (string.IsNullOrEmpty(fileName))
             {
@@ -347,7 +344,7 @@ namespace TalroDor.VSGIF
                 return;
             }
 
-            ApplyState(GIFElementState.PreProcessing);
+            SetCurrentState(GIFElementState.PreProcessing);
 
             if (string.IsNullOrEmpty(fileName))
             {
@@ -507,7 +504,7 @@ namespace TalroDor.VSGIF
 
         void InitCopy()
         {
-            ApplyState(GIFElementState.Recording);
+            SetCurrentState(GIFElementState.Recording);
 
             // RoundToInt rounds halves to even. For example, 3 s at 15 fps gives 45 frames, but
             // 2.5 s at 5 fps (12.5) gives 12. A framePerSecond of 0 makes m_TimePerFrame infinite
@@ -520,7 +517,7 @@ namespace TalroDor.VSGIF
 
         void InitPaused()
         {
-            ApplyState(GIFElementState.Paused);
+            SetCurrentState(GIFElementState.Paused);
 
             m_MaxFrameCount = Mathf.RoundToInt(gifSettings.bufferSize * gifSettings.framePerSecond);
             m_Watermark = gifSettings.watermark;
