@@ -241,7 +241,7 @@ namespace TalroDor.VSGIF
             m_sprite.Add(sprites);
         }
 
-        public GIFElementState PauseCopy()
+        public GIFElementState PauseUnlessPaused()
         {
             // When the state is already Paused, nothing changes and the current value is returned.
             if (CurrentState == GIFElementState.Paused)
